@@ -1,0 +1,77 @@
+using ElroRia.Hellraiser.Account.Models;
+using ElroRia.Hellraiser.Callbacks;
+using ElroRia.Hellraiser.Net.Generated;
+using ElroRia.Hellraiser.Net.Generated.Account;
+using ElroRia.Hellraiser.Net.VOs;
+using ElroRia.Hellraiser.UserInterfaces.Dialogs;
+using ElroRia.RockyCore.AccountHandling.Models;
+using ElroRia.RockyCore.MessageHandling.Signals;
+using ElroRia.RockyCore.ProtobufNet.Commands;
+using ElroRia.RockyCore.ProtobufNet.Utils;
+using ElroRia.RockyCore.ProtobufNet.VOs;
+using ElroRia.RockyCore.RestService.Utils;
+using PlayerProfile = ElroRia.Hellraiser.Net.Generated.PlayerProfile;
+using PlayerProfileMessage = ElroRia.Hellraiser.Net.Generated.Account.PlayerProfile;
+
+namespace ElroRia.Hellraiser.Account.Commands {
+
+    public class GetPlayerProfileServerSignal : ServerClientSignal {
+        public GetPlayerProfileServerSignal() { }
+    }
+
+    class GetPlayerProfileServerCommand : ProtoNetCommand<PlayerProfileMessage.Response> {
+
+        #region Injections
+
+        [Inject]
+        public PlayerProfileModel PlayerProfileModel { get; set; }
+
+        [Inject]
+        public AccountCallbacks AccountCallbacks { get; set; }
+
+        [Inject]
+        public AccountDataModel AccountDataModel { get; set; }
+
+        #endregion
+
+        public GetPlayerProfileServerCommand() { }
+
+        public override void Execute() {
+            if (Msg.error != ErrorCodes.SUCCESS) {
+                // Failure listeners receive the raw error code.
+                AccountCallbacks.GetPlayerProfilesFailCallback.Dispatch(Msg.error);
+                return;
+            }
+
+            PlayerProfile playerProfile = Msg.playerProfile;
+            // Created even without a crest, so InitMyProfile always gets a non-null VO, left at
+            // default values when no crest is sent.
+            var allianceCrest = new AllianceInfoDialog.AllianceCrestVO();
+
+            if (playerProfile.allianceCrest != null) {
+                allianceCrest.IconID = playerProfile.allianceCrest.icon;
+                allianceCrest.IconColor = ProtoHelper.ConvertColor(playerProfile.allianceCrest.foregroundColor);
+                allianceCrest.BackgroundColor = ProtoHelper.ConvertColor(playerProfile.allianceCrest.backgroundColor);
+            }
+
+            // The name comes from the locally stored account data, not from the response.
+            PlayerProfileModel.InitMyProfile(AccountDataModel.AccountDataVo.Name, playerProfile.infamyPoints, playerProfile.infamyRank,
+                playerProfile.fightingPitPoints, playerProfile.fightingPitRank, playerProfile.adventureModeStageOwnedStars,
+                playerProfile.adventureModeStageTotalStars, playerProfile.xp, playerProfile.level, playerProfile.allianceId,
+                playerProfile.playerAlliancePoints, playerProfile.lastSeasonAlliancePoints, playerProfile.lastSeasonAllianceRank,
+                playerProfile.allianceName, allianceCrest, playerProfile.allianceTag);
+
+            AccountCallbacks.GetPlayerProfilesSuccessCallback.Dispatch();
+        }
+
+
+        public static ISendProtoNetMessageVO CreateRequest(UUID accountID = null) {
+            var msgData = new PlayerProfileMessage.Request();
+            // With a null accountID the field stays unset in the request.
+            if (accountID != null) {
+                msgData.accountId = accountID.ToServer();
+            }
+            return new SendProtoNetMessageVO(Generated.Commands.GetPlayerProfile, msgData);
+        }
+    }
+}

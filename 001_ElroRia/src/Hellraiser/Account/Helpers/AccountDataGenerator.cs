@@ -1,0 +1,31 @@
+using System;
+using ElroRia.Hellraiser.Account.VOs;
+using ElroRia.Hellraiser.Common.DataProviders;
+using ElroRia.Hellraiser.Common.Entity;
+using ElroRia.Hellraiser.Common.Helpers;
+using ElroRia.Hellraiser.Localization.Models;
+using ElroRia.Hellraiser.UserInterfaces.Dialogs;
+using ElroRia.Hellraiser.UserInterfaces.Common.Enums.Generated;
+using ElroRia.RockyCore.Preferences.Enums;
+using UnityEngine;
+using ProtoColor = ElroRia.Hellraiser.Net.Generated.ProtoColor;
+
+namespace ElroRia.Hellraiser.Account.Helpers
+{
+	public class AccountDataGenerator
+	{
+		/// <summary>
+		/// All three values share one timestamp, so they match each other and repeat for every
+		/// instance created in the same process run.
+		/// </summary>
+		public readonly string defaultName = "NewGuest_" + todayNow;
+		public readonly string defaultEmail = "NewGuest_" + todayNow + "0@guest.example";
+		public readonly string defaultPassword = "NewPass_" + todayNow;
+
+		/// <summary>
+		/// Static, so it is computed once when the type is first used, before any instance field.
+		/// "FFFFFF" drops trailing zeros of the fraction, so the length can vary.
+		/// </summary>
+		private static readonly string todayNow = DateTime.UtcNow.ToString("yyyy.MM.dd.HH.mm.ss.FFFFFF");
+	}
+}

@@ -1,0 +1,12 @@
+using strange.extensions.signal.impl;
+using ElroRia.Hellraiser.Actors.Sell;
+
+namespace ElroRia.Hellraiser.CharacterManagement.Commands
+{
+    /// <summary>
+    /// Carries the ids of the heroes to sell, injected by type.
+    /// </summary>
+    public class HeroSellPreServerSignal : Signal<int[]>
+    {
+    }
+}

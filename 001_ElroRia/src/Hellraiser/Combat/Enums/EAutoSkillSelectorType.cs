@@ -1,0 +1,10 @@
+namespace ElroRia.Hellraiser.Combat.Enums
+{
+ /// <summary>
+ /// Has a single member, Default, with value zero.
+ /// </summary>
+ public enum EAutoSkillSelectorType
+ {
+   Default
+ }
+}

@@ -1,0 +1,102 @@
+using ElroRia.Hellraiser.Account.Commands;
+using ElroRia.Hellraiser.Common.DataProviders;
+using ElroRia.Hellraiser.Core.Commands;
+using ElroRia.Hellraiser.Core.Controllers;
+using ElroRia.Hellraiser.Core.Signals;
+using ElroRia.Hellraiser.Levels.Transition.Signals;
+using ElroRia.Hellraiser.Roguelike.Commands;
+using ElroRia.Hellraiser.Roguelike.Signals;
+using ElroRia.Hellraiser.Tracking;
+using ElroRia.Hellraiser.VendorFunction.Commands;
+using ElroRia.RockyCore.AccountHandling.Commands;
+using ElroRia.RockyCore.AccountHandling.Models;
+using ElroRia.RockyCore.MessageHandling;
+using ElroRia.RockyCore.MessageHandling.ClientMessages;
+using ElroRia.RockyCore.ProtobufNet.Commands;
+using ElroRia.RockyCore.Strange.Extensions.Context;
+using ElroRia.RockyCore.UserInterfaces.Components;
+using UnityEngine;
+using strange.extensions.context.api;
+using ElroRia.Hellraiser.FileLoading.Commands;
+using strange.extensions.command.api;
+
+
+
+namespace ElroRia.Hellraiser.Core.Config
+{
+    /// <summary>
+    /// Root context. Maps the startup and shutdown sequences and exposes the time, ping and pause
+    /// signals used by the context view.
+    /// </summary>
+    public class HellraiserContext : SignalMVCSContext, IUpdateableContext
+    {
+        public HellraiserContext(MonoBehaviour view) : base(view) { }
+        public HellraiserContext(MonoBehaviour view, ContextStartupFlags flags) : base(view, flags) { }
+        public HellraiserContext(MonoBehaviour view, bool autoMapping) : base(view, autoMapping) { }
+
+        public LevelLoadedCallback LevelLoadedCallback { get; private set; }
+        public TimeCallbacks TimeCallbacks { get; private set; }
+
+        public SendPingMessageSignal SendPingMessageSignal { get; private set; }
+
+        public ApplicationPausedSignal ApplicationPausedSignal { get; private set; }
+        public ApplicationResumedSignal ApplicationResumedSignal { get; private set; }
+
+        protected override void mapBindings()
+        {
+            // Runs before any other binding, so Unity log messages during startup already reach
+            // the TrackingManager. Model and manager are bound through Things for later Get calls.
+            InitErrorLogging();
+
+            // Startup order: configure, server-independent systems, connect, then AppStartCommand.
+            // Once() makes it fire a single time.
+            CommandBinder.Bind<AppStartSignal>().InSequence()
+                .To<GameConfigureCommand>()
+                .To<InitializeServerIndependantSystemsCommand>()
+                .To<InitializeServerConnectionCommand>()
+                .To<AppStartCommand>()
+                .Once();
+            // Preferences are saved to the server before the app and the systems shut down.
+            CommandBinder.Bind<AppShutdownSignal>().InSequence()
+                .To<SavePreferencesOnServerPreServerCommand>()
+                .To<AppShutdownCommand>()
+                .To<ShutdownSystemsCommand>()
+                .Once();
+
+            // Singletons, so the context, the view and injected commands all share one instance.
+            // The TimeCallbacks here is what the view ticks and what tracking listens on.
+            injectionBinder.Bind<LevelLoadedCallback>().ToSingleton();
+            injectionBinder.Bind<TimeCallbacks>().ToSingleton();
+            injectionBinder.Bind<SendPingMessageSignal>().ToSingleton();
+            injectionBinder.Bind<ApplicationPausedSignal>().ToSingleton();
+            injectionBinder.Bind<ApplicationResumedSignal>().ToSingleton();
+        }
+
+        private void InitErrorLogging()
+        {
+            var model = new TrackingModel();
+            var trackingManager = new TrackingManager(model);
+            Application.logMessageReceived += trackingManager.MonitorErrors;
+            Things.Bind(model);
+            Things.Bind(trackingManager);
+        }
+
+        /// <summary>
+        /// Grabs all components we need.
+        /// </summary>
+        public override IContext Start()
+        {
+            // base.Start runs mapBindings, which these GetInstance calls depend on. Until it
+            // returns, the properties below stay null.
+            base.Start();
+            LevelLoadedCallback = injectionBinder.GetInstance<LevelLoadedCallback>();
+            TimeCallbacks = injectionBinder.GetInstance<TimeCallbacks>();
+            SendPingMessageSignal = injectionBinder.GetInstance<SendPingMessageSignal>();
+
+            ApplicationPausedSignal = injectionBinder.GetInstance<ApplicationPausedSignal>();
+            ApplicationResumedSignal = injectionBinder.GetInstance<ApplicationResumedSignal>();
+
+            return this;
+        }
+    }
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace ElroRia.Hellraiser.Effects
+{
+  [ExecuteInEditMode]
+  public class SetShaderGlobalTimeInEditor : MonoBehaviour
+  {
+  }
+}

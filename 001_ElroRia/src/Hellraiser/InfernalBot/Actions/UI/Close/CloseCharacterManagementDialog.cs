@@ -1,0 +1,47 @@
+using BehaviorDesigner.Runtime.Tasks;
+
+using ElroRia.Hellraiser.Account.Models;
+using ElroRia.Hellraiser.Actions.UI.Close;
+using ElroRia.Hellraiser.InfernalBot.Actions.Networking;
+using ElroRia.Hellraiser.InfernalBot.Actions.UI.Open;
+using ElroRia.RockyCore.UserInterface.Components;
+using ElroRia.RockyCore.UserInterfaces.ViewPanel;
+using ElroRia.RockyCore.UserInterfaces.Windows;
+using ElroRia.Hellraiser.UserInterfaces.Common.Enums.Generated;
+using ElroRia.Hellraiser.UserInterfaces.Common.ViewPanels;
+using ElroRia.Hellraiser.UserInterfaces.Dialogs.PitDialog.ContentViewPanels;
+using ElroRia.Hellraiser.UserInterfaces.Dialogs.ShopDialog.ContentViewPanels;
+using ElroRia.Hellraiser.UserInterfaces.Dialogs.ShopDialog;
+using ElroRia.Hellraiser.Tutorial.Enums;
+using ElroRia.Hellraiser.UserInterfaces.Common.Enums;
+using ElroRia.Hellraiser.UserInterfaces.Dialogs.FightingPitDialog;
+using ElroRia.Hellraiser.UserInterfaces.Notifications.NotificationStrategies;
+using ElroRia.Hellraiser.UserInterfaces.Wizards.MadLabCannonball;
+
+
+namespace ElroRia.Hellraiser.InfernalBot.Actions.UI.Close
+{
+    /// <summary>
+    /// Closes the character management dialog.
+    /// </summary>
+    [TaskCategory("InfernalBot/UI/Close"), TaskDescription("Character Management Dialog")]
+    public class CloseCharacterManagementDialog : BaseInjectableAction
+    {
+
+        /// <summary>
+        /// Filled by injection; OnStart dereferences it without a null check.
+        /// </summary>
+        [Inject]
+        public UIManager uiManager { get; set; }
+        /// <summary>
+        /// Closes the dialog and reports Success in the same call. It never returns Running.
+        /// </summary>
+        public override void OnStart()
+        {
+            base.OnStart();
+            // Nothing checks that the dialog was open first, so the task succeeds either way.
+            uiManager.Close(UiElementNames.CHARACTER_MANAGEMENT_DIALOG);
+            currentStatus = TaskStatus.Success;
+        }
+    }
+}

@@ -1,0 +1,49 @@
+using BehaviorDesigner.Runtime.Tasks;
+
+using ElroRia.Hellraiser.Account.Models;
+using ElroRia.Hellraiser.Actions.UI.Close;
+using ElroRia.Hellraiser.InfernalBot.Actions.Networking;
+using ElroRia.Hellraiser.InfernalBot.Actions.UI.Open;
+using ElroRia.RockyCore.UserInterface.Components;
+using ElroRia.RockyCore.UserInterfaces.ViewPanel;
+using ElroRia.RockyCore.UserInterfaces.Windows;
+using ElroRia.Hellraiser.UserInterfaces.Common.Enums.Generated;
+using ElroRia.Hellraiser.UserInterfaces.Common.ViewPanels;
+using ElroRia.Hellraiser.UserInterfaces.Dialogs.PitDialog.ContentViewPanels;
+using ElroRia.Hellraiser.UserInterfaces.Dialogs.ShopDialog.ContentViewPanels;
+using ElroRia.Hellraiser.UserInterfaces.Dialogs.ShopDialog;
+using ElroRia.Hellraiser.Tutorial.Enums;
+using ElroRia.Hellraiser.UserInterfaces.Common.Enums;
+using ElroRia.Hellraiser.UserInterfaces.Dialogs.FightingPitDialog;
+using ElroRia.Hellraiser.UserInterfaces.Notifications.NotificationStrategies;
+using ElroRia.Hellraiser.UserInterfaces.Wizards.MadLabCannonball;
+
+
+namespace ElroRia.Hellraiser.InfernalBot.Actions.UI.Close
+{
+    /// <summary>
+    /// Closes the character upgrade dialog.
+    /// </summary>
+    [TaskCategory("InfernalBot/UI/Close"), TaskDescription("Character Upgrade Dialog")]
+    public class CloseCharacterUpgradeDialog : BaseInjectableAction
+    {
+
+        /// <summary>
+        /// Filled by injection; OnStart uses it without a null check.
+        /// </summary>
+        [Inject]
+        public UIManager uiManager { get; set; }
+        /// <summary>
+        /// Completes in one call, so the tree moves on as soon as Close returns.
+        /// </summary>
+        public override void OnStart()
+        {
+            base.OnStart();
+            // The upgrade dialog is registered under the fusion element name, the same name
+            // OpenCharacterUpgradeDialog shows.
+            uiManager.Close(UiElementNames.CHARACTER_FUSION_DIALOG);
+            // Success is set unconditionally. A dialog that was never open still counts as closed.
+            currentStatus = TaskStatus.Success;
+        }
+    }
+}

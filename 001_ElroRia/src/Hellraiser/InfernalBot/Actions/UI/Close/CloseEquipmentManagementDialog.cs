@@ -1,0 +1,48 @@
+using BehaviorDesigner.Runtime.Tasks;
+
+using ElroRia.Hellraiser.Account.Models;
+using ElroRia.Hellraiser.Actions.UI.Close;
+using ElroRia.Hellraiser.InfernalBot.Actions.Networking;
+using ElroRia.Hellraiser.InfernalBot.Actions.UI.Open;
+using ElroRia.RockyCore.UserInterface.Components;
+using ElroRia.RockyCore.UserInterfaces.ViewPanel;
+using ElroRia.RockyCore.UserInterfaces.Windows;
+using ElroRia.Hellraiser.UserInterfaces.Common.Enums.Generated;
+using ElroRia.Hellraiser.UserInterfaces.Common.ViewPanels;
+using ElroRia.Hellraiser.UserInterfaces.Dialogs.PitDialog.ContentViewPanels;
+using ElroRia.Hellraiser.UserInterfaces.Dialogs.ShopDialog.ContentViewPanels;
+using ElroRia.Hellraiser.UserInterfaces.Dialogs.ShopDialog;
+using ElroRia.Hellraiser.Tutorial.Enums;
+using ElroRia.Hellraiser.UserInterfaces.Common.Enums;
+using ElroRia.Hellraiser.UserInterfaces.Dialogs.FightingPitDialog;
+using ElroRia.Hellraiser.UserInterfaces.Notifications.NotificationStrategies;
+using ElroRia.Hellraiser.UserInterfaces.Wizards.MadLabCannonball;
+
+
+namespace ElroRia.Hellraiser.InfernalBot.Actions.UI.Close
+{
+    /// <summary>
+    /// Closes the equipment management dialog.
+    /// </summary>
+    [TaskCategory("InfernalBot/UI/Close"), TaskDescription("Equipment Management Dialog")]
+    public class CloseEquipmentManagementDialog : BaseInjectableAction
+    {
+         /// <summary>
+         /// Filled by injection; OnStart uses it without a null check.
+         /// </summary>
+         [Inject]
+        public UIManager uiManager { get; set; }
+        /// <summary>
+        /// Finishes in a single call. The close is requested and Success is reported straight away.
+        /// </summary>
+        public override void OnStart()
+        {
+            base.OnStart();
+               // This element name matches the one OpenEquipmentManagementDialog shows, so the two
+               // actions pair up.
+               uiManager.Close(UiElementNames.CHARACTER_EQUIPMENT_DIALOG);
+            // Reported whether or not the dialog was open.
+            currentStatus = TaskStatus.Success;
+        }
+    }
+}

@@ -1,0 +1,48 @@
+using BehaviorDesigner.Runtime.Tasks;
+
+using ElroRia.Hellraiser.Account.Models;
+using ElroRia.Hellraiser.Actions.UI.Close;
+using ElroRia.Hellraiser.InfernalBot.Actions.Networking;
+using ElroRia.Hellraiser.InfernalBot.Actions.UI.Open;
+using ElroRia.RockyCore.UserInterface.Components;
+using ElroRia.RockyCore.UserInterfaces.ViewPanel;
+using ElroRia.RockyCore.UserInterfaces.Windows;
+using ElroRia.Hellraiser.UserInterfaces.Common.Enums.Generated;
+using ElroRia.Hellraiser.UserInterfaces.Common.ViewPanels;
+using ElroRia.Hellraiser.UserInterfaces.Dialogs.PitDialog.ContentViewPanels;
+using ElroRia.Hellraiser.UserInterfaces.Dialogs.ShopDialog.ContentViewPanels;
+using ElroRia.Hellraiser.UserInterfaces.Dialogs.ShopDialog;
+using ElroRia.Hellraiser.Tutorial.Enums;
+using ElroRia.Hellraiser.UserInterfaces.Common.Enums;
+using ElroRia.Hellraiser.UserInterfaces.Dialogs.FightingPitDialog;
+using ElroRia.Hellraiser.UserInterfaces.Notifications.NotificationStrategies;
+using ElroRia.Hellraiser.UserInterfaces.Wizards.MadLabCannonball;
+
+
+namespace ElroRia.Hellraiser.InfernalBot.Actions.UI.Close
+{
+    /// <summary>
+    /// Closes the gacha dialog.
+    /// </summary>
+    [TaskCategory("InfernalBot/UI/Close"), TaskDescription("Gacha Dialog")]
+    public class CloseGachaDialog : BaseInjectableAction
+    {
+         /// <summary>
+         /// Filled by injection; OnStart uses it without a null check.
+         /// </summary>
+         [Inject]
+        public UIManager uiManager { get; set; }
+        /// <summary>
+        /// Completes in one call and never returns Running, so nothing waits for the close to
+        /// finish.
+        /// </summary>
+        public override void OnStart()
+        {
+            base.OnStart();
+               // Uses the same element name as OpenGachaDialog.
+               uiManager.Close(UiElementNames.GACHA_DIALOG);
+            // Reported even if no gacha dialog was open.
+            currentStatus = TaskStatus.Success;
+        }
+    }
+}

@@ -1,0 +1,45 @@
+using BehaviorDesigner.Runtime.Tasks;
+
+using ElroRia.Hellraiser.Account.Models;
+using ElroRia.Hellraiser.InfernalBot.Actions.UI.Open;
+using ElroRia.RockyCore.UserInterface.Components;
+using ElroRia.RockyCore.UserInterfaces.ViewPanel;
+using ElroRia.RockyCore.UserInterfaces.Windows;
+using ElroRia.Hellraiser.UserInterfaces.Common.Enums.Generated;
+using ElroRia.Hellraiser.UserInterfaces.Common.ViewPanels;
+using ElroRia.Hellraiser.UserInterfaces.Dialogs.PitDialog.ContentViewPanels;
+using ElroRia.Hellraiser.UserInterfaces.Dialogs.ShopDialog.ContentViewPanels;
+using ElroRia.Hellraiser.UserInterfaces.Dialogs.ShopDialog;
+using ElroRia.Hellraiser.Tutorial.Enums;
+using ElroRia.Hellraiser.UserInterfaces.Common.Enums;
+using ElroRia.Hellraiser.UserInterfaces.Dialogs.FightingPitDialog;
+using ElroRia.Hellraiser.UserInterfaces.Notifications.NotificationStrategies;
+using ElroRia.Hellraiser.UserInterfaces.Wizards.MadLabCannonball;
+
+
+namespace ElroRia.Hellraiser.InfernalBot.Actions.UI.Open
+{
+    /// <summary>
+    /// Opens the fighting pit dialog.
+    /// </summary>
+    [TaskCategory("InfernalBot/UI/Open"), TaskDescription("Fighting Pit Dialog")]
+    public class OpenFightingPitDialog : BaseInjectableAction
+    {
+
+        [Inject]
+        public UIManager uiManager { get; set; }
+        /// <summary>
+        /// Opens the fighting pit and reports Success in the same call.
+        /// </summary>
+        public override void OnStart()
+        {
+            base.OnStart();
+            // Uses the two-argument Show with a null view object, so the dialog gets no setup data
+            // from the bot.
+            uiManager.Show(UiElementNames.FIGHTING_PIT_DIALOG, null);
+            // Success does not mean the dialog finished loading; nothing waits for it.
+            currentStatus = TaskStatus.Success;
+        }
+
+    }
+}

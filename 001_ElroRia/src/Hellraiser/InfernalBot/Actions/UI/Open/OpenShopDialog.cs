@@ -1,0 +1,42 @@
+using BehaviorDesigner.Runtime.Tasks;
+
+using ElroRia.Hellraiser.InfernalBot.Actions.UI.Open;
+using ElroRia.RockyCore.UserInterface.Components;
+using ElroRia.RockyCore.UserInterfaces.ViewPanel;
+using ElroRia.RockyCore.UserInterfaces.Windows;
+using ElroRia.Hellraiser.UserInterfaces.Common.Enums.Generated;
+using ElroRia.Hellraiser.UserInterfaces.Common.ViewPanels;
+using ElroRia.Hellraiser.UserInterfaces.Dialogs.PitDialog.ContentViewPanels;
+using ElroRia.Hellraiser.UserInterfaces.Dialogs.ShopDialog.ContentViewPanels;
+using ElroRia.Hellraiser.UserInterfaces.Dialogs.ShopDialog;
+using ElroRia.Hellraiser.Tutorial.Enums;
+using ElroRia.Hellraiser.UserInterfaces.Common.Enums;
+using ElroRia.Hellraiser.UserInterfaces.Dialogs.FightingPitDialog;
+using ElroRia.Hellraiser.UserInterfaces.Notifications.NotificationStrategies;
+using ElroRia.Hellraiser.UserInterfaces.Wizards.MadLabCannonball;
+
+
+namespace ElroRia.Hellraiser.InfernalBot.Actions.UI.Open
+{
+    /// <summary>
+    /// Opens the shop dialog.
+    /// </summary>
+    [TaskCategory("InfernalBot/UI/Open"), TaskDescription("Shop Dialog")]
+    public class OpenShopDialog : BaseInjectableAction
+    {
+         [Inject]
+        public UIManager uiManager { get; set; }
+        /// <summary>
+        /// Opens the shop and succeeds in one call.
+        /// </summary>
+        public override void OnStart()
+        {
+            base.OnStart();
+                  // Both view-object values are fixed, so every run opens the shop with the same
+                  // arguments. Change them here to cover other shop states.
+                  uiManager.Show(UiElementNames.SHOP_DIALOG,new ShopDialogVO(7,0));
+            // Reported without checking that the shop appeared.
+            currentStatus = TaskStatus.Success;
+        }
+    }
+}

@@ -1,0 +1,606 @@
+using Core.Net;
+using Core.Payment;
+using Core.PushNotifications;
+using ElroRia.Hellraiser.Account.Commands;
+using ElroRia.Hellraiser.Account.Commands.Alliance;
+using ElroRia.Hellraiser.Account.Commands.SocialConnects;
+using ElroRia.Hellraiser.Account.Models;
+using ElroRia.Hellraiser.Actors.Common.Factories;
+using ElroRia.Hellraiser.AdventureMode.Commands;
+using ElroRia.Hellraiser.AdventureMode.Models;
+using ElroRia.Hellraiser.AdventureMode.Net.Commands;
+using ElroRia.Hellraiser.AdventureMode.Signals;
+using ElroRia.Hellraiser.BalancingData.Models;
+using ElroRia.Hellraiser.BalancingData.Services;
+using ElroRia.Hellraiser.Callbacks;
+using ElroRia.Hellraiser.CharacterManagement.Commands;
+using ElroRia.Hellraiser.CharacterManagement.Net.Commands;
+using ElroRia.Hellraiser.Cheat.Commands;
+using ElroRia.Hellraiser.CollectionMap.Commands;
+using ElroRia.Hellraiser.CollectionMap.Models;
+using ElroRia.Hellraiser.Combat.Commands;
+using ElroRia.Hellraiser.Combat.Constants;
+using ElroRia.Hellraiser.Combat.Factories;
+using ElroRia.Hellraiser.Combat.Feedback.Commands;
+using ElroRia.Hellraiser.Combat.Feedback.Models;
+using ElroRia.Hellraiser.Combat.Models;
+using ElroRia.Hellraiser.Combat.Net;
+using ElroRia.Hellraiser.Combat.Services;
+using ElroRia.Hellraiser.Common.DataProviders;
+using ElroRia.Hellraiser.Common.Factories;
+using ElroRia.Hellraiser.Console;
+using ElroRia.Hellraiser.Console.Commands;
+using ElroRia.Hellraiser.Console.Signals;
+using ElroRia.Hellraiser.Core.Commands;
+using ElroRia.Hellraiser.Core.Controllers;
+using ElroRia.Hellraiser.Energy.Commands;
+using ElroRia.Hellraiser.Energy.Models;
+using ElroRia.Hellraiser.Equipment.Commands;
+using ElroRia.Hellraiser.FeedbackBox.Commands;
+using ElroRia.Hellraiser.FeedbackBox.Model;
+using ElroRia.Hellraiser.FileLoading.Commands;
+using ElroRia.Hellraiser.FileLoading.Models;
+using ElroRia.Hellraiser.FileLoading.Models.AssetBundles;
+using ElroRia.Hellraiser.FPSCounter;
+using ElroRia.Hellraiser.Gacha.Commands;
+using ElroRia.Hellraiser.Gacha.Models;
+using ElroRia.Hellraiser.Gacha.Net;
+using ElroRia.Hellraiser.Helpers.Models;
+using ElroRia.Hellraiser.Helpers.Utils;
+using ElroRia.Hellraiser.Home.Commands;
+using ElroRia.Hellraiser.Home.Net.Commands;
+using ElroRia.Hellraiser.Home.Net.Signals;
+using ElroRia.Hellraiser.Leaderboard.Commands;
+using ElroRia.Hellraiser.Levels.Common.Models;
+using ElroRia.Hellraiser.Levels.Transition.Commands;
+using ElroRia.Hellraiser.Levels.Transition.Controller;
+using ElroRia.Hellraiser.Levels.Transition.TransitionOps;
+using ElroRia.Hellraiser.Localization;
+using ElroRia.Hellraiser.Localization.Models;
+using ElroRia.Hellraiser.Net.Commands;
+using ElroRia.Hellraiser.Net.Config;
+using ElroRia.Hellraiser.Net.Generated;
+using ElroRia.Hellraiser.Notifications;
+using ElroRia.Hellraiser.OfflineMode.FakeServerResponses;
+using ElroRia.Hellraiser.OfflineMode.Models;
+using ElroRia.Hellraiser.OfflineMode.Services;
+using ElroRia.Hellraiser.PvP.Commands;
+using ElroRia.Hellraiser.PvP.Net.Commands;
+using ElroRia.Hellraiser.Quests.Commands;
+using ElroRia.Hellraiser.Quests.Models;
+using ElroRia.Hellraiser.RewardSystem.Controllers;
+using ElroRia.Hellraiser.Shop.Models;
+using ElroRia.Hellraiser.Shop.Net.Commands;
+using ElroRia.Hellraiser.Shop.Net.Signals;
+using ElroRia.Hellraiser.SkillSystem;
+using ElroRia.Hellraiser.SpecialOffers;
+using ElroRia.Hellraiser.SpecialOffers.Net;
+using ElroRia.Hellraiser.TeamConfiguration.Commands;
+using ElroRia.Hellraiser.UserInterfaces.Dialogs.ServerSelectionDialog;
+using ElroRia.Hellraiser.UserInterfaces.Panels.Combat.Factories;
+using ElroRia.Hellraiser.Versions.Models;
+using ElroRia.Hellraiser.SagaMap.Commands;
+using ElroRia.Hellraiser.SagaMap.Services;
+using ElroRia.RockyCore.AccountHandling.Commands;
+using ElroRia.RockyCore.AccountHandling.Models;
+using ElroRia.RockyCore.MessageHandling;
+using ElroRia.RockyCore.MessageHandling.Commands;
+using ElroRia.RockyCore.MessageHandling.Models;
+using ElroRia.RockyCore.MessageHandling.Signals;
+using ElroRia.RockyCore.Preferences.Model;
+using ElroRia.RockyCore.ProtobufNet.Commands;
+using ElroRia.RockyCore.ResourceHandling;
+using ElroRia.RockyCore.UserInterface.Components;
+using Sources.ElroRia.Hellraiser.AdventureMode.Services;
+using Sources.ElroRia.Hellraiser.BattleOfTitans.Commands;
+using Sources.ElroRia.Hellraiser.OfflineMode.Services;
+using SourcesCore.Preferences.Source.Commands;
+using strange.extensions.command.impl;
+using strange.extensions.injector.api;
+using strange.framework.api;
+using strange.framework.impl;
+using UnityEngine;
+
+namespace ElroRia.Hellraiser.OfflineMode.Commands
+{
+	using Commands = ElroRia.Hellraiser.Net.Generated.Commands;
+
+	/// <summary>
+	/// Offline variant of the gameplay configuration. It fills the base class hooks with a fake
+	/// socket and fake server replies, and stubs payments, tracking and push notifications, so the
+	/// game runs with no server.
+	/// </summary>
+	public class OfflineGameConfigureCommand : AGameplayConfigCommand
+	{
+		public OfflineGameConfigureCommand()
+			: base()
+		{
+		}
+
+		/// <summary>
+		/// Order matters in this method. The "responses" ServerCommandModel must be bound before
+		/// MapFakeResponses resolves it by name, and each GetInstance below must come after the
+		/// Bind it resolves.
+		/// </summary>
+		protected override void MapInjectiorBindings()
+		{
+			//Utility - General
+			injectionBinder.Bind<IResourcesService>().To<ResourcesService>().ToSingleton();
+			injectionBinder.Bind<ActorFactory>().To<ActorFactory>().ToSingleton();
+			injectionBinder.Bind<IPoolModel>().To<PoolModel>().ToSingleton();
+			injectionBinder.Bind<LevelTransitionModel>().ToSingleton();
+			injectionBinder.Bind<VersionsModel>().ToSingleton();
+			injectionBinder.Bind<GeneralCallbacks>().ToSingleton();
+			injectionBinder.Bind<FileDataModel>().ToSingleton();
+			injectionBinder.Bind<AssetBundleModel>().ToSingleton();
+
+			//Server
+			ISocketService fakeConnectionService = new FakeServerConnectionService();
+
+			// The same fake connection instance goes into both injectionBinder and Things, so
+			// injected code and Things lookups share one connection rather than getting two.
+			injectionBinder.Bind<ISocketService>().ToValue(fakeConnectionService);
+			Things.Bind<ISocketService>(fakeConnectionService);
+
+			// A named binding is a separate binding in StrangeIoC, so this "responses" singleton
+			// is a different ServerCommandModel from the unnamed one on the next line. The fake
+			// reply signals are registered only on this named instance.
+			injectionBinder.Bind<ServerCommandModel>().ToSingleton().ToName("responses").CrossContext();
+			injectionBinder.Bind<ServerCommandModel>().ToSingleton().CrossContext();
+			injectionBinder.Bind<IServerCoreCommandModel>().To<ServerCoreCommandModel>().ToSingleton().CrossContext();
+			// These fields hold the unnamed instances, not the "responses" model. They resolve
+			// only because the Bind calls above have already run.
+			serverCommandBinder = injectionBinder.GetInstance<ServerCommandModel>();
+			serverCoreCommandBinder = injectionBinder.GetInstance<IServerCoreCommandModel>();
+			// CrossContext bindings are shared with other StrangeIoC contexts. A signal dispatched
+			// from another context is then the same singleton that MapCommandBindings ties to its
+			// command.
+			injectionBinder.Bind<ConnectToServerSignal>().ToSingleton().CrossContext();
+			injectionBinder.Bind<ServerResponseSignal>().ToSingleton().CrossContext();
+			injectionBinder.Bind<ZoneSelectedSignal>().ToSingleton().CrossContext();
+			injectionBinder.Bind<ConnectionModel>().ToSingleton().CrossContext();
+			injectionBinder.Bind<SentMessagesModel>().ToSingleton().CrossContext();
+			// Unlike the entries above, this is not CrossContext, so only this context sees it.
+			injectionBinder.Bind<ServerConnectionCallbacks>().ToSingleton();
+
+			// Must stay after the "responses" binding above, because MapFakeResponses resolves
+			// that model by name.
+			MapFakeResponses();
+
+			injectionBinder.Bind<SendProtoNetMessageSignal>().ToSingleton().CrossContext();
+
+			//Views
+			UIManager uiManager = GameObject.Find("UIRoot").GetComponent<UIManager>();
+			// GameObject.Find only returns active objects. If no active "UIRoot" with a UIManager
+			// exists when this runs, GetComponent is called on null and throws.
+			injectionBinder.Bind<UIManager>().ToValue(uiManager);
+			// FindObjectOfType returns null when the scene has no active
+			// LoadingTransitionAnimationController, and that null is what gets bound.
+			LoadingTransitionAnimationController loadingSwitcher = Object.FindObjectOfType<LoadingTransitionAnimationController>();
+			injectionBinder.Bind<LoadingTransitionAnimationController>().ToValue(loadingSwitcher);
+
+			//Console
+			injectionBinder.Bind<ITouchConsoleCommandHandler>().To<TouchConsoleCommandHandler>().ToSingleton();
+
+			//Localization
+			injectionBinder.Bind<LocaModel>().ToSingleton();
+
+			//Services - General:
+			Things.Bind<IAccountPreferenceModel>(new PreferenceModel());
+			injectionBinder.Bind<TutorialCallbacks>().ToSingleton();
+			injectionBinder.Bind<CashModel>().ToSingleton();
+			injectionBinder.Bind<EnergyModel>().ToSingleton();
+			injectionBinder.Bind<HeroesInventoryModel>().ToSingleton();
+			injectionBinder.Bind<EquipmentInventoryModel>().ToSingleton();
+			injectionBinder.Bind<PlayerProfileModel>().ToSingleton();
+			injectionBinder.Bind<CollectionMapModel>().ToSingleton();
+			injectionBinder.Bind<ActiveQuestManager>().ToSingleton();
+			injectionBinder.Bind<ParseRewardHelper>().ToSingleton();
+			injectionBinder.Bind<FeedbackBoxManager>().ToSingleton();
+			injectionBinder.Bind<PlayerXPHelper>().ToSingleton();
+			injectionBinder.Bind<AccountCallbacks>().ToSingleton();
+			injectionBinder.Bind<CollectionMapCallbacks>().ToSingleton();
+
+			//Saving and Loading
+			injectionBinder.Bind<AccountDataModel>().ToSingleton().CrossContext();
+			// These signals are both CrossContext singletons and command triggers (see
+			// MapCommandBindings). A save, load or delete dispatched from any context runs the
+			// command bound here.
+			injectionBinder.Bind<SaveAccountDataSignal>().ToSingleton().CrossContext();
+			injectionBinder.Bind<LoadAccountDataSignal>().ToSingleton().CrossContext();
+			injectionBinder.Bind<DeleteAccountDataSignal>().ToSingleton().CrossContext();
+			injectionBinder.Bind<LoadAccountPreferencesSignal>().ToSingleton().CrossContext();
+
+			//Rewards
+			injectionBinder.Bind<OpenDialogTransitionOp>().To<OpenDialogTransitionOp>();
+			injectionBinder.Bind<ServerCommandTransitionOp>().To<ServerCommandTransitionOp>();
+			injectionBinder.Bind<IconFactory>().ToSingleton();
+			injectionBinder.Bind<NotificationManager>().ToSingleton();
+
+			//Balancing Data
+			injectionBinder.Bind<BalancingDataLoaderService>().ToSingleton();
+			injectionBinder.Bind<ActorsBalancingModel>().ToSingleton();
+			injectionBinder.Bind<CombinationCostModel>().ToSingleton();
+			injectionBinder.Bind<FusionsBalancingModel>().ToSingleton();
+			injectionBinder.Bind<EvolutionBalancingModel>().ToSingleton();
+			injectionBinder.Bind<PlayerBalancingModel>().ToSingleton();
+			injectionBinder.Bind<EquipmentBalancingModel>().ToSingleton();
+			injectionBinder.Bind<LootGatchaBalancingModel>().ToSingleton();
+			injectionBinder.Bind<PvpStageBalancingModel>().ToSingleton();
+
+			//Reward System
+			injectionBinder.Bind<RewardController>().ToSingleton();
+
+			//Adventure Mode
+			injectionBinder.Bind<AdventureModeModel>().ToSingleton();
+			injectionBinder.Bind<AdventureModeCallbacks>().ToSingleton();
+			injectionBinder.Bind<ISkillsPanelFactory>().To<SkillsPanelFactory>().ToSingleton();
+
+			//Combat related
+			injectionBinder.Bind<CombatFormulas>().ToSingleton();
+			injectionBinder.Bind<SkillDatabase>().ToSingleton();
+			injectionBinder.Bind<IShortTermMemory>().To<ShortTermMemory>().ToSingleton();
+			injectionBinder.Bind<FormationConfiguration>().ToSingleton();
+			injectionBinder.Bind<CombatModel>().ToSingleton();
+			injectionBinder.Bind<ConstantBalancingModel>().ToSingleton();
+			injectionBinder.Bind<IStageFactory>().To<StageFactory>().ToSingleton();
+			injectionBinder.Bind<CombatCallbacks>().ToSingleton();
+			// Also bound to SwitchDoubleTimeCommand in MapCommandBindings. Binding it ToSingleton
+			// here makes every injector and dispatcher share one instance.
+			injectionBinder.Bind<SwitchDoubleTimeSignal>().ToSingleton();
+			injectionBinder.Bind<ICombatTimeService>().To<CombatTimeService>().ToSingleton();
+
+			//PvP
+			injectionBinder.Bind<PvPCallbacks>().ToSingleton();
+
+			//Character Management
+			injectionBinder.Bind<CharacterManagementCallbacks>().ToSingleton();
+
+			//Shop
+			injectionBinder.Bind<ShopModel>().ToSingleton();
+
+			//Special Offers
+			injectionBinder.Bind<SpecialOffersModel>().ToSingleton();
+			injectionBinder.Bind<SpecialOffersManager>().ToSingleton();
+
+			//Gacha
+			Things.Bind<GachaItemModel>(new GachaItemModel());
+
+
+			//Login
+			injectionBinder.Bind<ServerConnectionController>().ToSingleton();
+		}
+
+		/// <summary>
+		/// Registers a fake reply signal for each server command that needs one offline. All of
+		/// them go on the "responses" model, never on serverCommandBinder.
+		/// </summary>
+		private void MapFakeResponses()
+		{
+			ServerCommandModel model = injectionBinder.GetInstance<ServerCommandModel>("responses");
+
+			// Both this line and the next register under START_ADVENTURE_MODE_COMBAT, each with
+			// its own fake signal and command.
+			MapFakeNetworkCommand<FakeCombatResponseSignal, FakeStartCombatCommand>(Commands.START_ADVENTURE_MODE_COMBAT, model);
+			MapFakeNetworkCommand<FakeAdventureModeCombatSignal, FakeAdventureModeCombatCommand>(Commands.START_ADVENTURE_MODE_COMBAT, model);
+			MapFakeNetworkCommand<FakeSendCombatResultSignal, FakeSendCombatResultCommand>(Commands.END_PVE_COMBAT, model);
+			MapFakeNetworkCommand<FakeLoginSignal, FakeLoginCommand>(Commands.LOGIN, model);
+
+			MapFakeNetworkCommand<FakeInitialDataSignal, FakeInitialDataCommand>(Commands.REQUEST_INITIAL_DATA, model);
+			// REGISTER_ACCOUNT is answered by FakeRequestLoginDataCommand.
+			MapFakeNetworkCommand<FakeRegisterAccountSignal, FakeRequestLoginDataCommand>(Commands.REGISTER_ACCOUNT, model);
+			MapFakeNetworkCommand<FakeVersionCheckSignal, FakeVersionCheckCommand>(Commands.VERSION_CHECK, model);
+			MapFakeNetworkCommand<FakeRedeemGachaSignal, FakeRedeemGachaCommand>(Commands.REDEEM_GACHA, model);
+
+			//Offline Preferences
+			MapFakeNetworkCommand<FakeGetPropertiesServerSignal, FakeGetPropertiesServerCommand>(Commands.GET_PROPERTIES, model);
+			MapFakeNetworkCommand<FakeSetPropertiesServerSignal, FakeSetPropertiesServerCommand>(Commands.SET_PROPERTIES, model);
+			// Alliance fakes are kept in their own method. Each id there is also mapped in the
+			// alliance block of MapNetworkCommands.
+			MapAllianceServerCommand(model);
+		}
+
+		private void MapAllianceServerCommand(ServerCommandModel model)
+		{
+			MapFakeNetworkCommand<FakeAllianceApplicationResolutionServerCommandServerSignal, FakeAllianceApplicationResolutionServerCommandServerCommand>(Commands.ALLIANCE_APP_RESOLUTION, model);
+			MapFakeNetworkCommand<FakeChangeAllianceMemberRoleServerCommandServerSignal, FakeChangeAllianceMemberRoleServerCommandServerCommand>(Commands.ALLIANCE_CHANGE_MEMBER_ROLE, model);
+			MapFakeNetworkCommand<FakeCreateAllianceServerCommandServerSignal, FakeCreateAllianceServerCommandServerCommand>(Commands.ALLIANCE_CREATE, model);
+			MapFakeNetworkCommand<FakeGetAllianceInfoServerCommandServerSignal, FakeGetAllianceInfoServerCommandServerCommand>(Commands.ALLIANCE_GET_INFO, model);
+			MapFakeNetworkCommand<FakeGetMyAllianceInfoServerCommandServerSignal, FakeGetMyAllianceInfoServerCommandServerCommand>(Commands.ALLIANCE_GET_MY_INFO, model);
+			MapFakeNetworkCommand<FakeGetPendingAllianceApplicationsServerCommandServerSignal, FakeGetPendingAllianceApplicationsServerCommandServerCommand>(Commands.ALLIANCE_GET_PENDING_APPS, model);
+			MapFakeNetworkCommand<FakeGetRecommendedAlliancesServerSignal, FakeGetRecommendedAlliancesServerCommand>(Commands.ALLIANCE_GET_RECOMMENDED, model);
+			MapFakeNetworkCommand<FakeJoinAllianceServerCommandServerSignal, FakeJoinAllianceServerCommandServerCommand>(Commands.ALLIANCE_JOIN, model);
+			MapFakeNetworkCommand<FakeKickAllianceMemberServerCommandServerSignal, FakeKickAllianceMemberServerCommandServerCommand>(Commands.ALLIANCE_KICK, model);
+			MapFakeNetworkCommand<FakeLeaveAllianceServerCommandServerSignal, FakeLeaveAllianceServerCommandServerCommand>(Commands.ALLIANCE_LEAVE, model);
+			MapFakeNetworkCommand<FakeResolveAllianceApplicationServerCommandServerSignal, FakeResolveAllianceApplicationServerCommandServerCommand>(Commands.ALLIANCE_RESOLVE_APP, model);
+			MapFakeNetworkCommand<FakeSearchForAllianceServerCommandServerSignal, FakeSearchForAllianceServerCommandServerCommand>(Commands.ALLIANCE_SEARCH, model);
+			MapFakeNetworkCommand<FakeUpdateAllianceSettingsServerCommandServerSignal, FakeUpdateAllianceSettingsServerCommandServerCommand>(Commands.ALLIANCE_UPDATE_SETTINGS, model);
+			MapFakeNetworkCommand<FakeGetAllianceMemberServerSignal, FakeGetAllianceMemberServerCommand>(Commands.ALLIANCE_MEMBER_GET, model);
+			MapFakeNetworkCommand<FakeMemberJoinedAllianceServerSignal, FakeMemberJoinedAllianceServerCommand>(Commands.ALLIANCE_MEMBER_NEW, model);
+			MapFakeNetworkCommand<FakeMemberLeftAllianceServerSignal, FakeMemberLeftAllianceServerCommand>(Commands.ALLIANCE_MEMBER_LEAVE, model);
+			MapFakeNetworkCommand<FakeSendAndReceiveChatMessageServerSignal, FakeSendAndReceiveChatMessageServerCommand>(Commands.ALLIANCE_CHAT_MESSAGE, model);
+			MapFakeNetworkCommand<FakeGetAllianceLeaderboardServerSignal, FakeGetAllianceLeaderboardServerCommand>(Commands.ALLIANCE_GET_LEADERBOARD, model);
+			MapFakeNetworkCommand<FakeGetAlliancePreviousSeasonLeaderboardServerSignal, FakeGetAlliancePreviousSeasonLeaderboardServerCommand>(Commands.ALLIANCE_GET_PREVIOUS_LEADERBOARD, model);
+			MapFakeNetworkCommand<FakeAllianceMemberOnlineServerSignal, FakeAllianceMemberOnlineServerCommand>(Commands.ALLIANCE_MEMBER_ONLINE, model);
+			MapFakeNetworkCommand<FakeAllianceSeasonEventServerSignal, FakeAllianceSeasonEventServerCommand>(Commands.ALLIANCE_SEASON_EVENT, model);
+		}
+
+		/// <summary>
+		/// Wires one fake reply. The signal is bound as a singleton, given its command, then
+		/// registered on the model under the command's int id. Protected so subclasses can add
+		/// their own fakes.
+		/// </summary>
+		protected void MapFakeNetworkCommand<TSignal, TCommand>(Commands cmd, ServerCommandModel model)
+			where TSignal : ServerClientSignal
+			where TCommand : Command
+		{
+			// ToSingleton is what makes the instance handed to RegisterSignal the same one
+			// commandBinder reacts to. Without it, GetInstance below would return a fresh,
+			// unconnected signal.
+			injectionBinder.Bind<TSignal>().ToSingleton();
+			commandBinder.Bind<TSignal>()
+				.To<TCommand>();
+
+			// The model keys signals by int, so the Commands value is cast here.
+			model.RegisterSignal(
+				injectionBinder.GetInstance<TSignal>(),
+				(int) cmd);
+		}
+
+		/// <summary>
+		/// Maps client-side signals to their commands. Signals made CrossContext singletons in
+		/// MapInjectiorBindings are bound again here so that dispatching them runs a command.
+		/// </summary>
+		protected override void MapCommandBindings()
+		{
+			//FileLoader
+			commandBinder.Bind<FileRequestSignal>().To<FileRequestCommand>();
+
+			//Network
+			commandBinder.Bind<ConnectToServerSignal>().To<ConnectToServerCommand>();
+			commandBinder.Bind<ServerResponseSignal>().To<ServerResponseCommand>();
+			commandBinder.Bind<SelectZoneSignal>().To<SelectZoneCommand>();
+			commandBinder.Bind<SendPingMessageSignal>().To<SendPingMessageCommand>();
+			commandBinder.Bind<InitializeServerConnectionSignal>().To<InitializeServerConnectionCommand>();
+			commandBinder.Bind<ReinitGameSignal>().To<ReinitGameCommand>();
+			commandBinder.Bind<SendProtoNetMessageSignal>().To<SendProtoNetMessageCommand>();
+
+			//Console
+			commandBinder.Bind<InitTouchConsoleSignal>().To<InitTouchConsoleCommand>();
+			commandBinder.Bind<DestroyTouchConsoleSignal>().To<DestroyTouchConsoleCommand>();
+
+			//FPS
+			commandBinder.Bind<SwitchStatsVisibilitySignal>().To<SwitchStatsVisibilityCommand>();
+
+			//Localization
+			commandBinder.Bind<InitLocaSignal>().To<InitLocaCommand>();
+			commandBinder.Bind<DestroyLocaSignal>().To<DestroyLocaCommand>();
+
+			//Network client
+			commandBinder.Bind<RequestEnergyPreServerSignal>().To<RequestEnergyPreServerCommand>();
+			commandBinder.Bind<LoginPreServerSignal>().To<LoginPreServerCommand>();
+			commandBinder.Bind<FinishQuestPreServerSignal>().To<FinishQuestPreServerCommand>();
+			commandBinder.Bind<UpdateAccountDataPreServerSignal>().To<UpdateAccountDataPreServerCommand>();
+			commandBinder.Bind<ConnectToGPServicesSignal>().To<ConnectToGPServicesCommand>();
+			commandBinder.Bind<ConnectToGameCenterSignal>().To<ConnectToGameCenterCommand>();
+			commandBinder.Bind<RetrieveGameCenterPlayerDataSignal>().To<RetrieveGameCenterPlayerDataCommand>();
+			commandBinder.Bind<SetAccountCredentialsPreServerSignal>().To<SetAccountCredentialsPreServerCommand>();
+
+			//Saving Loading
+			commandBinder.Bind<SaveAccountDataSignal>().To<SaveAccountDataCommand>();
+			commandBinder.Bind<LoadAccountDataSignal>().To<LoadAccountDataCommand>();
+			commandBinder.Bind<DeleteAccountDataSignal>().To<DeleteAccountDataCommand>();
+			commandBinder.Bind<LoadAccountPreferencesSignal>().To<LoadAccountPreferencesCommand>();
+
+			//Battle Of Titans
+			commandBinder.Bind<StartIntroCinematicSignal>().To<StartIntroCinematicCommand>();
+
+			//Home
+			commandBinder.Bind<GoToHomeSignal>().To<GoToHomeCommand>();
+			commandBinder.Bind<GoToOtherPersonsHomeSignal>().To<GoToOtherPersonsHomeCommand>();
+			commandBinder.Bind<LeaderboardRequestPreServerSignal>().To<LeaderboardRequestPreServerCommand>();
+
+			//Battle Of Titans
+			commandBinder.Bind<StartBattleOfTitansSignal>().To<StartBattleOfTitansCommand>();
+
+			//Adventure Mode
+			commandBinder.Bind<StartAdventureModeStageSignal>().To<StartAdventureModeStageCommand>();
+			commandBinder.Bind<QuickReplayStageSignal>().To<QuickReplayStageCommand>();
+			commandBinder.Bind<ReplayStageSignal>().To<ReplayStageCommand>();
+			commandBinder.Bind<StartNextStageSignal>().To<StartNextStageCommand>();
+			commandBinder.Bind<QuickNextStageSignal>().To<QuickNextStageCommand>();
+			// GotoHomeScreenSignal runs StartNextStageCommand, the same command as
+			// StartNextStageSignal.
+			commandBinder.Bind<GotoHomeScreenSignal>().To<StartNextStageCommand>();
+			commandBinder.Bind<ShowAdventureModeSignal>().To<ShowAdventureModeCommand>();
+			commandBinder.Bind<HideAdventureModeSignal>().To<HideAdventureModeCommand>();
+
+			//Combat
+			commandBinder.Bind<EndCombatPreServerSignal>().To<EndCombatPreServerCommand>();
+			commandBinder.Bind<TextPopupSignal>().To<TextPopupCommand>();
+			commandBinder.Bind<DamagePopupSignal>().To<DamagePopupCommand>();
+			commandBinder.Bind<SkillPopupSignal>().To<SkillPopupCommand>();
+			commandBinder.Bind<SwitchDoubleTimeSignal>().To<SwitchDoubleTimeCommand>();
+			commandBinder.Bind<StartAdventureModeCombatPreServerSignal>().To<StartAdventureModeCombatPreServerCommand>();
+			commandBinder.Bind<StartCombatSignal>().To<StartCombatCommand>();
+
+			// PvP
+			commandBinder.Bind<GetPvPOpponentsPreServerSignal>().To<GetPvPOpponentsPreServerCommand>();
+			commandBinder.Bind<StartPvPPreServerSignal>().To<StartPvPPreServerCommand>();
+			commandBinder.Bind<RefreshPvPOpponentsPreServerSignal>().To<RefreshPvPOpponentsPreServerCommand>();
+
+			// Character Management
+			commandBinder.Bind<DoHeroFusionPreServerSignal>().To<DoHeroFusionPreServerCommand>();
+			commandBinder.Bind<DoChaosMergePreServerSignal>().To<DoChaosMergePreServerCommand>();
+			commandBinder.Bind<DoEvolutionPreServerSignal>().To<DoEvolutionPreServerCommand>();
+
+			// Equip/Unequip
+			commandBinder.Bind<HeroEquipItemPreServerSignal>().To<HeroEquipItemPreServerCommand>();
+			commandBinder.Bind<HeroUnequipItemPreServerSignal>().To<HeroUnequipItemPreServerCommand>();
+
+			//Equipment
+			commandBinder.Bind<SellEquipmentPreServerSignal>().To<SellEquipmentPreServerCommand>();
+			commandBinder.Bind<UpgradeEquipmentPreServerSignal>().To<UpgradeEquipmentPreServerCommand>();
+
+			//Sell Hero
+			commandBinder.Bind<HeroSellPreServerSignal>().To<HeroSellPreServerCommand>();
+
+			//Team Configuration
+			commandBinder.Bind<UpdateFormationPreServerSignal>().To<UpdateFormationPreServerCommand>();
+
+			//Gacha
+			commandBinder.Bind<RequestRedeemGachaTicketPreServerSignal>().To<RequestRedeemGatchaPreServerTicket>();
+
+			//Cheat
+			commandBinder.Bind<CheatPreServerSignal>().To<CheatPreServerCommand>();
+
+			// Level Transition
+			commandBinder.Bind<LoadLevelSignal>().To<LoadLevelCommand>();
+
+			commandBinder.Bind<SavePreferencesOnServerPreServerSignal>().To<SavePreferencesOnServerPreServerCommand>();
+		}
+
+		/// <summary>
+		/// Only the server selection dialog is mediated in this context.
+		/// </summary>
+		protected override void MapMediatorBindings()
+		{
+			MediationBinder.Bind<ServerSelectionDialog>().To<ServerSelectionDialogMediator>();
+		}
+
+		/// <summary>
+		/// Maps server command ids to their handlers through the base MapNetworkCommand. Many ids
+		/// here, such as LOGIN, REQUEST_INITIAL_DATA, VERSION_CHECK, GET_PROPERTIES, SET_PROPERTIES
+		/// and the alliance ids, also have a fake handler on the "responses" model from
+		/// MapFakeResponses.
+		/// </summary>
+		protected override void MapNetworkCommands()
+		{
+			MapNetworkCommand<RegisterAccountServerSignal, RegisterAccountServerCommand>(Commands.REGISTER_ACCOUNT);
+			MapNetworkCommand<ChangePasswordServerSignal, ChangePasswordServerCommand>(Commands.CHANGE_PASSWORD_ON_SERVER);
+			MapNetworkCommand<LoginServerSignal, LoginServerCommand>(Commands.LOGIN);
+			MapNetworkCommand<GetInitialDataServerSignal, GetInitialDataServerCommand>(Commands.REQUEST_INITIAL_DATA);
+			MapNetworkCommand<VersionCheckServerSignal, VersionCheckServerCommand>(Commands.VERSION_CHECK);
+			MapNetworkCommand<ServerShuttingdownServerSignal, ServerShuttingdownServerCommand>(Commands.SERVER_SHUTTING_DOWN);
+			MapNetworkCommand<GetCurrenciesServerSignal, GetCurrenciesServerCommand>(Commands.GET_CURRENCIES);
+			MapNetworkCommand<PushLogoutServerSignal, PushLogoutServerCommand>(Commands.PUSH_LOGOUT);
+			MapNetworkCommand<RequestEnergyServerSignal, RequestEnergyServerCommand>(Commands.REQUEST_ENERGY);
+			MapNetworkCommand<GetPlayerXPServerSignal, GetPlayerXPServerCommand>(Commands.GET_PLAYER_XP);
+			MapNetworkCommand<QuestStateChangedServerSignal, QuestStateChangedServerCommand>(Commands.QUEST_STATE_CHANGED);
+			MapNetworkCommand<FinishQuestServerSignal, FinishQuestServerCommand>(Commands.QUEST_FINISHED);
+			MapNetworkCommand<UpdateAccountDataServerSignal, UpdateAccountDataServerCommand>(Commands.UPDATE_PLAYER_PROFILE);
+			MapNetworkCommand<FeedbackServerSignal, FeedbackServerCommand>(Commands.SEND_FEEDBACK);
+			MapNetworkCommand<GetCollectionMapServerSignal, GetCollectionMapServerCommand>(Commands.REQUEST_COLLECTION_MAP);
+			MapNetworkCommand<UpdateCollectionMapServerSignal, UpdateCollectionMapServerCommand>(Commands.UPDATE_COLLECTION_MAP);
+			MapNetworkCommand<GetPlayerProfileServerSignal, GetPlayerProfileServerCommand>(Commands.REQUEST_PROFILE);
+			MapNetworkCommand<CollectionMapEntrySeenServerSignal, CollectionMapEntrySeenServerCommand>(Commands.COLLECTION_MAP_ENTRY_VIEWED);
+			MapNetworkCommand<GetCollectorsIDInfoServerSignal, GetCollectorsIDInfoServerCommand>(Commands.GET_COLLECTORS_ID);
+			MapNetworkCommand<PlayerLevelUpServerSignal, PlayerLevelUpServerCommand>(Commands.PLAYER_LEVEL_UP);
+			MapNetworkCommand<GetVisitorCollectionMapServerSignal, GetVisitorCollectionMapServerCommand>(Commands.REQUEST_OTHERS_COLLECTION_MAP);
+			MapNetworkCommand<GooglePlayAuthServerSignal, GooglePlayAuthServerCommand>(Commands.CONNECT_WITH_GPLAY);
+			MapNetworkCommand<OverrideOldAccountServerSignal, OverrideOldAccountServerCommand>(Commands.OVERRIDE_OLD_ACCOUNT);
+			MapNetworkCommand<GetPropertiesServerSignal, GetPropertiesServerCommand>(Commands.GET_PROPERTIES);
+			MapNetworkCommand<SavePropertiesServerSignal, SavePropertiesServerCommand>(Commands.SET_PROPERTIES);
+			MapNetworkCommand<SetAccountCredentialsServerSignal, SetAccountCredentialsServerCommand>(Commands.SET_ACCOUNT_KEYPAIR);
+
+			//Alliance
+			MapNetworkCommand<AllianceApplicationResolutionServerSignal, AllianceApplicationResolutionServerCommand>(Commands.ALLIANCE_APP_RESOLUTION);
+			MapNetworkCommand<ChangeAllianceMemberRoleServerSignal, ChangeAllianceMemberRoleServerCommand>(Commands.ALLIANCE_CHANGE_MEMBER_ROLE);
+			MapNetworkCommand<CreateAllianceServerSignal, CreateAllianceServerCommand>(Commands.ALLIANCE_CREATE);
+			MapNetworkCommand<GetAllianceInfoServerSignal, GetAllianceInfoServerCommand>(Commands.ALLIANCE_GET_INFO);
+			MapNetworkCommand<GetMyAllianceInfoServerSignal, GetMyAllianceInfoServerCommand>(Commands.ALLIANCE_GET_MY_INFO);
+			MapNetworkCommand<GetPendingAllianceApplicationsServerSignal, GetPendingAllianceApplicationsServerCommand>(Commands.ALLIANCE_GET_PENDING_APPS);
+			MapNetworkCommand<GetRecommendedAlliancesServerSignal, GetRecommendedAlliancesServerCommand>(Commands.ALLIANCE_GET_RECOMMENDED);
+			MapNetworkCommand<JoinAllianceServerSignal, JoinAllianceServerCommand>(Commands.ALLIANCE_JOIN);
+			MapNetworkCommand<KickAllianceMemberServerSignal, KickAllianceMemberServerCommand>(Commands.ALLIANCE_KICK);
+			MapNetworkCommand<LeaveAllianceServerSignal, LeaveAllianceServerCommand>(Commands.ALLIANCE_LEAVE);
+			MapNetworkCommand<ResolveAllianceApplicationServerSignal, ResolveAllianceApplicationServerCommand>(Commands.ALLIANCE_RESOLVE_APP);
+			MapNetworkCommand<SearchForAllianceServerSignal, SearchForAllianceServerCommand>(Commands.ALLIANCE_SEARCH);
+			MapNetworkCommand<UpdateAllianceSettingsServerSignal, UpdateAllianceSettingsServerCommand>(Commands.ALLIANCE_UPDATE_SETTINGS);
+			MapNetworkCommand<GetAllianceMemberServerSignal, GetAllianceMemberServerCommand>(Commands.ALLIANCE_MEMBER_GET);
+			MapNetworkCommand<MemberJoinedAllianceServerSignal, MemberJoinedAllianceServerCommand>(Commands.ALLIANCE_MEMBER_NEW);
+			MapNetworkCommand<MemberLeftAllianceServerSignal, MemberLeftAllianceServerCommand>(Commands.ALLIANCE_MEMBER_LEAVE);
+			MapNetworkCommand<SendAndReceiveChatMessageServerSignal, SendAndReceiveChatMessageServerCommand>(Commands.ALLIANCE_CHAT_MESSAGE);
+			MapNetworkCommand<GetAllianceLeaderboardServerSignal, GetAllianceLeaderboardServerCommand>(Commands.ALLIANCE_GET_LEADERBOARD);
+			MapNetworkCommand<GetAlliancePreviousSeasonLeaderboardServerSignal, GetAlliancePreviousSeasonLeaderboardServerCommand>(Commands.ALLIANCE_GET_PREVIOUS_LEADERBOARD);
+			MapNetworkCommand<AllianceMemberOnlineServerSignal, AllianceMemberOnlineServerCommand>(Commands.ALLIANCE_MEMBER_ONLINE);
+			MapNetworkCommand<AllianceSeasonEventServerSignal, AllianceSeasonEventServerCommand>(Commands.ALLIANCE_SEASON_EVENT);
+			MapNetworkCommand<ClaimAllianceSeasonRewardsServerSignal, ClaimAllianceSeasonRewardsServerCommand>(Commands.ALLIANCE_CLAIM_SEASON_REWARDS);
+			MapNetworkCommand<GetAvailableSeasonRewardsServerSignal, GetAvailableSeasonRewardsServerCommand>(Commands.ALLIANCE_GET_AVAILABLE_SEASON_REWARDS);
+
+			MapNetworkCommand<GetLeaderboardServerSignal, GetLeaderboardServerCommand>(Commands.GET_LEADERBOARD);
+			MapNetworkCommand<GetGuestHeroesSignal, GetGuestHeroesCommand>(Commands.VISIT_GUEST_HOME);
+			MapNetworkCommand<StartAdventureModeCombatServerSignal, StartAdventureModeCombatServerCommand>(Commands.START_ADVENTURE_MODE_COMBAT);
+			MapNetworkCommand<EndPvECombatServerSignal, EndPvECombatServerCommand>(Commands.END_PVE_COMBAT);
+			MapNetworkCommand<GetPvPOpponentsServerSignal, GetPvPOpponentsServerCommand>(Commands.GET_PVP_OPPONENTS);
+			MapNetworkCommand<RefreshPvPOpponentsServerSignal, RefreshPvPOpponentsServerCommand>(Commands.REFRESH_PVP_OPPONENTS);
+			MapNetworkCommand<StartPvPCombatServerSignal, StartPvPCombatServerCommand>(Commands.START_PVP_COMBAT);
+			MapNetworkCommand<EndPvPCombatServerSignal, EndPvPCombatServerCommand>(Commands.END_PVP_COMBAT);
+			MapNetworkCommand<DoHeroFusionServerSignal, DoHeroFusionServerCommand>(Commands.DO_HERO_FUSION);
+			MapNetworkCommand<DoChaosMergeServerSignal, DoChaosMergeServerCommand>(Commands.DO_CHAOS_MERGE);
+			MapNetworkCommand<DoEvolutionServerSignal, DoEvolutionServerCommand>(Commands.DO_EVOLUTION);
+			MapNetworkCommand<HeroEquipItemsSignal, HeroEquipItemServerCommand>(Commands.HERO_EQUIP_ITEM);
+			MapNetworkCommand<HeroUnequipItemServerSignal, HeroUnequipItemServerCommand>(Commands.HERO_UNEQUIP_ITEM);
+			MapNetworkCommand<SellEquipmentServerSignal, SellEquipmentServerCommand>(Commands.SELL_EQUIPMENT);
+			MapNetworkCommand<UpgradeEquipmentServerSignal, UpgradeEquipmentServerCommand>(Commands.LEVEL_UP_EQUIPMENT);
+			MapNetworkCommand<RankUpEquipmentServerSignal, RankUpEquipmentServerCommand>(Commands.RANK_UP_EQUIPMENT);
+			MapNetworkCommand<IdentifyEquipmentServerSignal, IdentifyEquipmentServerCommand>(Commands.IDENTIFY_EQUIPMENT);
+			MapNetworkCommand<HeroSellServerSignal, HeroSellServerCommand>(Commands.SELL_HERO);
+			MapNetworkCommand<GetShopItemsServerSignal, GetShopItemsServerCommand>(Commands.GET_SHOP_ITEMS);
+			// BUY_SHOP_ITEM is tied to BuyCharGatchaSignal, not a shop-named signal.
+			MapNetworkCommand<BuyCharGatchaSignal, BuyShopItemServerCommand>(Commands.BUY_SHOP_ITEM);
+			MapNetworkCommand<PaymentCompleteSignal, PaymentCompleteCommand>(Commands.RECEIPT_CHECK);
+			MapNetworkCommand<SpecialOfferReceivedServerSignal, SpecialOfferReceivedServerCommand>(Commands.RECEIVED_SPECIAL_OFFER);
+			MapNetworkCommand<PrimeDayServerSignal, PrimeDayServerCommand>(Commands.PRIME_DAY_EVENT);
+			MapNetworkCommand<UpdateFormationServerSignal, UpdateFormationServerCommand>(Commands.UPDATE_FORMATION);
+			MapNetworkCommand<RedeemGachaTicketServerSignal, RedeemGachaTicketServerCommand>(Commands.REDEEM_GACHA);
+			MapNetworkCommand<CheatServerSignal, CheatServerCommand>(Commands.CHEAT);
+		}
+
+		/// <summary>
+		/// Copies instances resolved from injectionBinder into Things, so code that looks them up
+		/// through Things gets the same singletons the injector hands out. It must run only after
+		/// those bindings exist, or GetInstance has nothing to resolve.
+		/// </summary>
+		private void TransferBindings()
+		{
+			// The injector itself goes into Things, so code outside injection can still inject
+			// into objects it creates.
+			Things.Bind<IInjector>(injectionBinder.injector);
+			Things.Bind<AccountDataModel>(injectionBinder.GetInstance<AccountDataModel>());
+			Things.Bind<TimeCallbacks>(injectionBinder.GetInstance<TimeCallbacks>());
+			Things.Bind<AdventureModeModel>(injectionBinder.GetInstance<AdventureModeModel>());
+			Things.Bind<CombatModel>(injectionBinder.GetInstance<CombatModel>());
+			Things.Bind<UIManager>(injectionBinder.GetInstance<UIManager>());
+			Things.Bind<AssetBundleModel>(injectionBinder.GetInstance<AssetBundleModel>());
+			Things.Bind<IconFactory>(injectionBinder.GetInstance<IconFactory>());
+			Things.Bind<CashModel>(injectionBinder.GetInstance<CashModel>());
+			Things.Bind<EnergyModel>(injectionBinder.GetInstance<EnergyModel>());
+			Things.Bind<AccountCallbacks>(injectionBinder.GetInstance<AccountCallbacks>());
+			Things.Bind<IPoolModel>(injectionBinder.GetInstance<IPoolModel>());
+			Things.Bind<VersionsModel>(injectionBinder.GetInstance<VersionsModel>());
+			Things.Bind<FileDataModel>(injectionBinder.GetInstance<FileDataModel>());
+			Things.Bind<ConnectionModel>(injectionBinder.GetInstance<ConnectionModel>());
+			Things.Bind<LoadingTransitionAnimationController>(injectionBinder.GetInstance<LoadingTransitionAnimationController>());
+			Things.Bind<EquipmentBalancingModel>(injectionBinder.GetInstance<EquipmentBalancingModel>());
+			Things.Bind<LootGatchaBalancingModel>(injectionBinder.GetInstance<LootGatchaBalancingModel>());
+			// The payment, tracking and notification stubs are new objects placed only in Things.
+			// injectionBinder gets no binding for these interfaces here.
+			Things.Bind<IPaymentService>(new FakePayments());
+			Things.Bind<ITrackingService>(new FakeTracking());
+			Things.Bind<INotificationService>(new FakeNotifications());
+		}
+
+		/// <summary>
+		/// Runs the base setup first, then TransferBindings.
+		/// </summary>
+		public override void Execute()
+		{
+			base.Execute();
+
+			// TransferBindings reads from injectionBinder. Calling it before base.Execute would
+			// resolve instances before the base setup has run.
+			TransferBindings();
+		}
+	}
+}

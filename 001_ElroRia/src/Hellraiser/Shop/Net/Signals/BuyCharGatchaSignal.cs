@@ -1,0 +1,8 @@
+using ElroRia.RockyCore.MessageHandling.Signals;
+namespace ElroRia.Hellraiser.Shop.Net.Signals
+{
+	/// <summary>
+	/// Adds no members; only its type tells it apart.
+	/// </summary>
+	public class BuyCharGatchaSignal : ServerClientSignal { }
+}

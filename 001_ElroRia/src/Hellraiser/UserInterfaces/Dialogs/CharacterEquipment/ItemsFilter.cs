@@ -1,0 +1,24 @@
+using UnityEngine;
+using UnityEngine.UI;
+using ElroRia.Hellraiser.UserInterfaces.WidgetControllers;
+using ElroRia.Hellraiser.UserInterfaces.Common.Components;
+using ElroRia.Hellraiser.Items.Common.Enums;
+using ElroRia.Hellraiser.Actors.Heros.Enums;
+
+namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.CharacterEquipment
+{
+    /// <summary>
+    /// This enum is internal to the assembly. Values are implicit from 0, so All is both 0 and the
+    /// default.
+    /// </summary>
+    enum ItemsFilter
+    {
+        All,
+        Attack,
+        Defense,
+        Health,
+        Advance,
+        Excalate,
+        Maintain
+    }
+}

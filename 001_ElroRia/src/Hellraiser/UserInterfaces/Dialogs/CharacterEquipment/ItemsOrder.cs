@@ -1,0 +1,18 @@
+using UnityEngine;
+using UnityEngine.UI;
+using ElroRia.Hellraiser.UserInterfaces.WidgetControllers;
+using ElroRia.Hellraiser.UserInterfaces.Common.Components;
+using ElroRia.Hellraiser.Items.Common.Enums;
+using ElroRia.Hellraiser.Actors.Heros.Enums;
+
+namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.CharacterEquipment
+{
+    /// <summary>
+    /// Descending is 0, so an unset order defaults to descending.
+    /// </summary>
+    enum ItemsOrder
+    {
+        Descending,
+        Ascending
+    }
+}
