@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using Core.Tracking;
 using Elroria.Core.Tracking;
 using ElroRia.Hellraiser.BalancingData.Models.Generated;
 using ElroRia.Hellraiser.Common.DataProviders;

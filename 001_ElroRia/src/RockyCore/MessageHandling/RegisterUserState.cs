@@ -17,7 +17,6 @@ using ElroRia.Hellraiser.Common.Helpers.BetsizenFormatters;
 using ElroRia.Hellraiser.Common.Conversions;
 using ElroRia.RockyCore.AccountHandling.VOs;
 using UnityEngine;
-using Core.Utils;
 using System.Collections;
 
 namespace ElroRia.RockyCore.MessageHandling {

@@ -31,7 +31,6 @@ using ElroRia.RockyCore.UserInterfaces.Views;
 using ElroRia.SimpleLogger;
 using ElroRia.Hellraiser.Levels.Transition.Commands;
 using ElroRia.Hellraiser.Utilities.JSON;
-using ILogger = ElroRia.SimpleLogger.ILogger;
 using ElroRia.Hellraiser.Common.DataProviders;
 using ElroRia.Hellraiser.Common.VOs.Handler;
 

@@ -1,6 +1,4 @@
 using Core.Net;
-using Core.Net.VOs;
-using Core.Services;
 using ElroRia.Hellraiser.Core.Signals;
 using UnityEngine;
 using strange.extensions.signal.impl;

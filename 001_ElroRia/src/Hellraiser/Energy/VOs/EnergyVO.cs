@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 
-using Core.Config.XML;
 
 using ElroRia.Hellraiser.Account.VOs;
 

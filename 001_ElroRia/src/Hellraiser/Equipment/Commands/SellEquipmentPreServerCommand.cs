@@ -1,5 +1,4 @@
 using Core.Net;
-using Core.Net.VOs;
 using ElroRia.Hellraiser.Callbacks;
 using ElroRia.Hellraiser.Net.VOs;
 using ElroRia.RockyCore.ProtobufNet.Commands;

@@ -1,6 +1,7 @@
 using Core.Net;
 using Core.Payment;
 using Core.PushNotifications;
+using Core.Tracking;
 using ElroRia.Hellraiser.Account.Commands;
 using ElroRia.Hellraiser.Account.Commands.Alliance;
 using ElroRia.Hellraiser.Account.Commands.SocialConnects;

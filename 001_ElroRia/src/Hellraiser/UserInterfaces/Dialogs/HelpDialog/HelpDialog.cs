@@ -4,7 +4,6 @@ using ElroRia.RockyCore.UserInterfaces.Views;
 using TMPro;
 using UnityEngine;
 using ElroRia.SimpleLogger;
-using ElroRia.SimpleLogger.Unity;
 
 namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.HelpDialog
 {

@@ -12,7 +12,6 @@ using UnityEngine.UI.Extensions;
 using Core.Localization;
 using System.Collections;
 using ElroRia.RockyCore.ProtobufNet.Commands;
-using Logger = SimpleLogger.Logger;
 using ElroRia.Hellraiser.UserInterfaces.Common.Enums.Generated;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs.ErrorDialog;
 using ElroRia.Hellraiser.Actors.Common.Controllers;

@@ -1,6 +1,4 @@
-using Core.Extensions;
 using Core.Localization;
-using Core.Sound;
 using DG.Tweening;
 using ElroRia.RockyCore.Preferences.Enums;
 using ElroRia.Hellraiser.Actors.Common.Controllers;

@@ -1,6 +1,4 @@
-using Core.Extensions;
 using Core.Localization;
-using Core.Sound;
 using ElroRia.Hellraiser.Actors.Common.Controllers;
 using ElroRia.Hellraiser.Actors.Common.Enums;
 using ElroRia.Hellraiser.Callbacks;

@@ -10,7 +10,6 @@ using ElroRia.Hellraiser.UserInterfaces.Panels.Combat.VOs;
 using strange.extensions.signal.impl;
 using UnityEngine;
 using UnityEngine.UI;
-using Core.StrangeIoC;
 using ElroRia.SimpleLogger;
 
 namespace ElroRia.Hellraiser.UserInterfaces.Panels.Combat.Views

@@ -1,5 +1,3 @@
-using Core.Logger;
-using Core.Logger.Loggers;
 using ElroRia.RockyCore.UserInterfaces.Views;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,4 +1,3 @@
-using Core.YML;
 using ElroRia.Hellraiser.Account.Models;
 using ElroRia.Hellraiser.BalancingData.Models;
 using ElroRia.Hellraiser.BalancingData.Models.Generated;

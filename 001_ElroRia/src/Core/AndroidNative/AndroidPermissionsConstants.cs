@@ -1,0 +1,7 @@
+namespace Core.AndroidNative
+{
+	public static class AndroidPermissionsConstants
+	{
+		public const string GET_ACCOUNTS = "android.permission.GET_ACCOUNTS";
+	}
+}

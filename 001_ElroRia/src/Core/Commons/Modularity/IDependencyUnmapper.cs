@@ -1,0 +1,8 @@
+namespace Core.Commons.Modularity
+{
+	public interface IDependencyUnmapper
+	{
+		void Unmap<T>();
+		void Unmap<T>(object name);
+	}
+}

@@ -1,0 +1,9 @@
+namespace Core.Payment
+{
+	public interface IGamePaymentPackage
+	{
+		string ProductIdentifier { get; }
+
+		IShopData ShopData { get; }
+	}
+}

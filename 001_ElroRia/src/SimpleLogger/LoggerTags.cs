@@ -1,0 +1,78 @@
+using System;
+
+namespace ElroRia.SimpleLogger
+{
+	/// <summary>
+	/// The system a log line belongs to. Tags are bits, so one line can carry several
+	/// (e.g. LOCALIZATION | ASSET_BUNDLES); names that differ only in spelling share a bit.
+	/// </summary>
+	[Flags]
+	public enum LoggerTags : ulong
+	{
+		NONE = 0,
+		ACCOUNT = 1UL << 0, Account = ACCOUNT,
+		ANIMATION = 1UL << 1, Animation = ANIMATION,
+		ASSET_BUNDLE = 1UL << 2, ASSET_BUNDLES = ASSET_BUNDLE,
+		ActorSpawning = 1UL << 3,
+		Actors = 1UL << 4,
+		BalancingData = 1UL << 5,
+		CAMERAS = 1UL << 6,
+		CHARACTER_MANAGEMENT = 1UL << 7,
+		CLIENT = 1UL << 8,
+		CLIENT_VFX = 1UL << 9,
+		COMBAT = 1UL << 10, Combat = COMBAT,
+		CORE = 1UL << 11,
+		CORE_INFERNALS = 1UL << 12,
+		C_Formation = 1UL << 13,
+		C_Loc = 1UL << 14,
+		CombatActors = 1UL << 15,
+		CombatFeedback = 1UL << 16,
+		CombatSystem = 1UL << 17,
+		CoreLog = 1UL << 18,
+		DATA_INVENTORY = 1UL << 19,
+		EFFECTS = 1UL << 20,
+		EQUIPMENT = 1UL << 21, Equipment = EQUIPMENT,
+		ERROR = 1UL << 22,
+		ErrorAssert = 1UL << 23,
+		FILES = 1UL << 24,
+		FILE_LOADING = 1UL << 25,
+		GAME = 1UL << 26,
+		GAME_WEB_SERVER = 1UL << 27,
+		GENERAL = 1UL << 28,
+		GENERAL_APP = 1UL << 29,
+		GG_USER_INTERFACE = 1UL << 30,
+		HEROES = 1UL << 31,
+		HR_SPECIAL_OFFER = 1UL << 32,
+		HUD = 1UL << 33,
+		INTERFACE = 1UL << 34,
+		InfernalBot = 1UL << 35,
+		Initilization = 1UL << 36,
+		LOAD = 1UL << 37,
+		LOAD_GAME = 1UL << 38,
+		LOCALIZATION = 1UL << 39, Localization = LOCALIZATION,
+		MASTER = 1UL << 40,
+		MESSAGE_PROCESSING = 1UL << 41,
+		Model = 1UL << 42,
+		NET = 1UL << 43, Net = NET, Network = NET,
+		NODE = 1UL << 44,
+		OTHER = 1UL << 45,
+		PROTOBUFNET = 1UL << 46,
+		Preference = 1UL << 47,
+		RESOURCES = 1UL << 48,
+		RESOURCE_LOADING = 1UL << 49,
+		Roster = 1UL << 50,
+		SERVER_MSG = 1UL << 51,
+		SERVICE = 1UL << 52,
+		SHOP = 1UL << 53,
+		SYSTEM = 1UL << 54, System = SYSTEM,
+		SkillMode = 1UL << 55,
+		UI = 1UL << 56, USER_INTERFACE = UI, UserInterfaces = UI,
+		UIAssets = 1UL << 57,
+		UIManager = 1UL << 58,
+		Unassigned = 1UL << 59,
+		Unity = 1UL << 60,
+		VIEW = 1UL << 61,
+		WIDGETS = 1UL << 62, Widget = WIDGETS,
+		XP = 1UL << 63
+	}
+}
