@@ -11,7 +11,7 @@ namespace ElroRia.Hellraiser.Helpers.Utils
         public static Dictionary<ETweenGroup, List<DG.Tweening.Tweener>> Tweeners = new Dictionary<ETweenGroup, List<DG.Tweening.Tweener>>();
 
 
-        public static void Add(DG.Tweening.Tweener tweener, ETweenGroup id = ETweenGroup.Default)
+        public static void Add(this DG.Tweening.Tweener tweener, ETweenGroup id = ETweenGroup.Default)
         {
             // Tagging with the group id lets DOTween.Kill(id) reach the tween even when it is not
             // in the list.
@@ -42,7 +42,7 @@ namespace ElroRia.Hellraiser.Helpers.Utils
         /// <summary>
         /// Only stops tracking; the tween itself keeps running.
         /// </summary>
-        public static void Remove(DG.Tweening.Tweener tweener, ETweenGroup id = ETweenGroup.Default)
+        public static void Remove(this DG.Tweening.Tweener tweener, ETweenGroup id = ETweenGroup.Default)
         {
             if (tweener == null)
                 return;

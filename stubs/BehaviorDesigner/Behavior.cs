@@ -1,0 +1,99 @@
+// Stand-in for the behaviour-tree runtime's trees: a Behavior component runs the tasks of the
+// external behaviour assigned to it, one tick each engine frame, until the root task ends.
+// Tree assets are editor files that don't exist here: an ExternalBehavior is built in code
+// (RootTask, Variables), and loading one that isn't there gives null as in the engine.
+using System;
+using System.Collections.Generic;
+using BehaviorDesigner.Runtime.Tasks;
+using UnityEngine;
+
+namespace BehaviorDesigner.Runtime
+{
+	public class ExternalBehavior : UnityEngine.Object
+	{
+		public Task RootTask;
+		public List<SharedVariable> Variables = new List<SharedVariable>();
+
+		public SharedVariable GetVariable(string pName)
+		{
+			return Variables.Find(v => v.Name == pName);
+		}
+	}
+
+	public class ExternalBehaviorTree : ExternalBehavior
+	{
+	}
+
+	public class Behavior : MonoBehaviour
+	{
+		private ExternalBehavior _externalBehavior;
+		private bool _tasksAwoken;
+		private bool _running;
+
+		/// <summary>Raised when the root task returns Success or Failure.</summary>
+		public event System.Action OnBehaviorEnd;
+
+		/// <summary>Success or Failure once the tree has ended, Running while it runs.</summary>
+		public TaskStatus ExecutionStatus { get; private set; }
+
+		/// <summary>Assigning a behaviour stops the one that runs.</summary>
+		public ExternalBehavior ExternalBehavior
+		{
+			get { return _externalBehavior; }
+			set
+			{
+				DisableBehavior(false);
+				_externalBehavior = value;
+				_tasksAwoken = false;
+				ExecutionStatus = TaskStatus.Inactive;
+			}
+		}
+
+		public SharedVariable GetVariable(string pName)
+		{
+			return _externalBehavior == null ? null : _externalBehavior.GetVariable(pName);
+		}
+
+		/// <summary>Starts the tree: each task gets its owner and OnAwake once, then the root ticks every frame.</summary>
+		public void EnableBehavior()
+		{
+			if (_externalBehavior == null || _externalBehavior.RootTask == null || _running) return;
+			if (!_tasksAwoken)
+			{
+				_tasksAwoken = true;
+				List<Task> lTasks = new List<Task>();
+				_externalBehavior.RootTask.Collect(lTasks);
+				foreach (Task lTask in lTasks) lTask.Owner = this;
+				foreach (Task lTask in lTasks) lTask.OnAwake();
+			}
+			_running = true;
+			ExecutionStatus = TaskStatus.Running;
+		}
+
+		/// <summary>Stops ticking; unless paused, the running tasks end (OnEnd) so the next start begins afresh.</summary>
+		public void DisableBehavior(bool pPause)
+		{
+			if (!_running) return;
+			_running = false;
+			if (!pPause)
+			{
+				_externalBehavior.RootTask.Abort();
+				ExecutionStatus = TaskStatus.Inactive;
+			}
+		}
+
+		private void Update()
+		{
+			if (!_running) return;
+			TaskStatus lStatus = _externalBehavior.RootTask.Tick();
+			if (lStatus == TaskStatus.Running) return;
+			_running = false;
+			ExecutionStatus = lStatus;
+			if (OnBehaviorEnd != null) OnBehaviorEnd();
+		}
+	}
+
+	public class BehaviorTree : Behavior
+	{
+	}
+}
