@@ -1,5 +1,4 @@
 using System;
-using GG;
 
 namespace Core.Net
 {

@@ -33,7 +33,6 @@ using ElroRia.RockyCore.ResourceHandling;
 using ElroRia.RockyCore.UserInterface.Components;
 using ElroRia.RockyCore.Utils;
 using ElroRia.SimpleLogger;
-using Opencoding.CommandHandling;
 using strange.extensions.context.impl;
 using UnityEngine;
 using UnityEngine.SceneManagement;

@@ -1,11 +1,7 @@
 using System;
 using System.Text;
 using System.Xml.Serialization;
-using Thrift;
-using Thrift.Collections;
-using log4net;
 using Thrift.Protocol;
-using Thrift.Transport;
 
 namespace ElroRia.Infernals.Tracking
 {

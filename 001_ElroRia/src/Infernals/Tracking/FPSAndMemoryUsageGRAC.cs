@@ -1,9 +1,6 @@
 using System;
 using System.Text;
-using Thrift;
-using Thrift.Collections;
 using Thrift.Protocol;
-using Thrift.Transport;
 using ElroRia.Hellraiser.Tracking.CoreTrackingPartials;
 
 namespace ElroRia.Infernals.Tracking

@@ -5,7 +5,6 @@ using ElroRia.Hellraiser.Combat.Enums;
 using ElroRia.Hellraiser.Combat.VOs;
 using ElroRia.Hellraiser.SkillSystem;
 using ElroRia.Hellraiser.SkillSystem.Enums;
-using theNightBlade.Common;
 using UnityEngine;
 using Random = System.Random;
 

@@ -4,7 +4,6 @@ using Core.Services;
 using ElroRia.Hellraiser.Core.Signals;
 using UnityEngine;
 using strange.extensions.signal.impl;
-using Model.Test.Iterations;
 
 
 namespace ElroRia.Hellraiser.Core.Commands

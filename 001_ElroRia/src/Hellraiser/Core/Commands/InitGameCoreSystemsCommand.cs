@@ -19,7 +19,6 @@ using Core.Tracking;
 using Core.PushNotifications;
 using UnityEngine;
 using ElroRia.Hellraiser.Helpers.Utils;
-using SBI;
 using ElroRia.Hellraiser.Shop.Helpers;
 
 namespace ElroRia.Hellraiser.Core.Commands

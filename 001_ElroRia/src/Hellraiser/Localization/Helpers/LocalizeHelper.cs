@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using Core.Localization;
 using ElroRia.Hellraiser.AdventureMode.VOs;
-using JsonFx.Json;
 using UnityEngine;
 
 namespace ElroRia.Hellraiser.Localization.Helpers

@@ -20,7 +20,6 @@ using ElroRia.Hellraiser.RewardSystem.VOs;
 
 namespace ElroRia.Hellraiser.RewardSystem.Controllers
 {
-    using Billing;
 
     /// <summary>
     /// Shows reward popups only when no dialog or popup is open, otherwise once all have closed. It

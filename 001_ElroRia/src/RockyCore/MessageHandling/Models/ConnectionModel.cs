@@ -1,4 +1,3 @@
-using Facebook.MiniJSON;
 using strange.extensions.signal.impl;
 using System;
 using ElroRia.RockyCore.MessageHandling.VOs;

@@ -2,7 +2,6 @@ using ElroRia.Hellraiser.Balancing.Enums;
 using System;
 using ElroRia.Hellraiser.Core.Manager.Impl;
 using UnityEngine;
-using Vectrosity;
 
 namespace ElroRia.Hellraiser.Actors.EffectsHandling.Components
 {

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using GameDataSerializer;
 using ElroRia.Hellraiser.Actors.Common.Controllers;
 using ElroRia.Hellraiser.BalancingData.Models;
 using ElroRia.Hellraiser.Callbacks;

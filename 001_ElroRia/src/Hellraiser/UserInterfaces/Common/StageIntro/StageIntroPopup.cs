@@ -6,7 +6,6 @@ namespace ElroRia.Hellraiser.UserInterfaces.Common.StageIntro
     using UserInterface.Constants;
     using UnityEngine;
     using TMPro;
-    using scg;
     using Core.ViewController.implementation;
     using UnityEngine.Assertions;
     using Hellraiser.Localization.Helpers;

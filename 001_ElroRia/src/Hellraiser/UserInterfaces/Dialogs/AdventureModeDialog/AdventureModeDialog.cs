@@ -18,7 +18,6 @@ using ElroRia.Hellraiser.Callbacks;
 using ElroRia.Hellraiser.UserInterfaces.Common.Enums;
 using TMPro;
 using DG.Tweening;
-using JsonFx.Json;
 using ElroRia.Hellraiser.RewardSystem.VOs;
 using ElroRia.Hellraiser.AdventureMode.Net.Commands;
 using ElroRia.Hellraiser.AdventureMode.VOs;

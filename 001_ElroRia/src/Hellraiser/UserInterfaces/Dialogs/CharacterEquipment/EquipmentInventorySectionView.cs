@@ -9,7 +9,6 @@ using ElroRia.Hellraiser.Quests.Helpers;
 using ElroRia.Hellraiser.Strange.Extensions;
 using ElroRia.Hellraiser.UserInterfaces.Common;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs.CommonPopups;
-using I2.Loc;
 using System;
 using System.Collections.Generic;
 using TMPro;

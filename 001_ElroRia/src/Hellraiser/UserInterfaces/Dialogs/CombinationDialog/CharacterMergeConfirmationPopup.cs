@@ -14,7 +14,6 @@ using ElroRia.RockyCore.UserInterfaces.VOs;
 using UnityEngine;
 using ElroRia.UserInterface.Widgets;
 using TMPro;
-using slp.advanced_vfx.srp.runtime.ui;
 using ElroRia.CloudService;
 using ElroRia.Hellraiser.UserInterfaces.Widgets.Utils;
 using ElroRia.Hellraiser.Balancing.VOs;

@@ -1,5 +1,4 @@
 using ElroRia.UserInterface.Widgets;
-using HutongGames.PlayMaker;
 using UnityEngine;
 using ElroRia.RockyCore.UserInterfaces.Views;
 using Core.Localization;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using CommandHandling;
 using Core.Localization;
 using DG.Tweening;
 using ElroRia.Hellraiser.Account.Models;

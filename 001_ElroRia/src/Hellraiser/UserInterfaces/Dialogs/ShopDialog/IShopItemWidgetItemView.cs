@@ -11,8 +11,6 @@ using ElroRia.Hellraiser.FileLoading.Models.AssetBundles;
 using ElroRia.Hellraiser.Helpers.Models;
 using ElroRia.Hellraiser.FileLoading.Signals.Tasks;
 using Core.Payment;
-using Bunker.Core.Tasks;
-using Bunker.Core.Tasks.Signals;
 using Core.File.Tasks;
 using ElroRia.Hellraiser.Net.Generated;
 using ElroRia.Bunker.Security;

@@ -3,7 +3,6 @@ namespace ElroRia.Hellraiser.UserInterfaces.Widgets.CharacterRelatedWidgets
     using Core.Localization;
     using DG.Tweening;
     using DG.Tweening.Core;
-    using ScriptOrganizer.Attributes;
     using TMPro;
     using UnityEngine;
     using UnityEngine.UI;

@@ -14,7 +14,6 @@ using ElroRia.RockyCore.UserInterface.Components;
 using ElroRia.RockyCore.UserInterfaces.VOs;
 using ElroRia.UserInterface.Widgets;
 using ElroRia.Utilities;
-using Opencoding.Logging;
 using UnityEngine;
 
 namespace ElroRia.Hellraiser.UserInterfaces.Widgets.Settings

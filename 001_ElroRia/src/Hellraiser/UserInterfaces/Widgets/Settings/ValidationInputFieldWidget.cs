@@ -5,7 +5,6 @@ using ElroRia.Hellraiser.Messages.Client.Common;
 using ElroRia.RockyCore.Server.Commands.RequestCommands;
 using UnityEngine;
 using UnityEngine.UI;
-using Zenject;
 using UIWidget = ElroRia.UserInterface.Widgets.Widget;
 using ElroRia.UserInterface.Widgets;
 using ElroRia.Hellraiser.Localization.Models;

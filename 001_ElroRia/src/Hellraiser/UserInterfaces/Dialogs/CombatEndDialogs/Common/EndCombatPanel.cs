@@ -12,7 +12,6 @@ using ElroRia.Hellraiser.Story.Models;
 using ElroRia.Hellraiser.UserInterfaces.Common.Components;
 using ElroRia.Hellraiser.UserInterfaces.Common.Enums;
 using ElroRia.Hellraiser.UserInterfaces.Common.Enums.Generated;
-using FloatingText;
 using ElroRia.Hellraiser.Account.Models;
 using ElroRia.Hellraiser.Energy;
 using ElroRia.Hellraiser.Energy.Models;

@@ -1,0 +1,32 @@
+// Stand-in for the EasyTouch touch input library (HedgehogTeam.EasyTouch). There is no screen, so no
+// touch ever happens: the gesture events are never raised.
+using System.Collections.Generic;
+using UnityEngine;
+
+namespace HedgehogTeam.EasyTouch
+{
+	public class Gesture
+	{
+		public GameObject pickedObject;
+	}
+
+	public static class EasyTouch
+	{
+		public delegate void SimpleTapHandler(Gesture gesture);
+
+		public static event SimpleTapHandler On_SimpleTap;
+
+		private static readonly List<Component> s_cameras = new List<Component>();
+
+		/// <summary>Takes the engine's camera component.</summary>
+		public static void AddCamera(Component pCamera)
+		{
+			if (!s_cameras.Contains(pCamera)) s_cameras.Add(pCamera);
+		}
+
+		public static void RemoveCamera(Component pCamera)
+		{
+			s_cameras.Remove(pCamera);
+		}
+	}
+}
