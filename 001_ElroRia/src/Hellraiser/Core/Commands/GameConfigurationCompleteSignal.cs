@@ -2,7 +2,6 @@ using Core.Net;
 using ElroRia.Hellraiser.Core.Signals;
 using UnityEngine;
 using strange.extensions.signal.impl;
-using Model.Test.Iterations;
 
 
 namespace ElroRia.Hellraiser.Core.Commands

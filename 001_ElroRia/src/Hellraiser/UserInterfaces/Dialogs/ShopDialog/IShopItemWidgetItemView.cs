@@ -10,8 +10,6 @@ using ElroRia.Hellraiser.FileLoading.Models.AssetBundles;
 using ElroRia.Hellraiser.Helpers.Models;
 using ElroRia.Hellraiser.FileLoading.Signals.Tasks;
 using Core.Payment;
-using Bunker.Core.Tasks;
-using Bunker.Core.Tasks.Signals;
 using ElroRia.Hellraiser.Net.Generated;
 using ElroRia.Bunker.Security;
 using ElroRia.Genie.Tasks;
