@@ -739,7 +739,7 @@ namespace ElroRia.Hellraiser.BalancingData.Models
                 // Rich-text sprite tag inserted for the {STR} placeholder so a star icon appears
                 // inline.
                 args.Add("{STR}", "<sprite name=inline_icons_star>");
-                return Core.Localization.Localize.Text(key, args);
+                return global::Core.Localization.Localize.Text(key, args);
             }
             else
             {
@@ -748,7 +748,7 @@ namespace ElroRia.Hellraiser.BalancingData.Models
                 args.Add("{X}", range.Key);
                 args.Add("{Y}", range.Value);
                 args.Add("{STR}", "<sprite name=inline_icons_star>");
-                return Core.Localization.Localize.Text(key, args);
+                return global::Core.Localization.Localize.Text(key, args);
             }
         }
 
@@ -762,16 +762,16 @@ namespace ElroRia.Hellraiser.BalancingData.Models
             {
                 string key = "fighting_pit_reward_X";
                 Hashtable args = new Hashtable();
-                args.Add("{X}", Core.Localization.Localize.Number(range.Key, 0));
-                return Core.Localization.Localize.Text(key, args);
+                args.Add("{X}", global::Core.Localization.Localize.Number(range.Key, 0));
+                return global::Core.Localization.Localize.Text(key, args);
             }
             else
             {
                 string key = "fighting_pit_reward_X_to_Y";
                 Hashtable args = new Hashtable();
-                args.Add("{X}", Core.Localization.Localize.Number(range.Key, 0));
-                args.Add("{Y}", Core.Localization.Localize.Number(range.Value, 0));
-                return Core.Localization.Localize.Text(key, args);
+                args.Add("{X}", global::Core.Localization.Localize.Number(range.Key, 0));
+                args.Add("{Y}", global::Core.Localization.Localize.Number(range.Value, 0));
+                return global::Core.Localization.Localize.Text(key, args);
             }
         }
 
@@ -784,7 +784,7 @@ namespace ElroRia.Hellraiser.BalancingData.Models
             Hashtable args = new Hashtable();
             args.Add("{X}", pStarRating);
             args.Add("{STR}", "<sprite name=inline_icons_star>");
-            return Core.Localization.Localize.Text(key, args);
+            return global::Core.Localization.Localize.Text(key, args);
 
         }
 

@@ -196,7 +196,7 @@ namespace ElroRia.Hellraiser.Shop.Components
                 {
                     // The localized template fills {ICN} and {COST}. For example, iconSize 145 and
                     // icon name X give "<size=145><sprite name=X></size>" before the number.
-                    costTxt.text = prefix + Core.Localization.Localize.Text("shopItem_price_field", new Hashtable()
+                    costTxt.text = prefix + global::Core.Localization.Localize.Text("shopItem_price_field", new Hashtable()
                         {
                             // add tmp icon tag
                             {"{ICN}", "<size="+iconSize+"><sprite name=" + costIconName + "></size>" },
@@ -233,7 +233,7 @@ namespace ElroRia.Hellraiser.Shop.Components
         /// </summary>
         private string GetCostString(long inlineCost)
         {
-            string costString = Core.Localization.Localize.Number(inlineCost, numberOfDecimals: 0);
+            string costString = global::Core.Localization.Localize.Number(inlineCost, numberOfDecimals: 0);
 
             if (CanCoverCost())
             {

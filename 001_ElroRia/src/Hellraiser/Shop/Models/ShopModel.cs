@@ -279,15 +279,15 @@ namespace ElroRia.Hellraiser.Shop.Models
             if (obj.ErrorCode == -30 || obj.ErrorCode == -29)
             {
                 UiManager.Show(UiElementNames.GENERIC_POPUP,
-                    new GenericPopupVO(Core.Localization.Localize.Text("shop_purchase_failDialog_title"),
+                    new GenericPopupVO(global::Core.Localization.Localize.Text("shop_purchase_failDialog_title"),
                                        "You are not connected to Facebook. Please go to Settings -> Account and click Login with Facebook",
                                        GoToSettingsAccount));
             }
             else if (obj.ErrorCode < 0)
             {
                 UiManager.Show(UiElementNames.GENERIC_POPUP,
-                    new GenericPopupVO(Core.Localization.Localize.Text("shop_purchase_failDialog_title"),
-                                       Core.Localization.Localize.Text("shop_purchase_failDialog_description"),
+                    new GenericPopupVO(global::Core.Localization.Localize.Text("shop_purchase_failDialog_title"),
+                                       global::Core.Localization.Localize.Text("shop_purchase_failDialog_description"),
                                        () => { }));
             }
         }

@@ -3,7 +3,7 @@ namespace ElroRia.RockyCore.AccountHandling.VOs
     using System;
 
     using ElroRia.Hellraiser.Helpers.Extensions;
-    using ElroRia.RockyCore.Core.Localization;
+    using global::Core.Localization;
 
     using UnityEngine;
 

@@ -2,7 +2,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Common.Helper
 {
     using System;
     
-    using Core.Localization;
+    using global::Core.Localization;
     
     using UnityEngine;
 

@@ -13,7 +13,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Common.StageIntro
     using Quabeto.Common.VOs;
     using Localization;
     using UserInterface.Controllers;
-    using Core.Localization;
+    using global::Core.Localization;
     using Account.VOs;
     using Account;
     using DataProvider.Serializables;

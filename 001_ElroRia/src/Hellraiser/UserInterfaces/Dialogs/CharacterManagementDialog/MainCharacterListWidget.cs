@@ -96,11 +96,11 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.CharacterManagementDialog
 			_iconFactory = Things.Get<IconFactory>();
 
 			_toggleStars = GetToggleByContainerName( "StarsToggle" );
-			_toggleStars.text = Core.Localization.Localize.Text( "character_list_sort_by_stars" );
+			_toggleStars.text = global::Core.Localization.Localize.Text( "character_list_sort_by_stars" );
 			_toggleStars.onValueChanged.AddListener( OnChangeStarsSorting );
 
 			_toggleLevel = GetToggleByContainerName( "LevelToggle" );
-			_toggleLevel.text = Core.Localization.Localize.Text( "character_list_sort_by_level" );
+			_toggleLevel.text = global::Core.Localization.Localize.Text( "character_list_sort_by_level" );
 			_toggleLevel.onValueChanged.AddListener( OnChangeLevelSorting );
 
 			_toggleElementals = GetToggleByContainerName( "ElementalsToggle" );
@@ -422,8 +422,8 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.CharacterManagementDialog
 
 			UIManager.Show( UiElementNames.GENERIC_POPUP,
 				new GenericPopupVO(
-					Core.Localization.Localize.Text( title ),
-					Core.Localization.Localize.Text( description, new Hashtable
+					global::Core.Localization.Localize.Text( title ),
+					global::Core.Localization.Localize.Text( description, new Hashtable
 					{
 						{ "{X}", selectedCharacters.Count }
 					} ),

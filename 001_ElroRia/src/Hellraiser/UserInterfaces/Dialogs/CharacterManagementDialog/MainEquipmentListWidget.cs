@@ -73,11 +73,11 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.CharacterManagementDialog
             _iconFactory = Things.Get<IconFactory>();
 
             _toggleStars = GetToggleByContainerName("StarsToggle");
-            _toggleStars.text = Core.Localization.Localize.Text("character_list_sort_by_stars");
+            _toggleStars.text = global::Core.Localization.Localize.Text("character_list_sort_by_stars");
             _toggleStars.onValueChanged.AddListener(OnChangeStarsSorting);
 
             _toggleLevel = GetToggleByContainerName("LevelToggle");
-            _toggleLevel.text = Core.Localization.Localize.Text("character_list_sort_by_level");
+            _toggleLevel.text = global::Core.Localization.Localize.Text("character_list_sort_by_level");
             _toggleLevel.onValueChanged.AddListener(OnChangeLevelSorting);
 
             EquipmentSlotTypeFilterWidget.Initialize();
@@ -310,10 +310,10 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.CharacterManagementDialog
             // {SELL_PRICE} becomes an inline currency sprite at size 80, followed by the total
             // rounded to 0 decimals.
             UiManager.Show(UiElementNames.GENERIC_POPUP, new GenericPopupVO(
-                  Core.Localization.Localize.Text(title),
-                  Core.Localization.Localize.Text(description, new System.Collections.Hashtable
+                  global::Core.Localization.Localize.Text(title),
+                  global::Core.Localization.Localize.Text(description, new System.Collections.Hashtable
                     {
-                        {"{SELL_PRICE}","<size=80><sprite name="+ CurrencyHelper.GetInlineIconName(1)+"></size>"+Core.Localization.Localize.Number(totalPrice, 0)}
+                        {"{SELL_PRICE}","<size=80><sprite name="+ CurrencyHelper.GetInlineIconName(1)+"></size>"+global::Core.Localization.Localize.Number(totalPrice, 0)}
                     }),
                     () =>
                     {
@@ -326,7 +326,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.CharacterManagementDialog
                     () =>
                     {
                     },
-                    Core.Localization.Localize.Text("equipmentDialog_sellButton"),
+                    global::Core.Localization.Localize.Text("equipmentDialog_sellButton"),
                     String.Empty
                 )
             );

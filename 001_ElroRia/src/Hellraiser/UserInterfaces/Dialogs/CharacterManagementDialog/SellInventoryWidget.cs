@@ -49,11 +49,11 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.CharacterManagementDialog
 
             CancelSellModeButton = GetButtonByContainerName("CancelSellModeButton");
             CancelSellModeButton.onClick.AddListener(OnCancelSellModeClicked);
-            CancelSellModeButton.text = Core.Localization.Localize.Text("basic_dialog_cancel");
+            CancelSellModeButton.text = global::Core.Localization.Localize.Text("basic_dialog_cancel");
 
             ConfirmSellButton = GetButtonByContainerName("SellConfirmButton");
             ConfirmSellButton.onClick.AddListener(OnConfirmSellClicked);
-            ConfirmSellButton.text = Core.Localization.Localize.Text("equipmentDialog_sellSellectedButton");
+            ConfirmSellButton.text = global::Core.Localization.Localize.Text("equipmentDialog_sellSellectedButton");
 
             // Zero items are selected at first, so the confirm button starts disabled.
             UpdateSelectedForSaleData(0);
@@ -102,7 +102,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.CharacterManagementDialog
         /// </summary>
         public void UpdateInventoryCountText(int min, int max)
         {
-            InventoryCountTxt.text = Core.Localization.Localize.Text("character_list_inventory_label", new Hashtable
+            InventoryCountTxt.text = global::Core.Localization.Localize.Text("character_list_inventory_label", new Hashtable
                 {
                     {"{X}", min},
                     {"{Y}", max}

@@ -76,14 +76,14 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.CollectionMapDialog
 
             var amount = achievement.CurrentCount;
             var max = achievement.MaxCount;
-            txtAchievementOrder.text = Core.Localization.Localize.Number(order, 0);
+            txtAchievementOrder.text = global::Core.Localization.Localize.Number(order, 0);
 
             txtProgressValue.text = LocalizeHelper.Ratio(amount, max);
             var achievementParser = new AchievementsParserHelper(achievement, actorBalancingModel);
             // Without client params the description text is left as it was.
             if (achievement.CurrentClientParams != null)
             {
-                txtAchievementDescription.text = Core.Localization.Localize.Text(achievement.CurrentClientParams.locaKey, achievementParser.DescriptionParams);
+                txtAchievementDescription.text = global::Core.Localization.Localize.Text(achievement.CurrentClientParams.locaKey, achievementParser.DescriptionParams);
             }
 
             // A max of zero or less skips the slider, which avoids dividing by zero. For example,
@@ -103,7 +103,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.CollectionMapDialog
             // Only the first container is shown, so the list must not be empty or indexing throws.
             gachaViewComponent.Init(allPossibleLootGachaContainers[0]);
             btnCollect.gameObject.SetActive(isAvailable);
-            btnCollect.text = Core.Localization.Localize.Text("quest_button_collectReward");
+            btnCollect.text = global::Core.Localization.Localize.Text("quest_button_collectReward");
 
             btnCollect.text2 = gachaViewComponent.GetAmountString();
         }

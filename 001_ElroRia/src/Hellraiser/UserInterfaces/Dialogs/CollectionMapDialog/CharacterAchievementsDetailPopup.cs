@@ -12,7 +12,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.CollectionMapDialog
     using Common.Components.TabbedContent;
     using Common.Enums.Generated;
     using Common.Helper;
-    using Core.Localization;
+    using global::Core.Localization;
     using Dialogs.ErrorDialog;
     using FileLoading.Models.AssetBundles;
     using Helpers.Utils;

@@ -1,7 +1,7 @@
 namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.CollectionMapDialog
 {
     using Common.Components.TabbedContent;
-    using Core.Localization;
+    using global::Core.Localization;
     using Net.Generated.CollectionMapCommon;
     using TMPro;
     using UnityEngine;

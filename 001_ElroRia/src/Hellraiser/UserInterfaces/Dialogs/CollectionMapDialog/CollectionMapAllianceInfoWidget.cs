@@ -38,7 +38,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.CollectionMapDialog
             GetWidgetInstance<AllianceCrestWidget>().Initialize(allianceCrest);
 
             var uiButton = GetButtonByContainerName("VisitAllianceButton");
-            uiButton.text = Core.Localization.Localize.Text("alliance_manage_member_button_visit");
+            uiButton.text = global::Core.Localization.Localize.Text("alliance_manage_member_button_visit");
             uiButton.onClick.AddListener(OnClickVisitAlliance);
 
             // Becoming the first sibling places this widget before the other entries in its

@@ -88,17 +88,17 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.CollectionMapDialog
 
             // The title key is built from the quest chain id, while the description key is built
             // from the quest id itself.
-            this.txtTitle.text = Core.Localization.Localize.Text("quest_dialog_" + questChainId + "_title");
+            this.txtTitle.text = global::Core.Localization.Localize.Text("quest_dialog_" + questChainId + "_title");
 
             // {MAX_VALUE} becomes the target count, and {STR} becomes TextMeshPro sprite markup
             // for the inline star icon.
-            this.txtAchievementDescription.text = Core.Localization.Localize.Text("quest_label_" + questId + "_description", new System.Collections.Hashtable
+            this.txtAchievementDescription.text = global::Core.Localization.Localize.Text("quest_label_" + questId + "_description", new System.Collections.Hashtable
             {
                 { "{MAX_VALUE}", targetProgress },
                 { "{STR}", "<sprite name=inline_icons_star>" }
             });
 
-            this.txtProgressValue.text = Core.Localization.Localize.Text("quest_label_quest.tutorial_condition", new System.Collections.Hashtable
+            this.txtProgressValue.text = global::Core.Localization.Localize.Text("quest_label_quest.tutorial_condition", new System.Collections.Hashtable
             {
                 { "{CURRENT_VALUE}", currentProgress },
                 { "{MAX_VALUE}", targetProgress }
@@ -142,11 +142,11 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.CollectionMapDialog
             // any other quest shows the show-me text.
             if (this.activeQuest != null && this.activeQuest.IsComplete())
             {
-                this.showMeButton.text = Core.Localization.Localize.Text("quest_button_collectReward");
+                this.showMeButton.text = global::Core.Localization.Localize.Text("quest_button_collectReward");
             }
             else
             {
-                this.showMeButton.text = Core.Localization.Localize.Text("quest_button_showMe");
+                this.showMeButton.text = global::Core.Localization.Localize.Text("quest_button_showMe");
             }
         }
 

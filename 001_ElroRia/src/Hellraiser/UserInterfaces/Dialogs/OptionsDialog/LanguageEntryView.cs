@@ -81,7 +81,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.OptionsDialog
             // The label is the localized name of the language, found through a text ID built from
             // the ISO code, so it follows the current UI language.
             string key = LanguageCodeConverters.ISOToTextID(langCode);
-            languageField.text = Core.Localization.Localize.Text(key);
+            languageField.text = global::Core.Localization.Localize.Text(key);
         }
 
         #region Events

@@ -62,7 +62,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.PauseDialog
             musicToggle = GetToggleByContainerName("MusicToggle");
             sfxToggle = GetToggleByContainerName("SoundToggle");
             
-            continueButton.text = Core.Localization.Localize.Text("adventureMode_dialog_pause_button");
+            continueButton.text = global::Core.Localization.Localize.Text("adventureMode_dialog_pause_button");
 
             // The whole exit container is hidden, not just the button.
             exitButton.transform.parent.gameObject.SetActive(Properties.CanQuitGame);
@@ -74,7 +74,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.PauseDialog
             // listener regardless, and removing one that was never added has no effect.
             if (Properties.CanQuitGame)
             {
-                exitButton.text = Core.Localization.Localize.Text("adventureMode_dialog_pause_button_back");
+                exitButton.text = global::Core.Localization.Localize.Text("adventureMode_dialog_pause_button_back");
                 exitButton.onClick.AddListener(OnExitClick);
             }
 

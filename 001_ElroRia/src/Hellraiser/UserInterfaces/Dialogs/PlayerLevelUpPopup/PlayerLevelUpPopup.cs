@@ -168,7 +168,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.PlayerLevelUpPopup
         private void RenderReward(ConsolidatedReward reward, MutipleRewardItemContainerWidget itemContainerWidget)
         {
             itemContainerWidget.SetActive(true);
-            itemContainerWidget.SetAmount(string.Empty + Core.Localization.Localize.Number(reward.count));
+            itemContainerWidget.SetAmount(string.Empty + global::Core.Localization.Localize.Number(reward.count));
             // A container may still hold an icon from an earlier render; clearing first keeps one
             // icon per container.
             itemContainerWidget.IconAnchor.gameObject.transform.DestroyAllChildren();

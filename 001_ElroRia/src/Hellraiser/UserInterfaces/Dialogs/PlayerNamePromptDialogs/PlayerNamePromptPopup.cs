@@ -37,18 +37,18 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.PlayerNamePromptDialogs
 
         public override void InitPopupView()
         {
-            this.GetWidgetInstance<HeaderWidget>().Initialize(Core.Localization.Localize.Text("setPlayerNameDialog_title"));
+            this.GetWidgetInstance<HeaderWidget>().Initialize(global::Core.Localization.Localize.Text("setPlayerNameDialog_title"));
             
             // Clears any error or success state left from an earlier use of this popup instance.
             ResetAllFieldStatuses();
             
-            playerNameLabel.text = Core.Localization.Localize.Text("setPlayerNameDialog_instructionsLabel");
+            playerNameLabel.text = global::Core.Localization.Localize.Text("setPlayerNameDialog_instructionsLabel");
             ((TextMeshProUGUI) playerNameInputField.placeholder).text =
-                Core.Localization.Localize.Text("setPlayerNameDialog_instructionsLabel") + "...";
+                global::Core.Localization.Localize.Text("setPlayerNameDialog_instructionsLabel") + "...";
             
             var submitButton = GetButtonByContainerName("SubmitButton");
             submitButton.onClick.AddListener(OnSubmitButtonClick);
-            submitButton.text = Core.Localization.Localize.Text("setPlayerNameDialog_button_submit");
+            submitButton.text = global::Core.Localization.Localize.Text("setPlayerNameDialog_button_submit");
             
             // Server answers arrive through these callbacks; they are removed again in OnDestroy.
             AccountCallbacks.UpdateAccountDataSuccessCallback.AddListener(OnUpdateAcountDataSuccess);
@@ -144,14 +144,14 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.PlayerNamePromptDialogs
         
         private void SetErrorLabel(string textId)
         {
-            playerNameLabel.text = Core.Localization.Localize.Text(textId);
+            playerNameLabel.text = global::Core.Localization.Localize.Text(textId);
             playerNameLabel.color = Color.red;
             playerNameErrorOverlay.SetActive(true);
         }
         
         private void ResetAllFieldStatuses()
         {
-            playerNameLabel.text = Core.Localization.Localize.Text("setPlayerNameDialog_instructionsLabel");
+            playerNameLabel.text = global::Core.Localization.Localize.Text("setPlayerNameDialog_instructionsLabel");
             // Restores the default label colour that SetErrorLabel turns red.
             playerNameLabel.color = new Color(0.4392157f, 0.5254902f, 0.58431375f);
             playerNameSuccessOverlay.SetActive(false);

@@ -98,7 +98,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.PvPListDialog
 
             this.opponentName.text = this.defeatedOpponentName.text = name;
             // A level of -1 shows a separate localized text instead of the rank line.
-            this.opponentLevel.text = this.defeatedOpponentLevel.text = (level == -1) ?    Core.Localization.Localize.Text("pvpRanking_Division_name_-1") : Core.Localization.Localize.Text("fighting_pit_dialog_enemy_rank", new System.Collections.Hashtable() { { "{RANK}", level } });
+            this.opponentLevel.text = this.defeatedOpponentLevel.text = (level == -1) ?    global::Core.Localization.Localize.Text("pvpRanking_Division_name_-1") : global::Core.Localization.Localize.Text("fighting_pit_dialog_enemy_rank", new System.Collections.Hashtable() { { "{RANK}", level } });
             this.onStartCombatCallback = onStartCombatCallBack;
             // Only defeated locks the accordion. newdefeated on its own hides the attack button
             // but leaves the accordion interactable.

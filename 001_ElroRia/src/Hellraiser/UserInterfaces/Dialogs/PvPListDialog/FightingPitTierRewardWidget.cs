@@ -37,8 +37,8 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.PvPListDialog
         public void Initialize(int stageTier)
         {
             ResetAllRewards();
-            stageLabelTxt.text = Core.Localization.Localize.Text("fighting_pit_dialog_possible_reward_stage");
-            stageTxt.text = Core.Localization.Localize.Text("fighting_pit_tier_" + stageTier + "_label");
+            stageLabelTxt.text = global::Core.Localization.Localize.Text("fighting_pit_dialog_possible_reward_stage");
+            stageTxt.text = global::Core.Localization.Localize.Text("fighting_pit_tier_" + stageTier + "_label");
         }
 
         private void ResetAllRewards()

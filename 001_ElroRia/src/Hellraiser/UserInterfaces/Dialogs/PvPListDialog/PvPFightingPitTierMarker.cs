@@ -43,7 +43,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.PvPListDialog
 
         public void UpdateTextfields()
         {
-            this.StageNameText.text = Core.Localization.Localize.Text("fighting_pit_tier_" + this.TierID + "_label");
+            this.StageNameText.text = global::Core.Localization.Localize.Text("fighting_pit_tier_" + this.TierID + "_label");
         }
 
         protected override void OnDestroy()

@@ -1,6 +1,6 @@
 namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.PvpRankingDialog
 {
-    using Core.Localization;
+    using global::Core.Localization;
 
     using ElroRia.Hellraiser.Actors.Common.Controllers;
     using ElroRia.Hellraiser.Combat.VOs;

@@ -29,7 +29,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.RegistrationDialogs
         {
             // The rich-text color tag tints the whole localized title, whatever colour the text
             // field itself is set to.
-            this.titleField.text = "<color=#FF391FFF>" + Core.Localization.Localize.Text("welcome_title") + "</color>";
+            this.titleField.text = "<color=#FF391FFF>" + global::Core.Localization.Localize.Text("welcome_title") + "</color>";
         }
     }
 }

@@ -1,6 +1,6 @@
 namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.RewardDialog
 {
-    using Core.Localization;
+    using global::Core.Localization;
     using DG.Tweening;
     using ElroRia.Hellraiser.Account.Models;
     using ElroRia.Hellraiser.Actors.Common.Controllers;
@@ -143,7 +143,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.RewardDialog
 
         private void RenderReward(ConsolidatedReward reward, MutipleRewardItemContainerWidget itemContainerWidget)
         {
-            itemContainerWidget.SetAmount(Core.Localization.Localize.Number(reward.count));
+            itemContainerWidget.SetAmount(global::Core.Localization.Localize.Number(reward.count));
 
             // The anchor is emptied first so a reused view does not stack icons from earlier
             // groups.

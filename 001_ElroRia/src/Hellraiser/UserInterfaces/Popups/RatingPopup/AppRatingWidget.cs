@@ -60,9 +60,9 @@ namespace ElroRia.Hellraiser.UserInterfaces.Popups.RatingPopup
 
 		private void SetText(string questionID, string positiveID, string negativeID)
 		{
-			txtQuestion.text = Core.Localization.Localize.Text(questionID);
-			okButton.text = Core.Localization.Localize.Text(positiveID);
-			cancelButton.text = Core.Localization.Localize.Text(negativeID);
+			txtQuestion.text = global::Core.Localization.Localize.Text(questionID);
+			okButton.text = global::Core.Localization.Localize.Text(positiveID);
+			cancelButton.text = global::Core.Localization.Localize.Text(negativeID);
 		}
 
 		private void ChangeListeners(Action okCallback, Action cancelCallback)

@@ -99,21 +99,21 @@ namespace ElroRia.Hellraiser.UserInterfaces.Widgets.Alliance
 
             if (pShowBottom)
             {
-                CurrentTyrannyPointsLabel.text = Core.Localization.Localize.Text("alliance_ranking_info_tyranny_points_label");
-                CurrentTyrannyPointsAmount.text = Core.Localization.Localize.Number(allianceBasicData.Points);
+                CurrentTyrannyPointsLabel.text = global::Core.Localization.Localize.Text("alliance_ranking_info_tyranny_points_label");
+                CurrentTyrannyPointsAmount.text = global::Core.Localization.Localize.Number(allianceBasicData.Points);
 
-                CurrentAllianceRankLabel.text = Core.Localization.Localize.Text("alliance_ranking_info_rank_label");
-                CurrentAllianceRankAmount.text = Core.Localization.Localize.Number(allianceBasicData.Rank);
+                CurrentAllianceRankLabel.text = global::Core.Localization.Localize.Text("alliance_ranking_info_rank_label");
+                CurrentAllianceRankAmount.text = global::Core.Localization.Localize.Number(allianceBasicData.Rank);
 
-                PreviousTyrannyPointsLabel.text = Core.Localization.Localize.Text("alliance_ranking_info_tyranny_points_label");
-                PreviousTyrannyPointsAmount.text = Core.Localization.Localize.Number(allianceBasicData.PreviousSeasonPoints);
+                PreviousTyrannyPointsLabel.text = global::Core.Localization.Localize.Text("alliance_ranking_info_tyranny_points_label");
+                PreviousTyrannyPointsAmount.text = global::Core.Localization.Localize.Number(allianceBasicData.PreviousSeasonPoints);
 
-                PreviousAllianceRankLabel.text = Core.Localization.Localize.Text("alliance_ranking_info_rank_label");
-                PreviousAllianceRankAmount.text = Core.Localization.Localize.Number(allianceBasicData.PreviousSeasonRank);
+                PreviousAllianceRankLabel.text = global::Core.Localization.Localize.Text("alliance_ranking_info_rank_label");
+                PreviousAllianceRankAmount.text = global::Core.Localization.Localize.Number(allianceBasicData.PreviousSeasonRank);
             }
 
-            TitleText.text = Core.Localization.Localize.Text("alliance_member_info_current_season");
-            PreviousSeasonLabel.text = Core.Localization.Localize.Text("alliance_member_info_previous_season");
+            TitleText.text = global::Core.Localization.Localize.Text("alliance_member_info_current_season");
+            PreviousSeasonLabel.text = global::Core.Localization.Localize.Text("alliance_member_info_previous_season");
 
             SetRemaningTime();
         }
@@ -148,7 +148,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Widgets.Alliance
             }
             else
             {
-                TimeRemainingText.text = Core.Localization.Localize.Text("alliance_season_ended");
+                TimeRemainingText.text = global::Core.Localization.Localize.Text("alliance_season_ended");
                 timeSlider.value = 0;
             }
         }
@@ -196,11 +196,11 @@ namespace ElroRia.Hellraiser.UserInterfaces.Widgets.Alliance
             // Under one full day the hours key is used instead of the days key.
             if (days >= 1)
             {
-                TimeRemainingText.text = Core.Localization.Localize.Text("alliance_ranking_info_remaining_days", locaParams);
+                TimeRemainingText.text = global::Core.Localization.Localize.Text("alliance_ranking_info_remaining_days", locaParams);
             }
             else
             {
-                TimeRemainingText.text = Core.Localization.Localize.Text("alliance_ranking_info_remaining_hours", locaParams);
+                TimeRemainingText.text = global::Core.Localization.Localize.Text("alliance_ranking_info_remaining_hours", locaParams);
             }
 
             // Slider runs from 1 at season start toward 0 as the season ends.
@@ -215,17 +215,17 @@ namespace ElroRia.Hellraiser.UserInterfaces.Widgets.Alliance
         {
             if (seasonDisplaying == ESeason.CURRENT)
             {
-                TitleText.text = Core.Localization.Localize.Text("alliance_member_info_current_season");
-                PreviousSeasonLabel.text = Core.Localization.Localize.Text("alliance_member_info_previous_season");
+                TitleText.text = global::Core.Localization.Localize.Text("alliance_member_info_current_season");
+                PreviousSeasonLabel.text = global::Core.Localization.Localize.Text("alliance_member_info_previous_season");
 
                 SetRemaningTime();
             }
             else
             {
-                TitleText.text = Core.Localization.Localize.Text("alliance_member_info_previous_season");
-                PreviousSeasonLabel.text = Core.Localization.Localize.Text("alliance_member_info_current_season");
+                TitleText.text = global::Core.Localization.Localize.Text("alliance_member_info_previous_season");
+                PreviousSeasonLabel.text = global::Core.Localization.Localize.Text("alliance_member_info_current_season");
 
-                TimeRemainingText.text = Core.Localization.Localize.Text("alliance_season_ended");
+                TimeRemainingText.text = global::Core.Localization.Localize.Text("alliance_season_ended");
                 timeSlider.value = 1;
             }
         }

@@ -28,27 +28,27 @@ namespace ElroRia.Hellraiser.UserInterfaces.Widgets.Alliance
             // {rank} repeats MinRank for the single-rank text.
             Hashtable locaParameters = new Hashtable()
             {
-                {"{min}", Core.Localization.Localize.Number(pTier.MinRank) },
-                {"{max}", Core.Localization.Localize.Number(pTier.MaxRank)},
-                {"{rank}", Core.Localization.Localize.Number(pTier.MinRank)}
+                {"{min}", global::Core.Localization.Localize.Number(pTier.MinRank) },
+                {"{max}", global::Core.Localization.Localize.Number(pTier.MaxRank)},
+                {"{rank}", global::Core.Localization.Localize.Number(pTier.MinRank)}
             };
 
             // Equal bounds are checked first, so a tier with both ranks at 0 uses the single text.
             // Otherwise MaxRank 0 marks an open-ended tier.
             if (pTier.MinRank == pTier.MaxRank)
             {
-                txtPointsTitle.text = Core.Localization.Localize.Text("alliance_season_reward_tier_single", locaParameters);
+                txtPointsTitle.text = global::Core.Localization.Localize.Text("alliance_season_reward_tier_single", locaParameters);
             }
             else if (pTier.MaxRank == 0)
             {
-                txtPointsTitle.text = Core.Localization.Localize.Text("alliance_season_reward_tier_endless", locaParameters);
+                txtPointsTitle.text = global::Core.Localization.Localize.Text("alliance_season_reward_tier_endless", locaParameters);
             }
             else
             {
-                txtPointsTitle.text = Core.Localization.Localize.Text("alliance_season_reward_tier_range", locaParameters);
+                txtPointsTitle.text = global::Core.Localization.Localize.Text("alliance_season_reward_tier_range", locaParameters);
             }
 
-            txtPointsValue.text = Core.Localization.Localize.Number(tier.RewardedOmens);
+            txtPointsValue.text = global::Core.Localization.Localize.Number(tier.RewardedOmens);
         }
     }
 }

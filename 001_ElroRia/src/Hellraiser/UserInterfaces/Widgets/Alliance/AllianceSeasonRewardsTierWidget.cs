@@ -46,7 +46,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Widgets.Alliance
                 tierEntries = new List<AllianceSeasonRewardsTierEntry>();
             }
 
-            headlineTxt.text = Core.Localization.Localize.Text("alliance_season_reward_title");
+            headlineTxt.text = global::Core.Localization.Localize.Text("alliance_season_reward_title");
 
             // instantiate entries, as needed
             while (tierEntries.Count < tiers.Count)

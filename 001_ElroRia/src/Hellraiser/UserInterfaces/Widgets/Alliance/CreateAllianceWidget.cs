@@ -67,26 +67,26 @@ namespace ElroRia.Hellraiser.UserInterfaces.Widgets.Alliance
             var uiTextMeshProInputTextFields = GetAllWidgetInstances<UITextMeshProInputTextField>();
             nameInputWidget = uiTextMeshProInputTextFields[0];
             nameInputWidget.Initialize(
-                Core.Localization.Localize.Text("alliance_create_name_title"),
-                Core.Localization.Localize.Text("alliance_create_placeholderName"),
+                global::Core.Localization.Localize.Text("alliance_create_name_title"),
+                global::Core.Localization.Localize.Text("alliance_create_placeholderName"),
                 OnInputFieldEditEnded,
                 IsValidInput);
             nameInputWidget.CharacterLimit = 15;
             descriptionInputWidget = uiTextMeshProInputTextFields[1];
             descriptionInputWidget.Initialize(
-                Core.Localization.Localize.Text("alliance_create_description_title"),
-                Core.Localization.Localize.Text("alliance_create_placeholderDescription"),
+                global::Core.Localization.Localize.Text("alliance_create_description_title"),
+                global::Core.Localization.Localize.Text("alliance_create_placeholderDescription"),
                 OnInputFieldEditEnded,
                 IsValidInput);
             descriptionInputWidget.CharacterLimit = 50;
 
             var uiSteppers = GetAllWidgetInstances<UIStepper>();
             // Only two access types exist, so both stepper directions just toggle.
-            uiSteppers[0].Initialize(Core.Localization.Localize.Text("alliance_create_allianceType_title"), new UIStepperConfig(Core.Localization.Localize.Text("alliance_type_open")), () => OnAllianceTypeChanged(), () => OnAllianceTypeChanged());
+            uiSteppers[0].Initialize(global::Core.Localization.Localize.Text("alliance_create_allianceType_title"), new UIStepperConfig(global::Core.Localization.Localize.Text("alliance_type_open")), () => OnAllianceTypeChanged(), () => OnAllianceTypeChanged());
             // infamyThresholds must not be empty. The stepper starts at the first threshold with
             // increase enabled and decrease disabled, matching NewInfamyWidgetConfig's argument
             // order.
-            uiSteppers[1].Initialize(Core.Localization.Localize.Text("alliance_restriction_minInfamyPoints"), new UIStepperConfig(Core.Localization.Localize.Number(infamyThresholds[0]), true, false), OnDecreaseMinInfamy, OnIncreaseMinInfamy);
+            uiSteppers[1].Initialize(global::Core.Localization.Localize.Text("alliance_restriction_minInfamyPoints"), new UIStepperConfig(global::Core.Localization.Localize.Number(infamyThresholds[0]), true, false), OnDecreaseMinInfamy, OnIncreaseMinInfamy);
 
             languageSelectionWidget.Initialize(locaModel, assetBundleModel);
 
@@ -150,7 +150,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Widgets.Alliance
         {
             // Example: with 3 thresholds at index 2, increase is disabled and decrease enabled.
             return new UIStepperConfig(
-                Core.Localization.Localize.Number(infamyThresholds[currentInfamyIndex]),
+                global::Core.Localization.Localize.Number(infamyThresholds[currentInfamyIndex]),
                 currentInfamyIndex < infamyThresholds.Length - 1,
                 currentInfamyIndex > 0);
         }
@@ -169,11 +169,11 @@ namespace ElroRia.Hellraiser.UserInterfaces.Widgets.Alliance
                 case ErrorCodes.AllianceInfo:
                     if (errorDetails.name == ErrorCodes.BadWordUsed)
                     {
-                        nameInputWidget.Invalidate(Core.Localization.Localize.Text("alliance_create_used_badword"));
+                        nameInputWidget.Invalidate(global::Core.Localization.Localize.Text("alliance_create_used_badword"));
                     } 
                     if (errorDetails.description == ErrorCodes.BadWordUsed)
                     {
-                        descriptionInputWidget.Invalidate(Core.Localization.Localize.Text("alliance_create_used_badword"));
+                        descriptionInputWidget.Invalidate(global::Core.Localization.Localize.Text("alliance_create_used_badword"));
                     }
                     break;
                 default:
@@ -209,11 +209,11 @@ namespace ElroRia.Hellraiser.UserInterfaces.Widgets.Alliance
             if (currentAccessType == AllianceCommon.AllianceAccessType.Open)
             {
                 currentAccessType = AllianceCommon.AllianceAccessType.Closed;
-                return new UIStepperConfig(Core.Localization.Localize.Text("alliance_type_closed"));
+                return new UIStepperConfig(global::Core.Localization.Localize.Text("alliance_type_closed"));
             }
 
             currentAccessType = AllianceCommon.AllianceAccessType.Open;
-            return new UIStepperConfig(Core.Localization.Localize.Text("alliance_type_open"));
+            return new UIStepperConfig(global::Core.Localization.Localize.Text("alliance_type_open"));
         }
 
         public void OnCreateNowClicked(Currency difference)

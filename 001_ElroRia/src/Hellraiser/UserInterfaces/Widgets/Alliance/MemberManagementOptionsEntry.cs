@@ -19,7 +19,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Widgets.Alliance
         {
             labelKey = pLabelKey;
             // The label is re-localized from the key on every Init.
-            languageField.text = Core.Localization.Localize.Text(labelKey);
+            languageField.text = global::Core.Localization.Localize.Text(labelKey);
             languageButton.onClick.AddListener(OnClick);
         }
 

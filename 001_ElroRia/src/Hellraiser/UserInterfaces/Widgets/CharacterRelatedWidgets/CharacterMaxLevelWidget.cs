@@ -16,7 +16,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Widgets.CharacterRelatedWidgets
 		/// </summary>
 		public void Init(bool isCompleted, int Level)
 		{
-			txtMaxLevel.text = Core.Localization.Localize.Text("basic_level") + " " + Level;
+			txtMaxLevel.text = global::Core.Localization.Localize.Text("basic_level") + " " + Level;
 			txtMaxFusion.text = string.Empty;
 			completedIcon.SetActive(isCompleted);
 		}

@@ -25,8 +25,8 @@ namespace ElroRia.Hellraiser.UserInterfaces.Widgets.CharacterRelatedWidgets
         /// </summary>
         public void Init(ActorDataModel ActorDataModel)
         {
-            txtActiveSkills.text = Core.Localization.Localize.Text("characterManagement_dialog_active_skills");
-            txtPassiveSkills.text = Core.Localization.Localize.Text("characterManagement_dialog_passive_skills");
+            txtActiveSkills.text = global::Core.Localization.Localize.Text("characterManagement_dialog_active_skills");
+            txtPassiveSkills.text = global::Core.Localization.Localize.Text("characterManagement_dialog_passive_skills");
 
             var skillWidgets = GetAllWidgetInstances<CharacterSkillIconWidget>();
             skillWidgets[0].Init(ActorDataModel, ESkillAssignment.Skill1, UiElementNames.COMBAT_SKILL_TOOLTIP_POPOVER, tooltipAncor);

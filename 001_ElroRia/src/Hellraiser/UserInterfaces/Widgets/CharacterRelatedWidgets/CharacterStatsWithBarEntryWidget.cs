@@ -36,8 +36,8 @@ namespace ElroRia.Hellraiser.UserInterfaces.Widgets.CharacterRelatedWidgets
             upgradeValueRect.sizeDelta = new Vector2(-(1f - (percentageUpgrade)) * parentWidth - (margin * 2), upgradeValueRect.sizeDelta.y);
             totalValueRect.sizeDelta = new Vector2(-(1f - (percentageTotal)) * parentWidth - (margin * 2), totalValueRect.sizeDelta.y);
 
-            titleText.text = Core.Localization.Localize.Text(pInfo.title);
-            totalValueText.text = Core.Localization.Localize.Number(pInfo.baseValue + pInfo.upgradeValue + pInfo.relicValue);
+            titleText.text = global::Core.Localization.Localize.Text(pInfo.title);
+            totalValueText.text = global::Core.Localization.Localize.Number(pInfo.baseValue + pInfo.upgradeValue + pInfo.relicValue);
         }
     }
 }

@@ -28,7 +28,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Widgets.CharacterRelatedWidgets
             // Update XP bar and label
             if (currentLevel == maxLevel)
             {
-                txtCurrentXP.text = Core.Localization.Localize.Text("characterManagement_dialog_maxLevelReached");
+                txtCurrentXP.text = global::Core.Localization.Localize.Text("characterManagement_dialog_maxLevelReached");
                 xpSlider.value = 1;
             }
             else
@@ -47,7 +47,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Widgets.CharacterRelatedWidgets
             if (upgradeLevel > 0)
             {
                 fusionPointsGameObject.SetActive(true);
-                txtCurrentFusionValue.text = Core.Localization.Localize.Text("basic_positive_number", new Hashtable { { "{VALUE}", upgradeLevel } });
+                txtCurrentFusionValue.text = global::Core.Localization.Localize.Text("basic_positive_number", new Hashtable { { "{VALUE}", upgradeLevel } });
             }
             else
             {

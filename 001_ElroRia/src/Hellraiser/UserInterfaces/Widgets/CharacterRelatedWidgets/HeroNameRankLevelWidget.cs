@@ -27,8 +27,8 @@ namespace ElroRia.Hellraiser.UserInterfaces.Widgets.CharacterRelatedWidgets
             {
                 characterRank.text = string.Empty;
             }
-            this.currentLevel.text = Core.Localization.Localize.Number(pActorData.GetLevel(Actors.Common.Enums.ELevelLikeThing.LEVEL));
-            this.maxLevel.text = Core.Localization.Localize.Number(pActorData.GetMaxLevel(Actors.Common.Enums.ELevelLikeThing.LEVEL));
+            this.currentLevel.text = global::Core.Localization.Localize.Number(pActorData.GetLevel(Actors.Common.Enums.ELevelLikeThing.LEVEL));
+            this.maxLevel.text = global::Core.Localization.Localize.Number(pActorData.GetMaxLevel(Actors.Common.Enums.ELevelLikeThing.LEVEL));
         }
     }
 }

@@ -5,7 +5,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Widgets.CharacterRelatedWidgets
         protected override void SetText(ProgressBarWithExtraVO pInfo)
         {
             // xpIncrease is divided by 100 before formatting, so 25 is passed as 0.25.
-            progressText.text = Core.Localization.Localize.Percentage(pInfo.xpIncrease / 100.0f);
+            progressText.text = global::Core.Localization.Localize.Percentage(pInfo.xpIncrease / 100.0f);
         }
     }
 }

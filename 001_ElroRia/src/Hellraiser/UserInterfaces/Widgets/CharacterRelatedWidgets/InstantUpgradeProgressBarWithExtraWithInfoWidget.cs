@@ -14,7 +14,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Widgets.CharacterRelatedWidgets
         {
             GetProgressBar();
 
-            this.title.text = Core.Localization.Localize.Text(pTitleLocaId);
+            this.title.text = global::Core.Localization.Localize.Text(pTitleLocaId);
 
             progressBarWithExtra.SetInfo(pInfo);
         }

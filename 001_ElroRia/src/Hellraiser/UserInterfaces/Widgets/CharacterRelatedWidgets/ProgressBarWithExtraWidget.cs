@@ -1,6 +1,6 @@
 namespace ElroRia.Hellraiser.UserInterfaces.Widgets.CharacterRelatedWidgets
 {
-    using Core.Localization;
+    using global::Core.Localization;
     using DG.Tweening;
     using DG.Tweening.Core;
     using ScriptOrganizer.Attributes;

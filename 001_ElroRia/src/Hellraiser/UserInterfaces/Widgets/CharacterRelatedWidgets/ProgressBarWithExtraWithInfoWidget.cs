@@ -1,6 +1,6 @@
 namespace ElroRia.Hellraiser.UserInterfaces.Widgets.CharacterRelatedWidgets
 {
-    using Core.Localization;
+    using global::Core.Localization;
     using TMPro;
     using UnityEngine;
     using ElroRia.UserInterface.Widgets;

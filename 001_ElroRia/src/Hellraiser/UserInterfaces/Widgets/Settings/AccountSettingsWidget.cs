@@ -1,7 +1,7 @@
 namespace ElroRia.Hellraiser.UserInterfaces.Widgets.Settings
 {
     using Common.Components.TabbedContent;
-    using Core.Localization;
+    using global::Core.Localization;
     using TMPro;
     using UnityEngine;
 

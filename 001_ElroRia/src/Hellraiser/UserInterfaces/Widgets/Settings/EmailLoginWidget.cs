@@ -81,11 +81,11 @@ namespace ElroRia.Hellraiser.UserInterfaces.Widgets.Settings
 			List<ValidationInputFieldWidget> allInputWidgetList = GetAllWidgetInstances<ValidationInputFieldWidget>();
 
 			inpField1 = allInputWidgetList[0];
-			inpField1.Initialize(Core.Localization.Localize.Text("settings_account_email_title"), Core.Localization.Localize.Text("settings_account_enter_email"), false);
+			inpField1.Initialize(global::Core.Localization.Localize.Text("settings_account_email_title"), global::Core.Localization.Localize.Text("settings_account_enter_email"), false);
 			inpField1.inputField.contentType = TMPro.TMP_InputField.ContentType.EmailAddress;
 
 			inpField2 = allInputWidgetList[1];
-			inpField2.Initialize(Core.Localization.Localize.Text("settings_account_password_title"), Core.Localization.Localize.Text("settings_account_enter_password"), true);
+			inpField2.Initialize(global::Core.Localization.Localize.Text("settings_account_password_title"), global::Core.Localization.Localize.Text("settings_account_enter_password"), true);
 
 			actionButton = GetButtonByContainerName("ActionButton");
 			badActionButton = GetButtonByContainerName("BadActionButton");
@@ -95,7 +95,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Widgets.Settings
 			facebookActionButton.SetParentActive(false);
 			forgotPasswordButton = GetButtonByContainerName("ForgotPasswordButton");
 			forgotPasswordButton.onClick.AddListener(OnClickGoToForgotPassword);
-			forgotPasswordButton.text = Core.Localization.Localize.Text("settings_account_forgot_password_button");
+			forgotPasswordButton.text = global::Core.Localization.Localize.Text("settings_account_forgot_password_button");
 
 			if (accountData.AccountDataVo.HasUserSetMail)
 			{
@@ -109,9 +109,9 @@ namespace ElroRia.Hellraiser.UserInterfaces.Widgets.Settings
 
 		public void RefreshTextFields()
 		{
-			inpField1.UpdateText(Core.Localization.Localize.Text("settings_account_email_title"), Core.Localization.Localize.Text("settings_account_enter_email"), true);
-			inpField2.UpdateText(Core.Localization.Localize.Text("settings_account_password_title"), Core.Localization.Localize.Text("settings_account_enter_password"), true);
-			facebookActionButton.text = Core.Localization.Localize.Text("settings_facebook_connect");
+			inpField1.UpdateText(global::Core.Localization.Localize.Text("settings_account_email_title"), global::Core.Localization.Localize.Text("settings_account_enter_email"), true);
+			inpField2.UpdateText(global::Core.Localization.Localize.Text("settings_account_password_title"), global::Core.Localization.Localize.Text("settings_account_enter_password"), true);
+			facebookActionButton.text = global::Core.Localization.Localize.Text("settings_facebook_connect");
 			
 			ChangeState(currentState);
 		}
@@ -120,7 +120,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Widgets.Settings
 		{
 			loginWithFacebookSignal = pConnectToFacebookSignal;
 			
-			facebookActionButton.text = Core.Localization.Localize.Text("settings_facebook_connect");
+			facebookActionButton.text = global::Core.Localization.Localize.Text("settings_facebook_connect");
 			WebGL.Plugins.UI.OpenInNewTabButton openInNewTabButton = facebookActionButton.GetComponent<WebGL.Plugins.UI.OpenInNewTabButton>();
 			openInNewTabButton.OnPress.RemoveAllListeners();
 			openInNewTabButton.OnPress.AddListener(OnClickConnectFacebook);
@@ -129,9 +129,9 @@ namespace ElroRia.Hellraiser.UserInterfaces.Widgets.Settings
 		public void ChangeState(EmailLoginState state)
 		{
 			inpField1.IsPasswordField = false;
-			inpField1.UpdateText(Core.Localization.Localize.Text("settings_account_email_title"), Core.Localization.Localize.Text("settings_account_enter_email"), true);
+			inpField1.UpdateText(global::Core.Localization.Localize.Text("settings_account_email_title"), global::Core.Localization.Localize.Text("settings_account_enter_email"), true);
 			inpField1.HideValidationFrames();
-			inpField2.UpdateText(Core.Localization.Localize.Text("settings_account_password_title"), Core.Localization.Localize.Text("settings_account_enter_password"), true);
+			inpField2.UpdateText(global::Core.Localization.Localize.Text("settings_account_password_title"), global::Core.Localization.Localize.Text("settings_account_enter_password"), true);
 			inpField2.HideValidationFrames();
 			
 			switch (state)
@@ -145,12 +145,12 @@ namespace ElroRia.Hellraiser.UserInterfaces.Widgets.Settings
 					forgotPasswordButton.SetParentActive(false);
 
 					actionButton.SetParentActive(true);
-					actionButton.text = Core.Localization.Localize.Text("settings_account_create_account");
+					actionButton.text = global::Core.Localization.Localize.Text("settings_account_create_account");
 					actionButton.onClick.RemoveAllListeners();
 					actionButton.onClick.AddListener(OnClickCreateAccount);
 
 					badActionButton.SetParentActive(true);
-					badActionButton.text = Core.Localization.Localize.Text("settings_account_or_login_here");
+					badActionButton.text = global::Core.Localization.Localize.Text("settings_account_or_login_here");
 					badActionButton.onClick.RemoveAllListeners();
 					badActionButton.onClick.AddListener(OnClickGoToLogin);
 
@@ -161,7 +161,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Widgets.Settings
 					break;
 				case EmailLoginState.LoggedIn:
 					txtDescription.gameObject.SetActive(true);
-					txtDescription.text = Core.Localization.Localize.Text("settings_account_logged_in_description");
+					txtDescription.text = global::Core.Localization.Localize.Text("settings_account_logged_in_description");
 					txtEmailDisplay.gameObject.SetActive(true);
 					txtEmailDisplay.text = accountData.AccountDataVo.Mail;
 
@@ -172,13 +172,13 @@ namespace ElroRia.Hellraiser.UserInterfaces.Widgets.Settings
 
 					actionButton.SetParentActive(false);
 					badActionButton.SetParentActive(true);
-					badActionButton.text = Core.Localization.Localize.Text("settings_account_loggout");
+					badActionButton.text = global::Core.Localization.Localize.Text("settings_account_loggout");
 					badActionButton.onClick.RemoveAllListeners();
 					badActionButton.onClick.AddListener(OnClickLogout);
 					blueHighlightButton.SetParentActive(false);
 					
 					textButton.SetParentActive(true);
-					textButton.text = Core.Localization.Localize.Text("settings_account_changePassword_button");
+					textButton.text = global::Core.Localization.Localize.Text("settings_account_changePassword_button");
 					textButton.onClick.RemoveAllListeners();
 					textButton.onClick.AddListener(ChangePassword);
 
@@ -187,7 +187,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Widgets.Settings
 					break;
 				case EmailLoginState.ForgotPassword:
 					txtDescription.gameObject.SetActive(true);
-					txtDescription.text = Core.Localization.Localize.Text("settings_account_forgot_password_description");
+					txtDescription.text = global::Core.Localization.Localize.Text("settings_account_forgot_password_description");
 					txtEmailDisplay.gameObject.SetActive(false);
 					inpField1.SetParentActive(true);
 					inpField2.SetParentActive(false);
@@ -195,12 +195,12 @@ namespace ElroRia.Hellraiser.UserInterfaces.Widgets.Settings
 					forgotPasswordButton.SetParentActive(false);
 
 					badActionButton.SetParentActive(true);
-					badActionButton.text = Core.Localization.Localize.Text("settings_account_or_login_here");
+					badActionButton.text = global::Core.Localization.Localize.Text("settings_account_or_login_here");
 					badActionButton.onClick.RemoveAllListeners();
 					badActionButton.onClick.AddListener(OnClickGoToLogin);
 
 					actionButton.SetParentActive(true);
-					actionButton.text = Core.Localization.Localize.Text("settings_account_request_new_password");
+					actionButton.text = global::Core.Localization.Localize.Text("settings_account_request_new_password");
 					actionButton.onClick.RemoveAllListeners();
 					actionButton.onClick.AddListener(OnClickForgotPassword);
 
@@ -224,7 +224,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Widgets.Settings
 					textButton.SetParentActive(false);
 					actionButton.SetParentActive(false);
 					blueHighlightButton.SetParentActive(true);
-					blueHighlightButton.text = Core.Localization.Localize.Text("settings_account_login");
+					blueHighlightButton.text = global::Core.Localization.Localize.Text("settings_account_login");
 					blueHighlightButton.onClick.RemoveAllListeners();
 					blueHighlightButton.onClick.AddListener(OnClickLogin);
 
@@ -238,7 +238,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Widgets.Settings
 					{
 						badActionText = "settings_account_or_create_account";
 					}
-					badActionButton.text = Core.Localization.Localize.Text(badActionText);
+					badActionButton.text = global::Core.Localization.Localize.Text(badActionText);
 
 					badActionButton.SetParentActive(true);
 					badActionButton.onClick.RemoveAllListeners();
@@ -251,13 +251,13 @@ namespace ElroRia.Hellraiser.UserInterfaces.Widgets.Settings
 					txtEmailDisplay.gameObject.SetActive(false);
 					inpField1.SetParentActive(true);
 					inpField1.IsPasswordField = true;
-					inpField1.UpdateText(Core.Localization.Localize.Text("settings_account_oldPassword_title"), Core.Localization.Localize.Text("settings_account_enterCurrentPassword_description"), false);
+					inpField1.UpdateText(global::Core.Localization.Localize.Text("settings_account_oldPassword_title"), global::Core.Localization.Localize.Text("settings_account_enterCurrentPassword_description"), false);
 					inpField1.text = string.Empty;
 					inpField1.TogglePasswordShow(false); // hide password in password field by default
 
 					inpField2.SetParentActive(true);
 					inpField2.text = string.Empty;
-					inpField2.UpdateText(Core.Localization.Localize.Text("settings_account_newPassword_title"), Core.Localization.Localize.Text("settings_account_enterNewPassword_description"), false);
+					inpField2.UpdateText(global::Core.Localization.Localize.Text("settings_account_newPassword_title"), global::Core.Localization.Localize.Text("settings_account_enterNewPassword_description"), false);
 					inpField2.TogglePasswordShow(false); // hide password in password field by default
 
 					forgotPasswordButton.SetParentActive(false);
@@ -265,11 +265,11 @@ namespace ElroRia.Hellraiser.UserInterfaces.Widgets.Settings
 					textButton.SetParentActive(false);
 					actionButton.SetParentActive(false);
 					blueHighlightButton.SetParentActive(true);
-					blueHighlightButton.text = Core.Localization.Localize.Text("settings_account_newPassword_changePasswordButton_title");
+					blueHighlightButton.text = global::Core.Localization.Localize.Text("settings_account_newPassword_changePasswordButton_title");
 					blueHighlightButton.onClick.RemoveAllListeners();
 					blueHighlightButton.onClick.AddListener(OnChangePasswordCLicked);
 
-					badActionButton.text = Core.Localization.Localize.Text("settings_account_cancel_button");
+					badActionButton.text = global::Core.Localization.Localize.Text("settings_account_cancel_button");
 					badActionButton.SetParentActive(true);
 					badActionButton.onClick.RemoveAllListeners();
 					badActionButton.onClick.AddListener(ResetState);
@@ -289,7 +289,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Widgets.Settings
 		private void SetTextInfoState(string informationTextId, string buttonTextId = "settings_account_continue")
 		{
 			txtDescription.gameObject.SetActive(true);
-			txtDescription.text = Core.Localization.Localize.Text(informationTextId);
+			txtDescription.text = global::Core.Localization.Localize.Text(informationTextId);
 			txtEmailDisplay.gameObject.SetActive(false);
 			inpField1.SetParentActive(false);
 			inpField2.SetParentActive(false);
@@ -298,7 +298,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Widgets.Settings
 
 			badActionButton.SetParentActive(false);
 			actionButton.SetParentActive(true);
-			actionButton.text = Core.Localization.Localize.Text(buttonTextId);
+			actionButton.text = global::Core.Localization.Localize.Text(buttonTextId);
 			actionButton.onClick.RemoveAllListeners();
 			actionButton.onClick.AddListener(ResetState);
 			
@@ -396,18 +396,18 @@ namespace ElroRia.Hellraiser.UserInterfaces.Widgets.Settings
 #endif
 				Hashtable parameters = new Hashtable()
 				{
-					{ "{X}", Core.Localization.Localize.Text(textId) }
+					{ "{X}", global::Core.Localization.Localize.Text(textId) }
 				};
 
 				uiManager.Show(
 					UiElementNames.GENERIC_POPUP,
 					new GenericPopupVO(
-						Core.Localization.Localize.Text("old_account_restore_title"),
-						Core.Localization.Localize.Text("account_bind_overwrite_mobile", parameters),
+						global::Core.Localization.Localize.Text("old_account_restore_title"),
+						global::Core.Localization.Localize.Text("account_bind_overwrite_mobile", parameters),
 						ContinueLogin,
 						AbortLogin,
-						Core.Localization.Localize.Text("button_confirm"),
-						Core.Localization.Localize.Text("settings_account_cancel_button")
+						global::Core.Localization.Localize.Text("button_confirm"),
+						global::Core.Localization.Localize.Text("settings_account_cancel_button")
 					)
 				);
 			}
@@ -424,11 +424,11 @@ namespace ElroRia.Hellraiser.UserInterfaces.Widgets.Settings
 
 			if (error == ErrorCodes.INVALID_PASSWORD)
 			{
-				inpField2.OnValidation(Core.Localization.Localize.Text("registration_error_invalid_password"));
+				inpField2.OnValidation(global::Core.Localization.Localize.Text("registration_error_invalid_password"));
 			}
 			else if (error == ErrorCodes.PLAYER_NOT_FOUND)
 			{
-				inpField1.OnValidation(Core.Localization.Localize.Text("registration_error_player_not_found"));
+				inpField1.OnValidation(global::Core.Localization.Localize.Text("registration_error_player_not_found"));
 			}
 			else
 			{
@@ -479,13 +479,13 @@ namespace ElroRia.Hellraiser.UserInterfaces.Widgets.Settings
 			switch (valResult)
 			{
 				case EValidationResult.Invalid:
-					pPasswordError = Core.Localization.Localize.Text("registration_error_invalid_password");
+					pPasswordError = global::Core.Localization.Localize.Text("registration_error_invalid_password");
 					break;
 				case EValidationResult.TooShort:
-					pPasswordError = Core.Localization.Localize.Text("registration_error_password_too_short");
+					pPasswordError = global::Core.Localization.Localize.Text("registration_error_password_too_short");
 					break;
 				case EValidationResult.TooLong:
-					pPasswordError = Core.Localization.Localize.Text("registration_error_password_too_long");
+					pPasswordError = global::Core.Localization.Localize.Text("registration_error_password_too_long");
 					break;
 			}
 
@@ -501,7 +501,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Widgets.Settings
 
 			if (valResult == EValidationResult.Invalid)
 			{
-				pEmailError = Core.Localization.Localize.Text("registration_error_invalid_email");
+				pEmailError = global::Core.Localization.Localize.Text("registration_error_invalid_email");
 			}
 		}
 		
@@ -519,15 +519,15 @@ namespace ElroRia.Hellraiser.UserInterfaces.Widgets.Settings
 
 			if (error == ErrorCodes.INVALID_PASSWORD)
 			{
-				inpField2.OnValidation(Core.Localization.Localize.Text("registration_error_invalid_password"));
+				inpField2.OnValidation(global::Core.Localization.Localize.Text("registration_error_invalid_password"));
 			}
 			else if (error == ErrorCodes.INVALID_EMAIL)
 			{
-				inpField1.OnValidation(Core.Localization.Localize.Text("registration_error_invalid_email"));
+				inpField1.OnValidation(global::Core.Localization.Localize.Text("registration_error_invalid_email"));
 			}
 			else if (error == ErrorCodes.EMAIL_USED)
 			{
-				inpField1.OnValidation(Core.Localization.Localize.Text("registration_error_invalid_email"));
+				inpField1.OnValidation(global::Core.Localization.Localize.Text("registration_error_invalid_email"));
 			}
 			else
 			{
@@ -584,13 +584,13 @@ namespace ElroRia.Hellraiser.UserInterfaces.Widgets.Settings
 		{
 			if (string.IsNullOrEmpty(inpField1.text) || inpField1.text != accountData.AccountDataVo.Password)
 			{
-				inpField1.OnValidation(Core.Localization.Localize.Text("registration_error_invalid_password"));
+				inpField1.OnValidation(global::Core.Localization.Localize.Text("registration_error_invalid_password"));
 				return;
 			}
 
 			if (string.IsNullOrEmpty(inpField2.text))
 			{
-				inpField2.OnValidation(Core.Localization.Localize.Text("settings_account_changePassword_emptyNotAllowed"));
+				inpField2.OnValidation(global::Core.Localization.Localize.Text("settings_account_changePassword_emptyNotAllowed"));
 				return;
 			}
 
@@ -607,7 +607,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Widgets.Settings
 			if (pErrorCode == 5)
 			{
 				// invalid password error
-				inpField1.OnValidation(Core.Localization.Localize.Text("registration_error_invalid_password"));
+				inpField1.OnValidation(global::Core.Localization.Localize.Text("registration_error_invalid_password"));
 			}
 			else
 			{

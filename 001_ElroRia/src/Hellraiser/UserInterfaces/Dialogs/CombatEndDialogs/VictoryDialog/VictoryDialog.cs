@@ -162,13 +162,13 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.CombatEndDialogs.VictoryDial
             displayed = false;
             if (Properties.CombatMode == ECombatMode.PVP)
             {
-                config.Title.text = Core.Localization.Localize.Text("pvp_dialog_victory_title");
+                config.Title.text = global::Core.Localization.Localize.Text("pvp_dialog_victory_title");
             }
             else
             {
-                config.Title.text = Core.Localization.Localize.Text("adventureMode_dialog_victory_title");
+                config.Title.text = global::Core.Localization.Localize.Text("adventureMode_dialog_victory_title");
             }
-            txtTime.text = Core.Localization.Localize.Duration(Properties.BattleDuration);
+            txtTime.text = global::Core.Localization.Localize.Duration(Properties.BattleDuration);
             ratingManager = Things.Get<RatingManager>();
             
             // A trigger is saved only when this victory matches a rating trigger. CanPromptRating
@@ -280,7 +280,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.CombatEndDialogs.VictoryDial
 
             // PVE has no enemy list, so only the player's progression list is shown.
             enemyListWidget.SetParentActive(false);
-            txtPlayerHeroListTitle.text = Core.Localization.Localize.Text("victory_dialog_hero_progress");
+            txtPlayerHeroListTitle.text = global::Core.Localization.Localize.Text("victory_dialog_hero_progress");
 
             playerListWidget.Initialize();
             List<ActorDataModel> playerHeroes = new List<ActorDataModel>();
@@ -364,7 +364,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.CombatEndDialogs.VictoryDial
                         
                         // This overwrites the amount text set above, so the ticket counts up from
                         // zero in Update toward targetAmount.
-                        config.RewardConfigs[itemsInitialized].Text.text = Core.Localization.Localize.Number(0);
+                        config.RewardConfigs[itemsInitialized].Text.text = global::Core.Localization.Localize.Number(0);
                         config.RewardConfigs[itemsInitialized].currentAmount = 0;
                         config.RewardConfigs[itemsInitialized].targetAmount = lootedAwards.consolidatedCurrencies[i].count;
 
@@ -382,7 +382,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.CombatEndDialogs.VictoryDial
                     config.RewardConfigs[itemsInitialized].StarRangeBackground.SetActive(false);
                     config.RewardConfigs[itemsInitialized].StarRangeText.gameObject.SetActive(false);
                     config.RewardConfigs[itemsInitialized].IconAnchor.gameObject.transform.DestroyAllChildren();
-                    config.RewardConfigs[itemsInitialized].Text.text = Core.Localization.Localize.Number(0);
+                    config.RewardConfigs[itemsInitialized].Text.text = global::Core.Localization.Localize.Number(0);
                     config.RewardConfigs[itemsInitialized].currentAmount = 0;
                     config.RewardConfigs[itemsInitialized].targetAmount = lootedAwards.consolidatedCurrencies[i].count;
                     IconFactory.CreateCurrencyIcon(config.RewardConfigs[itemsInitialized].IconAnchor, lootedAwards.consolidatedCurrencies[i].currencyid);
@@ -422,7 +422,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.CombatEndDialogs.VictoryDial
             {
                 rewardsGOs.Add(config.RewardConfigs[itemsInitialized].GameObject);
                 rewardsAnimation.Add(config.RewardConfigs[itemsInitialized].Anim);
-                config.RewardConfigs[itemsInitialized].Text.text = Core.Localization.Localize.Number(lootedAwards.consolidatedEquipments[i].equipmentList.Count);
+                config.RewardConfigs[itemsInitialized].Text.text = global::Core.Localization.Localize.Number(lootedAwards.consolidatedEquipments[i].equipmentList.Count);
                 config.RewardConfigs[itemsInitialized].StarRangeText.text = string.Empty;
                 string starText = string.Empty;
                 // One inline star sprite is added per star of the first item in the group. For
@@ -452,7 +452,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.CombatEndDialogs.VictoryDial
                 rewardsAnimation.Add(config.RewardConfigs[itemsInitialized].Anim);
                 config.RewardConfigs[itemsInitialized].IconAnchor.gameObject.transform.DestroyAllChildren();
                 IconFactory.CreatePlayerXPIcon(config.RewardConfigs[itemsInitialized].IconAnchor.rectTransform());
-                config.RewardConfigs[itemsInitialized].Text.text = Core.Localization.Localize.Number(0);
+                config.RewardConfigs[itemsInitialized].Text.text = global::Core.Localization.Localize.Number(0);
                 config.RewardConfigs[itemsInitialized].currentAmount = 0;
                 config.RewardConfigs[itemsInitialized].targetAmount = lootedAwards.consolidatedPlayerXp.count;
                 config.RewardConfigs[itemsInitialized].StarRangeText.gameObject.SetActive(false);
@@ -473,7 +473,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.CombatEndDialogs.VictoryDial
                 rewardsAnimation.Add(rewardConfig.Anim);
                 rewardConfig.IconAnchor.gameObject.transform.DestroyAllChildren();
                 IconFactory.CreateDominanceIcon(rewardConfig.IconAnchor.rectTransform(), 200);
-                rewardConfig.Text.text = Core.Localization.Localize.Number(0);
+                rewardConfig.Text.text = global::Core.Localization.Localize.Number(0);
                 rewardConfig.currentAmount = 0;
                 rewardConfig.targetAmount = Properties.DominancePoints;
                 rewardConfig.StarRangeText.gameObject.SetActive(false);
@@ -552,7 +552,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.CombatEndDialogs.VictoryDial
                     if (config.RewardConfigs[i].currentAmount != config.RewardConfigs[i].targetAmount)
                     {
                         int count = Mathf.RoundToInt(Mathf.Lerp(0f, config.RewardConfigs[i].targetAmount, targetProgress));
-                        config.RewardConfigs[i].Text.text = Core.Localization.Localize.Number(count);
+                        config.RewardConfigs[i].Text.text = global::Core.Localization.Localize.Number(count);
                     }
                 }
 
