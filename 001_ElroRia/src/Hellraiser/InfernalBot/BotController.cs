@@ -4,8 +4,6 @@ using ElroRia.Hellraiser.Api.Services;
 using ElroRia.Hellraiser.InfernalBot.Actions.UI.Open;
 using ElroRia.Hellraiser.Strange.Extensions;
 using ElroRia.Hellraiser.Tutorial.Enums;
-using ElroRia.RockyCore.MessageHandling.Controllers;
-using ElroRia.RockyCore.UserInterfaces.Windows;
 
 using UnityEngine;
 using ElroRia.Hellraiser.General.Enums;

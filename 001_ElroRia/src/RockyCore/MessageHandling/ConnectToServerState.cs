@@ -9,7 +9,6 @@ using ElroRia.Hellraiser.Net.Enums;
 using ElroRia.Hellraiser.Tracking;
 using ElroRia.Hellraiser.Common.Conversions;
 using ElroRia.Hellraiser.Net.Generated;
-using SourcesCore.BankHandling.Enums;
 using Core.Net;
 using ElroRia.Hellraiser.Common;
 

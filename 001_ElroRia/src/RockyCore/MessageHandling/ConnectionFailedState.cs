@@ -4,7 +4,6 @@ using ElroRia.Hellraiser.Net.Generated;
 using ElroRia.Hellraiser.UserInterfaces.Common.Enums.Generated;
 using ElroRia.RockyCore.UserInterfaces;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs.ErrorDialog;
-using SourcesCore.UserInterfaces;
 
 namespace ElroRia.RockyCore.MessageHandling {
 	/// <summary>

@@ -4,7 +4,6 @@ using ElroRia.Hellraiser.Common.DataProviders;
 using ElroRia.Hellraiser.Common.Providers.HapticsProviding;
 using ElroRia.Hellraiser.Helpers.Utils;
 using ElroRia.Hellraiser.Tracking;
-using SourcesCore.Types.Vo;
 using UnityEngine;
 using ElroRia.Hellraiser.UserInterfaces.Common.Enums.Generated;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs.OptionsDialog;

@@ -1,4 +1,3 @@
-using SourcesCore.Localization;
 using ElroRia.Hellraiser.Common;
 using ElroRia.Hellraiser.Common.DataProviders;
 using ElroRia.Hellraiser.Common.Providers.IDProviding;
@@ -8,10 +7,8 @@ using ElroRia.Hellraiser.Helpers;
 using ElroRia.Hellraiser.Helpers.Utils;
 using ElroRia.Hellraiser.Net.Generated;
 using ElroRia.Hellraiser.Tracking;
-using SourcesCore.Device;
 using ElroRia.Hellraiser.UserInterfaces.Common.Enums.Generated;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs.ErrorDialog;
-using SourcesCore.UserInterfaces;
 using ElroRia.Hellraiser.Common.Conversions;
 using ElroRia.RockyCore.AccountHandling.VOs;
 using ElroRia.Hellraiser.Common.Helpers.BetsizenFormatters;

@@ -1,6 +1,5 @@
 using ElroRia.Hellraiser.Common.DataProviders;
 using ElroRia.Hellraiser.ControlFlow.Misc.Signals;
-using SourcesCore.Device;
 
 namespace ElroRia.RockyCore.MessageHandling {
 	/// <summary>

@@ -25,7 +25,6 @@ using ElroRia.RockyCore.MessageHandling.Signals;
 using ElroRia.RockyCore.MessageHandling.VOs;
 using ElroRia.RockyCore.ProtobufNet.VOs;
 using ElroRia.RockyCore.UserInterface.Components;
-using ElroRia.RockyCore.UserInterfaces.Models;
 using ElroRia.RockyCore.UserInterfaces.VOs;
 using ElroRia.RockyCore.UserInterfaces.Views;
 using ElroRia.SimpleLogger;

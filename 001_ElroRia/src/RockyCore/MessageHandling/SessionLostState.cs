@@ -4,8 +4,6 @@ using ElroRia.Hellraiser.ControlFlow.Misc.Signals;
 using ElroRia.Hellraiser.UserInterfaces.Common.Enums.Generated;
 using ElroRia.RockyCore.UserInterfaces;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs.ErrorDialog;
-using Companies.ElroRia.Core.LoggingAndNotifications;
-using SourcesCore.UserInterfaces;
 
 namespace ElroRia.RockyCore.MessageHandling {
     /// <summary>

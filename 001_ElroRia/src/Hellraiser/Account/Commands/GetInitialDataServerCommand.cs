@@ -16,7 +16,6 @@ using ElroRia.Hellraiser.Quests.Models;
 using ElroRia.Hellraiser.SpecialOffers;
 using ElroRia.Hellraiser.UserInterfaces.Common.Enums;
 using ElroRia.RockyCore.AccountHandling.Models;
-using ElroRia.RockyCore.MessageHandling.Core;
 using ElroRia.RockyCore.MessageHandling.Models;
 using ElroRia.RockyCore.ProtobufNet.Commands;
 using ElroRia.RockyCore.ProtobufNet.Utils;

@@ -11,7 +11,6 @@ using ElroRia.Hellraiser.Net.Events;
 using ElroRia.Hellraiser.Net.Generated.Combat.EndCombat;
 using ElroRia.Hellraiser.Net.Generated.CombatCommon;
 using ElroRia.Hellraiser.Net.VOs;
-using ElroRia.RockyCore.Net;
 using ElroRia.RockyCore.ProtobufNet.Commands;
 using ElroRia.RockyCore.ProtobufNet.VOs;
 using ElroRia.RockyCore.UserInterface.Components;

@@ -5,7 +5,6 @@ using ElroRia.Hellraiser.Combat.Controllers;
 using ElroRia.Hellraiser.Home.Controllers;
 using ElroRia.RockyCore.UserInterface.Components;
 using ElroRia.Hellraiser.Common.DataProviders;
-using ElroRia.RockyCore.MessageHandling.Services;
 using ElroRia.Hellraiser.UserInterfaces.Common.Enums.Generated;
 using ElroRia.Hellraiser.AdventureMode.VOs;
 using ElroRia.Hellraiser.AdventureMode.Controllers;

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Text;
 using ElroRia.Hellraiser.Net.Generated;
-using ElroRia.RockyCore.Model;
 using ElroRia.RockyCore.Preferences.Enums;
 using ElroRia.RockyCore.Preferences.PlatformHandlers;
 

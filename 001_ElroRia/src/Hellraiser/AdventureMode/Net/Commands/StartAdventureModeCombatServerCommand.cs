@@ -18,7 +18,6 @@ using ElroRia.Hellraiser.Net.VOs;
 using ElroRia.Hellraiser.UserInterfaces.Common.Enums.Generated;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs.ErrorDialog;
 using ElroRia.RockyCore.MessageHandling.Signals;
-using ElroRia.RockyCore.Net.Common.VOs;
 using ElroRia.RockyCore.ProtobufNet.Commands;
 using ElroRia.RockyCore.ProtobufNet.VOs;
 using ElroRia.RockyCore.UserInterface.Components;

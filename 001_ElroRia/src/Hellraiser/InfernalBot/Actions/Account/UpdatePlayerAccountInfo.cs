@@ -11,7 +11,6 @@ using ElroRia.Hellraiser.Levels.Common.Models;
 using ElroRia.Hellraiser.Net.Generated;
 using ElroRia.Hellraiser.Net.VOs;
 using ElroRia.RockyCore.AccountHandling.Models;
-using ElroRia.RockyCore.SinglePlayerTutorial.VOs;
 using System;
 
 namespace ElroRia.Hellraiser.InfernalBot.Actions.Account

@@ -1,7 +1,6 @@
 using ElroRia.Hellraiser.Net.Generated;
 using ElroRia.Hellraiser.Net.Generated.Pvp.RefreshPvpOpponents;
 using ElroRia.Hellraiser.Net.VOs;
-using ElroRia.RockyCore.MessageHandling.Messages;
 using ElroRia.RockyCore.MessageHandling.Signals;
 using ElroRia.RockyCore.ProtobufNet.Commands;
 using ElroRia.RockyCore.ProtobufNet.VOs;

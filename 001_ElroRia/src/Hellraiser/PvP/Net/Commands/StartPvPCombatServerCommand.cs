@@ -10,7 +10,6 @@ using ElroRia.Hellraiser.Levels.Common.Models;
 using ElroRia.Hellraiser.Net.Generated;
 using ElroRia.Hellraiser.Net.Generated.Combat.StartPvpCombat;
 using ElroRia.Hellraiser.Net.VOs;
-using ElroRia.RockyCore.MessageHandling.Messages;
 using ElroRia.RockyCore.MessageHandling.Signals;
 using ElroRia.RockyCore.ProtobufNet.Commands;
 using ElroRia.RockyCore.ProtobufNet.VOs;

@@ -4,7 +4,6 @@ using ElroRia.Hellraiser.PvpRanking.Models;
 using ElroRia.Hellraiser.UserInterfaces.Common.Enums.Generated;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs.PvpRankingDialog;
 using ElroRia.RockyCore.AccountHandling.Models;
-using ElroRia.RockyCore.MessageHandling.Messages;
 using ElroRia.RockyCore.ProtobufNet.Commands;
 using ElroRia.RockyCore.UserInterface.Components;
 using UnityEngine;

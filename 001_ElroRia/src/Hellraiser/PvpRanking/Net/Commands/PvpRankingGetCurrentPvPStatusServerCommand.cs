@@ -9,7 +9,6 @@ using ElroRia.Hellraiser.Resources.Models;
 using ElroRia.RockyCore.AccountHandling.Models;
 using ElroRia.RockyCore.ProtobufNet.Commands;
 using ElroRia.RockyCore.ProtobufNet.VOs;
-using ElroRia.RockyCore.Resources.Models;
 
 namespace ElroRia.Hellraiser.PvpRanking.Net.Commands
 {

@@ -15,7 +15,6 @@ namespace ElroRia.Hellraiser.UserInterfaces.Common.Helper
     using ElroRia.Hellraiser.Common.Factories;
     using ElroRia.Hellraiser.Localization.Helpers;
     using ElroRia.Hellraiser.Net.Generated;
-    using ElroRia.RockyCore.Utils;
     using ElroRia.SimpleLogger;
 
     

@@ -8,7 +8,6 @@ using ElroRia.Hellraiser.UserInterfaces.Dialogs.StageListDialog;
 using ElroRia.RockyCore.ProtobufNet.Commands;
 using ElroRia.RockyCore.Preferences.Enums;
 using ElroRia.RockyCore.Preferences.Model;
-using ElroRia.RockyCore.Preferences.VOs;
 using ElroRia.RockyCore.UserInterfaces.Views;
 using UnityEngine;
 using UnityEngine.UI;

@@ -19,7 +19,6 @@ using ElroRia.Hellraiser.UserInterfaces.Dialogs.ShopDialog;
 using ElroRia.Hellraiser.UserInterfaces.Domain.Views.MainView;
 using ElroRia.Hellraiser.UserInterfaces.Widgets.CharacterRelatedWidgets;
 using ElroRia.RockyCore.UserInterface.Components;
-using ElroRia.RockyCore.UserInterfaces.Dialogs;
 using ElroRia.RockyCore.UserInterfaces.VOs;
 using ElroRia.UserInterface.Widgets;
 using UnityEngine;

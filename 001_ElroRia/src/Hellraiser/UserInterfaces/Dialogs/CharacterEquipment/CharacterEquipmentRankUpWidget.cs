@@ -15,7 +15,6 @@ using ElroRia.Hellraiser.UserInterfaces.Dialogs.CharacterManagementDialog;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs.ErrorDialog;
 using ElroRia.RockyCore.UserInterface.Components;
 using ElroRia.RockyCore.UserInterfaces.VOs;
-using ElroRia.RockyCore.Utils;
 using ElroRia.UserInterface.Widgets;
 using ElroRia.SimpleLogger;
 using Sources.ElroRia.Hellraiser.UserInterfaces.Dialogs.CharacterEquipment;

@@ -21,7 +21,6 @@ using ElroRia.Hellraiser.UserInterfaces.Widgets.CharacterRelatedWidgets;
 using ElroRia.Hellraiser.UserInterfaces.Widgets.CharacterManagementScreens;
 using ElroRia.Hellraiser.UserInterfaces.Widgets.Contents;
 using ElroRia.RockyCore.UserInterface.Components;
-using ElroRia.RockyCore.UserInterfaces.Components.ActorViews;
 using ElroRia.RockyCore.UserInterfaces.VOs;
 using ElroRia.UserInterface.Widgets;
 

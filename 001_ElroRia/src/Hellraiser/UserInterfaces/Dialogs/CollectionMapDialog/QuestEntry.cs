@@ -9,7 +9,6 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.CollectionMapDialog
     using ElroRia.Hellraiser.UserInterfaces.Dialogs.CharacterManagementDialog;
     using ElroRia.RockyCore.UserInterface.Components;
     using ElroRia.RockyCore.UserInterfaces.VOs;
-    using ElroRia.RockyCore.UserInterfaces.Widgets;
     using ElroRia.SimpleLogger;
     using ElroRia.UserInterface.Widgets;
     using System.Collections;

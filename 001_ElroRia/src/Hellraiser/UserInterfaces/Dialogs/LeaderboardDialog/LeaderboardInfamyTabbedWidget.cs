@@ -9,7 +9,6 @@ using ElroRia.Hellraiser.Net.VOs;
 using ElroRia.Hellraiser.UserInterfaces.Common.Components.TabbedContent;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs.Leaderboard;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs.UserProfile;
-using ElroRia.RockyCore.Utils.Helpers;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;

@@ -6,10 +6,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.PvpRankingDialog
     using ElroRia.Hellraiser.UserInterfaces.Dialogs.ErrorDialog;
     using ElroRia.Hellraiser.Factories.GameFactory;
     using ElroRia.Hellraiser.UserInterfaces.Common.Enums.Generated;
-    using ElroRia.RockyCore.Net.Json;
     using ElroRia.RockyCore.UserInterface.Components;
-    using ElroRia.RockyCore.UserInterfaces.Common.Components;
-    using ElroRia.RockyCore.UserInterfaces.Components;
     using ElroRia.RockyCore.UserInterfaces.VOs;
     using System.Collections.Generic;
     using UnityEngine;

@@ -14,16 +14,13 @@ using ElroRia.Hellraiser.UserInterfaces.Dialogs.CollectionMapDialog;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs.ErrorDialog;
 using ElroRia.RockyCore.AccountHandling.Commands;
 using ElroRia.RockyCore.AccountHandling.Models;
-using ElroRia.RockyCore.AccountHandling.PlatformHandlers;
 using ElroRia.RockyCore.Preferences.Enums;
 using ElroRia.RockyCore.Preferences.Model;
 using ElroRia.RockyCore.Preferences.PlatformHandlers;
 using ElroRia.RockyCore.ProtobufNet.Commands;
 using ElroRia.RockyCore.UserInterface.Components;
-using ElroRia.RockyCore.UserInterfaces.Behavior;
 using ElroRia.RockyCore.UserInterfaces.Views;
 using ElroRia.RockyCore.UserInterfaces.VOs;
-using ElroRia.RockyCore.UserInterfaces.Widgets.ScrollView;
 using ElroRia.UserInterface.Widgets;
 using UnityEngine;
 

@@ -5,9 +5,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.RegistrationDialogs
     using ElroRia.Hellraiser.UserInterfaces.Common.Models;
     using ElroRia.Hellraiser.UserInterfaces.Dialogs.ErrorDialog;
     using ElroRia.RockyCore.AccountHandling.Models;
-    using ElroRia.RockyCore.AccountHandling.Signals;
     using ElroRia.RockyCore.ProtobufNet.Commands;
-    using ElroRia.RockyCore.UserInterface.Services;
     using TMPro;
     using UnityEngine;
 

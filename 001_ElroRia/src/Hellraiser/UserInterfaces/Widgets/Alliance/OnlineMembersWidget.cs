@@ -12,10 +12,8 @@ using UnityEngine.UI;
 
 using ElroRia.UserInterface.Widgets;
 using ElroRia.Hellraiser.Account.VOs;
-using ElroRia.RockyCore.Callbacks;
 using ElroRia.RockyCore.UserInterfaces.VOs;
 using ElroRia.RockyCore.UserInterface.Components;
-using ElroRia.RockyCore.Net.Commands;
 using ElroRia.RockyCore.ProtobufNet.Commands;
 using ElroRia.Hellraiser.UserInterfaces.Common.Enums.Generated;
 using ElroRia.Hellraiser.Callbacks;

@@ -2,7 +2,6 @@ using ElroRia.RockyCore.UserInterfaces.Views;
 using ElroRia.UserInterface.UserInterfaces.Widgets;
 using ElroRia.Hellraiser.Common.DataProviders;
 using ElroRia.Hellraiser.Messages.Client.Common;
-using ElroRia.RockyCore.Server.Commands.RequestCommands;
 using UnityEngine;
 using UnityEngine.UI;
 using Zenject;

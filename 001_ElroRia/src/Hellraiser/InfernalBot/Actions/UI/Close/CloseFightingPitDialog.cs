@@ -5,8 +5,6 @@ using ElroRia.Hellraiser.Actions.UI.Close;
 using ElroRia.Hellraiser.InfernalBot.Actions.Networking;
 using ElroRia.Hellraiser.InfernalBot.Actions.UI.Open;
 using ElroRia.RockyCore.UserInterface.Components;
-using ElroRia.RockyCore.UserInterfaces.ViewPanel;
-using ElroRia.RockyCore.UserInterfaces.Windows;
 using ElroRia.Hellraiser.UserInterfaces.Common.Enums.Generated;
 using ElroRia.Hellraiser.UserInterfaces.Common.ViewPanels;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs.PitDialog.ContentViewPanels;

@@ -4,8 +4,6 @@ using ElroRia.Hellraiser.InfernalBot.Actions.UI.Open;
 using ElroRia.Hellraiser.General.Enums;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs.CharacterManagementDialog;
 using ElroRia.RockyCore.UserInterface.Components;
-using ElroRia.RockyCore.UserInterfaces.ViewPanel;
-using ElroRia.RockyCore.UserInterfaces.Windows;
 using ElroRia.Hellraiser.UserInterfaces.Common.Enums.Generated;
 
 using UnityEngine;

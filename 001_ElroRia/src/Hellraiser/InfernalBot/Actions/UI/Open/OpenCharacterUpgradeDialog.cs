@@ -6,8 +6,6 @@ using ElroRia.Hellraiser.InfernalBot.Actions.UI.Open;
 using ElroRia.Hellraiser.UserInterfaces.Common.Enums.Generated;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs.FusionDialogs;
 using ElroRia.RockyCore.UserInterface.Components;
-using ElroRia.RockyCore.UserInterfaces.ViewPanel;
-using ElroRia.RockyCore.UserInterfaces.Windows;
 using UnityEngine.EventSystems;
 
 namespace ElroRia.Hellraiser.InfernalBot.Actions.UI.Open

@@ -7,7 +7,6 @@ using ElroRia.Hellraiser.UserInterfaces.Dialogs.HudViewPanel.TownDialog;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs.UpgradeDialogs.BuildingUpgradeDialog.ViewPanels;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs.UpgradeDialogs.BuildingUpgradeDialog;
 using ElroRia.RockyCore.UserInterface.Components;
-using ElroRia.RockyCore.UserInterfaces.Windows;
 using System.Collections.Generic;
 using ElroRia.Hellraiser.Actors.Common.Controllers;
 using ElroRia.Hellraiser.Account.Models;

@@ -6,7 +6,6 @@ using ElroRia.Hellraiser.Level.Models;
 using ElroRia.Hellraiser.Levels.Transition.Commands;
 using ElroRia.Hellraiser.Levels.Transition.Models;
 using ElroRia.Hellraiser.Net.VOs;
-using ElroRia.RockyCore.UserInterface.Extensions;
 using strange.extensions.command.impl;
 using ElroRia.Hellraiser.UI.Views;
 using UnityEngine;
