@@ -2,7 +2,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Common.Helper
 {
     using System;
     
-    using Core.Localization;
+    using global::Core.Localization;
     
     using UnityEngine;
     using UnityEngine.Serialization;
@@ -15,7 +15,6 @@ namespace ElroRia.Hellraiser.UserInterfaces.Common.Helper
     using ElroRia.Hellraiser.Common.Factories;
     using ElroRia.Hellraiser.Localization.Helpers;
     using ElroRia.Hellraiser.Net.Generated;
-    using ElroRia.RockyCore.Utils;
     using ElroRia.SimpleLogger;
 
     

@@ -5,9 +5,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.RegistrationDialogs
     using ElroRia.Hellraiser.UserInterfaces.Common.Models;
     using ElroRia.Hellraiser.UserInterfaces.Dialogs.ErrorDialog;
     using ElroRia.RockyCore.AccountHandling.Models;
-    using ElroRia.RockyCore.AccountHandling.Signals;
     using ElroRia.RockyCore.ProtobufNet.Commands;
-    using ElroRia.RockyCore.UserInterface.Services;
     using TMPro;
     using UnityEngine;
 
@@ -29,7 +27,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.RegistrationDialogs
         {
             // The rich-text color tag tints the whole localized title, whatever colour the text
             // field itself is set to.
-            this.titleField.text = "<color=#FF391FFF>" + Core.Localization.Localize.Text("welcome_title") + "</color>";
+            this.titleField.text = "<color=#FF391FFF>" + global::Core.Localization.Localize.Text("welcome_title") + "</color>";
         }
     }
 }
