@@ -105,6 +105,7 @@ namespace UnityEngine
 		internal static void Quit()
 		{
 			foreach (MonoBehaviour lMb in ActiveBehaviours()) Messages.Call(lMb, "OnApplicationQuit");
+			PlayerPrefs.Save();
 			QuitRequested = true;
 		}
 
@@ -117,6 +118,7 @@ namespace UnityEngine
 			lock (s_mainThread) s_mainThread.Clear();
 			PendingScene = null;
 			QuitRequested = false;
+			PlayerPrefs.Forget();
 		}
 
 		internal static void UnloadScene()

@@ -54,11 +54,11 @@ namespace UnityEngine
 			}
 		}
 
-		public void SetActive(bool pValue)
+		public void SetActive(bool value)
 		{
-			if (pValue == ActiveSelfRaw) return;
+			if (value == ActiveSelfRaw) return;
 			bool lWasActive = activeInHierarchy;
-			ActiveSelfRaw = pValue;
+			ActiveSelfRaw = value;
 			bool lIsActive = activeInHierarchy;
 			if (!lWasActive && lIsActive) WakeHierarchy();
 			else if (lWasActive && !lIsActive) SleepHierarchy();

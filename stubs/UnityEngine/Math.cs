@@ -62,6 +62,18 @@ namespace UnityEngine
 		public static Vector3 Cross(Vector3 a, Vector3 b) { return new Vector3(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x); }
 		public static float Distance(Vector3 a, Vector3 b) { return (a - b).magnitude; }
 		public static Vector3 Lerp(Vector3 a, Vector3 b, float t) { t = Mathf.Clamp01(t); return a + (b - a) * t; }
+		/// <summary>Between two directions along the arc, their lengths interpolated linearly.</summary>
+		public static Vector3 Slerp(Vector3 a, Vector3 b, float t)
+		{
+			t = Mathf.Clamp01(t);
+			float lMa = a.magnitude, lMb = b.magnitude;
+			if (lMa < 1e-5f || lMb < 1e-5f) return Lerp(a, b, t);
+			float lDot = Mathf.Clamp(Dot(a / lMa, b / lMb), -1f, 1f);
+			float lAngle = (float)Math.Acos(lDot) * t;
+			Vector3 lOrtho = b / lMb - a / lMa * lDot;
+			Vector3 lDir = lOrtho.sqrMagnitude < 1e-10f ? a / lMa : a / lMa * (float)Math.Cos(lAngle) + lOrtho.normalized * (float)Math.Sin(lAngle);
+			return lDir * (lMa + (lMb - lMa) * t);
+		}
 		public static Vector3 LerpUnclamped(Vector3 a, Vector3 b, float t) { return a + (b - a) * t; }
 		public static Vector3 MoveTowards(Vector3 current, Vector3 target, float maxDelta)
 		{
@@ -186,6 +198,13 @@ namespace UnityEngine
 		public static float LerpUnclamped(float a, float b, float t) { return a + (b - a) * t; }
 		public static float InverseLerp(float a, float b, float v) { return a != b ? Clamp01((v - a) / (b - a)) : 0f; }
 		public static float MoveTowards(float current, float target, float maxDelta) { return Abs(target - current) <= maxDelta ? target : current + Math.Sign(target - current) * maxDelta; }
+		/// <summary>Lerp between angles in degrees, the short way round.</summary>
+		public static float LerpAngle(float a, float b, float t)
+		{
+			float lDelta = Repeat(b - a, 360f);
+			if (lDelta > 180f) lDelta -= 360f;
+			return a + lDelta * Clamp01(t);
+		}
 		public static float Repeat(float t, float length) { return Clamp(t - (float)Math.Floor(t / length) * length, 0f, length); }
 		public static float PingPong(float t, float length) { t = Repeat(t, length * 2f); return length - Abs(t - length); }
 		public static float Sign(float f) { return f >= 0f ? 1f : -1f; }
@@ -193,6 +212,7 @@ namespace UnityEngine
 		public static float Pow(float f, float p) { return (float)Math.Pow(f, p); }
 		public static float Sin(float f) { return (float)Math.Sin(f); }
 		public static float Cos(float f) { return (float)Math.Cos(f); }
+		public static float Tan(float f) { return (float)Math.Tan(f); }
 		public static float Atan2(float y, float x) { return (float)Math.Atan2(y, x); }
 		public static float Log10(float f) { return (float)Math.Log10(f); }
 		public static float Floor(float f) { return (float)Math.Floor(f); }

@@ -140,6 +140,11 @@ namespace UnityEngine
 					{
 						lField.SetValue(pComponent, lMapped);
 					}
+					else if (lValue is UnityEngine.Events.UnityEventBase)
+					{
+						// Listeners added at run time stay with the original, as the engine does.
+						lField.SetValue(pComponent, Activator.CreateInstance(lValue.GetType()));
+					}
 					else if (lValue is IList lList && !(lValue is string) && lField.FieldType.IsArray)
 					{
 						Array lArray = (Array)((Array)lValue).Clone();

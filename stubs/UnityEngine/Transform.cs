@@ -6,6 +6,8 @@ using System.Linq;
 
 namespace UnityEngine
 {
+	public enum Space { World = 0, Self = 1 }
+
 	public class Transform : Component, IEnumerable
 	{
 		internal readonly List<Transform> Children = new List<Transform>();
@@ -121,8 +123,19 @@ namespace UnityEngine
 
 		public void Translate(Vector3 pTranslation) { localPosition += pTranslation; }
 		public void Rotate(Vector3 pEulers) { localRotation = localRotation * Quaternion.Euler(pEulers); }
+
+		public void Rotate(float pX, float pY, float pZ) { Rotate(new Vector3(pX, pY, pZ)); }
+		public void Rotate(Vector3 pAxis, float pAngle) { Rotate(pAxis, pAngle, Space.Self); }
+
+		public void Rotate(Vector3 pAxis, float pAngle, Space pRelativeTo)
+		{
+			if (pRelativeTo == Space.Self) localRotation = localRotation * Quaternion.AngleAxis(pAngle, pAxis);
+			else rotation = Quaternion.AngleAxis(pAngle, pAxis) * rotation;
+		}
 		public void LookAt(Transform pTarget) { LookAt(pTarget.position); }
 		public void LookAt(Vector3 pWorldPosition) { rotation = Quaternion.LookRotation(pWorldPosition - position); }
+		/// <summary>Turns towards the point with no roll; the up direction is not used here.</summary>
+		public void LookAt(Vector3 pWorldPosition, Vector3 pWorldUp) { LookAt(pWorldPosition); }
 
 		public IEnumerator GetEnumerator() { return Children.ToList().GetEnumerator(); }
 
@@ -152,6 +165,28 @@ namespace UnityEngine
 		}
 	}
 
+	public static class RectTransformUtility
+	{
+		/// <summary>The box around the rects of pChild and its descendants, in pRoot's space.</summary>
+		public static Bounds CalculateRelativeRectTransformBounds(Transform pRoot, Transform pChild)
+		{
+			Vector3 lMin = new Vector3(float.MaxValue, float.MaxValue, float.MaxValue);
+			Vector3 lMax = new Vector3(float.MinValue, float.MinValue, float.MinValue);
+			foreach (RectTransform lRect in pChild.GetComponentsInChildren<RectTransform>(false))
+			{
+				Rect lR = lRect.rect;
+				foreach (Vector2 lCorner in new[] { new Vector2(lR.xMin, lR.yMin), new Vector2(lR.xMin, lR.yMax), new Vector2(lR.xMax, lR.yMin), new Vector2(lR.xMax, lR.yMax) })
+				{
+					Vector3 lPoint = pRoot.InverseTransformPoint(lRect.TransformPoint(lCorner));
+					lMin = new Vector3(Mathf.Min(lMin.x, lPoint.x), Mathf.Min(lMin.y, lPoint.y), Mathf.Min(lMin.z, lPoint.z));
+					lMax = new Vector3(Mathf.Max(lMax.x, lPoint.x), Mathf.Max(lMax.y, lPoint.y), Mathf.Max(lMax.z, lPoint.z));
+				}
+			}
+			if (lMin.x > lMax.x) return new Bounds(Vector3.zero, Vector3.zero);
+			return new Bounds((lMin + lMax) * 0.5f, lMax - lMin);
+		}
+	}
+
 	public class RectTransform : Transform
 	{
 		public Vector2 anchoredPosition { get; set; }
@@ -159,6 +194,46 @@ namespace UnityEngine
 		public Vector2 anchorMin { get; set; }
 		public Vector2 anchorMax { get; set; }
 		public Vector2 pivot { get; set; } = new Vector2(0.5f, 0.5f);
+
+		/// <summary>The size: sizeDelta plus the anchors' share of the parent's size (a root spans the screen).</summary>
+		private Vector2 Size
+		{
+			get
+			{
+				Vector2 lParent = parent is RectTransform lRect ? lRect.Size : new Vector2(Screen.width, Screen.height);
+				return new Vector2(sizeDelta.x + (anchorMax.x - anchorMin.x) * lParent.x, sizeDelta.y + (anchorMax.y - anchorMin.y) * lParent.y);
+			}
+		}
+
+		/// <summary>The rectangle in local space, around the pivot.</summary>
+		public Rect rect
+		{
+			get { Vector2 lSize = Size; return new Rect(-pivot.x * lSize.x, -pivot.y * lSize.y, lSize.x, lSize.y); }
+		}
+
+		/// <summary>The lower left corner's offset from the lower left anchor.</summary>
+		public Vector2 offsetMin
+		{
+			get { return new Vector2(anchoredPosition.x - sizeDelta.x * pivot.x, anchoredPosition.y - sizeDelta.y * pivot.y); }
+			set
+			{
+				Vector2 lOffset = value - offsetMin;
+				sizeDelta -= lOffset;
+				anchoredPosition += new Vector2(lOffset.x * (1f - pivot.x), lOffset.y * (1f - pivot.y));
+			}
+		}
+
+		/// <summary>The upper right corner's offset from the upper right anchor.</summary>
+		public Vector2 offsetMax
+		{
+			get { return new Vector2(anchoredPosition.x + sizeDelta.x * (1f - pivot.x), anchoredPosition.y + sizeDelta.y * (1f - pivot.y)); }
+			set
+			{
+				Vector2 lOffset = value - offsetMax;
+				sizeDelta += lOffset;
+				anchoredPosition += new Vector2(lOffset.x * pivot.x, lOffset.y * pivot.y);
+			}
+		}
 
 		internal override void CopyExtraTo(Transform pOther)
 		{

@@ -4,7 +4,6 @@ using ElroRia.Hellraiser.Actors.Common.Controllers;
 using ElroRia.Hellraiser.AdventureMode.Challenges.Models;
 using ElroRia.Hellraiser.AdventureMode.Controllers;
 using ElroRia.Hellraiser.Net.Generated;
-using UnityEngine.Assertions;
 using ElroRia.Hellraiser.Account.VOs;
 
 namespace ElroRia.Hellraiser.AdventureMode.VOs

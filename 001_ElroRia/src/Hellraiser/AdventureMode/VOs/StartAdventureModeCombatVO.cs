@@ -2,7 +2,6 @@ using ElroRia.Hellraiser.Account.VOs;
 using ElroRia.Hellraiser.Combat.Controllers;
 using ElroRia.Hellraiser.CombatSetups.Controllers.Generated;
 using ElroRia.Hellraiser.EconomicResources.Models;
-using UnityEngine.Assertions;
 
 namespace ElroRia.Hellraiser.AdventureMode.VOs
 {

@@ -3,7 +3,6 @@ using ElroRia.Hellraiser.BalancingData.Services;
 using ElroRia.Hellraiser.Common.DataProviders;
 using ElroRia.Hellraiser.Tracking;
 using ElroRia.RockyCore.Openfire.Models;
-using UnityEngine.Assertions;
 
 namespace ElroRia.Hellraiser.BalancingData.Commands
 {

@@ -1,5 +1,4 @@
 using ElroRia.Hellraiser.BalancingData.Models.Generated;
-using UnityEngine.Assertions;
 
 namespace ElroRia.Hellraiser.BalancingData.Models
 {

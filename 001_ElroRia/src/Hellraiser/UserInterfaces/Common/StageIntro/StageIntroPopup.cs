@@ -8,7 +8,6 @@ namespace ElroRia.Hellraiser.UserInterfaces.Common.StageIntro
     using TMPro;
     using scg;
     using Core.ViewController.implementation;
-    using UnityEngine.Assertions;
     using Hellraiser.Localization.Helpers;
     using Quabeto.Common.VOs;
     using Localization;

@@ -1,0 +1,87 @@
+// Stand-in for the game engine's animation: an Animator holds its parameters and the state last
+// played. Nothing moves.
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+	public enum AnimatorControllerParameterType { Float = 1, Int = 3, Bool = 4, Trigger = 9 }
+
+	public class AnimatorControllerParameter
+	{
+		public string name { get; set; }
+		public AnimatorControllerParameterType type { get; set; }
+		public int nameHash { get { return Animator.StringToHash(name); } }
+	}
+
+	public class RuntimeAnimatorController : Object
+	{
+		public AnimationClip[] animationClips { get; set; } = new AnimationClip[0];
+	}
+
+	public struct AnimatorStateInfo
+	{
+		internal int Hash;
+		internal float Time;
+		public bool IsName(string pName) { return Hash == Animator.StringToHash(pName); }
+		public int shortNameHash { get { return Hash; } }
+		public float normalizedTime { get { return Time; } }
+		public float length { get { return 0f; } }
+	}
+
+	public abstract class StateMachineBehaviour : ScriptableObject
+	{
+		public virtual void OnStateEnter(Animator pAnimator, AnimatorStateInfo pStateInfo, int pLayerIndex) { }
+		public virtual void OnStateExit(Animator pAnimator, AnimatorStateInfo pStateInfo, int pLayerIndex) { }
+		public virtual void OnStateUpdate(Animator pAnimator, AnimatorStateInfo pStateInfo, int pLayerIndex) { }
+	}
+
+	public class Animator : Behaviour
+	{
+		private readonly Dictionary<int, object> _values = new Dictionary<int, object>();
+		private AnimatorStateInfo _state;
+
+		public static int StringToHash(string pName) { return pName == null ? 0 : pName.GetHashCode(); }
+
+		public float speed { get; set; } = 1f;
+		public RuntimeAnimatorController runtimeAnimatorController { get; set; }
+		public AnimatorControllerParameter[] parameters { get; set; } = new AnimatorControllerParameter[0];
+
+		public void SetTrigger(string pName) { SetTrigger(StringToHash(pName)); }
+		public void SetTrigger(int pId) { _values[pId] = true; }
+		public void ResetTrigger(string pName) { ResetTrigger(StringToHash(pName)); }
+		public void ResetTrigger(int pId) { _values[pId] = false; }
+		public void SetBool(string pName, bool pValue) { _values[StringToHash(pName)] = pValue; }
+		public void SetBool(int pId, bool pValue) { _values[pId] = pValue; }
+		public bool GetBool(string pName) { return _values.TryGetValue(StringToHash(pName), out object lValue) && (bool)lValue; }
+		public void SetInteger(string pName, int pValue) { _values[StringToHash(pName)] = pValue; }
+		public void SetInteger(int pId, int pValue) { _values[pId] = pValue; }
+		public int GetInteger(string pName) { return _values.TryGetValue(StringToHash(pName), out object lValue) ? (int)lValue : 0; }
+		public void SetFloat(string pName, float pValue) { _values[StringToHash(pName)] = pValue; }
+		public void SetFloat(int pId, float pValue) { _values[pId] = pValue; }
+		public float GetFloat(string pName) { return _values.TryGetValue(StringToHash(pName), out object lValue) ? (float)lValue : 0f; }
+
+		public void Play(string pStateName) { Play(StringToHash(pStateName)); }
+		public void Play(string pStateName, int pLayer) { Play(StringToHash(pStateName)); }
+		public void Play(string pStateName, int pLayer, float pNormalizedTime) { _state = new AnimatorStateInfo { Hash = StringToHash(pStateName), Time = pNormalizedTime }; }
+		public void Play(int pStateHash) { _state = new AnimatorStateInfo { Hash = pStateHash }; }
+		public void Play(int pStateHash, int pLayer, float pNormalizedTime) { _state = new AnimatorStateInfo { Hash = pStateHash, Time = pNormalizedTime }; }
+		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int pLayerIndex) { return _state; }
+		public void StopPlayback() { }
+		public void SetTime(double pTime) { _state.Time = (float)pTime; }
+
+		/// <summary>There is no animator controller asset here, so it holds no state machine behaviours.</summary>
+		public T GetBehaviour<T>() where T : StateMachineBehaviour { return null; }
+		public T[] GetBehaviours<T>() where T : StateMachineBehaviour { return new T[0]; }
+	}
+
+	public class Animation : Behaviour
+	{
+		public AnimationClip clip { get; set; }
+		public bool isPlaying { get; private set; }
+		public bool Play() { isPlaying = clip != null; return isPlaying; }
+		public bool Play(string pAnimation) { isPlaying = true; return true; }
+		public void Stop() { isPlaying = false; }
+		public void Rewind() { }
+		public AnimationClip GetClip(string pName) { return clip != null && clip.name == pName ? clip : null; }
+	}
+}

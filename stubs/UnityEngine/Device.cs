@@ -1,0 +1,82 @@
+// Stand-in for the game engine's device access: a fixed screen, no input (nothing is ever pressed),
+// no on-screen keyboard, no Android bridge, an empty download cache, settings that are only held,
+// and Gizmos that draw nothing.
+using System;
+
+namespace UnityEngine
+{
+	public enum KeyCode { None = 0, Tab = 9, Return = 13, Escape = 27, Space = 32 }
+
+	public static class Screen
+	{
+		public static int width { get; private set; } = 1280;
+		public static int height { get; private set; } = 720;
+		public static bool fullScreen { get; set; }
+		public static int sleepTimeout { get; set; }
+		public static void SetResolution(int pWidth, int pHeight, bool pFullScreen) { width = pWidth; height = pHeight; fullScreen = pFullScreen; }
+	}
+
+	public static class SleepTimeout
+	{
+		public const int NeverSleep = -1;
+		public const int SystemSetting = -2;
+	}
+
+	public static class QualitySettings
+	{
+		public static int qualityLevel { get; private set; }
+		public static void SetQualityLevel(int pIndex) { qualityLevel = pIndex; }
+	}
+
+	/// <summary>There is no keyboard, mouse or touch screen: nothing is pressed.</summary>
+	public static class Input
+	{
+		public static Vector3 mousePosition { get { return Vector3.zero; } }
+		public static bool GetKeyDown(KeyCode pKey) { return false; }
+	}
+
+	public enum TouchScreenKeyboardType { Default = 0 }
+
+	/// <summary>No on-screen keyboard exists here: Open gives one that is already done with its initial text.</summary>
+	public class TouchScreenKeyboard
+	{
+		public string text { get; set; }
+		public bool done { get { return true; } }
+		public bool wasCanceled { get { return false; } }
+		public bool active { get; set; }
+
+		public static TouchScreenKeyboard Open(string pText, TouchScreenKeyboardType pType, bool pAutocorrection, bool pMultiline, bool pSecure, bool pAlert, string pTextPlaceholder)
+		{
+			return new TouchScreenKeyboard { text = pText };
+		}
+	}
+
+	/// <summary>Nothing is downloaded into a cache here, so nothing is ever cached.</summary>
+	public static class Caching
+	{
+		public static bool CleanCache() { return true; }
+		public static bool IsVersionCached(string pUrl, int pVersion) { return false; }
+	}
+
+	/// <summary>There is no Android runtime: every call answers null.</summary>
+	public class AndroidJavaObject : IDisposable
+	{
+		public AndroidJavaObject(string pClassName, params object[] pArgs) { }
+		public T Call<T>(string pMethodName, params object[] pArgs) { return default(T); }
+		public T GetStatic<T>(string pFieldName) { return default(T); }
+		public void Dispose() { }
+	}
+
+	public class AndroidJavaClass : AndroidJavaObject
+	{
+		public AndroidJavaClass(string pClassName) : base(pClassName) { }
+	}
+
+	public static class Gizmos
+	{
+		public static Color color { get; set; }
+		public static void DrawWireSphere(Vector3 pCenter, float pRadius) { }
+		public static void DrawWireCube(Vector3 pCenter, Vector3 pSize) { }
+		public static void DrawMesh(Mesh pMesh, Vector3 pPosition, Quaternion pRotation, Vector3 pScale) { }
+	}
+}

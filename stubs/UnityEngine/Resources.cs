@@ -1,0 +1,154 @@
+// Stand-in for the game engine's Resources, asset bundles, downloads (WWW) and JsonUtility.
+// Resources convention: a data file that ships with the client lies under
+// <AppContext.BaseDirectory>/Resources/<path>.<ext> (ELRORIA_RESOURCES points elsewhere) and loads as a
+// TextAsset, for the extensions .txt, .json, .xml, .bytes, .csv. Prefabs and scriptable objects have no
+// files here: code (the start example, a test) registers an object for a path with Resources.Register.
+// A path with neither gives null, as the engine does.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net.Http;
+using System.Text.Json;
+using System.Threading.Tasks;
+
+namespace UnityEngine
+{
+	public static class Resources
+	{
+		private static readonly string[] s_extensions = { ".txt", ".json", ".xml", ".bytes", ".csv" };
+		private static readonly Dictionary<string, Object> s_registered = new Dictionary<string, Object>();
+
+		private static string Folder
+		{
+			get { return Environment.GetEnvironmentVariable("ELRORIA_RESOURCES") ?? Path.Combine(AppContext.BaseDirectory, "Resources"); }
+		}
+
+		/// <summary>Makes pAsset (a prefab GameObject kept out of the scene, or any other object) what Load gives for pPath.</summary>
+		public static void Register(string pPath, Object pAsset)
+		{
+			if (pAsset is GameObject lGo) EngineLoop.RemoveRoot(lGo);
+			s_registered[pPath] = pAsset;
+		}
+
+		public static Object Load(string pPath) { return Load(pPath, typeof(Object)); }
+		public static T Load<T>(string pPath) where T : Object { return (T)Load(pPath, typeof(T)); }
+
+		public static Object Load(string pPath, Type pType)
+		{
+			if (s_registered.TryGetValue(pPath, out Object lAsset)) return Fit(lAsset, pType);
+			if (!pType.IsAssignableFrom(typeof(TextAsset))) return null;
+			foreach (string lExtension in s_extensions)
+			{
+				string lFile = Path.Combine(Folder, pPath + lExtension);
+				if (File.Exists(lFile)) return new TextAsset(File.ReadAllBytes(lFile)) { name = Path.GetFileName(pPath) };
+			}
+			return null;
+		}
+
+		/// <summary>A prefab answers a component type with its component of that type.</summary>
+		private static Object Fit(Object pAsset, Type pType)
+		{
+			if (pType.IsInstanceOfType(pAsset)) return pAsset;
+			if (pAsset is GameObject lGo && typeof(Component).IsAssignableFrom(pType)) return lGo.GetComponent(pType);
+			return null;
+		}
+
+		public static T[] LoadAll<T>(string pPath) where T : Object
+		{
+			string lPrefix = pPath.TrimEnd('/') + "/";
+			List<T> lFound = s_registered.Where(p => p.Key.StartsWith(lPrefix, StringComparison.Ordinal)).Select(p => Fit(p.Value, typeof(T))).OfType<T>().ToList();
+			string lFolder = Path.Combine(Folder, pPath);
+			if (typeof(T).IsAssignableFrom(typeof(TextAsset)) && Directory.Exists(lFolder))
+			{
+				foreach (string lFile in Directory.GetFiles(lFolder).Where(f => s_extensions.Contains(Path.GetExtension(f))).OrderBy(f => f, StringComparer.Ordinal))
+				{
+					lFound.Add((T)(Object)new TextAsset(File.ReadAllBytes(lFile)) { name = Path.GetFileNameWithoutExtension(lFile) });
+				}
+			}
+			return lFound.ToArray();
+		}
+
+		/// <summary>Nothing is held beyond what code keeps: the operation is done at once.</summary>
+		public static AsyncOperation UnloadUnusedAssets()
+		{
+			AsyncOperation lOperation = new AsyncOperation();
+			lOperation.Complete();
+			return lOperation;
+		}
+
+		/// <summary>The live scene objects and the registered assets of the type, active or not.</summary>
+		public static Object[] FindObjectsOfTypeAll(Type pType)
+		{
+			List<Object> lFound = new List<Object>();
+			foreach (GameObject lGo in EngineLoop.AllGameObjects())
+			{
+				if (pType.IsInstanceOfType(lGo)) lFound.Add(lGo);
+				lFound.AddRange(lGo.Components.Where(pType.IsInstanceOfType));
+			}
+			lFound.AddRange(s_registered.Values.Where(a => a && pType.IsInstanceOfType(a)));
+			return lFound.ToArray();
+		}
+	}
+
+	/// <summary>Asset bundles are not built for this stand-in: a bundle holds its bytes and no assets.</summary>
+	public class AssetBundle : Object
+	{
+		internal byte[] Bytes;
+		public T[] LoadAllAssets<T>() where T : Object { return new T[0]; }
+		public T LoadAsset<T>(string pName) where T : Object { return null; }
+		public void Unload(bool pUnloadAllLoadedObjects) { Bytes = null; }
+	}
+
+	/// <summary>No bundles are built, so the manifest lists none.</summary>
+	public class AssetBundleManifest : Object
+	{
+		public string[] GetAllAssetBundles() { return new string[0]; }
+		public string[] GetAllDependencies(string pAssetBundleName) { return new string[0]; }
+	}
+
+	/// <summary>A download: a local path (or file:// url) is read at once, an http(s) url in the background.</summary>
+	public class WWW : CustomYieldInstruction, IDisposable
+	{
+		private static readonly HttpClient s_http = new HttpClient();
+		private byte[] _bytes;
+		private volatile bool _done;
+
+		public WWW(string pUrl)
+		{
+			url = pUrl;
+			if (pUrl.StartsWith("http://", StringComparison.OrdinalIgnoreCase) || pUrl.StartsWith("https://", StringComparison.OrdinalIgnoreCase))
+			{
+				Task.Run(async () =>
+				{
+					try { _bytes = await s_http.GetByteArrayAsync(pUrl); }
+					catch (Exception lEx) { error = lEx.Message; }
+					_done = true;
+				});
+				return;
+			}
+			string lPath = pUrl.StartsWith("file://", StringComparison.OrdinalIgnoreCase) ? pUrl.Substring(7) : pUrl;
+			if (File.Exists(lPath)) _bytes = File.ReadAllBytes(lPath); else error = "File not found: " + lPath;
+			_done = true;
+		}
+
+		public static WWW LoadFromCacheOrDownload(string pUrl, int pVersion) { return new WWW(pUrl); }
+
+		public string url { get; }
+		public string error { get; private set; }
+		public bool isDone { get { return _done; } }
+		public float progress { get { return _done ? 1f : 0f; } }
+		public byte[] bytes { get { return _bytes; } }
+		public string text { get { return _bytes == null ? "" : System.Text.Encoding.UTF8.GetString(_bytes); } }
+		public AssetBundle assetBundle { get { return _bytes == null ? null : new AssetBundle { Bytes = _bytes }; } }
+		public override bool keepWaiting { get { return !_done; } }
+		public void Dispose() { }
+	}
+
+	/// <summary>Reads the public fields of an object from JSON.</summary>
+	public static class JsonUtility
+	{
+		private static readonly JsonSerializerOptions s_options = new JsonSerializerOptions { IncludeFields = true };
+		public static T FromJson<T>(string pJson) { return JsonSerializer.Deserialize<T>(pJson, s_options); }
+	}
+}
