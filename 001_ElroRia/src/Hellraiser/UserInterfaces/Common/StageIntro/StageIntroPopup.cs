@@ -7,7 +7,6 @@ namespace ElroRia.Hellraiser.UserInterfaces.Common.StageIntro
     using UnityEngine;
     using TMPro;
     using Core.ViewController.implementation;
-    using UnityEngine.Assertions;
     using Hellraiser.Localization.Helpers;
     using Quabeto.Common.VOs;
     using Localization;
