@@ -10,9 +10,12 @@ namespace ElroRia.Hellraiser.Net.Generated
     public enum Commands
     {
         /// <summary>
-        /// Ping = 2 is the lowest member. default(Commands) is 0, which matches no member here, so
-        /// an unset Commands field holds no named command.
+        /// SelectZone = 1 is the lowest member: the zone selection the client sends first, whose
+        /// reply carries the same id. default(Commands) is 0, which matches no member here, so an
+        /// unset Commands field holds no named command.
         /// </summary>
+        [global::ProtoBuf.ProtoEnum(Name = @"SelectZone", Value = 1)]
+        SelectZone = 1,
         [global::ProtoBuf.ProtoEnum(Name = @"Ping", Value = 2)]
         Ping = 2,
         [global::ProtoBuf.ProtoEnum(Name = @"RequestLoginData", Value = 3)]
@@ -271,13 +274,24 @@ namespace ElroRia.Hellraiser.Net.Generated
         PvpSeasonRewardAvaliableNotification = 113,
         [global::ProtoBuf.ProtoEnum(Name = @"PvpSeasonEvent", Value = 114)]
         PvpSeasonEvent = 114,
+        [global::ProtoBuf.ProtoEnum(Name = @"ResetPassword", Value = 115)]
+        ResetPassword = 115,
         /// <summary>
-        /// Highest value is 115. Every current member fits in one varint byte (0 to 127). A member
+        /// Server messages that only keep the session alive. The client ignores them on arrival.
+        /// </summary>
+        [global::ProtoBuf.ProtoEnum(Name = @"SystemMessage", Value = 116)]
+        SystemMessage = 116,
+        [global::ProtoBuf.ProtoEnum(Name = @"SystemMessageBuyItem", Value = 117)]
+        SystemMessageBuyItem = 117,
+        [global::ProtoBuf.ProtoEnum(Name = @"SystemMessageUseItem", Value = 118)]
+        SystemMessageUseItem = 118,
+        /// <summary>
+        /// Highest value is 119. Every current member fits in one varint byte (0 to 127). A member
         /// numbered 128 or more would take two bytes. A member added after this one needs a comma
         /// here.
         /// </summary>
-        [global::ProtoBuf.ProtoEnum(Name = @"ResetPassword", Value = 115)]
-        ResetPassword = 115
+        [global::ProtoBuf.ProtoEnum(Name = @"SystemMessageUseConsumable", Value = 119)]
+        SystemMessageUseConsumable = 119
     }
 
 }

@@ -205,7 +205,31 @@ namespace ElroRia.Hellraiser.Net.Generated
     SACRIFICE_COUNT_MISMATCH = 58,
 
     [ProtoEnum(Name = @"INVALID_SACRIFICE", Value = 59)]
-    INVALID_SACRIFICE = 59
+    INVALID_SACRIFICE = 59,
+    [ProtoEnum(Name = @"RECORD_ALREADY_EXISTS", Value = 60)]
+    RECORD_ALREADY_EXISTS = 60,
+    [ProtoEnum(Name = @"RECORD_FOUND_BUT_EXPIRED", Value = 61)]
+    RECORD_FOUND_BUT_EXPIRED = 61,
+    [ProtoEnum(Name = @"APPROVAL_EXPIERD", Value = 62)]
+    APPROVAL_EXPIERD = 62,
+    [ProtoEnum(Name = @"NAME_EMPTY", Value = 63)]
+    NAME_EMPTY = 63,
+    [ProtoEnum(Name = @"NOT_ENOUGH_ALLIANCE_POINTS", Value = 64)]
+    NOT_ENOUGH_ALLIANCE_POINTS = 64,
+    [ProtoEnum(Name = @"ALLIANCE_POINTS_REACHED_MAX", Value = 65)]
+    ALLIANCE_POINTS_REACHED_MAX = 65,
+    [ProtoEnum(Name = @"ALLIANCE_SPECTATOR", Value = 66)]
+    ALLIANCE_SPECTATOR = 66,
+    [ProtoEnum(Name = @"CANNOT_CONNECT", Value = 67)]
+    CANNOT_CONNECT = 67,
+    [ProtoEnum(Name = @"COMMON_NOT_ENOUGH_RESOURCES", Value = 68)]
+    COMMON_NOT_ENOUGH_RESOURCES = 68,
+    [ProtoEnum(Name = @"EQUIPMENT_WRONG_CHARACTER_FACTION", Value = 69)]
+    EQUIPMENT_WRONG_CHARACTER_FACTION = 69,
+    [ProtoEnum(Name = @"EQUIPMENT_WRONG_FACTION_TO_EQUIP", Value = 70)]
+    EQUIPMENT_WRONG_FACTION_TO_EQUIP = 70,
+    [ProtoEnum(Name = @"FACEBOOK_GAME_CONTEXT_MISMATCH", Value = 71)]
+    FACEBOOK_GAME_CONTEXT_MISMATCH = 71
   }
 
   /// <summary>

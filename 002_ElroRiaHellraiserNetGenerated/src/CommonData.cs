@@ -483,9 +483,9 @@ namespace ElroRia.Hellraiser.Net.Generated
       get { return _equipmentItemId; }
       set { _equipmentItemId = value; }
     }
-    private global::ElroRia.Hellraiser.Net.Generated.EquipmentSlotType _equipmentSlotType = global::ElroRia.Hellraiser.Net.Generated.EquipmentSlotType.attack;
+    private global::ElroRia.Hellraiser.Net.Generated.EquipmentSlotType _equipmentSlotType = global::ElroRia.Hellraiser.Net.Generated.EquipmentSlotType.none;
     [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"equipmentSlotType", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    [global::System.ComponentModel.DefaultValue(global::ElroRia.Hellraiser.Net.Generated.EquipmentSlotType.attack)]
+    [global::System.ComponentModel.DefaultValue(global::ElroRia.Hellraiser.Net.Generated.EquipmentSlotType.none)]
     public global::ElroRia.Hellraiser.Net.Generated.EquipmentSlotType equipmentSlotType
     {
       get { return _equipmentSlotType; }

@@ -6,8 +6,11 @@ namespace ElroRia.Hellraiser.Net.Generated
     public enum EquipmentSlotType
     {
         /// <summary>
-        /// There is no zero member, so default(EquipmentSlotType) is 0 and matches no slot.
+        /// The zero member, so default(EquipmentSlotType) is none and matches no slot.
         /// </summary>
+        [global::ProtoBuf.ProtoEnum(Name = @"none", Value = 0)]
+        none = 0,
+
         [global::ProtoBuf.ProtoEnum(Name = @"attack", Value = 1)]
         attack = 1,
 

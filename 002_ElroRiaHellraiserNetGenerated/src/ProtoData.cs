@@ -269,6 +269,15 @@ namespace ElroRia.Hellraiser.Net.Generated
       get { return _foregroundColor; }
       set { _foregroundColor = value; }
     }
+    /// <summary>
+    /// Named icon numbers for the icon field, which stays a plain int on the wire.
+    /// </summary>
+    [global::ProtoBuf.ProtoContract(Name=@"AllianceCrestIcons")]
+    public enum AllianceCrestIcons
+    {
+      [global::ProtoBuf.ProtoEnum(Name=@"Sadness", Value=0)]
+      Sadness = 0
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

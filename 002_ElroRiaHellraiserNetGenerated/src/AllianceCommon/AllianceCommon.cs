@@ -91,6 +91,12 @@ namespace ElroRia.Hellraiser.Net.Generated.AllianceCommon
   [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"AllianceMemberResults")]
   public class AllianceMemberResults : global::ProtoBuf.IExtensible
   {
+    private readonly global::System.Collections.Generic.List<global::ElroRia.Hellraiser.Net.Generated.AllianceCommon.AllianceMember> _allianceMembers = new global::System.Collections.Generic.List<global::ElroRia.Hellraiser.Net.Generated.AllianceCommon.AllianceMember>();
+    [global::ProtoBuf.ProtoMember(1, Name=@"allianceMembers", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public global::System.Collections.Generic.List<global::ElroRia.Hellraiser.Net.Generated.AllianceCommon.AllianceMember> allianceMembers
+    {
+      get { return _allianceMembers; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -181,9 +187,9 @@ namespace ElroRia.Hellraiser.Net.Generated.AllianceCommon
     {
       get { return _entries; }
     }
-    private readonly global::System.Collections.Generic.List<global::ElroRia.Hellraiser.Net.Generated.AllianceCommon.AllianceChatNotification> _notifications = new global::System.Collections.Generic.List<global::ElroRia.Hellraiser.Net.Generated.AllianceCommon.AllianceChatNotification>();
+    private readonly global::System.Collections.Generic.List<global::ElroRia.Hellraiser.Net.Generated.AllianceCommon.AllianceNotification> _notifications = new global::System.Collections.Generic.List<global::ElroRia.Hellraiser.Net.Generated.AllianceCommon.AllianceNotification>();
     [global::ProtoBuf.ProtoMember(2, Name=@"notifications", DataFormat = global::ProtoBuf.DataFormat.Default)]
-    public global::System.Collections.Generic.List<global::ElroRia.Hellraiser.Net.Generated.AllianceCommon.AllianceChatNotification> notifications
+    public global::System.Collections.Generic.List<global::ElroRia.Hellraiser.Net.Generated.AllianceCommon.AllianceNotification> notifications
     {
       get { return _notifications; }
     }
@@ -232,17 +238,9 @@ namespace ElroRia.Hellraiser.Net.Generated.AllianceCommon
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
   }
   
-  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"AllianceChatNotification")]
-  public class AllianceChatNotification : global::ProtoBuf.IExtensible
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"AllianceNotification")]
+  public class AllianceNotification : global::ProtoBuf.IExtensible
   {
-    private string _text = "";
-    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"text", DataFormat = global::ProtoBuf.DataFormat.Default)]
-    [global::System.ComponentModel.DefaultValue("")]
-    public string text
-    {
-      get { return _text; }
-      set { _text = value; }
-    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

@@ -73,10 +73,10 @@ namespace ElroRia.Hellraiser.Net.Generated.CombatCommon
   [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"CombatData")]
   public class CombatData : global::ProtoBuf.IExtensible
   {
-    private int _combatId = default(int);
-    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"combatId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    [global::System.ComponentModel.DefaultValue(default(int))]
-    public int combatId
+    private global::ElroRia.Hellraiser.Net.Generated.UUID _combatId = null;
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"combatId", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue(null)]
+    public global::ElroRia.Hellraiser.Net.Generated.UUID combatId
     {
       get { return _combatId; }
       set { _combatId = value; }
@@ -103,9 +103,9 @@ namespace ElroRia.Hellraiser.Net.Generated.CombatCommon
   [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"EnemyFormation")]
   public class EnemyFormation : global::ProtoBuf.IExtensible
   {
-    private global::ElroRia.Hellraiser.Net.Generated.CombatCommon.FormationType _formationType = global::ElroRia.Hellraiser.Net.Generated.CombatCommon.FormationType.X;
+    private global::ElroRia.Hellraiser.Net.Generated.CombatCommon.FormationType _formationType = global::ElroRia.Hellraiser.Net.Generated.CombatCommon.FormationType.fullBack;
     [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"formationType", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    [global::System.ComponentModel.DefaultValue(global::ElroRia.Hellraiser.Net.Generated.CombatCommon.FormationType.X)]
+    [global::System.ComponentModel.DefaultValue(global::ElroRia.Hellraiser.Net.Generated.CombatCommon.FormationType.fullBack)]
     public global::ElroRia.Hellraiser.Net.Generated.CombatCommon.FormationType formationType
     {
       get { return _formationType; }
@@ -167,50 +167,50 @@ namespace ElroRia.Hellraiser.Net.Generated.CombatCommon
   [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"HeroFormation")]
   public class HeroFormation : global::ProtoBuf.IExtensible
   {
-    private global::ElroRia.Hellraiser.Net.Generated.CombatCommon.FormationType _formationType = global::ElroRia.Hellraiser.Net.Generated.CombatCommon.FormationType.X;
+    private global::ElroRia.Hellraiser.Net.Generated.CombatCommon.FormationType _formationType = global::ElroRia.Hellraiser.Net.Generated.CombatCommon.FormationType.fullBack;
     [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"formationType", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    [global::System.ComponentModel.DefaultValue(global::ElroRia.Hellraiser.Net.Generated.CombatCommon.FormationType.X)]
+    [global::System.ComponentModel.DefaultValue(global::ElroRia.Hellraiser.Net.Generated.CombatCommon.FormationType.fullBack)]
     public global::ElroRia.Hellraiser.Net.Generated.CombatCommon.FormationType formationType
     {
       get { return _formationType; }
       set { _formationType = value; }
     }
-    private global::ElroRia.Hellraiser.Net.Generated.HeroId _hero1 = null;
+    private global::ElroRia.Hellraiser.Net.Generated.Hero _hero1 = null;
     [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"hero1", DataFormat = global::ProtoBuf.DataFormat.Default)]
     [global::System.ComponentModel.DefaultValue(null)]
-    public global::ElroRia.Hellraiser.Net.Generated.HeroId hero1
+    public global::ElroRia.Hellraiser.Net.Generated.Hero hero1
     {
       get { return _hero1; }
       set { _hero1 = value; }
     }
-    private global::ElroRia.Hellraiser.Net.Generated.HeroId _hero2 = null;
+    private global::ElroRia.Hellraiser.Net.Generated.Hero _hero2 = null;
     [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"hero2", DataFormat = global::ProtoBuf.DataFormat.Default)]
     [global::System.ComponentModel.DefaultValue(null)]
-    public global::ElroRia.Hellraiser.Net.Generated.HeroId hero2
+    public global::ElroRia.Hellraiser.Net.Generated.Hero hero2
     {
       get { return _hero2; }
       set { _hero2 = value; }
     }
-    private global::ElroRia.Hellraiser.Net.Generated.HeroId _hero3 = null;
+    private global::ElroRia.Hellraiser.Net.Generated.Hero _hero3 = null;
     [global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"hero3", DataFormat = global::ProtoBuf.DataFormat.Default)]
     [global::System.ComponentModel.DefaultValue(null)]
-    public global::ElroRia.Hellraiser.Net.Generated.HeroId hero3
+    public global::ElroRia.Hellraiser.Net.Generated.Hero hero3
     {
       get { return _hero3; }
       set { _hero3 = value; }
     }
-    private global::ElroRia.Hellraiser.Net.Generated.HeroId _hero4 = null;
+    private global::ElroRia.Hellraiser.Net.Generated.Hero _hero4 = null;
     [global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"hero4", DataFormat = global::ProtoBuf.DataFormat.Default)]
     [global::System.ComponentModel.DefaultValue(null)]
-    public global::ElroRia.Hellraiser.Net.Generated.HeroId hero4
+    public global::ElroRia.Hellraiser.Net.Generated.Hero hero4
     {
       get { return _hero4; }
       set { _hero4 = value; }
     }
-    private global::ElroRia.Hellraiser.Net.Generated.HeroId _hero5 = null;
+    private global::ElroRia.Hellraiser.Net.Generated.Hero _hero5 = null;
     [global::ProtoBuf.ProtoMember(6, IsRequired = false, Name=@"hero5", DataFormat = global::ProtoBuf.DataFormat.Default)]
     [global::System.ComponentModel.DefaultValue(null)]
-    public global::ElroRia.Hellraiser.Net.Generated.HeroId hero5
+    public global::ElroRia.Hellraiser.Net.Generated.Hero hero5
     {
       get { return _hero5; }
       set { _hero5 = value; }
@@ -255,8 +255,14 @@ namespace ElroRia.Hellraiser.Net.Generated.CombatCommon
   [global::ProtoBuf.ProtoContract(Name=@"FormationType")]
   public enum FormationType
   {
-    [global::ProtoBuf.ProtoEnum(Name=@"X", Value=1)]
-    X = 1
+    [global::ProtoBuf.ProtoEnum(Name=@"fullBack", Value=1)]
+    fullBack = 1,
+    [global::ProtoBuf.ProtoEnum(Name=@"balancedBack", Value=2)]
+    balancedBack = 2,
+    [global::ProtoBuf.ProtoEnum(Name=@"balancedFront", Value=3)]
+    balancedFront = 3,
+    [global::ProtoBuf.ProtoEnum(Name=@"fullFront", Value=4)]
+    fullFront = 4
   }
   
   [global::ProtoBuf.ProtoContract(Name=@"TrackingPlayerControlState")]

@@ -395,6 +395,62 @@ namespace ElroRia.Hellraiser.Net.Generated.HeroManagement.SetHeroFormation
   [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"Request")]
   public class Request : global::ProtoBuf.IExtensible
   {
+    private int _formationIndex = default(int);
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"formationIndex", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(int))]
+    public int formationIndex
+    {
+      get { return _formationIndex; }
+      set { _formationIndex = value; }
+    }
+    private global::ElroRia.Hellraiser.Net.Generated.CombatCommon.FormationType _formationType = global::ElroRia.Hellraiser.Net.Generated.CombatCommon.FormationType.fullBack;
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"formationType", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(global::ElroRia.Hellraiser.Net.Generated.CombatCommon.FormationType.fullBack)]
+    public global::ElroRia.Hellraiser.Net.Generated.CombatCommon.FormationType formationType
+    {
+      get { return _formationType; }
+      set { _formationType = value; }
+    }
+    private global::ElroRia.Hellraiser.Net.Generated.HeroId _heroId1 = null;
+    [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"heroId1", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue(null)]
+    public global::ElroRia.Hellraiser.Net.Generated.HeroId heroId1
+    {
+      get { return _heroId1; }
+      set { _heroId1 = value; }
+    }
+    private global::ElroRia.Hellraiser.Net.Generated.HeroId _heroId2 = null;
+    [global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"heroId2", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue(null)]
+    public global::ElroRia.Hellraiser.Net.Generated.HeroId heroId2
+    {
+      get { return _heroId2; }
+      set { _heroId2 = value; }
+    }
+    private global::ElroRia.Hellraiser.Net.Generated.HeroId _heroId3 = null;
+    [global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"heroId3", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue(null)]
+    public global::ElroRia.Hellraiser.Net.Generated.HeroId heroId3
+    {
+      get { return _heroId3; }
+      set { _heroId3 = value; }
+    }
+    private global::ElroRia.Hellraiser.Net.Generated.HeroId _heroId4 = null;
+    [global::ProtoBuf.ProtoMember(6, IsRequired = false, Name=@"heroId4", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue(null)]
+    public global::ElroRia.Hellraiser.Net.Generated.HeroId heroId4
+    {
+      get { return _heroId4; }
+      set { _heroId4 = value; }
+    }
+    private global::ElroRia.Hellraiser.Net.Generated.HeroId _heroId5 = null;
+    [global::ProtoBuf.ProtoMember(7, IsRequired = false, Name=@"heroId5", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue(null)]
+    public global::ElroRia.Hellraiser.Net.Generated.HeroId heroId5
+    {
+      get { return _heroId5; }
+      set { _heroId5 = value; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

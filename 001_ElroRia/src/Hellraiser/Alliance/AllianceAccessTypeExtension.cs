@@ -11,7 +11,7 @@ namespace ElroRia.Hellraiser.Alliance
 
 			// Only CLOSED gets the closed label. Every other access type, including any added
 			// later, shows as open.
-			if ( type == AllianceAccessType.CLOSED )
+			if ( type == AllianceAccessType.closed )
 				allianceTypeString = "alliance_type_closed";
 
 			else

@@ -83,7 +83,7 @@ namespace ElroRia.RockyCore.MessageHandling {
 			context.UIManager.Show(UiElementNames.ERROR_POPUP, new ErrorPopupVO(pError, () => {
 				// Invalid credentials keep the stored account and offer the login prompt. Any
 				// other error restarts account selection from saved data.
-				if ( pError == (int)ErrorCodes.INVALID_CREDENTIALS )
+				if ( pError == (int)ErrorCodes.INVALID_PASSWORD )
 				{
 					//no account state change here, we continue with the current credentials and just offer the prompt
 					context.ChangeState( new PromptAndRegisterUserState( context ) );

@@ -77,8 +77,8 @@ namespace ElroRia.RockyCore.MessageHandling {
 			switch( pError ) {
 				// An existing account or a taken mail leads straight to login with newly generated
 				// credentials and the stored account hash, instead of registering again.
-				case (int)ErrorCodes.ACCOUNT_ALREADY_EXIST:
-				case (int)ErrorCodes.MAIL_NOT_AVAILABLE:
+				case (int)ErrorCodes.RECORD_ALREADY_EXISTS:
+				case (int)ErrorCodes.MAIL_ALREADY_IN_USE:
 					var generatedAccountData = new AccountDataGenerator();
 					context.ChangeState( new LoginUserState( context, generatedAccountData.defaultEmail, generatedAccountData.defaultPassword, context.AccountDataModel.AccountDataVo.AccountHash ) );
 					break;

@@ -37,7 +37,7 @@ namespace ElroRia.RockyCore.MessageHandling {
 			context.AccountCallbacks.FacebookAuthSuccessCallback.RemoveListener(OnFacebookAuthSuccess);
 			switch (error) {
 				case (int)ErrorCodes.FACEBOOK_GAME_CONTEXT_MISMATCH:
-				case (int)ErrorCodes.FACEBOOK_SIGNED_REQUEST_MISMATCH:
+				case (int)ErrorCodes.INVALID_FACEBOOK_TOKEN:
 					RegisterWithDefaultAccountFlow();
 					break;
 			}
@@ -70,7 +70,7 @@ namespace ElroRia.RockyCore.MessageHandling {
 				// The Facebook account is already bound, so the player chooses. Override sends
 				// true and keep sends false, both through the same command and the same result
 				// handlers.
-				case ErrorCodes.FACEBOOK_ALREADY_CONNECTED:
+				case ErrorCodes.PLAYER_EXISTS_FACEBOOK:
 					context.UIManager.Show(UiElementNames.ACCOUNT_RESTORE_OVERLAY, new AccountRestoreOverlayVO("account_bound_facebook", OnOverrideAccount, OnKeepCurrentAccount));
 					break;
 				default:

@@ -18,7 +18,7 @@ namespace ElroRia.RockyCore.MessageHandling {
         /// </summary>
         public override void OnEnter() {
             string message = string.Concat(new object[] {
-                ErrorCodes.API_TOO_HIGH,
+                ErrorCodes.CLIENT_VERSION_TOO_HIGH,
                 ": Apple is connecting to the approval server."
             });
             LoggerUtil.LogError(LoggerTags.PROTOBUFNET, message, new object[0]);

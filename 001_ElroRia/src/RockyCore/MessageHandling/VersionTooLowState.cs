@@ -29,7 +29,7 @@ namespace ElroRia.RockyCore.MessageHandling {
             ErrorPopupVO properties = new ErrorPopupVO("error_title", TextIDComposer.GetErrorDescriptionID((int) this.error), new Action(this.OnVersionTooLow), null);
             this.errorPopup = base.context.UIManager.Show(UiElementNames.ERROR_POPUP, properties, null);
             string message = string.Concat(new object[] {
-                ErrorCodes.HIGHEST_REJECTED_CLIENT_VERSION,
+                ErrorCodes.CLIENT_VERSION_TOO_LOW,
                 ": Version check done on server '",
                 base.context.ConnectionModel,
                 "' with outdated version ",

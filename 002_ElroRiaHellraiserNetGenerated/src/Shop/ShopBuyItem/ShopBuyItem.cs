@@ -3,6 +3,22 @@ namespace ElroRia.Hellraiser.Net.Generated.Shop.ShopBuyItem
   [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"Request")]
   public class Request : global::ProtoBuf.IExtensible
   {
+    private string _itemId = "";
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"itemId", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue("")]
+    public string itemId
+    {
+      get { return _itemId; }
+      set { _itemId = value; }
+    }
+    private int _expectedHc1Compensation = default(int);
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"expectedHc1Compensation", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(int))]
+    public int expectedHc1Compensation
+    {
+      get { return _expectedHc1Compensation; }
+      set { _expectedHc1Compensation = value; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -17,6 +33,14 @@ namespace ElroRia.Hellraiser.Net.Generated.Shop.ShopBuyItem
     {
       get { return _error; }
       set { _error = value; }
+    }
+    private global::ElroRia.Hellraiser.Net.Generated.ObtainedProducts _obtainedProducts = null;
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"obtainedProducts", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue(null)]
+    public global::ElroRia.Hellraiser.Net.Generated.ObtainedProducts obtainedProducts
+    {
+      get { return _obtainedProducts; }
+      set { _obtainedProducts = value; }
     }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)

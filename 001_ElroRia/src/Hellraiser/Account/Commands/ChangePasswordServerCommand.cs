@@ -35,7 +35,7 @@ namespace ElroRia.Hellraiser.Account.Commands
 		{
 			switch((Net.Generated.ErrorCodes)Msg.error)
 			{
-				case Net.Generated.ErrorCodes.No_Error:
+				case Net.Generated.ErrorCodes.OK:
 					AccountDataVO accountDataVo = AccountDataModel.AccountDataVo;
 
 					// The password comes from the response, not from the request. The save is

@@ -1,6 +1,6 @@
 using ElroRia.Hellraiser.Account.Models;
 using ElroRia.Hellraiser.Net.Generated;
-using ElroRia.Hellraiser.Net.Generated.Account;
+using GetCurrencies = ElroRia.Hellraiser.Net.Generated.Account.GetCurrencies;
 using ElroRia.Hellraiser.Net.VOs;
 using ElroRia.RockyCore.MessageHandling.Signals;
 using ElroRia.RockyCore.ProtobufNet.Commands;

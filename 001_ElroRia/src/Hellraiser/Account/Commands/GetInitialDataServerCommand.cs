@@ -9,7 +9,7 @@ using ElroRia.Hellraiser.Coupons;
 using ElroRia.Hellraiser.Energy.Models;
 using ElroRia.Hellraiser.FeedbackBox.Model;
 using ElroRia.Hellraiser.Net.Generated;
-using ElroRia.Hellraiser.Net.Generated.Account;
+using InitialData = ElroRia.Hellraiser.Net.Generated.Account.InitialData;
 using ElroRia.Hellraiser.Net.VOs;
 using Assets.Sources.ElroRia.Hellraiser.PvP.Models;
 using ElroRia.Hellraiser.Quests.Models;
@@ -70,7 +70,7 @@ namespace ElroRia.Hellraiser.Account.Commands {
         public override void Execute() {
             // On error nothing is applied and neither a success nor a failure callback is
             // dispatched; the error is only logged.
-            if (Msg.error != ErrorCodes.SUCCESS) {
+            if (Msg.error != ErrorCodes.OK) {
                 UnityEngine.Debug.Log("The error occurs during login process: " + Msg.error);
                 LoggerUtil.LogError(LoggerTags.Account, "The error occurs during login process: " + Msg.error);
                 return;
@@ -115,7 +115,7 @@ namespace ElroRia.Hellraiser.Account.Commands {
             if (Msg.myAlliance != null) {
                 AccountDataModel.AllianceModel.Status = Msg.myAlliance.status;
 
-                if (Msg.myAlliance.status != AllianceCommon.AllianceMemberStatus.NO_ALLIANCE) {
+                if (Msg.myAlliance.status != AllianceCommon.AllianceMemberStatus.none) {
                     AccountDataModel.AllianceModel.SetBasicData(AllianceBasicDataVO.FromServer(Msg.myAlliance.allianceInfo), Msg.myAlliance.roleId);
                 }
             }
@@ -134,7 +134,7 @@ namespace ElroRia.Hellraiser.Account.Commands {
             // The reward flag is true only when this block is present and reports SUCCESS; every
             // other case ends up false.
             if (Msg.pvPRewardAvaliable != null) {
-                if (Msg.pvPRewardAvaliable.error == ErrorCodes.SUCCESS) {
+                if (Msg.pvPRewardAvaliable.error == ErrorCodes.OK) {
                     pvpRewardAvailable = true;
                 } else {
                     // Logs both the enum name and its numeric value.
@@ -236,7 +236,7 @@ namespace ElroRia.Hellraiser.Account.Commands {
         public static ISendProtoNetMessageVO CreateRequest() {
             // The request carries no fields.
             var msgData = new InitialData.Request();
-            return new SendProtoNetMessageVO(Generated.Commands.GetInitialData, msgData);
+            return new SendProtoNetMessageVO(Net.Generated.Commands.InitialData, msgData);
         }
     }
 }

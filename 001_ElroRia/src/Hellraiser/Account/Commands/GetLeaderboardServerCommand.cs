@@ -1,7 +1,7 @@
 using ElroRia.Hellraiser.Callbacks;
 using ElroRia.Hellraiser.Leaderboard.VOs;
 using ElroRia.Hellraiser.Net.Generated;
-using ElroRia.Hellraiser.Net.Generated.LeaderBoard;
+using LeaderBoardPage = ElroRia.Hellraiser.Net.Generated.LeaderBoard.LeaderBoardPage;
 using ElroRia.Hellraiser.Net.VOs;
 using ElroRia.RockyCore.MessageHandling.Signals;
 using ElroRia.RockyCore.ProtobufNet.Commands;
@@ -26,7 +26,7 @@ namespace ElroRia.Hellraiser.Account.Commands {
 
         public override void Execute() {
             // On error the callback is not dispatched, so listeners keep their old data.
-            if (Msg.error != ErrorCodes.SUCCESS) {
+            if (Msg.error != ErrorCodes.OK) {
                 return;
             }
 
@@ -37,7 +37,7 @@ namespace ElroRia.Hellraiser.Account.Commands {
         {
             // No fields are set, so every request field keeps its protobuf default.
             var msgData = new LeaderBoardPage.Request();
-            return new SendProtoNetMessageVO(Generated.Commands.GetLeaderBoardPage, msgData);
+            return new SendProtoNetMessageVO(Net.Generated.Commands.LeaderBoardPage, msgData);
         }
     }
 }

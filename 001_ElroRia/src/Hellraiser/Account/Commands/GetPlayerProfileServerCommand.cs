@@ -3,6 +3,7 @@ using ElroRia.Hellraiser.Callbacks;
 using ElroRia.Hellraiser.Net.Generated;
 using ElroRia.Hellraiser.Net.Generated.Account;
 using ElroRia.Hellraiser.Net.VOs;
+using UUID = ElroRia.Hellraiser.Net.VOs.UUID;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs;
 using ElroRia.RockyCore.AccountHandling.Models;
 using ElroRia.RockyCore.MessageHandling.Signals;
@@ -37,7 +38,7 @@ namespace ElroRia.Hellraiser.Account.Commands {
         public GetPlayerProfileServerCommand() { }
 
         public override void Execute() {
-            if (Msg.error != ErrorCodes.SUCCESS) {
+            if (Msg.error != ErrorCodes.OK) {
                 // Failure listeners receive the raw error code.
                 AccountCallbacks.GetPlayerProfilesFailCallback.Dispatch(Msg.error);
                 return;
@@ -71,7 +72,7 @@ namespace ElroRia.Hellraiser.Account.Commands {
             if (accountID != null) {
                 msgData.accountId = accountID.ToServer();
             }
-            return new SendProtoNetMessageVO(Generated.Commands.GetPlayerProfile, msgData);
+            return new SendProtoNetMessageVO(Net.Generated.Commands.PlayerProfile, msgData);
         }
     }
 }

@@ -1,7 +1,7 @@
 using ElroRia.Hellraiser.Account.VOs;
 using ElroRia.Hellraiser.Callbacks;
 using ElroRia.Hellraiser.Net.Generated;
-using ElroRia.Hellraiser.Net.Generated.Account;
+using PlayerLevel = ElroRia.Hellraiser.Net.Generated.Account.PlayerLevel;
 using ElroRia.Hellraiser.Net.VOs;
 using ElroRia.RockyCore.AccountHandling.Models;
 using ElroRia.RockyCore.MessageHandling.Signals;
@@ -31,7 +31,7 @@ namespace ElroRia.Hellraiser.Account.Commands {
 
         public override void Execute() {
 
-            if (Msg.error != ErrorCodes.SUCCESS) {
+            if (Msg.error != ErrorCodes.OK) {
                 LoggerUtil.LogError(LoggerTags.XP, "Error occurs in GetPlayerLevelCommand: " + Msg.error);
                 AccountCallbacks.GetPlayerXPFailCallback.Dispatch(Msg.error);
                 return;
@@ -48,7 +48,7 @@ namespace ElroRia.Hellraiser.Account.Commands {
 
         public static ISendProtoNetMessageVO CreateRequest() {
             var msgData = new PlayerLevel.Request();
-            return new SendProtoNetMessageVO(Generated.Commands.GetPlayerLevel, msgData);
+            return new SendProtoNetMessageVO(Net.Generated.Commands.PlayerLevel, msgData);
         }
     }
 }

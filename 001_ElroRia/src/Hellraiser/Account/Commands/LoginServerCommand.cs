@@ -22,6 +22,7 @@ using ElroRia.RockyCore.ProtobufNet.VOs;
 using ElroRia.RockyCore.UserInterface.Components;
 using ElroRia.RockyCore.UserInterfaces.VOs;
 using ElroRia.Hellraiser.Net.VOs;
+using UUID = ElroRia.Hellraiser.Net.VOs.UUID;
 using ElroRia.Hellraiser.Rating;
 using ElroRia.SimpleLogger;
 using Elroria.Core.Tracking;
@@ -69,7 +70,7 @@ namespace ElroRia.Hellraiser.Account.Commands
         {
             switch (Msg.error)
             {
-                case ErrorCodes.ErcNone:
+                case ErrorCodes.OK:
                     // The account data is persisted through the signal before PlayerId and ID are
                     // written to the model, so save listeners cannot rely on those two fields yet.
                     AccountDataVO tempAccountDataVO = new AccountDataVO(Msg.accountData.mail, Msg.accountData.password,
@@ -116,13 +117,13 @@ namespace ElroRia.Hellraiser.Account.Commands
                     break;
                 // Only these two errors reach LoginFailCallback, with the code cast to int. For
                 // the default branch, listeners get neither the success nor the fail callback.
-                case ErrorCodes.ErcPlayerNotFound:
+                case ErrorCodes.PLAYER_NOT_FOUND:
                     AccountCallbacks.LoginFailCallback.Dispatch((int) Msg.error);
                     break;
-                case ErrorCodes.ErcSessionConflictDetected:
+                case ErrorCodes.ALREADY_LOGGED_IN:
                     // Both the popup and the fail callback are raised for a session conflict.
                     UiManager.Show(UiElementNames.ERROR_POPUP,
-                        new ErrorPopupVO(ErrorCodes.ErcSessionConflictDetected, null, null));
+                        new ErrorPopupVO(ErrorCodes.ALREADY_LOGGED_IN, null, null));
                     AccountCallbacks.LoginFailCallback.Dispatch((int) Msg.error);
                     break;
                 default:
@@ -197,7 +198,7 @@ namespace ElroRia.Hellraiser.Account.Commands
                     deviceId = (int) currentDeviceType
                 };
 
-            return new SendProtoNetMessageVO(Net.Generated.Commands._04_CMD_AC_ACCOUNT_SERVICES_LOGIN_LOGIN, request);
+            return new SendProtoNetMessageVO(Net.Generated.Commands.Login, request);
         }
     }
 }

@@ -39,7 +39,7 @@ namespace ElroRia.Hellraiser.Account.Commands
         {
             switch (Msg.error)
             {
-                case ErrorCodes.ErcNone:
+                case ErrorCodes.OK:
 
                     // The old level is read before it is overwritten, so the success callback gets
                     // the previous level along with the rewards.
@@ -71,7 +71,7 @@ namespace ElroRia.Hellraiser.Account.Commands
             // Empty request: the server decides the new level.
             Request request = new Request();
 
-            return new SendProtoNetMessageVO(Net.Generated.Commands._50_CMD_AC_PLAYER_LEVEL_UP, request);
+            return new SendProtoNetMessageVO(Net.Generated.Commands.PlayerLevelUp, request);
         }
     }
 }

@@ -32,7 +32,7 @@ namespace ElroRia.Hellraiser.Account.Commands
         {
             switch (Msg.error)
             {
-                case ErrorCodes.ErcNone:
+                case ErrorCodes.OK:
                     // The flag is set before OnSessionLost, so session-loss handling can already
                     // see that the cause was a conflict.
                     ConnectionModel.SessionConflictDetected = true;
@@ -51,7 +51,7 @@ namespace ElroRia.Hellraiser.Account.Commands
         public static ISendProtoNetMessageVO CreateRequest()
         {
             Request request = new Request();
-            return new SendProtoNetMessageVO(Net.Generated.Commands._61_CMD_AC_LOG_OUT, request);
+            return new SendProtoNetMessageVO(Net.Generated.Commands.Logout, request);
         }
     }
 }

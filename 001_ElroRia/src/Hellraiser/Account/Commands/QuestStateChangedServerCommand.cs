@@ -26,7 +26,7 @@ namespace ElroRia.Hellraiser.Account.Commands
         {
             switch (Msg.error)
             {
-                case ErrorCodes.ErcNone:
+                case ErrorCodes.OK:
                     // Msg.activeQuests is passed through unchanged. The manager owns the merge or
                     // replace.
                     ActiveQuestManager.UpdateActiveQuestsFromServer(Msg.activeQuests);
@@ -41,7 +41,7 @@ namespace ElroRia.Hellraiser.Account.Commands
         public static ISendProtoNetMessageVO CreateRequest()
         {
             Request request = new Request();
-            return new SendProtoNetMessageVO(Net.Generated.Commands._2F_CMD_QC_QUEST_STATE_CHNAGED, request);
+            return new SendProtoNetMessageVO(Net.Generated.Commands.QuestStateChanged, request);
         }
     }
 }

@@ -46,7 +46,7 @@ namespace ElroRia.Hellraiser.Account.Commands
         {
             switch (Msg.error)
             {
-                case ErrorCodes.ErcNone:
+                case ErrorCodes.OK:
                     IAccountPreferenceModel preferenceManager = Things.Get<IAccountPreferenceModel>();
                     bool isRegisteredInGniP = preferenceManager.GetBool(EPreferenceKey.IsLiveAccount);
 
@@ -101,7 +101,7 @@ namespace ElroRia.Hellraiser.Account.Commands
                 partnerId = trackingModel.WebsiteID
             };
 
-            return new SendProtoNetMessageVO(Net.Generated.Commands._18_CMD_AC_ACCOUNT_SERVICES_REGISTER, request);
+            return new SendProtoNetMessageVO(Net.Generated.Commands.Register, request);
         }
     }
 }

@@ -32,7 +32,7 @@ namespace ElroRia.Hellraiser.Account.Commands
       {
         // On success the model's count, cap and timer are overwritten with the server values, and
         // EnergyUpdatedCallback fires.
-        case ErrorCodes.NONE:
+        case ErrorCodes.OK:
           EnergyModel.Update(EEnergyType.AdventureMode, Msg.energyUnits, Msg.refillCap, Msg.passedSecondsTillNextUnit, Msg.refillIntervalSeconds);
           break;
         // On error the model keeps its old values. If the timer had expired, Tick keeps requesting
@@ -51,7 +51,7 @@ namespace ElroRia.Hellraiser.Account.Commands
     {
       Request msg = new Request();
 
-      return new SendProtoNetMessageVO(Net.Generated.Commands.AdventureModeEnergyGetRequest, msg);
+      return new SendProtoNetMessageVO(Net.Generated.Commands.AdventureModeEnergy, msg);
     }
 	}
 }

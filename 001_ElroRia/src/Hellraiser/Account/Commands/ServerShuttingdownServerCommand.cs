@@ -31,7 +31,7 @@ namespace ElroRia.Hellraiser.Account.Commands
         {
             switch (Msg.error)
             {
-                case ErrorCodes.ErcNone:
+                case ErrorCodes.OK:
                     // Both values are overwritten on every notification, so the model always holds
                     // the latest countdown.
                     ConnectionModel.IsShutdownInProgress = Msg.shutdownInProgress;
@@ -54,7 +54,7 @@ namespace ElroRia.Hellraiser.Account.Commands
         {
             // Empty request. Neither parameter goes into it.
             Request request = new Request();
-            return new SendProtoNetMessageVO(Net.Generated.Commands._4C_CMD_MA_SERVER_SHUTDOWN_NOTIFICATION, request);
+            return new SendProtoNetMessageVO(Net.Generated.Commands.ServerShuttingDown, request);
         }
     }
 }

@@ -66,7 +66,7 @@ namespace ElroRia.Hellraiser.Account.Commands
         {
             switch (Msg.error)
             {
-                case ErrorCodes.ErcNone:
+                case ErrorCodes.OK:
                 {
                     // On success the order is: save account data, sync preferences, then notify
                     // listeners.
@@ -96,7 +96,7 @@ namespace ElroRia.Hellraiser.Account.Commands
                 password = password
             };
 
-            return new SendProtoNetMessageVO(Net.Generated.Commands._5F_CMD_AC_SET_ACCOUNT_CREDENTIALS, request);
+            return new SendProtoNetMessageVO(Net.Generated.Commands.SetAccountCredentials, request);
         }
     }
 }

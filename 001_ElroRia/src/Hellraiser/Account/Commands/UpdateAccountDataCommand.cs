@@ -71,7 +71,7 @@ namespace ElroRia.Hellraiser.Account.Commands
 
         public override void Execute()
         {
-            if (Msg.error == ErrorCodes.NO_ERROR)
+            if (Msg.error == ErrorCodes.OK)
             {
                 // The new name is taken from the request that was sent. The local name therefore
                 // changes only after the server confirms with NO_ERROR.

@@ -37,7 +37,7 @@ namespace ElroRia.Hellraiser.Account.Commands
         {
             switch (Msg.error)
             {
-                case ErrorCodes.NO_ERROR:
+                case ErrorCodes.OK:
             
                     AccountCallbacks.ValidateAccountCredentialsSuccessfull.Dispatch();
                     break;

@@ -33,7 +33,7 @@ namespace ElroRia.Hellraiser.Account.Commands
             // cases return early so they are never logged.
             switch (Msg.error)
             {
-                case Net.Generated.ErrorCodes.ERR_OK:
+                case Net.Generated.ErrorCodes.OK:
                     
                     string currentAssetVersion = VersionsModel.AssetsVersion;
                     string currentLocalPath = FileModel.BaseAssetPath;
@@ -66,11 +66,11 @@ namespace ElroRia.Hellraiser.Account.Commands
                     }
                     return;
                 
-                case Net.Generated.ErrorCodes.ERR_VERSION_TOO_LOW:
+                case Net.Generated.ErrorCodes.CLIENT_VERSION_TOO_LOW:
                     ServerConnectionCallbacks.OnVersionCheckTooLow.Invoke(Msg.error);
                     return;
                 
-                case Net.Generated.ErrorCodes.ERR_VERSION_TOO_HIGH:
+                case Net.Generated.ErrorCodes.CLIENT_VERSION_TOO_HIGH:
                     ServerConnectionCallbacks.OnVersionCheckTooHigh.Invoke(Msg.approvalZoneName, Msg.approvalServer);
                     return;
             }
@@ -101,7 +101,7 @@ namespace ElroRia.Hellraiser.Account.Commands
                        clientVersion = versionsModel.CurrentClientVersion,
                        platformId = platformId,
                    };
-            return new Net.VOs.SendProtoNetMessageVO(Net.Generated.Commands.VERSION_CHECK, request, null);
+            return new Net.VOs.SendProtoNetMessageVO(Net.Generated.Commands.VersionCheck, request, null);
         }
     }
 }

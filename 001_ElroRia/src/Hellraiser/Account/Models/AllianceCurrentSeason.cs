@@ -141,7 +141,7 @@ namespace ElroRia.Hellraiser.Account.Models
         public override void OnClick(UIManager uiManager)
         {
             // Members open their own alliance info, everyone else the alliance leaderboard.
-            if (allianceModel.Status == AllianceMemberStatus.MEMBER)
+            if (allianceModel.Status == AllianceMemberStatus.member)
             {
                 uiManager.Show(
                     UiElementNames.ALLIANCE_INFO_DIALOG,

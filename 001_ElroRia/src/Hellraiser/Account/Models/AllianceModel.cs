@@ -60,7 +60,7 @@ namespace ElroRia.Hellraiser.Account.Models
 		private ChatModel chatModel;
 		private IAccountPreferenceModel _preferences;
 
-		public AllianceMemberStatus Status = AllianceMemberStatus.NONE;
+		public AllianceMemberStatus Status = AllianceMemberStatus.none;
 
 		public AllianceModel(AccountDataModel accountModel)
 		{
@@ -204,7 +204,7 @@ namespace ElroRia.Hellraiser.Account.Models
 			OnMemberAdded = null;
 			OnMemberRemoved = null;
 
-			UpdateStatus(AllianceMemberStatus.NONE);
+			UpdateStatus(AllianceMemberStatus.none);
 		}
 
 		public void SetBasicData(AllianceBasicDataVO pBasicData, int pRoleID)
@@ -350,7 +350,7 @@ namespace ElroRia.Hellraiser.Account.Models
 
 			// The preference is written only once, the first time the status becomes MEMBER; later
 			// changes leave it set.
-			if (pStatus == AllianceMemberStatus.MEMBER && Preferences.GetBool(EPreferenceKey.IsAdvisorJoinAlliance_Displayed, false) == false)
+			if (pStatus == AllianceMemberStatus.member && Preferences.GetBool(EPreferenceKey.IsAdvisorJoinAlliance_Displayed, false) == false)
 			{
 				Preferences.SetBool(EPreferenceKey.IsAdvisorJoinAlliance_Displayed, true);
 			}
@@ -443,7 +443,7 @@ namespace ElroRia.Hellraiser.Account.Models
 		{
 			Net.Generated.AllianceCommon.AllianceBasicData allianceDataProto = new Net.Generated.AllianceCommon.AllianceBasicData
 			{
-				accessType = Net.Generated.AllianceCommon.AllianceAccessType.OPEN,
+				accessType = Net.Generated.AllianceCommon.AllianceAccessType.open,
 				description = Localize.Text("default_open_alliance_description"),
 				id = new Net.Generated.UUID(),
 				language = pLocaModel.CurrentLanguage,

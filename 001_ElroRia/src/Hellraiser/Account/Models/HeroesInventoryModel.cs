@@ -9,6 +9,7 @@ using ElroRia.Hellraiser.Combat.VOs;
 using ElroRia.Hellraiser.Core.Controllers;
 using ElroRia.Hellraiser.Helpers.DataStructures;
 using ElroRia.Hellraiser.Net.Generated;
+using CombatCommon = ElroRia.Hellraiser.Net.Generated.CombatCommon;
 using ElroRia.Hellraiser.Net.Helpers;
 using ElroRia.SimpleLogger;
 

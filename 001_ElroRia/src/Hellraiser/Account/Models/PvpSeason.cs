@@ -2,7 +2,7 @@ using UnityEngine;
 
 using ElroRia.RockyCore.UserInterface.Components;
 using ElroRia.RockyCore.UserInterfaces.VOs;
-using ElroRia.Hellraiser.Net.Generated.Pvp;
+using PvpSeasonEvent = ElroRia.Hellraiser.Net.Generated.Pvp.PvpSeasonEvent;
 using ElroRia.Hellraiser.SpecialOffers;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs;
 using ElroRia.Hellraiser.UserInterfaces.Common.Enums.Generated;

@@ -187,7 +187,7 @@ namespace ElroRia.Hellraiser.BalancingData.Models
                 return ProtoDataMapper.ConvertEquipSlotType(this.equipmentItems[definitionId].slotType);
             }
 
-            return EquipmentSlotType.NONE;
+            return EquipmentSlotType.none;
         }
 
         public List<EquipmentSlotVO> ParseEquipmentItems(List<EquipmentItem> items)

@@ -44,17 +44,17 @@ namespace ElroRia.Hellraiser.CharacterManagement.Config
 		/// </summary>
 		protected override  void MapNetworkCommands()
 		{
-			MapNetworkCommand< DoHeroFusionServerSignal, DoHeroFusionServerCommand > (Hellraiser.Net.Generated.Commands.DoHeroFusion);
-			MapNetworkCommand< DoChaosMergeServerSignal, DoChaosMergeServerCommand > (Hellraiser.Net.Generated.Commands.DoChaosMerge);
-			MapNetworkCommand< DoEvolutionServerSignal, DoEvolutionServerCommand > (Hellraiser.Net.Generated.Commands.DoEvolution);
+			MapNetworkCommand< DoHeroFusionServerSignal, DoHeroFusionServerCommand > (Hellraiser.Net.Generated.Commands.HeroFusion);
+			MapNetworkCommand< DoChaosMergeServerSignal, DoChaosMergeServerCommand > (Hellraiser.Net.Generated.Commands.HeroCombination);
+			MapNetworkCommand< DoEvolutionServerSignal, DoEvolutionServerCommand > (Hellraiser.Net.Generated.Commands.HeroEvolution);
 			// The reply signal for this id is HeroEquipItemsSignal, and it is handled by
 			// HeroEquipItemServerCommand.
-			MapNetworkCommand< HeroEquipItemsSignal,HeroEquipItemServerCommand > (Hellraiser.Net.Generated.Commands.HeroEquipItem);
+			MapNetworkCommand< HeroEquipItemsSignal,HeroEquipItemServerCommand > (Hellraiser.Net.Generated.Commands.HeroEquipItems);
 			MapNetworkCommand< HeroUnequipItemServerSignal, HeroUnequipItemServerCommand > (Hellraiser.Net.Generated.Commands.HeroUnequipItem);
-			MapNetworkCommand< SellEquipmentServerSignal, SellEquipmentServerCommand > (Hellraiser.Net.Generated.Commands.SellEquipment);
-			MapNetworkCommand< UpgradeEquipmentServerSignal, UpgradeEquipmentServerCommand> (Hellraiser.Net.Generated.Commands.UpgradeEquipment);
+			MapNetworkCommand< SellEquipmentServerSignal, SellEquipmentServerCommand > (Hellraiser.Net.Generated.Commands.SellEquipmentItem);
+			MapNetworkCommand< UpgradeEquipmentServerSignal, UpgradeEquipmentServerCommand> (Hellraiser.Net.Generated.Commands.LevelUpEquipmentItem);
 			MapNetworkCommand< HeroSwapItemServerSignal, HeroSwapItemServerCommand > (Hellraiser.Net.Generated.Commands.HeroSwapItem);
-			MapNetworkCommand< HeroSellServerSignal, HeroSellServerCommand > (Hellraiser.Net.Generated.Commands.HeroSell);
+			MapNetworkCommand< HeroSellServerSignal, HeroSellServerCommand > (Hellraiser.Net.Generated.Commands.SellHero);
 		}
 	}
 }

@@ -61,7 +61,7 @@ namespace ElroRia.Hellraiser.Combat.BehaviourTasks
 		/// </summary>
 		private void OnServerAnswer( bool pIsVictory, ErrorCodes errorCodes )
 		{
-			if(errorCodes == ErrorCodes.ERR_NoError)
+			if(errorCodes == ErrorCodes.OK)
 				 currentStatus = TaskStatus.Success;
 
 			else

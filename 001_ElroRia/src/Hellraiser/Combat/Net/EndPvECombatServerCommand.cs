@@ -109,7 +109,7 @@ namespace ElroRia.Hellraiser.Combat.Net
                 });
             }
 
-            return new SendProtoNetMessageVO(Generated.Commands.Pve_EndCombat, request);
+            return new SendProtoNetMessageVO(Generated.Commands.EndCombat, request);
         }
 
         /// <summary>
@@ -140,7 +140,7 @@ namespace ElroRia.Hellraiser.Combat.Net
                 });
             }
 
-            return new SendProtoNetMessageVO(Generated.Commands.Pve_EndCombat, request);
+            return new SendProtoNetMessageVO(Generated.Commands.EndCombat, request);
         }
     }
 }

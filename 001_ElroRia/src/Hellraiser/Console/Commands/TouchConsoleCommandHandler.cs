@@ -26,6 +26,7 @@ using ElroRia.Hellraiser.Helpers.Extensions;
 using ElroRia.Hellraiser.Helpers.Utils;
 using ElroRia.Hellraiser.MainApp.Controllers;
 using ElroRia.Hellraiser.Net.Generated;
+using AllianceCommon = ElroRia.Hellraiser.Net.Generated.AllianceCommon;
 using ElroRia.Hellraiser.Quests.Models;
 using ElroRia.Hellraiser.Rating;
 using ElroRia.Hellraiser.SpecialOffers;
@@ -179,7 +180,7 @@ namespace ElroRia.Hellraiser.Console.Commands
             AllianceModel allianceModel = AccountModel.AllianceModel;
             AllianceCommon.AllianceMemberStatus status = allianceModel.Status;
             StringBuilder text = new StringBuilder(("status = " + status) + "\n");
-            if (status == AllianceCommon.AllianceMemberStatus.MEMBER_OF_ALLIANCE || status == AllianceCommon.AllianceMemberStatus.LEAVING_ALLIANCE)
+            if (status == AllianceCommon.AllianceMemberStatus.member || status == AllianceCommon.AllianceMemberStatus.leaving)
             {
                 text.AppendLine("Name = " + allianceModel.Name)
                     .AppendLine("Tag = " + allianceModel.Tag)

@@ -31,7 +31,7 @@ namespace ElroRia.Hellraiser.Equipment.Commands
     {
       switch (Msg.error)
       {
-        case ErrorCodes.NONE:
+        case ErrorCodes.OK:
           int equipID = (Request as Net.Generated.Equipment.IdentifyEquipmentItem.Request).equipmentItemId;
 
           // The identified item is expected to be in the inventory model.
@@ -76,7 +76,7 @@ namespace ElroRia.Hellraiser.Equipment.Commands
         expectedHc1Compensation = (int)expectedHC1Compensation.Amount
       };
 
-      return new SendProtoNetMessageVO(Net.Generated.Commands.IdentifyEquipmentItemRequest, msg);
+      return new SendProtoNetMessageVO(Net.Generated.Commands.IdentifyEquipmentItem, msg);
     }
   }
 }

@@ -32,7 +32,7 @@ namespace ElroRia.Hellraiser.Equipment.Commands
 		{
       switch (Msg.error)
       {
-        case ErrorCodes.NONE:
+        case ErrorCodes.OK:
           int equipID = (Request as Net.Generated.Equipment.RankUpEquipmentItem.Request).equipmentItemId;
           // Sacrifices come from the original request, so the removals reflect what the client
           // sent.
@@ -103,7 +103,7 @@ namespace ElroRia.Hellraiser.Equipment.Commands
 
       msg.sacrifices.AddRange(pSacrifices);
 
-      return new SendProtoNetMessageVO(Net.Generated.Commands.RankUpEquipmentItemRequest, msg);
+      return new SendProtoNetMessageVO(Net.Generated.Commands.RankUpEquipmentItem, msg);
     }
 	}
 }

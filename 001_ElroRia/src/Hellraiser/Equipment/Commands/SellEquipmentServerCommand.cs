@@ -30,7 +30,7 @@ namespace ElroRia.Hellraiser.Equipment.Commands
     {
       switch (Msg.error)
       {
-        case ErrorCodes.NONE:
+        case ErrorCodes.OK:
           List<int> equipIDs = (Request as Net.Generated.Equipment.SellEquipmentItem.Request).equipmentItemId;
           for (int i = 0; i < equipIDs.Count; i++)
             EquipmentModel.RemoveItem(equipIDs[i]);
@@ -50,7 +50,7 @@ namespace ElroRia.Hellraiser.Equipment.Commands
     {
       var msg = new Net.Generated.Equipment.SellEquipmentItem.Request();
       msg.equipmentItemId.AddRange(itemIds);
-      return new SendProtoNetMessageVO(Net.Generated.Commands.SellEquipmentItemRequest, msg);
+      return new SendProtoNetMessageVO(Net.Generated.Commands.SellEquipmentItem, msg);
     }
   }
 }

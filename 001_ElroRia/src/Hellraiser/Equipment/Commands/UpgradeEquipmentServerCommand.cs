@@ -4,7 +4,7 @@ using ElroRia.Hellraiser.Callbacks;
 using ElroRia.Hellraiser.Equipment.VOs;
 using ElroRia.Hellraiser.Helpers.DataStructures;
 using ElroRia.Hellraiser.Net.Generated;
-using ElroRia.Hellraiser.Net.Generated.Equipment;
+using LevelUpEquipmentItem = ElroRia.Hellraiser.Net.Generated.Equipment.LevelUpEquipmentItem;
 using ElroRia.Hellraiser.Net.VOs;
 using ElroRia.RockyCore.ProtobufNet.Commands;
 using ElroRia.RockyCore.ProtobufNet.VOs;
@@ -63,7 +63,7 @@ namespace ElroRia.Hellraiser.Equipment.Commands
       LevelUpEquipmentItem.Request request = new LevelUpEquipmentItem.Request();
       request.equipmentItemId = itemId;
       request.expectedHc1Compensation = (int) expectedHc1Compensation.Amount;
-      return new SendProtoNetMessageVO( ElroRia.Hellraiser.Net.Generated.Commands.ITEM_LEVEL_UP_EQUIPMENT_ITEM_REQ, request, null );
+      return new SendProtoNetMessageVO( ElroRia.Hellraiser.Net.Generated.Commands.LevelUpEquipmentItem, request, null );
     }
   }
 }

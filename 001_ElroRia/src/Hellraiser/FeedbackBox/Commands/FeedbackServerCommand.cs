@@ -1,6 +1,6 @@
 using ElroRia.Hellraiser.Callbacks;
 using ElroRia.Hellraiser.Net.Generated;
-using ElroRia.Hellraiser.Net.Generated.Account;
+using Feedback = ElroRia.Hellraiser.Net.Generated.Account.Feedback;
 using ElroRia.Hellraiser.Net.VOs;
 using ElroRia.RockyCore.ProtobufNet.Commands;
 using ElroRia.RockyCore.ProtobufNet.VOs;
@@ -36,7 +36,7 @@ namespace ElroRia.Hellraiser.FeedbackBox.Commands
       request.text = textData;
       request.language = sourceLanguageCode;
       request.sourceId = sourceId;
-      return new SendProtoNetMessageVO( ElroRia.Hellraiser.Net.Generated.Commands.FEEDBACK_REQ, request, null );
+      return new SendProtoNetMessageVO( ElroRia.Hellraiser.Net.Generated.Commands.Feedback, request, null );
     }
   }
 }

@@ -32,7 +32,7 @@ namespace ElroRia.Hellraiser.Gacha.Net {
             ActorDataModel actorModel = null;
             // The hero is parsed into the inventory before the success callback, so listeners
             // receive the added actor together with the requested item ID.
-            if (Msg.error == ErrorCodes.NONE) {
+            if (Msg.error == ErrorCodes.OK) {
                 // If Request is not this generated type, request is null and reading itemId
                 // throws.
                 var request = Request as Request;

@@ -94,7 +94,7 @@ namespace ElroRia.Hellraiser.Helpers.Utils
 
                     r.currency[product.currencyId] += product.amount;
                 }
-                else if (product.energyType != EnergyType.NONE)
+                else if (product.energyType != EnergyType.NO_ENERGYTYPE)
                 {
                     // A product that matches no branch, such as currency id 0 with energy NONE, is
                     // dropped.

@@ -14,6 +14,7 @@ using ElroRia.Hellraiser.Levels.Transition.Enums;
 using ElroRia.Hellraiser.Levels.Transition.Signals;
 using ElroRia.Hellraiser.Levels.Typings;
 using ElroRia.Hellraiser.Net.VOs;
+using UUID = ElroRia.Hellraiser.Net.VOs.UUID;
 using ElroRia.Hellraiser.Net.Generated;
 using System.Collections.Generic;
 using ElroRia.Hellraiser.Account.Models;

@@ -52,7 +52,7 @@ namespace ElroRia.Hellraiser.Net.Config
         /// <typeparam name="TSignal"></typeparam>
         /// <typeparam name="TComannd"></typeparam>
         /// <param name="cmd">Cmd shod be included in the Commands enum</param>
-        protected void MapNetworkCommand<TSignal, TComannd>(Commands cmd) where TSignal : ServerClientSignal where TComannd : Command
+        protected void MapNetworkCommand<TSignal, TComannd>(Generated.Commands cmd) where TSignal : ServerClientSignal where TComannd : Command
         {
             injectionBinder.Bind<TSignal>().ToSingleton();
             commandBinder.Bind<TSignal>().To<TComannd>();
@@ -65,7 +65,7 @@ namespace ElroRia.Hellraiser.Net.Config
         /// Works like MapNetworkCommand but registers with the SilentOrbit binder. Both binder
         /// fields must be assigned before the mapping hooks call these methods.
         /// </summary>
-        protected void MapSilentOrbitCommand<TSignal, TComannd>(Commands cmd) where TSignal : ServerClientSignal where TComannd : Command
+        protected void MapSilentOrbitCommand<TSignal, TComannd>(Generated.Commands cmd) where TSignal : ServerClientSignal where TComannd : Command
         {
             injectionBinder.Bind<TSignal>().ToSingleton();
             commandBinder.Bind<TSignal>().To<TComannd>();

@@ -12,11 +12,11 @@ namespace ElroRia.Hellraiser.Net.VOs
     /// </summary>
     public class SendProtoNetMessageVO : ISendProtoNetMessageVO
     {
-        Commands cmd;
+        Generated.Commands cmd;
         IExtensible proto;
         IProtoBuf silentOrbitProto;
 
-        public SendProtoNetMessageVO(Commands cmd, IExtensible proto, IProtoBuf silentOrbitProto = null)
+        public SendProtoNetMessageVO(Generated.Commands cmd, IExtensible proto, IProtoBuf silentOrbitProto = null)
         {
             this.cmd = cmd;
             this.proto = proto;

@@ -281,20 +281,20 @@ namespace ElroRia.Hellraiser.OfflineMode.Commands
 
 			// Both this line and the next register under START_ADVENTURE_MODE_COMBAT, each with
 			// its own fake signal and command.
-			MapFakeNetworkCommand<FakeCombatResponseSignal, FakeStartCombatCommand>(Commands.START_ADVENTURE_MODE_COMBAT, model);
-			MapFakeNetworkCommand<FakeAdventureModeCombatSignal, FakeAdventureModeCombatCommand>(Commands.START_ADVENTURE_MODE_COMBAT, model);
-			MapFakeNetworkCommand<FakeSendCombatResultSignal, FakeSendCombatResultCommand>(Commands.END_PVE_COMBAT, model);
-			MapFakeNetworkCommand<FakeLoginSignal, FakeLoginCommand>(Commands.LOGIN, model);
+			MapFakeNetworkCommand<FakeCombatResponseSignal, FakeStartCombatCommand>(Commands.StartAdventureModeCombat, model);
+			MapFakeNetworkCommand<FakeAdventureModeCombatSignal, FakeAdventureModeCombatCommand>(Commands.StartAdventureModeCombat, model);
+			MapFakeNetworkCommand<FakeSendCombatResultSignal, FakeSendCombatResultCommand>(Commands.EndCombat, model);
+			MapFakeNetworkCommand<FakeLoginSignal, FakeLoginCommand>(Commands.Login, model);
 
-			MapFakeNetworkCommand<FakeInitialDataSignal, FakeInitialDataCommand>(Commands.REQUEST_INITIAL_DATA, model);
+			MapFakeNetworkCommand<FakeInitialDataSignal, FakeInitialDataCommand>(Commands.InitialData, model);
 			// REGISTER_ACCOUNT is answered by FakeRequestLoginDataCommand.
-			MapFakeNetworkCommand<FakeRegisterAccountSignal, FakeRequestLoginDataCommand>(Commands.REGISTER_ACCOUNT, model);
-			MapFakeNetworkCommand<FakeVersionCheckSignal, FakeVersionCheckCommand>(Commands.VERSION_CHECK, model);
-			MapFakeNetworkCommand<FakeRedeemGachaSignal, FakeRedeemGachaCommand>(Commands.REDEEM_GACHA, model);
+			MapFakeNetworkCommand<FakeRegisterAccountSignal, FakeRequestLoginDataCommand>(Commands.Register, model);
+			MapFakeNetworkCommand<FakeVersionCheckSignal, FakeVersionCheckCommand>(Commands.VersionCheck, model);
+			MapFakeNetworkCommand<FakeRedeemGachaSignal, FakeRedeemGachaCommand>(Commands.RedeemGachaTickets, model);
 
 			//Offline Preferences
-			MapFakeNetworkCommand<FakeGetPropertiesServerSignal, FakeGetPropertiesServerCommand>(Commands.GET_PROPERTIES, model);
-			MapFakeNetworkCommand<FakeSetPropertiesServerSignal, FakeSetPropertiesServerCommand>(Commands.SET_PROPERTIES, model);
+			MapFakeNetworkCommand<FakeGetPropertiesServerSignal, FakeGetPropertiesServerCommand>(Commands.GetProperties, model);
+			MapFakeNetworkCommand<FakeSetPropertiesServerSignal, FakeSetPropertiesServerCommand>(Commands.SetProperties, model);
 			// Alliance fakes are kept in their own method. Each id there is also mapped in the
 			// alliance block of MapNetworkCommands.
 			MapAllianceServerCommand(model);
@@ -302,27 +302,27 @@ namespace ElroRia.Hellraiser.OfflineMode.Commands
 
 		private void MapAllianceServerCommand(ServerCommandModel model)
 		{
-			MapFakeNetworkCommand<FakeAllianceApplicationResolutionServerCommandServerSignal, FakeAllianceApplicationResolutionServerCommandServerCommand>(Commands.ALLIANCE_APP_RESOLUTION, model);
-			MapFakeNetworkCommand<FakeChangeAllianceMemberRoleServerCommandServerSignal, FakeChangeAllianceMemberRoleServerCommandServerCommand>(Commands.ALLIANCE_CHANGE_MEMBER_ROLE, model);
-			MapFakeNetworkCommand<FakeCreateAllianceServerCommandServerSignal, FakeCreateAllianceServerCommandServerCommand>(Commands.ALLIANCE_CREATE, model);
-			MapFakeNetworkCommand<FakeGetAllianceInfoServerCommandServerSignal, FakeGetAllianceInfoServerCommandServerCommand>(Commands.ALLIANCE_GET_INFO, model);
-			MapFakeNetworkCommand<FakeGetMyAllianceInfoServerCommandServerSignal, FakeGetMyAllianceInfoServerCommandServerCommand>(Commands.ALLIANCE_GET_MY_INFO, model);
-			MapFakeNetworkCommand<FakeGetPendingAllianceApplicationsServerCommandServerSignal, FakeGetPendingAllianceApplicationsServerCommandServerCommand>(Commands.ALLIANCE_GET_PENDING_APPS, model);
-			MapFakeNetworkCommand<FakeGetRecommendedAlliancesServerSignal, FakeGetRecommendedAlliancesServerCommand>(Commands.ALLIANCE_GET_RECOMMENDED, model);
-			MapFakeNetworkCommand<FakeJoinAllianceServerCommandServerSignal, FakeJoinAllianceServerCommandServerCommand>(Commands.ALLIANCE_JOIN, model);
-			MapFakeNetworkCommand<FakeKickAllianceMemberServerCommandServerSignal, FakeKickAllianceMemberServerCommandServerCommand>(Commands.ALLIANCE_KICK, model);
-			MapFakeNetworkCommand<FakeLeaveAllianceServerCommandServerSignal, FakeLeaveAllianceServerCommandServerCommand>(Commands.ALLIANCE_LEAVE, model);
-			MapFakeNetworkCommand<FakeResolveAllianceApplicationServerCommandServerSignal, FakeResolveAllianceApplicationServerCommandServerCommand>(Commands.ALLIANCE_RESOLVE_APP, model);
-			MapFakeNetworkCommand<FakeSearchForAllianceServerCommandServerSignal, FakeSearchForAllianceServerCommandServerCommand>(Commands.ALLIANCE_SEARCH, model);
-			MapFakeNetworkCommand<FakeUpdateAllianceSettingsServerCommandServerSignal, FakeUpdateAllianceSettingsServerCommandServerCommand>(Commands.ALLIANCE_UPDATE_SETTINGS, model);
-			MapFakeNetworkCommand<FakeGetAllianceMemberServerSignal, FakeGetAllianceMemberServerCommand>(Commands.ALLIANCE_MEMBER_GET, model);
-			MapFakeNetworkCommand<FakeMemberJoinedAllianceServerSignal, FakeMemberJoinedAllianceServerCommand>(Commands.ALLIANCE_MEMBER_NEW, model);
-			MapFakeNetworkCommand<FakeMemberLeftAllianceServerSignal, FakeMemberLeftAllianceServerCommand>(Commands.ALLIANCE_MEMBER_LEAVE, model);
-			MapFakeNetworkCommand<FakeSendAndReceiveChatMessageServerSignal, FakeSendAndReceiveChatMessageServerCommand>(Commands.ALLIANCE_CHAT_MESSAGE, model);
-			MapFakeNetworkCommand<FakeGetAllianceLeaderboardServerSignal, FakeGetAllianceLeaderboardServerCommand>(Commands.ALLIANCE_GET_LEADERBOARD, model);
-			MapFakeNetworkCommand<FakeGetAlliancePreviousSeasonLeaderboardServerSignal, FakeGetAlliancePreviousSeasonLeaderboardServerCommand>(Commands.ALLIANCE_GET_PREVIOUS_LEADERBOARD, model);
-			MapFakeNetworkCommand<FakeAllianceMemberOnlineServerSignal, FakeAllianceMemberOnlineServerCommand>(Commands.ALLIANCE_MEMBER_ONLINE, model);
-			MapFakeNetworkCommand<FakeAllianceSeasonEventServerSignal, FakeAllianceSeasonEventServerCommand>(Commands.ALLIANCE_SEASON_EVENT, model);
+			MapFakeNetworkCommand<FakeAllianceApplicationResolutionServerCommandServerSignal, FakeAllianceApplicationResolutionServerCommandServerCommand>(Commands.AllianceApplicationResolution, model);
+			MapFakeNetworkCommand<FakeChangeAllianceMemberRoleServerCommandServerSignal, FakeChangeAllianceMemberRoleServerCommandServerCommand>(Commands.ChangeAllianceMemberRole, model);
+			MapFakeNetworkCommand<FakeCreateAllianceServerCommandServerSignal, FakeCreateAllianceServerCommandServerCommand>(Commands.CreateAlliance, model);
+			MapFakeNetworkCommand<FakeGetAllianceInfoServerCommandServerSignal, FakeGetAllianceInfoServerCommandServerCommand>(Commands.GetAllianceInfo, model);
+			MapFakeNetworkCommand<FakeGetMyAllianceInfoServerCommandServerSignal, FakeGetMyAllianceInfoServerCommandServerCommand>(Commands.GetMyAllianceInfo, model);
+			MapFakeNetworkCommand<FakeGetPendingAllianceApplicationsServerCommandServerSignal, FakeGetPendingAllianceApplicationsServerCommandServerCommand>(Commands.GetPendingAllianceApplications, model);
+			MapFakeNetworkCommand<FakeGetRecommendedAlliancesServerSignal, FakeGetRecommendedAlliancesServerCommand>(Commands.GetRecommandedAlliances, model);
+			MapFakeNetworkCommand<FakeJoinAllianceServerCommandServerSignal, FakeJoinAllianceServerCommandServerCommand>(Commands.JoinAlliance, model);
+			MapFakeNetworkCommand<FakeKickAllianceMemberServerCommandServerSignal, FakeKickAllianceMemberServerCommandServerCommand>(Commands.KickAllianceMember, model);
+			MapFakeNetworkCommand<FakeLeaveAllianceServerCommandServerSignal, FakeLeaveAllianceServerCommandServerCommand>(Commands.LeaveAlliance, model);
+			MapFakeNetworkCommand<FakeResolveAllianceApplicationServerCommandServerSignal, FakeResolveAllianceApplicationServerCommandServerCommand>(Commands.ResolveAllianceApplication, model);
+			MapFakeNetworkCommand<FakeSearchForAllianceServerCommandServerSignal, FakeSearchForAllianceServerCommandServerCommand>(Commands.SearchForAlliance, model);
+			MapFakeNetworkCommand<FakeUpdateAllianceSettingsServerCommandServerSignal, FakeUpdateAllianceSettingsServerCommandServerCommand>(Commands.UpdateAllianceSettings, model);
+			MapFakeNetworkCommand<FakeGetAllianceMemberServerSignal, FakeGetAllianceMemberServerCommand>(Commands.GetAllianceMembers, model);
+			MapFakeNetworkCommand<FakeMemberJoinedAllianceServerSignal, FakeMemberJoinedAllianceServerCommand>(Commands.AllianceMemberJoined, model);
+			MapFakeNetworkCommand<FakeMemberLeftAllianceServerSignal, FakeMemberLeftAllianceServerCommand>(Commands.AllianceMemberLeft, model);
+			MapFakeNetworkCommand<FakeSendAndReceiveChatMessageServerSignal, FakeSendAndReceiveChatMessageServerCommand>(Commands.AllianceChatMessage, model);
+			MapFakeNetworkCommand<FakeGetAllianceLeaderboardServerSignal, FakeGetAllianceLeaderboardServerCommand>(Commands.AllianceRankingPage, model);
+			MapFakeNetworkCommand<FakeGetAlliancePreviousSeasonLeaderboardServerSignal, FakeGetAlliancePreviousSeasonLeaderboardServerCommand>(Commands.AllianceRankingPrevSeasonPage, model);
+			MapFakeNetworkCommand<FakeAllianceMemberOnlineServerSignal, FakeAllianceMemberOnlineServerCommand>(Commands.AllianceMemberOnline, model);
+			MapFakeNetworkCommand<FakeAllianceSeasonEventServerSignal, FakeAllianceSeasonEventServerCommand>(Commands.AllianceSeasonEvent, model);
 		}
 
 		/// <summary>
@@ -476,85 +476,85 @@ namespace ElroRia.Hellraiser.OfflineMode.Commands
 		/// </summary>
 		protected override void MapNetworkCommands()
 		{
-			MapNetworkCommand<RegisterAccountServerSignal, RegisterAccountServerCommand>(Commands.REGISTER_ACCOUNT);
-			MapNetworkCommand<ChangePasswordServerSignal, ChangePasswordServerCommand>(Commands.CHANGE_PASSWORD_ON_SERVER);
-			MapNetworkCommand<LoginServerSignal, LoginServerCommand>(Commands.LOGIN);
-			MapNetworkCommand<GetInitialDataServerSignal, GetInitialDataServerCommand>(Commands.REQUEST_INITIAL_DATA);
-			MapNetworkCommand<VersionCheckServerSignal, VersionCheckServerCommand>(Commands.VERSION_CHECK);
-			MapNetworkCommand<ServerShuttingdownServerSignal, ServerShuttingdownServerCommand>(Commands.SERVER_SHUTTING_DOWN);
-			MapNetworkCommand<GetCurrenciesServerSignal, GetCurrenciesServerCommand>(Commands.GET_CURRENCIES);
-			MapNetworkCommand<PushLogoutServerSignal, PushLogoutServerCommand>(Commands.PUSH_LOGOUT);
-			MapNetworkCommand<RequestEnergyServerSignal, RequestEnergyServerCommand>(Commands.REQUEST_ENERGY);
-			MapNetworkCommand<GetPlayerXPServerSignal, GetPlayerXPServerCommand>(Commands.GET_PLAYER_XP);
-			MapNetworkCommand<QuestStateChangedServerSignal, QuestStateChangedServerCommand>(Commands.QUEST_STATE_CHANGED);
-			MapNetworkCommand<FinishQuestServerSignal, FinishQuestServerCommand>(Commands.QUEST_FINISHED);
-			MapNetworkCommand<UpdateAccountDataServerSignal, UpdateAccountDataServerCommand>(Commands.UPDATE_PLAYER_PROFILE);
-			MapNetworkCommand<FeedbackServerSignal, FeedbackServerCommand>(Commands.SEND_FEEDBACK);
-			MapNetworkCommand<GetCollectionMapServerSignal, GetCollectionMapServerCommand>(Commands.REQUEST_COLLECTION_MAP);
-			MapNetworkCommand<UpdateCollectionMapServerSignal, UpdateCollectionMapServerCommand>(Commands.UPDATE_COLLECTION_MAP);
-			MapNetworkCommand<GetPlayerProfileServerSignal, GetPlayerProfileServerCommand>(Commands.REQUEST_PROFILE);
-			MapNetworkCommand<CollectionMapEntrySeenServerSignal, CollectionMapEntrySeenServerCommand>(Commands.COLLECTION_MAP_ENTRY_VIEWED);
-			MapNetworkCommand<GetCollectorsIDInfoServerSignal, GetCollectorsIDInfoServerCommand>(Commands.GET_COLLECTORS_ID);
-			MapNetworkCommand<PlayerLevelUpServerSignal, PlayerLevelUpServerCommand>(Commands.PLAYER_LEVEL_UP);
-			MapNetworkCommand<GetVisitorCollectionMapServerSignal, GetVisitorCollectionMapServerCommand>(Commands.REQUEST_OTHERS_COLLECTION_MAP);
-			MapNetworkCommand<GooglePlayAuthServerSignal, GooglePlayAuthServerCommand>(Commands.CONNECT_WITH_GPLAY);
-			MapNetworkCommand<OverrideOldAccountServerSignal, OverrideOldAccountServerCommand>(Commands.OVERRIDE_OLD_ACCOUNT);
-			MapNetworkCommand<GetPropertiesServerSignal, GetPropertiesServerCommand>(Commands.GET_PROPERTIES);
-			MapNetworkCommand<SavePropertiesServerSignal, SavePropertiesServerCommand>(Commands.SET_PROPERTIES);
-			MapNetworkCommand<SetAccountCredentialsServerSignal, SetAccountCredentialsServerCommand>(Commands.SET_ACCOUNT_KEYPAIR);
+			MapNetworkCommand<RegisterAccountServerSignal, RegisterAccountServerCommand>(Commands.Register);
+			MapNetworkCommand<ChangePasswordServerSignal, ChangePasswordServerCommand>(Commands.ChangePassword);
+			MapNetworkCommand<LoginServerSignal, LoginServerCommand>(Commands.Login);
+			MapNetworkCommand<GetInitialDataServerSignal, GetInitialDataServerCommand>(Commands.InitialData);
+			MapNetworkCommand<VersionCheckServerSignal, VersionCheckServerCommand>(Commands.VersionCheck);
+			MapNetworkCommand<ServerShuttingdownServerSignal, ServerShuttingdownServerCommand>(Commands.ServerShuttingDown);
+			MapNetworkCommand<GetCurrenciesServerSignal, GetCurrenciesServerCommand>(Commands.GetCurrencies);
+			MapNetworkCommand<PushLogoutServerSignal, PushLogoutServerCommand>(Commands.Logout);
+			MapNetworkCommand<RequestEnergyServerSignal, RequestEnergyServerCommand>(Commands.AdventureModeEnergy);
+			MapNetworkCommand<GetPlayerXPServerSignal, GetPlayerXPServerCommand>(Commands.PlayerLevel);
+			MapNetworkCommand<QuestStateChangedServerSignal, QuestStateChangedServerCommand>(Commands.QuestStateChanged);
+			MapNetworkCommand<FinishQuestServerSignal, FinishQuestServerCommand>(Commands.FinishQuest);
+			MapNetworkCommand<UpdateAccountDataServerSignal, UpdateAccountDataServerCommand>(Commands.UpdateAccountData);
+			MapNetworkCommand<FeedbackServerSignal, FeedbackServerCommand>(Commands.Feedback);
+			MapNetworkCommand<GetCollectionMapServerSignal, GetCollectionMapServerCommand>(Commands.CollectionMap);
+			MapNetworkCommand<UpdateCollectionMapServerSignal, UpdateCollectionMapServerCommand>(Commands.CollectionMapUpdate);
+			MapNetworkCommand<GetPlayerProfileServerSignal, GetPlayerProfileServerCommand>(Commands.PlayerProfile);
+			MapNetworkCommand<CollectionMapEntrySeenServerSignal, CollectionMapEntrySeenServerCommand>(Commands.UpdateEntriesSeen);
+			MapNetworkCommand<GetCollectorsIDInfoServerSignal, GetCollectorsIDInfoServerCommand>(Commands.CollectorsIdInfo);
+			MapNetworkCommand<PlayerLevelUpServerSignal, PlayerLevelUpServerCommand>(Commands.PlayerLevelUp);
+			MapNetworkCommand<GetVisitorCollectionMapServerSignal, GetVisitorCollectionMapServerCommand>(Commands.CollectionMapVisitor);
+			MapNetworkCommand<GooglePlayAuthServerSignal, GooglePlayAuthServerCommand>(Commands.AndroidLogin);
+			MapNetworkCommand<OverrideOldAccountServerSignal, OverrideOldAccountServerCommand>(Commands.OverrideOldAccount);
+			MapNetworkCommand<GetPropertiesServerSignal, GetPropertiesServerCommand>(Commands.GetProperties);
+			MapNetworkCommand<SavePropertiesServerSignal, SavePropertiesServerCommand>(Commands.SetProperties);
+			MapNetworkCommand<SetAccountCredentialsServerSignal, SetAccountCredentialsServerCommand>(Commands.SetAccountCredentials);
 
 			//Alliance
-			MapNetworkCommand<AllianceApplicationResolutionServerSignal, AllianceApplicationResolutionServerCommand>(Commands.ALLIANCE_APP_RESOLUTION);
-			MapNetworkCommand<ChangeAllianceMemberRoleServerSignal, ChangeAllianceMemberRoleServerCommand>(Commands.ALLIANCE_CHANGE_MEMBER_ROLE);
-			MapNetworkCommand<CreateAllianceServerSignal, CreateAllianceServerCommand>(Commands.ALLIANCE_CREATE);
-			MapNetworkCommand<GetAllianceInfoServerSignal, GetAllianceInfoServerCommand>(Commands.ALLIANCE_GET_INFO);
-			MapNetworkCommand<GetMyAllianceInfoServerSignal, GetMyAllianceInfoServerCommand>(Commands.ALLIANCE_GET_MY_INFO);
-			MapNetworkCommand<GetPendingAllianceApplicationsServerSignal, GetPendingAllianceApplicationsServerCommand>(Commands.ALLIANCE_GET_PENDING_APPS);
-			MapNetworkCommand<GetRecommendedAlliancesServerSignal, GetRecommendedAlliancesServerCommand>(Commands.ALLIANCE_GET_RECOMMENDED);
-			MapNetworkCommand<JoinAllianceServerSignal, JoinAllianceServerCommand>(Commands.ALLIANCE_JOIN);
-			MapNetworkCommand<KickAllianceMemberServerSignal, KickAllianceMemberServerCommand>(Commands.ALLIANCE_KICK);
-			MapNetworkCommand<LeaveAllianceServerSignal, LeaveAllianceServerCommand>(Commands.ALLIANCE_LEAVE);
-			MapNetworkCommand<ResolveAllianceApplicationServerSignal, ResolveAllianceApplicationServerCommand>(Commands.ALLIANCE_RESOLVE_APP);
-			MapNetworkCommand<SearchForAllianceServerSignal, SearchForAllianceServerCommand>(Commands.ALLIANCE_SEARCH);
-			MapNetworkCommand<UpdateAllianceSettingsServerSignal, UpdateAllianceSettingsServerCommand>(Commands.ALLIANCE_UPDATE_SETTINGS);
-			MapNetworkCommand<GetAllianceMemberServerSignal, GetAllianceMemberServerCommand>(Commands.ALLIANCE_MEMBER_GET);
-			MapNetworkCommand<MemberJoinedAllianceServerSignal, MemberJoinedAllianceServerCommand>(Commands.ALLIANCE_MEMBER_NEW);
-			MapNetworkCommand<MemberLeftAllianceServerSignal, MemberLeftAllianceServerCommand>(Commands.ALLIANCE_MEMBER_LEAVE);
-			MapNetworkCommand<SendAndReceiveChatMessageServerSignal, SendAndReceiveChatMessageServerCommand>(Commands.ALLIANCE_CHAT_MESSAGE);
-			MapNetworkCommand<GetAllianceLeaderboardServerSignal, GetAllianceLeaderboardServerCommand>(Commands.ALLIANCE_GET_LEADERBOARD);
-			MapNetworkCommand<GetAlliancePreviousSeasonLeaderboardServerSignal, GetAlliancePreviousSeasonLeaderboardServerCommand>(Commands.ALLIANCE_GET_PREVIOUS_LEADERBOARD);
-			MapNetworkCommand<AllianceMemberOnlineServerSignal, AllianceMemberOnlineServerCommand>(Commands.ALLIANCE_MEMBER_ONLINE);
-			MapNetworkCommand<AllianceSeasonEventServerSignal, AllianceSeasonEventServerCommand>(Commands.ALLIANCE_SEASON_EVENT);
-			MapNetworkCommand<ClaimAllianceSeasonRewardsServerSignal, ClaimAllianceSeasonRewardsServerCommand>(Commands.ALLIANCE_CLAIM_SEASON_REWARDS);
-			MapNetworkCommand<GetAvailableSeasonRewardsServerSignal, GetAvailableSeasonRewardsServerCommand>(Commands.ALLIANCE_GET_AVAILABLE_SEASON_REWARDS);
+			MapNetworkCommand<AllianceApplicationResolutionServerSignal, AllianceApplicationResolutionServerCommand>(Commands.AllianceApplicationResolution);
+			MapNetworkCommand<ChangeAllianceMemberRoleServerSignal, ChangeAllianceMemberRoleServerCommand>(Commands.ChangeAllianceMemberRole);
+			MapNetworkCommand<CreateAllianceServerSignal, CreateAllianceServerCommand>(Commands.CreateAlliance);
+			MapNetworkCommand<GetAllianceInfoServerSignal, GetAllianceInfoServerCommand>(Commands.GetAllianceInfo);
+			MapNetworkCommand<GetMyAllianceInfoServerSignal, GetMyAllianceInfoServerCommand>(Commands.GetMyAllianceInfo);
+			MapNetworkCommand<GetPendingAllianceApplicationsServerSignal, GetPendingAllianceApplicationsServerCommand>(Commands.GetPendingAllianceApplications);
+			MapNetworkCommand<GetRecommendedAlliancesServerSignal, GetRecommendedAlliancesServerCommand>(Commands.GetRecommandedAlliances);
+			MapNetworkCommand<JoinAllianceServerSignal, JoinAllianceServerCommand>(Commands.JoinAlliance);
+			MapNetworkCommand<KickAllianceMemberServerSignal, KickAllianceMemberServerCommand>(Commands.KickAllianceMember);
+			MapNetworkCommand<LeaveAllianceServerSignal, LeaveAllianceServerCommand>(Commands.LeaveAlliance);
+			MapNetworkCommand<ResolveAllianceApplicationServerSignal, ResolveAllianceApplicationServerCommand>(Commands.ResolveAllianceApplication);
+			MapNetworkCommand<SearchForAllianceServerSignal, SearchForAllianceServerCommand>(Commands.SearchForAlliance);
+			MapNetworkCommand<UpdateAllianceSettingsServerSignal, UpdateAllianceSettingsServerCommand>(Commands.UpdateAllianceSettings);
+			MapNetworkCommand<GetAllianceMemberServerSignal, GetAllianceMemberServerCommand>(Commands.GetAllianceMembers);
+			MapNetworkCommand<MemberJoinedAllianceServerSignal, MemberJoinedAllianceServerCommand>(Commands.AllianceMemberJoined);
+			MapNetworkCommand<MemberLeftAllianceServerSignal, MemberLeftAllianceServerCommand>(Commands.AllianceMemberLeft);
+			MapNetworkCommand<SendAndReceiveChatMessageServerSignal, SendAndReceiveChatMessageServerCommand>(Commands.AllianceChatMessage);
+			MapNetworkCommand<GetAllianceLeaderboardServerSignal, GetAllianceLeaderboardServerCommand>(Commands.AllianceRankingPage);
+			MapNetworkCommand<GetAlliancePreviousSeasonLeaderboardServerSignal, GetAlliancePreviousSeasonLeaderboardServerCommand>(Commands.AllianceRankingPrevSeasonPage);
+			MapNetworkCommand<AllianceMemberOnlineServerSignal, AllianceMemberOnlineServerCommand>(Commands.AllianceMemberOnline);
+			MapNetworkCommand<AllianceSeasonEventServerSignal, AllianceSeasonEventServerCommand>(Commands.AllianceSeasonEvent);
+			MapNetworkCommand<ClaimAllianceSeasonRewardsServerSignal, ClaimAllianceSeasonRewardsServerCommand>(Commands.AllianceSeasonClaimRewards);
+			MapNetworkCommand<GetAvailableSeasonRewardsServerSignal, GetAvailableSeasonRewardsServerCommand>(Commands.AllianceSeasonRewardsAvailable);
 
-			MapNetworkCommand<GetLeaderboardServerSignal, GetLeaderboardServerCommand>(Commands.GET_LEADERBOARD);
-			MapNetworkCommand<GetGuestHeroesSignal, GetGuestHeroesCommand>(Commands.VISIT_GUEST_HOME);
-			MapNetworkCommand<StartAdventureModeCombatServerSignal, StartAdventureModeCombatServerCommand>(Commands.START_ADVENTURE_MODE_COMBAT);
-			MapNetworkCommand<EndPvECombatServerSignal, EndPvECombatServerCommand>(Commands.END_PVE_COMBAT);
-			MapNetworkCommand<GetPvPOpponentsServerSignal, GetPvPOpponentsServerCommand>(Commands.GET_PVP_OPPONENTS);
-			MapNetworkCommand<RefreshPvPOpponentsServerSignal, RefreshPvPOpponentsServerCommand>(Commands.REFRESH_PVP_OPPONENTS);
-			MapNetworkCommand<StartPvPCombatServerSignal, StartPvPCombatServerCommand>(Commands.START_PVP_COMBAT);
-			MapNetworkCommand<EndPvPCombatServerSignal, EndPvPCombatServerCommand>(Commands.END_PVP_COMBAT);
-			MapNetworkCommand<DoHeroFusionServerSignal, DoHeroFusionServerCommand>(Commands.DO_HERO_FUSION);
-			MapNetworkCommand<DoChaosMergeServerSignal, DoChaosMergeServerCommand>(Commands.DO_CHAOS_MERGE);
-			MapNetworkCommand<DoEvolutionServerSignal, DoEvolutionServerCommand>(Commands.DO_EVOLUTION);
-			MapNetworkCommand<HeroEquipItemsSignal, HeroEquipItemServerCommand>(Commands.HERO_EQUIP_ITEM);
-			MapNetworkCommand<HeroUnequipItemServerSignal, HeroUnequipItemServerCommand>(Commands.HERO_UNEQUIP_ITEM);
-			MapNetworkCommand<SellEquipmentServerSignal, SellEquipmentServerCommand>(Commands.SELL_EQUIPMENT);
-			MapNetworkCommand<UpgradeEquipmentServerSignal, UpgradeEquipmentServerCommand>(Commands.LEVEL_UP_EQUIPMENT);
-			MapNetworkCommand<RankUpEquipmentServerSignal, RankUpEquipmentServerCommand>(Commands.RANK_UP_EQUIPMENT);
-			MapNetworkCommand<IdentifyEquipmentServerSignal, IdentifyEquipmentServerCommand>(Commands.IDENTIFY_EQUIPMENT);
-			MapNetworkCommand<HeroSellServerSignal, HeroSellServerCommand>(Commands.SELL_HERO);
-			MapNetworkCommand<GetShopItemsServerSignal, GetShopItemsServerCommand>(Commands.GET_SHOP_ITEMS);
+			MapNetworkCommand<GetLeaderboardServerSignal, GetLeaderboardServerCommand>(Commands.LeaderBoardPage);
+			MapNetworkCommand<GetGuestHeroesSignal, GetGuestHeroesCommand>(Commands.GetPlayersFormation);
+			MapNetworkCommand<StartAdventureModeCombatServerSignal, StartAdventureModeCombatServerCommand>(Commands.StartAdventureModeCombat);
+			MapNetworkCommand<EndPvECombatServerSignal, EndPvECombatServerCommand>(Commands.EndCombat);
+			MapNetworkCommand<GetPvPOpponentsServerSignal, GetPvPOpponentsServerCommand>(Commands.GetPvpOpponents);
+			MapNetworkCommand<RefreshPvPOpponentsServerSignal, RefreshPvPOpponentsServerCommand>(Commands.RefreshPvpOpponents);
+			MapNetworkCommand<StartPvPCombatServerSignal, StartPvPCombatServerCommand>(Commands.StartPvpCombat);
+			MapNetworkCommand<EndPvPCombatServerSignal, EndPvPCombatServerCommand>(Commands.EndPvpCombat);
+			MapNetworkCommand<DoHeroFusionServerSignal, DoHeroFusionServerCommand>(Commands.HeroFusion);
+			MapNetworkCommand<DoChaosMergeServerSignal, DoChaosMergeServerCommand>(Commands.HeroCombination);
+			MapNetworkCommand<DoEvolutionServerSignal, DoEvolutionServerCommand>(Commands.HeroEvolution);
+			MapNetworkCommand<HeroEquipItemsSignal, HeroEquipItemServerCommand>(Commands.HeroEquipItems);
+			MapNetworkCommand<HeroUnequipItemServerSignal, HeroUnequipItemServerCommand>(Commands.HeroUnequipItem);
+			MapNetworkCommand<SellEquipmentServerSignal, SellEquipmentServerCommand>(Commands.SellEquipmentItem);
+			MapNetworkCommand<UpgradeEquipmentServerSignal, UpgradeEquipmentServerCommand>(Commands.LevelUpEquipmentItem);
+			MapNetworkCommand<RankUpEquipmentServerSignal, RankUpEquipmentServerCommand>(Commands.RankUpEquipmentItem);
+			MapNetworkCommand<IdentifyEquipmentServerSignal, IdentifyEquipmentServerCommand>(Commands.IdentifyEquipmentItem);
+			MapNetworkCommand<HeroSellServerSignal, HeroSellServerCommand>(Commands.SellHero);
+			MapNetworkCommand<GetShopItemsServerSignal, GetShopItemsServerCommand>(Commands.ShopItems);
 			// BUY_SHOP_ITEM is tied to BuyCharGatchaSignal, not a shop-named signal.
-			MapNetworkCommand<BuyCharGatchaSignal, BuyShopItemServerCommand>(Commands.BUY_SHOP_ITEM);
-			MapNetworkCommand<PaymentCompleteSignal, PaymentCompleteCommand>(Commands.RECEIPT_CHECK);
-			MapNetworkCommand<SpecialOfferReceivedServerSignal, SpecialOfferReceivedServerCommand>(Commands.RECEIVED_SPECIAL_OFFER);
-			MapNetworkCommand<PrimeDayServerSignal, PrimeDayServerCommand>(Commands.PRIME_DAY_EVENT);
-			MapNetworkCommand<UpdateFormationServerSignal, UpdateFormationServerCommand>(Commands.UPDATE_FORMATION);
-			MapNetworkCommand<RedeemGachaTicketServerSignal, RedeemGachaTicketServerCommand>(Commands.REDEEM_GACHA);
-			MapNetworkCommand<CheatServerSignal, CheatServerCommand>(Commands.CHEAT);
+			MapNetworkCommand<BuyCharGatchaSignal, BuyShopItemServerCommand>(Commands.ShopBuyItem);
+			MapNetworkCommand<PaymentCompleteSignal, PaymentCompleteCommand>(Commands.Payment);
+			MapNetworkCommand<SpecialOfferReceivedServerSignal, SpecialOfferReceivedServerCommand>(Commands.GameCoreSpecialOffer);
+			MapNetworkCommand<PrimeDayServerSignal, PrimeDayServerCommand>(Commands.PrimeDay);
+			MapNetworkCommand<UpdateFormationServerSignal, UpdateFormationServerCommand>(Commands.SetHeroFormation);
+			MapNetworkCommand<RedeemGachaTicketServerSignal, RedeemGachaTicketServerCommand>(Commands.RedeemGachaTickets);
+			MapNetworkCommand<CheatServerSignal, CheatServerCommand>(Commands.Cheat);
 		}
 
 		/// <summary>

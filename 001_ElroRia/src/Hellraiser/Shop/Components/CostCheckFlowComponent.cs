@@ -160,7 +160,7 @@ namespace ElroRia.Hellraiser.Shop.Components
             // value falls through to the currency cost.
             if (_cost.AdventureModeEnergyCost >= 0)
             {
-                costIconName = CurrencyHelper.GetEnergyInlineIconId(Hellraiser.Net.Generated.EnergyType.ADVENTURE_MODE_ENERGY);
+                costIconName = CurrencyHelper.GetEnergyInlineIconId(Hellraiser.Net.Generated.EnergyType.ADVENTURE_MODE);
                 amount = _cost.AdventureModeEnergyCost;
                 iconSize = 145;
             }

@@ -6,7 +6,7 @@ using ElroRia.Hellraiser.Net;
 using ElroRia.RockyCore.ProtobufNet.VOs;
 using ElroRia.Hellraiser.Net.Generated;
 using ElroRia.RockyCore.ProtobufNet.Commands;
-using ElroRia.Hellraiser.Net.Generated.HeroManagement;
+using SetHeroFormation = ElroRia.Hellraiser.Net.Generated.HeroManagement.SetHeroFormation;
 using ElroRia.Hellraiser.Net.Generated.CombatCommon;
 using ElroRia.Hellraiser.Helpers.DataStructures;
 using System.Collections.Generic;
@@ -28,7 +28,7 @@ namespace ElroRia.Hellraiser.TeamConfiguration.Commands
 
             switch (Msg.error)
             {
-                case ErrorCodes.NONE:
+                case ErrorCodes.OK:
                     var req = Request as SetHeroFormation.Request;
                     // The formation index and type come from the original request, not from the
                     // reply.
@@ -96,7 +96,7 @@ namespace ElroRia.Hellraiser.TeamConfiguration.Commands
             request.heroId3 = heroesUuids[2] == -1 ? null : new HeroId { id = heroesUuids[2] };
             request.heroId4 = heroesUuids[3] == -1 ? null : new HeroId { id = heroesUuids[3] };
             request.heroId5 = heroesUuids[4] == -1 ? null : new HeroId { id = heroesUuids[4] };
-            return new Net.VOs.SendProtoNetMessageVO(Net.Generated.Commands.HERO_MANAGEMENT_SET_HERO_FORMATION, request, null);
+            return new Net.VOs.SendProtoNetMessageVO(Net.Generated.Commands.SetHeroFormation, request, null);
         }
     }
 }

@@ -2,6 +2,7 @@ using Core.Net;
 using ElroRia.RockyCore.ProtobufNet.Utils;
 using strange.extensions.command.impl;
 using ElroRia.Hellraiser.Net.Generated;
+using Ping = ElroRia.Hellraiser.Net.Generated.Ping;
 using ElroRia.Hellraiser.Net.VOs;
 using NetCommands = ElroRia.Hellraiser.Net.Generated.Commands;
 
@@ -27,7 +28,7 @@ namespace ElroRia.RockyCore.ProtobufNet.Commands
             {
                 byte[] payload;
                 var ping = new Ping.Request { ping = 1};
-                var protoNetMessage = new SendProtoNetMessageVO(NetCommands.PING, ping, null);
+                var protoNetMessage = new SendProtoNetMessageVO(NetCommands.Ping, ping, null);
                 payload = ProtoHelper.SerializeProtoObject(protoNetMessage.Proto);
                 var cmd = new BinaryServerCommand(protoNetMessage.CmdId, payload);
 

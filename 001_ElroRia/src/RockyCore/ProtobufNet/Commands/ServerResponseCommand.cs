@@ -39,11 +39,11 @@ namespace ElroRia.RockyCore.ProtobufNet.Commands
         //ignore commands to keep session alive. PONG => keep session alive, PING => ping pong from pingcontroller
         private static readonly HashSet<int> IGNORED_COMMANDS = new HashSet<int>
         {
-            (int) NetCommands.PONG,
-            (int) NetCommands.SYSTEM_MESSAGE,
-            (int) NetCommands.SYSTEM_MESSAGE_BUYITEM,
-            (int) NetCommands.SYSTEM_MESSAGE_USEITEM,
-            (int) NetCommands.SYSTEM_MESSAGE_USECONSUMABLE
+            (int) NetCommands.Ping,
+            (int) NetCommands.SystemMessage,
+            (int) NetCommands.SystemMessageBuyItem,
+            (int) NetCommands.SystemMessageUseItem,
+            (int) NetCommands.SystemMessageUseConsumable
         };
 
         /// <summary>
@@ -77,7 +77,7 @@ namespace ElroRia.RockyCore.ProtobufNet.Commands
                     this.UIManager.Close(UiElementNames.BUSY_BLOCKER);
                 }
             }
-            else if (ServerMessageVo.cmdId == (int) NetCommands.SELECT_ZONE)
+            else if (ServerMessageVo.cmdId == (int) NetCommands.SelectZone)
             {
                 ServerMessageVo.request = this.SentMessagesModel.RemoveFromRequests(ServerMessageVo.cmdId);
                 ServerConnectionCallbacks.OnZoneSelected();

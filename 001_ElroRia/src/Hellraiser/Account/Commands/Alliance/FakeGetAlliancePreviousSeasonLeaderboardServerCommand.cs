@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using ElroRia.Hellraiser.Net.Generated;
-using ElroRia.Hellraiser.Net.Generated.Alliance;
+using AllianceRankingPrevSeasonPage = ElroRia.Hellraiser.Net.Generated.Alliance.AllianceRankingPrevSeasonPage;
 using ElroRia.Hellraiser.Net.Generated.AllianceCommon;
 using ElroRia.Hellraiser.OfflineMode.FakeServerResponses.Commands;
 using ElroRia.RockyCore.MessageHandling.Signals;
@@ -57,13 +57,13 @@ namespace ElroRia.Hellraiser.Account.Commands.Alliance
             AllianceRankingPrevSeasonPage.Response fakeResponse = new AllianceRankingPrevSeasonPage.Response();
             fakeResponse.entries.AddRange(entriesList);
             fakeResponse.playerScopeEntries.AddRange(playerScopeList);
-            fakeResponse.error = ErrorCodes.Ok;
+            fakeResponse.error = ErrorCodes.OK;
             // Set to 5 while 50 top entries are sent.
             fakeResponse.topEntryAmount = 5;
 
             return fakeResponse;
         }
 
-        protected override Commands OutCommandId { get { return Commands.AllianceGetLeaderboardPreviousWeek; } }
+        protected override Net.Generated.Commands OutCommandId { get { return Net.Generated.Commands.AllianceRankingPrevSeasonPage; } }
     }
 }

@@ -1,5 +1,5 @@
 using ElroRia.Hellraiser.Net.Generated;
-using ElroRia.Hellraiser.Net.Generated.Alliance;
+using AllianceSeasonRewardsAvailable = ElroRia.Hellraiser.Net.Generated.Alliance.AllianceSeasonRewardsAvailable;
 using ElroRia.Hellraiser.Net.Generated.AllianceCommon;
 using ElroRia.RockyCore.AccountHandling.Models;
 using ElroRia.Hellraiser.OfflineMode.FakeServerResponses.Commands;
@@ -23,7 +23,7 @@ namespace ElroRia.Hellraiser.Account.Commands.Alliance
             // entry is rank 3 with 99998 points, and its crest is icon 1, white on white.
             return new AllianceSeasonRewardsAvailable.Response
             {
-                error = ErrorCodes.Ok,
+                error = ErrorCodes.OK,
                 allianceInfo = new AllianceRankingEntry()
                 {
                     allianceId = new UUID(),
@@ -40,6 +40,6 @@ namespace ElroRia.Hellraiser.Account.Commands.Alliance
             };
         }
 
-        protected override Commands OutCommandId { get { return Commands.AllianceGetAvailableRewards; } }
+        protected override Net.Generated.Commands OutCommandId { get { return Net.Generated.Commands.AllianceSeasonRewardsAvailable; } }
     }
 }

@@ -1,6 +1,6 @@
 using System;
 using ElroRia.Hellraiser.Net.Generated;
-using ElroRia.Hellraiser.Net.Generated.Alliance;
+using GetMyAllianceInfo = ElroRia.Hellraiser.Net.Generated.Alliance.GetMyAllianceInfo;
 using ElroRia.RockyCore.AccountHandling.Models;
 using ElroRia.Hellraiser.OfflineMode.FakeServerResponses.Commands;
 using ElroRia.RockyCore.MessageHandling.Signals;
@@ -20,10 +20,10 @@ namespace ElroRia.Hellraiser.Account.Commands.Alliance
             // call.
             return new GetMyAllianceInfo.Response
             {
-                error = ErrorCodes.Ok,
+                error = ErrorCodes.OK,
                 allianceInfo = new Net.Generated.AllianceCommon.AllianceBasicData
                 {
-                    accessType = Net.Generated.AllianceCommon.AllianceAccessType.OpenNow,
+                    accessType = Net.Generated.AllianceCommon.AllianceAccessType.open,
                     description = "Alliance descritopn for alliance id " + 1,
                     id = new Net.Generated.UUID(),
                     language = "en-US",
@@ -35,6 +35,6 @@ namespace ElroRia.Hellraiser.Account.Commands.Alliance
                 },
             };
         }
-        protected override Commands OutCommandId { get { return Commands.AllianceGetMyInfo; } }
+        protected override Net.Generated.Commands OutCommandId { get { return Net.Generated.Commands.GetMyAllianceInfo; } }
     }
 }

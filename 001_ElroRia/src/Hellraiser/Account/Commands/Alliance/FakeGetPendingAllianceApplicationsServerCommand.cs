@@ -1,5 +1,5 @@
 using ElroRia.Hellraiser.Net.Generated;
-using ElroRia.Hellraiser.Net.Generated.Alliance;
+using GetPendingAllianceApplications = ElroRia.Hellraiser.Net.Generated.Alliance.GetPendingAllianceApplications;
 using ElroRia.Hellraiser.Net.Generated.AllianceCommon;
 using ElroRia.Hellraiser.OfflineMode.FakeServerResponses.Commands;
 using ElroRia.RockyCore.MessageHandling.Signals;
@@ -35,11 +35,11 @@ namespace ElroRia.Hellraiser.Account.Commands.Alliance
 
             return new GetPendingAllianceApplications.Response
             {
-                error = ErrorCodes.Ok,
+                error = ErrorCodes.OK,
                 applications = applications,
             };
         }
 
-        protected override Commands OutCommandId { get { return Commands.AllianceGetApplications; } }
+        protected override Net.Generated.Commands OutCommandId { get { return Net.Generated.Commands.GetPendingAllianceApplications; } }
     }
 }

@@ -1,5 +1,5 @@
 using ElroRia.Hellraiser.Net.Generated;
-using ElroRia.Hellraiser.Net.Generated.Alliance;
+using GetRecommendedAlliances = ElroRia.Hellraiser.Net.Generated.Alliance.GetRecommendedAlliances;
 using ElroRia.Hellraiser.Net.Generated.AllianceCommon;
 using ElroRia.Hellraiser.OfflineMode.FakeServerResponses.Commands;
 using ElroRia.RockyCore.MessageHandling.Signals;
@@ -22,7 +22,7 @@ namespace ElroRia.Hellraiser.Account.Commands.Alliance
             // at 20 of 20 members.
             allianceSearchResults.searchResults.Add( new AllianceBasicData
             {
-                accessType = AllianceAccessType.OpenNow,
+                accessType = AllianceAccessType.open,
                 description = "Open alliance 1 cause we open",
                 id = new Net.Generated.UUID(),
                 language = "all",
@@ -40,7 +40,7 @@ namespace ElroRia.Hellraiser.Account.Commands.Alliance
             });
             allianceSearchResults.searchResults.Add( new AllianceBasicData
             {
-                accessType = AllianceAccessType.OpenNow,
+                accessType = AllianceAccessType.open,
                 description = "Open alliance 2",
                 id = new Net.Generated.UUID(),
                 language = "en-US",
@@ -58,7 +58,7 @@ namespace ElroRia.Hellraiser.Account.Commands.Alliance
             });
             allianceSearchResults.searchResults.Add( new AllianceBasicData
             {
-                accessType = AllianceAccessType.Closed,
+                accessType = AllianceAccessType.closed,
                 description = "Close Door alliance 1",
                 id = new Net.Generated.UUID(),
                 language = "pl-PL",
@@ -78,7 +78,7 @@ namespace ElroRia.Hellraiser.Account.Commands.Alliance
             // four fixed entries the required infamy rises 0, 1, 200, 10000.
             allianceSearchResults.searchResults.Add( new AllianceBasicData
             {
-                accessType = AllianceAccessType.Closed,
+                accessType = AllianceAccessType.closed,
                 description = "Close Door and full",
                 id = new Net.Generated.UUID(),
                 language = "pl-PL",
@@ -104,7 +104,7 @@ namespace ElroRia.Hellraiser.Account.Commands.Alliance
                 // full.
                 allianceSearchResults.searchResults.Add( new AllianceBasicData
                 {
-                    accessType = AllianceAccessType.Closed,
+                    accessType = AllianceAccessType.closed,
                     description = "Random recommended",
                     id = new Net.Generated.UUID(),
                     language = "pl-PL",
@@ -123,11 +123,11 @@ namespace ElroRia.Hellraiser.Account.Commands.Alliance
 
             return new GetRecommendedAlliances.Response
             {
-                error = ErrorCodes.Ok,
+                error = ErrorCodes.OK,
                 alliances = allianceSearchResults,
             };
         }
 
-        protected override Commands OutCommandId { get { return Commands.AllianceGetRecommended; } }
+        protected override Net.Generated.Commands OutCommandId { get { return Net.Generated.Commands.GetRecommandedAlliances; } }
     }
 }

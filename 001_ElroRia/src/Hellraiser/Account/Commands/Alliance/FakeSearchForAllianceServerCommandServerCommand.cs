@@ -20,7 +20,7 @@ namespace ElroRia.Hellraiser.Account.Commands.Alliance
 			// Open but full: memberCount equals memberLimit (20 of 20), with no infamy needed.
 			result.searchResults.Add(new ElroRia.Hellraiser.Net.Generated.AllianceCommon.AllianceBasicData
 			{
-				accessType = ElroRia.Hellraiser.Net.Generated.AllianceCommon.AllianceAccessType.Open,
+				accessType = ElroRia.Hellraiser.Net.Generated.AllianceCommon.AllianceAccessType.open,
 				description = "Open alliance 1 cause we open",
 				id = new ElroRia.Hellraiser.Net.Generated.UUID(),
 				language = "all",
@@ -31,7 +31,7 @@ namespace ElroRia.Hellraiser.Account.Commands.Alliance
 				requiredInfamy = 0,
 				crest = new ElroRia.Hellraiser.Net.Generated.AllianceCrest
 				{
-					icon = ElroRia.Hellraiser.Net.Generated.AllianceCrest.AllianceCrestIcons.Sadness,
+					icon = (int)ElroRia.Hellraiser.Net.Generated.AllianceCrest.AllianceCrestIcons.Sadness,
 					foregroundColor = ProtoHelper.ConvertColor(Color.white),
 					backgroundColor = ProtoHelper.ConvertColor(Color.white)
 				}
@@ -40,7 +40,7 @@ namespace ElroRia.Hellraiser.Account.Commands.Alliance
 			// Open with room: 1 of 20 members, and it requires 1 infamy.
 			result.searchResults.Add(new ElroRia.Hellraiser.Net.Generated.AllianceCommon.AllianceBasicData
 			{
-				accessType = ElroRia.Hellraiser.Net.Generated.AllianceCommon.AllianceAccessType.Open,
+				accessType = ElroRia.Hellraiser.Net.Generated.AllianceCommon.AllianceAccessType.open,
 				description = "Open alliance 2",
 				id = new ElroRia.Hellraiser.Net.Generated.UUID(),
 				language = "en-US",
@@ -51,7 +51,7 @@ namespace ElroRia.Hellraiser.Account.Commands.Alliance
 				requiredInfamy = 1,
 				crest = new ElroRia.Hellraiser.Net.Generated.AllianceCrest
 				{
-					icon = ElroRia.Hellraiser.Net.Generated.AllianceCrest.AllianceCrestIcons.Sadness,
+					icon = (int)ElroRia.Hellraiser.Net.Generated.AllianceCrest.AllianceCrestIcons.Sadness,
 					foregroundColor = ProtoHelper.ConvertColor(Color.white),
 					backgroundColor = ProtoHelper.ConvertColor(Color.white)
 				}
@@ -60,7 +60,7 @@ namespace ElroRia.Hellraiser.Account.Commands.Alliance
 			// Closed, not full (5 of 20), with a high infamy requirement of 10000.
 			result.searchResults.Add(new ElroRia.Hellraiser.Net.Generated.AllianceCommon.AllianceBasicData
 			{
-				accessType = ElroRia.Hellraiser.Net.Generated.AllianceCommon.AllianceAccessType.Closed,
+				accessType = ElroRia.Hellraiser.Net.Generated.AllianceCommon.AllianceAccessType.closed,
 				description = "Close Door alliance 1",
 				id = new ElroRia.Hellraiser.Net.Generated.UUID(),
 				language = "pl-PL",
@@ -71,7 +71,7 @@ namespace ElroRia.Hellraiser.Account.Commands.Alliance
 				requiredInfamy = 10000,
 				crest = new ElroRia.Hellraiser.Net.Generated.AllianceCrest
 				{
-					icon = ElroRia.Hellraiser.Net.Generated.AllianceCrest.AllianceCrestIcons.Sadness,
+					icon = (int)ElroRia.Hellraiser.Net.Generated.AllianceCrest.AllianceCrestIcons.Sadness,
 					foregroundColor = ProtoHelper.ConvertColor(Color.white),
 					backgroundColor = ProtoHelper.ConvertColor(Color.white)
 				}
@@ -80,7 +80,7 @@ namespace ElroRia.Hellraiser.Account.Commands.Alliance
 			// Closed and full (20 of 20).
 			result.searchResults.Add(new ElroRia.Hellraiser.Net.Generated.AllianceCommon.AllianceBasicData
 			{
-				accessType = ElroRia.Hellraiser.Net.Generated.AllianceCommon.AllianceAccessType.Closed,
+				accessType = ElroRia.Hellraiser.Net.Generated.AllianceCommon.AllianceAccessType.closed,
 				description = "Close Door and full",
 				id = new ElroRia.Hellraiser.Net.Generated.UUID(),
 				language = "pl-PL",
@@ -91,7 +91,7 @@ namespace ElroRia.Hellraiser.Account.Commands.Alliance
 				requiredInfamy = 30,
 				crest = new ElroRia.Hellraiser.Net.Generated.AllianceCrest
 				{
-					icon = ElroRia.Hellraiser.Net.Generated.AllianceCrest.AllianceCrestIcons.Sadness,
+					icon = (int)ElroRia.Hellraiser.Net.Generated.AllianceCrest.AllianceCrestIcons.Sadness,
 					foregroundColor = ProtoHelper.ConvertColor(Color.white),
 					backgroundColor = ProtoHelper.ConvertColor(Color.white)
 				}
@@ -104,7 +104,7 @@ namespace ElroRia.Hellraiser.Account.Commands.Alliance
 			{
 				result.searchResults.Add(new ElroRia.Hellraiser.Net.Generated.AllianceCommon.AllianceBasicData
 				{
-					accessType = ElroRia.Hellraiser.Net.Generated.AllianceCommon.AllianceAccessType.Closed,
+					accessType = ElroRia.Hellraiser.Net.Generated.AllianceCommon.AllianceAccessType.closed,
 					description = "For generated list " + i,
 					id = new ElroRia.Hellraiser.Net.Generated.UUID(),
 					language = "en-US",
@@ -114,7 +114,7 @@ namespace ElroRia.Hellraiser.Account.Commands.Alliance
 					tag = "#FORRR" + i,
 					crest = new ElroRia.Hellraiser.Net.Generated.AllianceCrest
 					{
-						icon = ElroRia.Hellraiser.Net.Generated.AllianceCrest.AllianceCrestIcons.Sadness,
+						icon = (int)ElroRia.Hellraiser.Net.Generated.AllianceCrest.AllianceCrestIcons.Sadness,
 						foregroundColor = ProtoHelper.ConvertColor(Color.white),
 						backgroundColor = ProtoHelper.ConvertColor(Color.white)
 					}
@@ -124,7 +124,7 @@ namespace ElroRia.Hellraiser.Account.Commands.Alliance
 			// No_Error makes the client treat this as a successful search.
 			return new Response()
 			{
-				error = Net.Generated.ErrorCodes.No_Error,
+				error = Net.Generated.ErrorCodes.OK,
 				searchResults = result
 			};
 		}

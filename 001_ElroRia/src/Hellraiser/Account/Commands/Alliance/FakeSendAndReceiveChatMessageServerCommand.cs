@@ -25,13 +25,13 @@ namespace ElroRia.Hellraiser.Account.Commands.Alliance
 			};
 			return new Response
 			{
-				error = Net.Generated.ErrorCodes.No_Error,
+				error = Net.Generated.ErrorCodes.OK,
 				chatEntry = fakeEntry
 			};
 		}
 		protected override Net.Generated.Commands OutCommandId
 		{
-			get { return Net.Generated.Commands.SendAllianceGroupMessage; }
+			get { return Net.Generated.Commands.AllianceChatMessage; }
 		}
 
 	}

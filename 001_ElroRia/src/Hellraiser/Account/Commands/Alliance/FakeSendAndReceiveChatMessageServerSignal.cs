@@ -24,7 +24,7 @@ namespace ElroRia.Hellraiser.Account.Commands.Alliance
 		{
 			switch (Msg.error)
 			{
-				case Net.Generated.ErrorCodes.No_Error:
+				case Net.Generated.ErrorCodes.OK:
 				{
 					AccountDataModel.AllianceModel.ChatModel.ParseAndStoreChatEntry(Msg.chatEntry);
 					break;
@@ -47,7 +47,7 @@ namespace ElroRia.Hellraiser.Account.Commands.Alliance
 				text = pText
 			};
 
-			return new Net.VOs.SendProtoNetMessageVO(Net.Generated.Commands.SendAllianceGroupMessage, req);
+			return new Net.VOs.SendProtoNetMessageVO(Net.Generated.Commands.AllianceChatMessage, req);
 		}
 
 	}

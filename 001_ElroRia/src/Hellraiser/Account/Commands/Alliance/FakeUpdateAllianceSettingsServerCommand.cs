@@ -21,20 +21,20 @@ namespace ElroRia.Hellraiser.Account.Commands.Alliance
 				// Only name and description can be flagged. The other fields always report
 				// No_Error.
 				return new Response() {
-				error = Net.Generated.ErrorCodes.Updating_Alliance_Access_Name_Description_Language_Required_Infamy_Failure,
+				error = Net.Generated.ErrorCodes.INVALID_ALLIANCE_INFO,
 				details = new AllianceUpdateInfoErrorDetails() {
-					accessType = ErrorCodes.No_Error, 
-					description = RequestData.description.Contains("badword") ? ErrorCodes.Badword : ErrorCodes.No_Error, 
-					name = RequestData.name.Contains("badword") ? ErrorCodes.Badword : ErrorCodes.No_Error, 
-					language = ErrorCodes.No_Error,
-					requiredInfamy = ErrorCodes.No_Error
+					accessType = ErrorCodes.OK, 
+					description = RequestData.description.Contains("badword") ? ErrorCodes.USAGE_OF_BADWORDS : ErrorCodes.OK, 
+					name = RequestData.name.Contains("badword") ? ErrorCodes.USAGE_OF_BADWORDS : ErrorCodes.OK, 
+					language = ErrorCodes.OK,
+					requiredInfamy = ErrorCodes.OK
 				}
 			};
 			}
 			
 			// A success reply carries no details.
 			return new Response() {
-				error = Net.Generated.ErrorCodes.No_Error
+				error = Net.Generated.ErrorCodes.OK
 			};
 		}
 

@@ -1,6 +1,6 @@
 using ElroRia.Hellraiser.Callbacks;
 using ElroRia.Hellraiser.Net.Generated;
-using ElroRia.Hellraiser.Net.Generated.Alliance;
+using AllianceRankingPrevSeasonPage = ElroRia.Hellraiser.Net.Generated.Alliance.AllianceRankingPrevSeasonPage;
 using ElroRia.Hellraiser.Net.VOs;
 using ElroRia.RockyCore.ProtobufNet.Commands;
 using ElroRia.RockyCore.ProtobufNet.VOs;
@@ -19,7 +19,7 @@ namespace ElroRia.Hellraiser.Account.Commands.Alliance
         {
             switch (Msg.error)
             {
-                case ErrorCodes.Ok:
+                case ErrorCodes.OK:
                     AccountCallbacks.AlliancePreviousSeasonLeaderboardSuccessCallback.Dispatch(Msg.entries, Msg.topEntryAmount, Msg.playerScopeEntries);
                     break;
                 default:
@@ -33,7 +33,7 @@ namespace ElroRia.Hellraiser.Account.Commands.Alliance
         /// </summary>
         public static ISendProtoNetMessageVO CreateRequest()
         {
-            return new SendProtoNetMessageVO(Commands.AllianceGetLeaderboardPreviousWeek, new AllianceRankingPrevSeasonPage.Request());
+            return new SendProtoNetMessageVO(Net.Generated.Commands.AllianceRankingPrevSeasonPage, new AllianceRankingPrevSeasonPage.Request());
         }
     }
 }

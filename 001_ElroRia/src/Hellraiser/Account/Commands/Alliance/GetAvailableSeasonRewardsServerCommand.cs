@@ -1,5 +1,5 @@
 using ElroRia.Hellraiser.Net.Generated;
-using ElroRia.Hellraiser.Net.Generated.Alliance;
+using AllianceSeasonRewardsAvailable = ElroRia.Hellraiser.Net.Generated.Alliance.AllianceSeasonRewardsAvailable;
 using ElroRia.RockyCore.AccountHandling.Models;
 using ElroRia.Hellraiser.Net.VOs;
 using ElroRia.RockyCore.MessageHandling.Signals;
@@ -21,7 +21,7 @@ namespace ElroRia.Hellraiser.Account.Commands.Alliance {
 		public AccountDataModel AccountDataModel { get; set; }
 		public override void Execute() {
 			switch (Msg.error) {
-				case ErrorCodes.Ok:
+				case ErrorCodes.OK:
 					AccountDataModel.AllianceModel.SetAwaitingRewards(Msg);
 					break;
 				// Any other error is dropped: nothing is dispatched and the stored rewards stay as
@@ -34,7 +34,7 @@ namespace ElroRia.Hellraiser.Account.Commands.Alliance {
 		public static ISendProtoNetMessageVO CreateRequest()
 		{
 			AllianceSeasonRewardsAvailable.Request request = new AllianceSeasonRewardsAvailable.Request {};
-			return new SendProtoNetMessageVO(Commands.AllianceGetAvailableRewards, request);
+			return new SendProtoNetMessageVO(Net.Generated.Commands.AllianceSeasonRewardsAvailable, request);
 		}
 
 		

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using ElroRia.Hellraiser.Account.VOs;
 using ElroRia.Hellraiser.Callbacks;
 using ElroRia.Hellraiser.Net.Generated;
-using ElroRia.Hellraiser.Net.Generated.Alliance;
+using GetMyAllianceInfo = ElroRia.Hellraiser.Net.Generated.Alliance.GetMyAllianceInfo;
 using ElroRia.Hellraiser.Net.VOs;
 using ElroRia.RockyCore.AccountHandling.Models;
 using ElroRia.RockyCore.ProtobufNet.Commands;
@@ -29,7 +29,7 @@ namespace ElroRia.Hellraiser.Account.Commands.Alliance
         {
             switch (Msg.error)
             {
-                case ErrorCodes.Ok:
+                case ErrorCodes.OK:
                     // Always false for data built from this reply.
                     bool isClientUnloaded = false;
                     AccountDataModel.AllianceModel.SetBasicData(AllianceBasicDataVO.FromServer(Msg.allianceInfo, isClientUnloaded), Msg.roleId);
@@ -43,8 +43,8 @@ namespace ElroRia.Hellraiser.Account.Commands.Alliance
                     AccountCallbacks.OnGetAllianceMembersSuccessCallback.Dispatch(allianceMembers);
                     break;
                 // Spectators and non-members get the same failure callback as every other error.
-                case ErrorCodes.AllianceSpectator:
-                case ErrorCodes.PlayerNotAMember:
+                case ErrorCodes.ALLIANCE_SPECTATOR:
+                case ErrorCodes.NOT_IN_A_ALLIANCE:
                 default:
                     AccountCallbacks.OnGetAllianceInfoFailureCallback.Dispatch(Msg.error);
                     break;
@@ -58,7 +58,7 @@ namespace ElroRia.Hellraiser.Account.Commands.Alliance
             {
 
             };
-            return new SendProtoNetMessageVO(Commands.AllianceGetMyInfo, request);
+            return new SendProtoNetMessageVO(Net.Generated.Commands.GetMyAllianceInfo, request);
         }
     }
 

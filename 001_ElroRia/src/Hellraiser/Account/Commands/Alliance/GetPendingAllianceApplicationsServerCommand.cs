@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using ElroRia.Hellraiser.Callbacks;
 using ElroRia.Hellraiser.Net.Generated;
-using ElroRia.Hellraiser.Net.Generated.Alliance;
+using GetPendingAllianceApplications = ElroRia.Hellraiser.Net.Generated.Alliance.GetPendingAllianceApplications;
 using ElroRia.Hellraiser.Net.Generated.AllianceCommon;
 using ElroRia.Hellraiser.Net.VOs;
 using ElroRia.RockyCore.ProtobufNet.Commands;
@@ -27,7 +27,7 @@ namespace ElroRia.Hellraiser.Account.Commands.Alliance
         {
             switch (Msg.error)
             {
-                case ErrorCodes.Ok:
+                case ErrorCodes.OK:
                     List<AllianceApplication> applicationList;
                     // Either level of the reply may be null. Listeners then get an empty list,
                     // never null.
@@ -38,8 +38,8 @@ namespace ElroRia.Hellraiser.Account.Commands.Alliance
                     AccountCallbacks.OnGetPendingAllianceApplicationsSuccessCallback.Dispatch(applicationList);
                     break;
                 // These errors share the default failure path; they are listed only to name them.
-                case ErrorCodes.MaxApplicationsReached:
-                case ErrorCodes.AllianceNoPermission:
+                case ErrorCodes.CAP_REACHED:
+                case ErrorCodes.INSUFICIENT_PERMISSIONS:
                 default:
                     AccountCallbacks.OnGetPendingAllianceApplicationsFailureCallback.Dispatch(Msg.error);
                     break;
@@ -53,7 +53,7 @@ namespace ElroRia.Hellraiser.Account.Commands.Alliance
             {
 
             };
-            return new SendProtoNetMessageVO(Commands.AllianceGetApplications, request);
+            return new SendProtoNetMessageVO(Net.Generated.Commands.GetPendingAllianceApplications, request);
         }
     }
 

@@ -5,7 +5,7 @@ using ElroRia.Hellraiser.Account.VOs;
 using ElroRia.Hellraiser.Callbacks;
 using ElroRia.Hellraiser.Localization.Models;
 using ElroRia.Hellraiser.Net.Generated;
-using ElroRia.Hellraiser.Net.Generated.Alliance;
+using GetRecommendedAlliances = ElroRia.Hellraiser.Net.Generated.Alliance.GetRecommendedAlliances;
 using ElroRia.Hellraiser.Net.Generated.AllianceCommon;
 using ElroRia.Hellraiser.Net.VOs;
 using ElroRia.RockyCore.AccountHandling.Models;
@@ -35,7 +35,7 @@ namespace ElroRia.Hellraiser.Account.Commands.Alliance
         {
             switch (Msg.error)
             {
-                case ErrorCodes.Ok:
+                case ErrorCodes.OK:
                     List<AllianceBasicDataVO> allianceList = AllianceBasicDataVO.FromServer(Msg.alliances.searchResults);
                     // Pads up to the balancing count but never trims. With a count of 5, three
                     // server entries get two random ones added, and seven get none.
@@ -69,7 +69,7 @@ namespace ElroRia.Hellraiser.Account.Commands.Alliance
             {
                 language = pLanguage
             };
-            return new SendProtoNetMessageVO(Commands.AllianceGetRecommended, request);
+            return new SendProtoNetMessageVO(Net.Generated.Commands.GetRecommandedAlliances, request);
         }
     }
 

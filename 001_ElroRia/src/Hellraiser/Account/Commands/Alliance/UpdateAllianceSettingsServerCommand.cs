@@ -30,7 +30,7 @@ namespace ElroRia.Hellraiser.Account.Commands.Alliance
 		{
 			switch (Msg.error)
 			{
-				case ErrorCodes.No_Error:
+				case ErrorCodes.OK:
 					// Member count, limit and tag aren't part of the request, so they are copied
 					// from the current alliance model.
 					UUID allianceId = new UUID((Request as Request).allianceId);
@@ -51,10 +51,10 @@ namespace ElroRia.Hellraiser.Account.Commands.Alliance
 					break;
 
 				// These codes all share the default path. Listing them changes nothing.
-				case ErrorCodes.Trying_To_Denied_Access_To_Denied_Alliance:
-				case ErrorCodes.Name_Empty:
-				case ErrorCodes.Description_Length:
-				case ErrorCodes.Updating_Alliance_Access_Name_Description_Language_Required_Infamy_Failure:
+				case ErrorCodes.INVALID_ALLIANCE_TYPE:
+				case ErrorCodes.NAME_EMPTY:
+				case ErrorCodes.TEXT_TOO_LONG:
+				case ErrorCodes.INVALID_ALLIANCE_INFO:
 				default:
 					var details = Msg.details;
 					// An empty details object stands in for missing details, so failure listeners

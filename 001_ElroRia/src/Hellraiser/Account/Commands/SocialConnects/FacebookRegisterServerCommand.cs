@@ -33,7 +33,7 @@ namespace ElroRia.Hellraiser.Account.Commands.SocialConnects
             {
                 // The linked flag is saved before the success callback fires, so listeners already
                 // see the account as linked.
-                case ErrorCodes.NO_ERROR:
+                case ErrorCodes.OK:
                     IAccountPreferenceModel accountPreferenceModel = Things.Get<IAccountPreferenceModel>();
                     accountPreferenceModel.SetBoolWithSync(EPreferenceKey.IsLinkedWithFacebook, true);
                     accountPreferenceModel.Save();

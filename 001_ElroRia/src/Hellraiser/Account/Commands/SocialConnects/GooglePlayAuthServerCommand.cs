@@ -52,7 +52,7 @@ namespace ElroRia.Hellraiser.Account.Commands.SocialConnects
             {
                 // The player id held on AccountModel is saved. The bind callback reports false
                 // because the current account was kept, not replaced.
-                case ErrorCodes.NO_ERROR:
+                case ErrorCodes.OK:
                     IAccountPreferenceModel accountPreferenceModel = Things.Get<IAccountPreferenceModel>();
                     accountPreferenceModel.SetStringWithSync(EPreferenceKey.SocialConnectID, AccountModel.SocialConnectID, true);
                     accountPreferenceModel.Save();
@@ -62,7 +62,7 @@ namespace ElroRia.Hellraiser.Account.Commands.SocialConnects
                 // The Google Play id already belongs to another account, so the player picks
                 // between restoring that older account and keeping the current one. {X} in the
                 // text is filled with the localized account type.
-                case ErrorCodes.GOOGLEPLAY_ID_TAKEN:
+                case ErrorCodes.PLAYER_EXISTS_GOOGLE:
 
                     var originalGameParameters = new Hashtable
                     {

@@ -101,7 +101,7 @@ namespace ElroRia.Hellraiser.Account.Commands.SocialConnects
             {
                 // The command stays retained while the restore overlay is open. The player's
                 // choice continues the flow.
-                case ErrorCodes.FACEBOOK_ALREADY_LINKED_TO_OTHER_ACCOUNT:
+                case ErrorCodes.PLAYER_EXISTS_FACEBOOK:
                     UIManager.Show(UiElementNames.ACCOUNT_RESTORE_OVERLAY, 
                         new AccountRestoreOverlayVO(
                             "account_bound_facebook" , 

@@ -38,7 +38,7 @@ namespace ElroRia.Hellraiser.Account.Commands.SocialConnects
         public override void Execute()
         {
             IAccountPreferenceModel accountPreferenceModel = Things.Get<IAccountPreferenceModel>();
-            if (Msg.error == ErrorCodes.NO_ERROR)
+            if (Msg.error == ErrorCodes.OK)
             {
                 // The choice is read from the request that was sent, not from the response.
                 bool didOverrideOldAccount = ((OverrideOldAccountRequest) Request).shouldOverride;

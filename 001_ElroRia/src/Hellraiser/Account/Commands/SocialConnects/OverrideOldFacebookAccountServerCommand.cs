@@ -34,7 +34,7 @@ namespace ElroRia.Hellraiser.Account.Commands.SocialConnects
         public override void Execute()
         {
             IAccountPreferenceModel accountPreferenceModel = Things.Get<IAccountPreferenceModel>();
-            if (Msg.error == ErrorCodes.NO_ERROR)
+            if (Msg.error == ErrorCodes.OK)
             {
                 bool didOverrideOldAccount = ((OverrideOldAccountFacebookRequest) Request).shouldOverride;
                 // The account counts as linked whichever choice was made. The email from the

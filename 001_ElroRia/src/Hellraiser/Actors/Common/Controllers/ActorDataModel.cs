@@ -307,7 +307,7 @@ namespace ElroRia.Hellraiser.Actors.Common.Controllers
 			if (index < EquipmentSlots.Count)
 			{
 				// A Wildcard slot accepts any item type.
-				if (EquipmentSlots[index].EquipmentSlotType == EquipmentSlotType.Wildcard)
+				if (EquipmentSlots[index].EquipmentSlotType == EquipmentSlotType.alltype)
 				{
 					return true;
 				}

@@ -1,4 +1,4 @@
-using ElroRia.Hellraiser.Net.Generated.AdventureMode;
+using AdventureModeCommon = ElroRia.Hellraiser.Net.Generated.AdventureMode.AdventureModeCommon;
 
 namespace ElroRia.Hellraiser.AdventureMode.Challenges.Models
 {

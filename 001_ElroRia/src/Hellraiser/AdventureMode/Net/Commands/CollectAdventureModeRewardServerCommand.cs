@@ -34,7 +34,7 @@ namespace ElroRia.Hellraiser.AdventureMode.Net.Commands
 
         public override void Execute()
         {
-            if (Msg.error == ErrorCodes.ERR_NONE)
+            if (Msg.error == ErrorCodes.OK)
             {
                 // Difficulty, world and stars are read back from the sent request rather than from
                 // the response.
@@ -65,7 +65,7 @@ namespace ElroRia.Hellraiser.AdventureMode.Net.Commands
                 world = world.ID,
                 stars = rewardToCollect.StarsToComplete
             };
-            return new SendProtoNetMessageVO(Hellraiser.Net.Generated.Commands.ADGILC_RQ, aDGilcRqData, null);
+            return new SendProtoNetMessageVO(Hellraiser.Net.Generated.Commands.CollectStarReward, aDGilcRqData, null);
         }
     }
 }

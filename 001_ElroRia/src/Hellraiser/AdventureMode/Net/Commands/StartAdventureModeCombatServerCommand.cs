@@ -15,6 +15,7 @@ using ElroRia.Hellraiser.Levels.Transition.TransitionOps;
 using ElroRia.Hellraiser.Net.Generated;
 using ElroRia.Hellraiser.Net.Generated.Combat.StartAdventureModeCombat;
 using ElroRia.Hellraiser.Net.VOs;
+using UUID = ElroRia.Hellraiser.Net.VOs.UUID;
 using ElroRia.Hellraiser.UserInterfaces.Common.Enums.Generated;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs.ErrorDialog;
 using ElroRia.RockyCore.MessageHandling.Signals;
@@ -74,7 +75,7 @@ namespace ElroRia.Hellraiser.AdventureMode.Net.Commands
         {
             switch (Msg.error)
             {
-                case ErrorCodes.ERR_NONE:
+                case ErrorCodes.OK:
                     UiManager.TryToRemoveTopView();
 
                     var aDFlcACRsData = Msg;
@@ -96,7 +97,7 @@ namespace ElroRia.Hellraiser.AdventureMode.Net.Commands
 
                     StartCombatSignal.Dispatch(initCombatConfigVO);
                     break;
-                case ErrorCodes.ERR_ADVENTURE_LOCKED:
+                case ErrorCodes.STAGE_NOT_UNLOCKED:
                     ResetSagamapModel();
                     // If the pending transition is not to Home, the error popup is queued to open
                     // once Home has loaded. Otherwise it is shown at once.
@@ -113,11 +114,11 @@ namespace ElroRia.Hellraiser.AdventureMode.Net.Commands
                     }
                     break;
                 // No popup for this code; it is only logged and reset.
-                case ErrorCodes.ERR_ADVENTURE_NOT_ENOUGH_HC1:
+                case ErrorCodes.NOT_ENOUGH_CURRENCY_HARD1:
                     ResetSagamapModel();
                     break;
                 // The stage address is kept for this error.
-                case ErrorCodes.ERR_ADVENTURE_REACHED_MAX_PLAYS:
+                case ErrorCodes.CAP_REACHED:
                     UiManager.Show(UiElementNames.ERROR_POPUP, new ErrorPopupVO(Msg.error, null, null), null);
                     break;
                 // Unlisted errors are logged and reset without a popup.
@@ -168,7 +169,7 @@ namespace ElroRia.Hellraiser.AdventureMode.Net.Commands
             }
             protoMessage.expectedHc1Compensation = (int)expectedHc1Compensation.Amount;
 
-            return new SendProtoNetMessageVO(Hellraiser.Net.Generated.Commands.ADFLCA_RQ, protoMessage, null);
+            return new SendProtoNetMessageVO(Hellraiser.Net.Generated.Commands.StartAdventureModeCombat, protoMessage, null);
         }
     }
 }

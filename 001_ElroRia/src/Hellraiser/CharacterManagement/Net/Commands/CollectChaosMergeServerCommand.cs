@@ -28,7 +28,7 @@ namespace ElroRia.Hellraiser.CharacterManagement.Net.Commands
 		
 		public override void Execute ()
 		{
-			if (Msg.error == ErrorCodes.None)
+			if (Msg.error == ErrorCodes.OK)
 			{
 
 				int allinaceCollected = 0;

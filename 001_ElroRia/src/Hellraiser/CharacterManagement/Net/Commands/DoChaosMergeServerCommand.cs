@@ -30,7 +30,7 @@ namespace ElroRia.Hellraiser.CharacterManagement.Net.Commands
 		
 		public override void Execute ()
 		{
-			if (Msg.error == ErrorCodes.None)
+			if (Msg.error == ErrorCodes.OK)
 			{
 
 				// Stays null when no product has a pendingHero. If several do, the last one wins.
@@ -70,7 +70,7 @@ namespace ElroRia.Hellraiser.CharacterManagement.Net.Commands
 		static public ISendProtoNetMessageVO CreateRequest(int combine1,int combine2,Currency ExpectedHc1Compensation)
 		{
 			Request request = new Request { toCombine1 = new HeroId { id = combine1 } ,toCombine2 = new HeroId { id = combine2 } ,expectedHc1Compensation = (int)ExpectedHc1Compensation.Amount};
-			return new SendProtoNetMessageVO (Hellraiser.Net.Generated.Commands.DoChaosMerge,request);
+			return new SendProtoNetMessageVO (Hellraiser.Net.Generated.Commands.HeroCombination,request);
 		}
 	}
 }

@@ -34,7 +34,7 @@ namespace ElroRia.Hellraiser.CharacterManagement.Net.Commands
 			switch (Msg.error)
 			{
 
-				case ErrorCodes.None:
+				case ErrorCodes.OK:
 
 				// This is the sum of the alliance point amounts and stays 0 when there are none.
 				// For example, products of 5 and 3 points give 8.
@@ -85,7 +85,7 @@ namespace ElroRia.Hellraiser.CharacterManagement.Net.Commands
   				request.toSacrifice.Add(new HeroId { id = pSacrifices[i].ServerID});
 			}
 
-			return new SendProtoNetMessageVO (Hellraiser.Net.Generated.Commands.DoEvolution,request);
+			return new SendProtoNetMessageVO (Hellraiser.Net.Generated.Commands.HeroEvolution,request);
 		}
 	}
 }

@@ -35,7 +35,7 @@ namespace ElroRia.Hellraiser.CharacterManagement.Net.Commands
 
 		public override void Execute ()
 		{
-			if (Msg.error == ErrorCodes.None)
+			if (Msg.error == ErrorCodes.OK)
 			{
 				// The target is cloned before UpdateHeroes replaces it, so the callback can show
 				// it as it was before fusion.
@@ -82,7 +82,7 @@ namespace ElroRia.Hellraiser.CharacterManagement.Net.Commands
 				int id = heroesToSacrifice[i];
 				request.toSacrifice.Add(new HeroId { id = id });
 			}
-			return new SendProtoNetMessageVO ( Hellraiser.Net.Generated.Commands.DoHeroFusion, request);
+			return new SendProtoNetMessageVO ( Hellraiser.Net.Generated.Commands.HeroFusion, request);
 		}
 
 		/// <summary>

@@ -27,7 +27,7 @@ namespace ElroRia.Hellraiser.CharacterManagement.Net.Commands
 		{
 			switch (Msg.error)
 			{
-			case ErrorCodes.None:
+			case ErrorCodes.OK:
 				Request request = Request as Request;
 				// No hero state is changed here. The success callback receives the hero as
 				// currently stored.

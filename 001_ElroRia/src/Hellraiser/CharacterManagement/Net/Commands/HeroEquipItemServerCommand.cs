@@ -29,7 +29,7 @@ namespace ElroRia.Hellraiser.CharacterManagement.Net.Commands
 		{
 			switch (Msg.error)
 			{
-                case ErrorCodes.None:
+                case ErrorCodes.OK:
 				Request request = (this.Request as Request);
 				// The item is fetched before Equip runs, so the callback receives the item the
 				// request named.
@@ -51,7 +51,7 @@ namespace ElroRia.Hellraiser.CharacterManagement.Net.Commands
         static public ISendProtoNetMessageVO CreateRequest(ActorDataModel actorDataModel, int itemId, int slotIndex)
         {
 			Request request = new Request { heroId = new HeroId { id = actorDataModel.ServerID, }, itemId = itemId, slotIndex = slotIndex, };
-			return new SendProtoNetMessageVO (Hellraiser.Net.Generated.Commands.HeroEquipItem,request);
+			return new SendProtoNetMessageVO (Hellraiser.Net.Generated.Commands.HeroEquipItems,request);
 		}
     }
 }

@@ -39,7 +39,7 @@ namespace ElroRia.Hellraiser.CharacterManagement.Net.Commands
 		public override void Execute ()
 		{
 			switch (Msg.error) {
-				case ErrorCodes.None:
+				case ErrorCodes.OK:
 					Request request = Request as Request;
 					for (int i = 0; i < request.heroIds.Count; i++) {
 						var hero = HeroesInventoryModel.GetHero (request.heroIds [i].id);
@@ -56,9 +56,9 @@ namespace ElroRia.Hellraiser.CharacterManagement.Net.Commands
 					break;
 				// Only these three errors reach the failure callback. Any other error is only
 				// logged, and no callback fires.
-				case ErrorCodes.ItemGoodNotInInventory:
-				case ErrorCodes.NotEnoughAlliancePoints:
-				case ErrorCodes.AlliancePointsReachedMax:
+				case ErrorCodes.INVALID_HERO_ID:
+				case ErrorCodes.NOT_ENOUGH_ALLIANCE_POINTS:
+				case ErrorCodes.ALLIANCE_POINTS_REACHED_MAX:
 					CharacterManagementCallbacks.SellHeroFailureCallback.Dispatch (((int)Msg.error));
 					break;
 				default:
@@ -78,7 +78,7 @@ namespace ElroRia.Hellraiser.CharacterManagement.Net.Commands
                 request.heroIds.Add(new HeroId { id = heroIds[i] });
             }
 
-			return new SendProtoNetMessageVO (Hellraiser.Net.Generated.Commands.HeroSell, request);
+			return new SendProtoNetMessageVO (Hellraiser.Net.Generated.Commands.SellHero, request);
 		}
 	}
 }

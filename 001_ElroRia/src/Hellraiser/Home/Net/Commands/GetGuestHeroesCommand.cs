@@ -30,7 +30,7 @@ namespace ElroRia.Hellraiser.Home.Net.Commands
         {
             switch (Msg.error)
             {
-                case ErrorCodes.NoError:
+                case ErrorCodes.OK:
                     GuestHeroesVO guestHeroesVO = new GuestHeroesVO(Convert(Msg.heroFormation));
                     GeneralCallbacks.GuestHeroesReceivedSignal.Dispatch(guestHeroesVO);
                     break;

@@ -23,7 +23,7 @@ namespace ElroRia.Hellraiser.PvP.Net.Commands
 		{
 			// On error only a log entry is written. No follow-up request is sent and no failure
 			// callback is dispatched.
-			if (Msg.error != ErrorCodes.SUCCESS)
+			if (Msg.error != ErrorCodes.OK)
 			{
 				LoggerUtil.LogError(LoggerTags.MESSAGE_PROCESSING, $"{ToString()}: error {Msg.error}({(int)Msg.error}) occured!");
 				return;

@@ -54,7 +54,7 @@ namespace ElroRia.Hellraiser.PvP.Net.Commands
 		public override void Execute()
 		{
 			// On error the top view stays open and no combat state is touched.
-			if (Msg.error != ErrorCodes.SUCCESS)
+			if (Msg.error != ErrorCodes.OK)
 			{
 				string description = $"{ToString()}: Server doesn't let us start a PvP combat because of {Msg.error}({(int)Msg.error})!";
 				LoggerUtil.LogError(LoggerTags.MESSAGE_PROCESSING | LoggerTags.NET, (int)Msg.error, $"{Msg.error} ({(int)Msg.error}): {description}");

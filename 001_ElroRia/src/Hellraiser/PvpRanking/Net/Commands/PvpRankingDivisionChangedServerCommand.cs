@@ -25,7 +25,7 @@ namespace ElroRia.Hellraiser.PvpRanking.Net.Commands
 
 		public override void Execute()
 		{
-			if (Msg.error != ErrorCodes.SUCCESS)
+			if (Msg.error != ErrorCodes.OK)
 			{
 				// Errors are dropped silently, and the model keeps its old ID.
 				return;

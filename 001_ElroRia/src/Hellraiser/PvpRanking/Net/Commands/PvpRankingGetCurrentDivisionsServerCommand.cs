@@ -20,7 +20,7 @@ namespace ElroRia.Hellraiser.PvpRanking.Net.Commands
 
 		public override void Execute()
 		{
-			if (Msg.error != ErrorCodes.SUCCESS)
+			if (Msg.error != ErrorCodes.OK)
 			{
 				// On error the balancing model is left unchanged.
 				PvPCallbacks.PvpRankDivisionValuesUpdateFail.Dispatch(Msg.error);
@@ -42,7 +42,7 @@ namespace ElroRia.Hellraiser.PvpRanking.Net.Commands
 		public static ISendProtoNetMessageVO CreateRequest()
 		{
 			Request request = new Request();
-			return new SendProtoNetMessageVO(Hellraiser.Net.Generated.Commands.GetPvpDivision, request);
+			return new SendProtoNetMessageVO(Hellraiser.Net.Generated.Commands.GetCurrentDivisions, request);
 		}
 	}
 }

@@ -23,7 +23,7 @@ namespace ElroRia.Hellraiser.PvpRanking.Net.Commands
 
 		public override void Execute()
 		{
-			if (Msg.error != ErrorCodes.SUCCESS)
+			if (Msg.error != ErrorCodes.OK)
 			{
 				// On error the ranking model is left as it was.
 				PvPCallbacks.OnPvpRankingGetCurrentStatusFailCallback.Dispatch(Msg.error);
@@ -45,7 +45,7 @@ namespace ElroRia.Hellraiser.PvpRanking.Net.Commands
 		public static ISendProtoNetMessageVO CreateRequest()
 		{
 			Request request = new Request();
-			return new SendProtoNetMessageVO(Hellraiser.Net.Generated.Commands.GetCurrentStatus, request);
+			return new SendProtoNetMessageVO(Hellraiser.Net.Generated.Commands.GetCurrentPvPStatus, request);
 		}
 	}
 }

@@ -14,7 +14,7 @@ namespace ElroRia.Hellraiser.PvpRanking.Net.Commands
 
 		public override void Execute()
 		{
-			if (Msg.error != ErrorCodes.SUCCESS)
+			if (Msg.error != ErrorCodes.OK)
 			{
 				PvPCallbacks.OnPvpRankingGetMyRankingFailCallback.Dispatch(Msg.error);
 				return;

@@ -14,7 +14,7 @@ namespace ElroRia.Hellraiser.PvpRanking.Net.Commands
 
 		public override void Execute()
 		{
-			if (Msg.error != ErrorCodes.SUCCESS)
+			if (Msg.error != ErrorCodes.OK)
 			{
 				PvPCallbacks.OnPvpRankingGetMyRankingFailCallback.Dispatch(Msg.error);
 				return;
@@ -29,7 +29,7 @@ namespace ElroRia.Hellraiser.PvpRanking.Net.Commands
 		{
 			Request request = new Request();
 			// The request carries no fields.
-			return new SendProtoNetMessageVO(Hellraiser.Net.Generated.Commands.GetTopPlayers, request);
+			return new SendProtoNetMessageVO(Hellraiser.Net.Generated.Commands.GetPvPTop, request);
 		}
 	}
 }

@@ -5,7 +5,7 @@ using ElroRia.Hellraiser.Account.VOs;
 using ElroRia.Hellraiser.Callbacks;
 using ElroRia.Hellraiser.Helpers.Utils;
 using ElroRia.Hellraiser.Net.Generated;
-using ElroRia.Hellraiser.Net.Generated.Shop;
+using ShopBuyItem = ElroRia.Hellraiser.Net.Generated.Shop.ShopBuyItem;
 using ElroRia.Hellraiser.Net.VOs;
 using ElroRia.Hellraiser.RewardSystem.VOs;
 using ElroRia.RockyCore.ProtobufNet.Commands;
@@ -33,7 +33,7 @@ namespace ElroRia.Hellraiser.Shop.Net.Commands
             // an int.
             switch ((ErrorCodes)Msg.error)
             {
-                case ErrorCodes.ALL_OK:
+                case ErrorCodes.OK:
                 {
                     List<ObtainedProduct> rewards = Msg.obtainedProducts.obtainedProducts;
                     RewardViewVO vo = ParseReward.Parse(rewards);

@@ -41,7 +41,7 @@ namespace ElroRia.Hellraiser.Shop.Net.Commands
         public static ISendProtoNetMessageVO CreateRequest()
         {
             GetCashHashRequestMsg protoMsg = new GetCashHashRequestMsg();
-            return new SendProtoNetMessageVO(Hellraiser.Net.Generated.Commands.GetCashHashCallback, null, protoMsg);
+            return new SendProtoNetMessageVO(Hellraiser.Net.Generated.Commands.GameCoreGetCashHash, null, protoMsg);
         }
     }
 }

@@ -19,7 +19,7 @@ namespace ElroRia.Hellraiser.Shop.Net.Commands
 
 		public override void Execute()
 		{
-            if (Msg.error == ErrorCodes.None)
+            if (Msg.error == ErrorCodes.OK)
             {
                 // The product URL comes from the original request, so listeners receive the
                 // receipt id paired with the URL that was asked for.
@@ -45,7 +45,7 @@ namespace ElroRia.Hellraiser.Shop.Net.Commands
             generated.currencyCode = pCurrencyCode;
             
 
-            return new SendProtoNetMessageVO(Commands.RequestFacebookRequestId, generated);
+            return new SendProtoNetMessageVO(Hellraiser.Net.Generated.Commands.GetFacebookRequestId, generated);
         }
 	}
 }

@@ -21,7 +21,7 @@ namespace ElroRia.Hellraiser.Shop.Net.Commands
 
 		public override void Execute()
 		{
-			if (Msg.error == ErrorCodes.None)
+			if (Msg.error == ErrorCodes.OK)
 			{
                 // ToArray gives listeners arrays of items and categories rather than the message's
                 // own collections.
@@ -40,7 +40,7 @@ namespace ElroRia.Hellraiser.Shop.Net.Commands
             // The request carries no fields; the command id alone asks for the items.
             Generated.Request generated = new Generated.Request();
             
-            return new SendProtoNetMessageVO(Commands.RequestShopItems, generated);
+            return new SendProtoNetMessageVO(Hellraiser.Net.Generated.Commands.ShopItems, generated);
         }
 	}
 }

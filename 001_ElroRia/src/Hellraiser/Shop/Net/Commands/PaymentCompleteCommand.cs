@@ -30,7 +30,7 @@ namespace ElroRia.Hellraiser.Shop.Net.Commands
 
 		public override void Execute()
 		{
-			if (Msg.error == ErrorCodes.None)
+			if (Msg.error == ErrorCodes.OK)
 			{
 				List<ObtainedProduct> obtainedProducts = Msg.obtainedProducts.obtainedProducts;
 
@@ -54,7 +54,7 @@ namespace ElroRia.Hellraiser.Shop.Net.Commands
 		{
 			Generated.Request generated = new Generated.Request();
 			
-			return new SendProtoNetMessageVO(Commands.RequestPayment, generated);
+			return new SendProtoNetMessageVO(Hellraiser.Net.Generated.Commands.Payment, generated);
 		}
 	}
 }

@@ -296,7 +296,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Common.Helper
         {
             switch (energyType)
             {
-                case EnergyType.AdventureMode:
+                case EnergyType.ADVENTURE_MODE:
                     return "inline_icons_advModeEnergy";
                     
                 default:

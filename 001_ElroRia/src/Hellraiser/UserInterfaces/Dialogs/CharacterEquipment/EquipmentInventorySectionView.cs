@@ -302,17 +302,17 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.CharacterEquipment
                 case ItemsFilter.All:
                     return true;
                 case ItemsFilter.Attack:
-                    return pEquipmentItemVO.GetSlotType == Net.Generated.EquipmentSlotType.Weapon;
+                    return pEquipmentItemVO.GetSlotType == Net.Generated.EquipmentSlotType.attack;
                 case ItemsFilter.Defense:
-                    return pEquipmentItemVO.GetSlotType == Net.Generated.EquipmentSlotType.Armor;
+                    return pEquipmentItemVO.GetSlotType == Net.Generated.EquipmentSlotType.defense;
                 case ItemsFilter.Health:
-                    return pEquipmentItemVO.GetSlotType == Net.Generated.EquipmentSlotType.Jewelry;
+                    return pEquipmentItemVO.GetSlotType == Net.Generated.EquipmentSlotType.health;
                 case ItemsFilter.Advance:
-                    return pEquipmentItemVO.GetSlotType == Net.Generated.EquipmentSlotType.Advance;
+                    return pEquipmentItemVO.GetSlotType == Net.Generated.EquipmentSlotType.advance;
                 case ItemsFilter.Excalate:
-                    return pEquipmentItemVO.GetSlotType == Net.Generated.EquipmentSlotType.Escalate;
+                    return pEquipmentItemVO.GetSlotType == Net.Generated.EquipmentSlotType.escalate;
                 case ItemsFilter.Maintain:
-                    return pEquipmentItemVO.GetSlotType == Net.Generated.EquipmentSlotType.Maintain;
+                    return pEquipmentItemVO.GetSlotType == Net.Generated.EquipmentSlotType.maintain;
                 default:
                     return false;
             }

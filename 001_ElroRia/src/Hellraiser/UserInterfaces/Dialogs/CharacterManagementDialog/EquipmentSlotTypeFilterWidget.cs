@@ -43,12 +43,12 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.CharacterManagementDialog
       this._toggleAllText.text = Localize.Text("equipment_type_filter_all");
       this.EquipmentSlotTypeFilter.AddAllToggle(this._toggleAll);
       // Each slot type may be registered only once; Dictionary.Add throws on a repeated key.
-      this.EquipmentSlotTypeFilter.AddToggle(EquipmentSlotType.ATTACK, this._toggleAttack);
-      this.EquipmentSlotTypeFilter.AddToggle(EquipmentSlotType.DEFENSE, this._toggleDefense);
-      this.EquipmentSlotTypeFilter.AddToggle(EquipmentSlotType.HEALTH, this._toggleHealth);
-      this.EquipmentSlotTypeFilter.AddToggle(EquipmentSlotType.ADVANCE, this._toggleAdvance);
-      this.EquipmentSlotTypeFilter.AddToggle(EquipmentSlotType.ESCALATE, this._toggleEscalate);
-      this.EquipmentSlotTypeFilter.AddToggle(EquipmentSlotType.MAINTAIN, this._toggleMaintain);
+      this.EquipmentSlotTypeFilter.AddToggle(EquipmentSlotType.attack, this._toggleAttack);
+      this.EquipmentSlotTypeFilter.AddToggle(EquipmentSlotType.defense, this._toggleDefense);
+      this.EquipmentSlotTypeFilter.AddToggle(EquipmentSlotType.health, this._toggleHealth);
+      this.EquipmentSlotTypeFilter.AddToggle(EquipmentSlotType.advance, this._toggleAdvance);
+      this.EquipmentSlotTypeFilter.AddToggle(EquipmentSlotType.escalate, this._toggleEscalate);
+      this.EquipmentSlotTypeFilter.AddToggle(EquipmentSlotType.maintain, this._toggleMaintain);
       this.TitleTxt.text = Localize.Text("character_list_filter_class");
     }
 

@@ -265,7 +265,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.CollectionMapDialog
                 {
                     continue;
                 }
-                if (collection[processedModel.CollectorID].State == Net.Generated.CollectionMapCommon.CollectionMapEntryState.FOUND)
+                if (collection[processedModel.CollectorID].State == Net.Generated.CollectionMapCommon.CollectionMapEntryState.UNLOCKED)
                 {
                     continue;
                 }

@@ -49,22 +49,22 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.CollectionMapDialog
             string unlockLore = null;
             switch (heroState)
             {
-                case CollectionMapEntryState.FOUND:
+                case CollectionMapEntryState.UNLOCKED:
                     {
                         unlockAmountToShow = 1;
                         unlockLore = Localize.Text("lore_unlock_0");
                         break;
 
                     }
-                case CollectionMapEntryState.STORY_LORE_UNLOCKED:
-                case CollectionMapEntryState.COMBAT_UNLOCKED:
+                case CollectionMapEntryState.OWNED:
+                case CollectionMapEntryState.OWNED_AND_PARTLY_COMPLETED:
                     {
                         unlockAmountToShow = 2;
                         unlockLore = Localize.Text("lore_unlock_1");
                         break;
 
                     }
-                case CollectionMapEntryState.FULLY_DISCOVERED:
+                case CollectionMapEntryState.OWNED_AND_COMPLETED:
                     {
                         unlockAmountToShow = 3;
                         break;

@@ -19,7 +19,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.CollectionMapDialog
     using TMPro;
     using UnityEngine;
     using UnityEngine.UI;
-    using static ElroRia.Hellraiser.Net.Generated.CollectionMapCommon;
+    using ElroRia.Hellraiser.Net.Generated.CollectionMapCommon;
 
     /// <summary>
     /// One collapsible class group that holds its icons, the owned/total counter and a reveal that
@@ -97,7 +97,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.CollectionMapDialog
             }
             total++;
             // These three states count as owned. Any other state only raises the total.
-            if (entry.State == CollectionMapEntryState.Completed || entry.State == CollectionMapEntryState.NotCompletedDuemmy || entry.State == CollectionMapEntryState.Completable)
+            if (entry.State == CollectionMapEntryState.OWNED_AND_COMPLETED || entry.State == CollectionMapEntryState.OWNED || entry.State == CollectionMapEntryState.OWNED_AND_PARTLY_COMPLETED)
             {
                 owned++;
             }
@@ -133,7 +133,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.CollectionMapDialog
             CollectionMapCharacterIconWidget icon = Things.Get<IconFactory>().CreateCollectioMapIcon(actorDataModel, _heroListGameObject.rectTransform(), onClickCallback);
             iconsDict.Add(index.ToString(), icon);
             // Always locked, with 6 as its star value.
-            icon.SetCollectionMapState(CollectionMapEntryState.NotCompleted, false, 6);
+            icon.SetCollectionMapState(CollectionMapEntryState.LOCKED, false, 6);
 
             if (isInfernals)
             {

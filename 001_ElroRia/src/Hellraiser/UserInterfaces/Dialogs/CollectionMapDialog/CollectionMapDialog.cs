@@ -291,7 +291,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.CollectionMapDialog
 			}
 			
 			// Locked characters only show an explanation popup. The close action is empty.
-			if (icon.State == CollectionMapEntryState.CollectionMapEntryStateLocked)
+			if (icon.State == CollectionMapEntryState.LOCKED)
 			{
 				UiManager.Show(UiElementNames.GENERIC_POPUP,
 							   new GenericPopupVO(Localize.Text("collectoinMap_charLockPopup_title"),

@@ -9,6 +9,7 @@ using ElroRia.Hellraiser.Common.DataProviders;
 using ElroRia.Hellraiser.Configuration.Models.AllianceWar;
 using ElroRia.Hellraiser.Net.Generated.AllianceCommon;
 using ElroRia.Hellraiser.Net.VOs;
+using UUID = ElroRia.Hellraiser.Net.VOs.UUID;
 using ElroRia.Hellraiser.UserInterfaces.Common.Components.TabbedContent;
 using ElroRia.Hellraiser.UserInterfaces.Common.Enums.Generated;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs.ErrorDialog;

@@ -7,6 +7,7 @@ using ElroRia.Hellraiser.Common.DataProviders;
 using ElroRia.Hellraiser.Leaderboard.Commands;
 using ElroRia.Hellraiser.Net.Generated;
 using ElroRia.Hellraiser.Net.VOs;
+using UUID = ElroRia.Hellraiser.Net.VOs.UUID;
 using ElroRia.Hellraiser.Preferences;
 using ElroRia.Hellraiser.SpecialOffers;
 using ElroRia.Hellraiser.Tracking;

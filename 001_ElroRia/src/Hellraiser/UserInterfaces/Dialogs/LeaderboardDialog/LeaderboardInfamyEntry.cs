@@ -7,6 +7,7 @@ using ElroRia.UserInterface.Widgets;
 using ElroRia.Hellraiser.Common.Attributes;
 using ElroRia.Hellraiser.UserInterfaces.Common.Attributes;
 using ElroRia.Hellraiser.Net.VOs;
+using UUID = ElroRia.Hellraiser.Net.VOs.UUID;
 
 namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.LeaderboardDialog
 {

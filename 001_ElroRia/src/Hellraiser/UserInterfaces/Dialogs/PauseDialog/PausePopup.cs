@@ -130,7 +130,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.PauseDialog
         private void OnServerAnswer(bool b, ErrorCodes errorCodes)
         {
             UiManager.Close(UiElementNames.BUSY_BLOCKER);
-            if (errorCodes == ErrorCodes.Success)
+            if (errorCodes == ErrorCodes.OK)
             {
                 // The listener is removed only on success. After a failure it stays attached, so
                 // the retry's answer is also handled here.

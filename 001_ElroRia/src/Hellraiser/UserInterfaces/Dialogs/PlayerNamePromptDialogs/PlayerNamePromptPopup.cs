@@ -67,7 +67,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.PlayerNamePromptDialogs
         {
             ResetAllFieldStatuses();
             
-            var e = ErrorCodes.Ok;
+            var e = ErrorCodes.OK;
             
             // Only the local checks apply here, since Ok is passed in; the name is sent only if
             // they pass.
@@ -105,31 +105,31 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.PlayerNamePromptDialogs
             
             if (string.IsNullOrEmpty(playerName))
             {
-                e = ErrorCodes.UserMissingName;
+                e = ErrorCodes.NAME_EMPTY;
             }
             else if (playerName.Length < 3)
             {
-                e = ErrorCodes.UserNameTooShort;
+                e = ErrorCodes.NAME_TOO_SHORT;
             }
             else if (playerName.Length > 15)
             {
-                e = ErrorCodes.UserNameTooLong;
+                e = ErrorCodes.NAME_TOO_LONG;
             }
             
             switch (e)
             {
-                case ErrorCodes.Ok:
+                case ErrorCodes.OK:
                     break;
-                case ErrorCodes.UserNameTaken:
+                case ErrorCodes.NAME_ALREADY_IN_USE:
                     SetErrorLabel("setPlayerNameDialog_nameInUse");
                     return false;
-                case ErrorCodes.AccountNameHasInvalidChar:
+                case ErrorCodes.NAME_CONTAINS_ILLEGAL_CHARS:
                     SetErrorLabel("setPlayerNameDialog_nameContainsIllegalChars");
                     return false;
-                case ErrorCodes.UserNameTooShort:
+                case ErrorCodes.NAME_TOO_SHORT:
                     SetErrorLabel("setPlayerNameDialog_nameIsTooShort");
                     return false;
-                case ErrorCodes.UserNameTooLong:
+                case ErrorCodes.NAME_TOO_LONG:
                     SetErrorLabel("setPlayerNameDialog_nameIsTooLong");
                     return false;
                 default:

@@ -22,6 +22,7 @@ using ElroRia.Hellraiser.Net.Generated.CombatCommon;
 using ElroRia.Hellraiser.Net.Generated.PvpCommon;
 using ElroRia.Hellraiser.Net.Generated;
 using ElroRia.Hellraiser.Net.VOs;
+using UUID = ElroRia.Hellraiser.Net.VOs.UUID;
 using ElroRia.Hellraiser.PvP.Commands;
 using ElroRia.Hellraiser.RewardSystem.VOs;
 using ElroRia.Hellraiser.Shop.Components;

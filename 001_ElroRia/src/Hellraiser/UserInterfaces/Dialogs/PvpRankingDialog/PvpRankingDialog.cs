@@ -217,7 +217,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.PvpRankingDialog
 		/// </summary>
 		private void SetMyClanTab()
 		{
-			bool isInAlliance = AccountDataModel.AllianceModel.Status == AllianceCommon.AllianceMemberStatus.IN_ALLIANCE;
+			bool isInAlliance = AccountDataModel.AllianceModel.Status == AllianceCommon.AllianceMemberStatus.member;
 			tabbedContentWidgetController.SetTabAccess(allianceTabbedWidget, isInAlliance);
 
 			if ( !isInAlliance )

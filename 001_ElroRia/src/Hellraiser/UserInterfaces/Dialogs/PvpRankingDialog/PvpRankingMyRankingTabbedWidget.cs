@@ -1,6 +1,7 @@
 using Core.Localization;
 using ElroRia.Hellraiser.Callbacks;
 using ElroRia.Hellraiser.Net.Generated;
+using PvpCommon = ElroRia.Hellraiser.Net.Generated.PvpCommon;
 using ElroRia.Hellraiser.Net.VOs;
 using ElroRia.Hellraiser.PvpRanking.Commands;
 using ElroRia.Hellraiser.UserInterfaces.Common.Enums.Generated;

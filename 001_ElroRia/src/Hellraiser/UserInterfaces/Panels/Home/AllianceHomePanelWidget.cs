@@ -140,7 +140,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Panels.Home
 				isStrongHighlight = true;
             }
 
-			if (allianceModel.Status == AllianceMemberStatus.NO_ALLIANCE)
+			if (allianceModel.Status == AllianceMemberStatus.none)
             {
 				if (accountData.PlayerLevel <= maxPlayerLevelForStrongHighlightWhenInNoAlliance)
                 {
@@ -172,13 +172,13 @@ namespace ElroRia.Hellraiser.UserInterfaces.Panels.Home
 				// error.
 				switch (allianceModel.Status)
 				{
-				case AllianceMemberStatus.NO_ALLIANCE:
+				case AllianceMemberStatus.none:
 					uiManager.Show(UiElementNames.JOIN_ALLIANCE_DIALOG);
 					break;
-				case AllianceMemberStatus.APPLICANT:
+				case AllianceMemberStatus.applied:
 					uiManager.Show(UiElementNames.ALLIANCE_INFO_DIALOG, new AllianceInfoDialogVO(allianceModel.AllianceBasicData, EAllianceInfoClickSource.HomeScreen));
 					break;
-				case AllianceMemberStatus.WAITING:
+				case AllianceMemberStatus.waiting:
 					uiManager.Show(UiElementNames.ALLIANCE_INFO_DIALOG, new AllianceInfoDialogVO(allianceModel.AllianceBasicData, EAllianceInfoClickSource.HomeScreen));
 					break;
 				default:

@@ -1,7 +1,7 @@
 using ElroRia.Hellraiser.Account.Commands.Alliance;
 using ElroRia.Hellraiser.Callbacks;
 using ElroRia.Hellraiser.Net.Generated;
-using ElroRia.Hellraiser.Net.Generated.Alliance;
+using AllianceSeasonRewardsAvailable = ElroRia.Hellraiser.Net.Generated.Alliance.AllianceSeasonRewardsAvailable;
 using ElroRia.Hellraiser.Net.Generated.AllianceCommon;
 using ElroRia.Hellraiser.RewardSystem.VOs;
 using ElroRia.Hellraiser.UserInterfaces.Common.Enums.Generated;
@@ -142,7 +142,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Popups.AllianceSeasonReward
 			// The popup closes first. Kicked status is checked only after a successful claim, and
 			// only then does the alliance info dialog open.
 			Close();
-			if (AccountDataModel.AllianceModel.Status == AllianceMemberStatus.KICKED)
+			if (AccountDataModel.AllianceModel.Status == AllianceMemberStatus.kicked)
 			{
 				UiManager.Show(UiElementNames.ALLIANCE_INFO_DIALOG,
 				new AllianceInfoDialogVO(AccountDataModel.AllianceModel.AllianceBasicData,

@@ -97,7 +97,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Widgets.Alliance
 
         private bool ShouldHide()
         {
-            return this.allianceModel.Status != AllianceMemberStatus.MEMBER;
+            return this.allianceModel.Status != AllianceMemberStatus.member;
         }
 
         private void OnStatusChanged()
@@ -324,11 +324,11 @@ namespace ElroRia.Hellraiser.UserInterfaces.Widgets.Alliance
             // tutorial check.
             switch (this.allianceModel.Status)
             {
-                case AllianceMemberStatus.NONE:
+                case AllianceMemberStatus.none:
                     break;
-                case AllianceMemberStatus.APPLIED:
+                case AllianceMemberStatus.applied:
                     break;
-                case AllianceMemberStatus.MEMBER:
+                case AllianceMemberStatus.member:
                     if (uiManager.IsVisible(UiElementNames.ALLIANCE_CHAT_DIALOG))
                     {
                         uiManager.Close(UiElementNames.ALLIANCE_CHAT_DIALOG);

@@ -11,6 +11,7 @@ using ElroRia.Hellraiser.Enums.Core;
 using ElroRia.Hellraiser.Localization.Helpers;
 using ElroRia.Hellraiser.Net.Generated;
 using ElroRia.Hellraiser.Net.Generated.Alliance.CreateAlliance;
+using AllianceCommon = ElroRia.Hellraiser.Net.Generated.AllianceCommon;
 using ElroRia.Hellraiser.UserInterfaces.Common.Components.TabbedContent;
 using ElroRia.Hellraiser.UserInterfaces.Common.Enums.Generated;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs.AllianceInfoDialog;
@@ -118,17 +119,17 @@ namespace ElroRia.Hellraiser.UserInterfaces.Widgets.Alliance
             AllianceCommon.AllianceMemberStatus status = allianceModel.Status;
             switch (status)
             {
-                case AllianceCommon.AllianceMemberStatus.NotMember:
+                case AllianceCommon.AllianceMemberStatus.none:
                     settingsButton.gameObject.SetActive(false);
                     joinButton.gameObject.SetActive(true);
                     leaveButton.gameObject.SetActive(false);
                     // Public alliances get a "join" label. Every other access type gets "apply",
                     // because the request needs approval.
-                    string joinBtnTextKey = allianceData.AccessType == AllianceCommon.AllianceAccessType.Public ? "alliance_info_join_button" : "alliance_info_apply_button";
+                    string joinBtnTextKey = allianceData.AccessType == AllianceCommon.AllianceAccessType.open ? "alliance_info_join_button" : "alliance_info_apply_button";
                     joinButton.Text1TMP.text = Localize.Text(joinBtnTextKey);
 
                     break;
-                case AllianceCommon.AllianceMemberStatus.RequestSent:
+                case AllianceCommon.AllianceMemberStatus.applied:
                     settingsButton.gameObject.SetActive(false);
                     joinButton.gameObject.SetActive(false);
                     
@@ -145,7 +146,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Widgets.Alliance
                     }
                     
                     return;
-                case AllianceCommon.AllianceMemberStatus.Member:
+                case AllianceCommon.AllianceMemberStatus.member:
                     // The "leave" label is set for both branches, but the button is only made
                     // visible for the player's own alliance.
                     leaveButton.Text1TMP.text = Localize.Text("alliance_info_leave_button");
@@ -313,7 +314,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Widgets.Alliance
 
             // On-request alliances only get an application. The player sees a notice naming the
             // alliance instead of the join popup.
-            if (allianceData.AccessType == AllianceCommon.AllianceAccessType.TypeOnRequest)
+            if (allianceData.AccessType == AllianceCommon.AllianceAccessType.closed)
             {
                 string title = Localize.Text("alliance_join_callback_popup_title");
                 string description = Localize.Text("alliance_join_callback_popup_description",

@@ -5,6 +5,7 @@ using ElroRia.Hellraiser.Callbacks;
 using ElroRia.Hellraiser.Localization.Models;
 using ElroRia.Hellraiser.Net.Generated;
 using ElroRia.Hellraiser.Net.Generated.Alliance.CreateAlliance;
+using AllianceCommon = ElroRia.Hellraiser.Net.Generated.AllianceCommon;
 using ElroRia.Hellraiser.UserInterfaces.Common.Components.TabbedContent;
 using ElroRia.Hellraiser.UserInterfaces.Common.Enums.Generated;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs.AllianceInfoDialog;
@@ -93,7 +94,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Widgets.Alliance
             createAllianceButtonWidget = (UICostButton)GetButtonByContainerName("ButtonCreateAlliance");
             createAllianceButtonWidget.Initialize(allianceModel.CreateAllianceCost, OnCreateNowClicked, this.rectTransform());
 
-            currentAccessType = AllianceCommon.AllianceAccessType.Open;
+            currentAccessType = AllianceCommon.AllianceAccessType.open;
             currentInfamyIndex = 0;
             currentLanguage = locaModel.CurrentLanguage;
 
@@ -166,12 +167,12 @@ namespace ElroRia.Hellraiser.UserInterfaces.Widgets.Alliance
             switch (errorCode)
             {
                 // Both name and description can be marked at once when each contains a bad word.
-                case ErrorCodes.AllianceInfo:
-                    if (errorDetails.name == ErrorCodes.BadWordUsed)
+                case ErrorCodes.INVALID_ALLIANCE_INFO:
+                    if (errorDetails.name == ErrorCodes.USAGE_OF_BADWORDS)
                     {
                         nameInputWidget.Invalidate(Core.Localization.Localize.Text("alliance_create_used_badword"));
                     } 
-                    if (errorDetails.description == ErrorCodes.BadWordUsed)
+                    if (errorDetails.description == ErrorCodes.USAGE_OF_BADWORDS)
                     {
                         descriptionInputWidget.Invalidate(Core.Localization.Localize.Text("alliance_create_used_badword"));
                     }
@@ -206,13 +207,13 @@ namespace ElroRia.Hellraiser.UserInterfaces.Widgets.Alliance
 
         private UIStepperConfig OnAllianceTypeChanged()
         {
-            if (currentAccessType == AllianceCommon.AllianceAccessType.Open)
+            if (currentAccessType == AllianceCommon.AllianceAccessType.open)
             {
-                currentAccessType = AllianceCommon.AllianceAccessType.Closed;
+                currentAccessType = AllianceCommon.AllianceAccessType.closed;
                 return new UIStepperConfig(Core.Localization.Localize.Text("alliance_type_closed"));
             }
 
-            currentAccessType = AllianceCommon.AllianceAccessType.Open;
+            currentAccessType = AllianceCommon.AllianceAccessType.open;
             return new UIStepperConfig(Core.Localization.Localize.Text("alliance_type_open"));
         }
 

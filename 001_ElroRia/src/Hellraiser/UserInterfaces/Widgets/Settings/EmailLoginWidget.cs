@@ -521,11 +521,11 @@ namespace ElroRia.Hellraiser.UserInterfaces.Widgets.Settings
 			{
 				inpField2.OnValidation(Core.Localization.Localize.Text("registration_error_invalid_password"));
 			}
-			else if (error == ErrorCodes.INVALID_EMAIL)
+			else if (error == ErrorCodes.MAIL_NOT_ALLOWED)
 			{
 				inpField1.OnValidation(Core.Localization.Localize.Text("registration_error_invalid_email"));
 			}
-			else if (error == ErrorCodes.EMAIL_USED)
+			else if (error == ErrorCodes.MAIL_ALREADY_IN_USE)
 			{
 				inpField1.OnValidation(Core.Localization.Localize.Text("registration_error_invalid_email"));
 			}
@@ -549,7 +549,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Widgets.Settings
 		{
 			if (serverError.HasValue)
 			{
-				if (serverError.Value == ErrorCodes.ERR_ACCOUNT_BOUND)
+				if (serverError.Value == ErrorCodes.PLAYER_EXISTS_FACEBOOK)
 				{
 					IAccountPreferenceModel accountPrefs = Things.Get<IAccountPreferenceModel>();
 					accountPrefs.SetBool(EPreferenceKey.IsLinkedWithFacebook, true);

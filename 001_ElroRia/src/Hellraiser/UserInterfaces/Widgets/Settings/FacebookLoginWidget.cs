@@ -142,7 +142,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Widgets.Settings
             {
                 // An account already connected counts as linked. The flag is saved locally and the
                 // buttons switch to the connected state without an error popup.
-                if (serverError.Value == ErrorCodes.ALREADY_CONNECTED_TO_FACEBOOK)
+                if (serverError.Value == ErrorCodes.PLAYER_EXISTS_FACEBOOK)
                 {
                     IAccountPreferenceModel preferencesModel = Things.Get<IAccountPreferenceModel>();
 
@@ -162,7 +162,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Widgets.Settings
                 // Every client code other than a cancel is reported as UNKNOWN.
                 if (errorCode != PLAYER_CANCELED_ERROR_CODE)
                 {
-                    uiManager.Show(UiElementNames.ERROR_POPUP, new ErrorPopupVO(ErrorCodes.UNKNOWN));
+                    uiManager.Show(UiElementNames.ERROR_POPUP, new ErrorPopupVO(ErrorCodes.GENERAL_ERROR));
                 }
             }
         }

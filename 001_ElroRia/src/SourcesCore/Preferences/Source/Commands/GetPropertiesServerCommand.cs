@@ -25,7 +25,7 @@ namespace SourcesCore.Preferences.Source.Commands
         {
             Request request = new Request();
             // The request carries no fields; only the command id selects the server call.
-            return new SendProtoNetMessageVO(Commands.GET_PROPERTIES, request, null);
+            return new SendProtoNetMessageVO(ElroRia.Hellraiser.Net.Generated.Commands.GetProperties, request, null);
         }
     }
 }

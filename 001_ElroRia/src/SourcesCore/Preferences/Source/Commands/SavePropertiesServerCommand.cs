@@ -29,7 +29,7 @@ namespace SourcesCore.Preferences.Source.Commands
         {
 			// Any non-success code shows the error popup and returns, so the success callback
 			// fires only on SUCCESS.
-			if (Msg.error != ErrorCodes.SUCCESS)
+			if (Msg.error != ErrorCodes.OK)
 			{
                 ErrorPopupVO errorPopupVO = new ErrorPopupVO(Msg.error, null, null);
                 UiManager.Show(UiElementNames.ERROR_POPUP, errorPopupVO);
@@ -59,7 +59,7 @@ namespace SourcesCore.Preferences.Source.Commands
 				rprops.Add(rprop);
 			}
 
-			return new SendProtoNetMessageVO(Commands.SET_PROPERTIES, request, null);
+			return new SendProtoNetMessageVO(ElroRia.Hellraiser.Net.Generated.Commands.SetProperties, request, null);
 		}
 	}
 }
