@@ -108,7 +108,7 @@ namespace ElroRia.Hellraiser.Combat.Net
                 });
             }
 
-            return new SendProtoNetMessageVO(Generated.Commands.Pve_EndCombat, request);
+            return new SendProtoNetMessageVO(Generated.Commands.EndCombat, request);
         }
 
         /// <summary>
@@ -139,7 +139,7 @@ namespace ElroRia.Hellraiser.Combat.Net
                 });
             }
 
-            return new SendProtoNetMessageVO(Generated.Commands.Pve_EndCombat, request);
+            return new SendProtoNetMessageVO(Generated.Commands.EndCombat, request);
         }
     }
 }
