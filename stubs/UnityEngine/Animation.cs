@@ -23,9 +23,7 @@ namespace UnityEngine
 		internal int Hash;
 		internal float Time;
 		public bool IsName(string pName) { return Hash == Animator.StringToHash(pName); }
-		public int shortNameHash { get { return Hash; } }
 		public float normalizedTime { get { return Time; } }
-		public float length { get { return 0f; } }
 	}
 
 	public abstract class StateMachineBehaviour : ScriptableObject
@@ -33,6 +31,8 @@ namespace UnityEngine
 		public virtual void OnStateEnter(Animator pAnimator, AnimatorStateInfo pStateInfo, int pLayerIndex) { }
 		public virtual void OnStateExit(Animator pAnimator, AnimatorStateInfo pStateInfo, int pLayerIndex) { }
 		public virtual void OnStateUpdate(Animator pAnimator, AnimatorStateInfo pStateInfo, int pLayerIndex) { }
+		public virtual void OnStateMove(Animator pAnimator, AnimatorStateInfo pStateInfo, int pLayerIndex) { }
+		public virtual void OnStateIK(Animator pAnimator, AnimatorStateInfo pStateInfo, int pLayerIndex) { }
 	}
 
 	public class Animator : Behaviour
@@ -48,22 +48,16 @@ namespace UnityEngine
 
 		public void SetTrigger(string pName) { SetTrigger(StringToHash(pName)); }
 		public void SetTrigger(int pId) { _values[pId] = true; }
-		public void ResetTrigger(string pName) { ResetTrigger(StringToHash(pName)); }
 		public void ResetTrigger(int pId) { _values[pId] = false; }
 		public void SetBool(string pName, bool pValue) { _values[StringToHash(pName)] = pValue; }
-		public void SetBool(int pId, bool pValue) { _values[pId] = pValue; }
 		public bool GetBool(string pName) { return _values.TryGetValue(StringToHash(pName), out object lValue) && (bool)lValue; }
 		public void SetInteger(string pName, int pValue) { _values[StringToHash(pName)] = pValue; }
-		public void SetInteger(int pId, int pValue) { _values[pId] = pValue; }
 		public int GetInteger(string pName) { return _values.TryGetValue(StringToHash(pName), out object lValue) ? (int)lValue : 0; }
 		public void SetFloat(string pName, float pValue) { _values[StringToHash(pName)] = pValue; }
 		public void SetFloat(int pId, float pValue) { _values[pId] = pValue; }
 		public float GetFloat(string pName) { return _values.TryGetValue(StringToHash(pName), out object lValue) ? (float)lValue : 0f; }
 
-		public void Play(string pStateName) { Play(StringToHash(pStateName)); }
-		public void Play(string pStateName, int pLayer) { Play(StringToHash(pStateName)); }
-		public void Play(string pStateName, int pLayer, float pNormalizedTime) { _state = new AnimatorStateInfo { Hash = StringToHash(pStateName), Time = pNormalizedTime }; }
-		public void Play(int pStateHash) { _state = new AnimatorStateInfo { Hash = pStateHash }; }
+		public void Play(string pStateName) { Play(StringToHash(pStateName), 0, 0f); }
 		public void Play(int pStateHash, int pLayer, float pNormalizedTime) { _state = new AnimatorStateInfo { Hash = pStateHash, Time = pNormalizedTime }; }
 		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int pLayerIndex) { return _state; }
 		public void StopPlayback() { }

@@ -21,11 +21,10 @@ namespace UnityEngine
 	{
 		public Texture2D texture { get; private set; }
 		public Rect rect { get; private set; }
-		public Vector2 pivot { get; private set; }
 
 		public static Sprite Create(Texture2D pTexture, Rect pRect, Vector2 pPivot)
 		{
-			return new Sprite { texture = pTexture, rect = pRect, pivot = pPivot, name = pTexture == null ? "" : pTexture.name };
+			return new Sprite { texture = pTexture, rect = pRect, name = pTexture == null ? "" : pTexture.name };
 		}
 	}
 
@@ -90,7 +89,6 @@ namespace UnityEngine
 	public class TextAsset : Object
 	{
 		private readonly byte[] _bytes;
-		public TextAsset(string pText) { _bytes = Encoding.UTF8.GetBytes(pText ?? ""); }
 		internal TextAsset(byte[] pBytes) { _bytes = pBytes; }
 		public string text { get { return Encoding.UTF8.GetString(_bytes); } }
 		public byte[] bytes { get { return _bytes; } }
@@ -100,11 +98,9 @@ namespace UnityEngine
 	/// <summary>A data object that lives outside the scene; CreateInstance calls Awake and OnEnable as the engine does.</summary>
 	public class ScriptableObject : Object
 	{
-		public static T CreateInstance<T>() where T : ScriptableObject { return (T)CreateInstance(typeof(T)); }
-
-		public static ScriptableObject CreateInstance(Type pType)
+		public static T CreateInstance<T>() where T : ScriptableObject
 		{
-			ScriptableObject lInstance = (ScriptableObject)Activator.CreateInstance(pType, true);
+			T lInstance = (T)Activator.CreateInstance(typeof(T), true);
 			lInstance.name = "";
 			Messages.Call(lInstance, "Awake");
 			Messages.Call(lInstance, "OnEnable");

@@ -1,5 +1,5 @@
 // Stand-in for the game engine's inspector and editor attributes: they mark fields and classes for
-// the engine's editor, which is not here, so they hold their arguments and do nothing.
+// the engine's editor, which is not here, so they take their arguments and do nothing.
 using System;
 
 namespace UnityEngine
@@ -18,33 +18,28 @@ namespace UnityEngine
 
 	public class HeaderAttribute : PropertyAttribute
 	{
-		public readonly string header;
-		public HeaderAttribute(string pHeader) { header = pHeader; }
+		public HeaderAttribute(string pHeader) { }
 	}
 
 	public class TooltipAttribute : PropertyAttribute
 	{
-		public readonly string tooltip;
-		public TooltipAttribute(string pTooltip) { tooltip = pTooltip; }
+		public TooltipAttribute(string pTooltip) { }
 	}
 
 	public class RangeAttribute : PropertyAttribute
 	{
-		public readonly float min, max;
-		public RangeAttribute(float pMin, float pMax) { min = pMin; max = pMax; }
+		public RangeAttribute(float pMin, float pMax) { }
 	}
 
 	public class SpaceAttribute : PropertyAttribute
 	{
-		public readonly float height;
-		public SpaceAttribute(float pHeight) { height = pHeight; }
+		public SpaceAttribute(float pHeight) { }
 	}
 
 	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
 	public sealed class RequireComponent : Attribute
 	{
-		public Type m_Type0;
-		public RequireComponent(Type pType) { m_Type0 = pType; }
+		public RequireComponent(Type pType) { }
 	}
 
 	[AttributeUsage(AttributeTargets.Class)]
@@ -56,8 +51,7 @@ namespace UnityEngine
 	[AttributeUsage(AttributeTargets.Method, AllowMultiple = true)]
 	public sealed class ContextMenu : Attribute
 	{
-		public readonly string menuItem;
-		public ContextMenu(string pItemName) { menuItem = pItemName; }
+		public ContextMenu(string pItemName) { }
 	}
 
 	[AttributeUsage(AttributeTargets.Class)]
@@ -80,7 +74,6 @@ namespace UnityEngine.Serialization
 	[AttributeUsage(AttributeTargets.Field, AllowMultiple = true)]
 	public class FormerlySerializedAsAttribute : Attribute
 	{
-		public string oldName { get; }
-		public FormerlySerializedAsAttribute(string pOldName) { oldName = pOldName; }
+		public FormerlySerializedAsAttribute(string pOldName) { }
 	}
 }

@@ -1,4 +1,4 @@
-// Stand-in for the game engine's other components: renderers, particles, cameras, canvases, colliders,
+// Stand-in for the game engine's other components: renderers, particles, cameras, canvas, colliders,
 // sound and animation. They hold the values code sets; nothing is drawn, simulated or played.
 using System;
 using System.Collections.Generic;
@@ -8,12 +8,9 @@ namespace UnityEngine
 {
 	public class Renderer : Component
 	{
-		public bool enabled { get; set; } = true;
 		public Material material { get; set; }
 		public Material sharedMaterial { get { return material; } set { material = value; } }
 		public Material[] materials { get { return material == null ? new Material[0] : new[] { material }; } set { material = value.Length > 0 ? value[0] : null; } }
-		public int sortingOrder { get; set; }
-		public string sortingLayerName { get; set; } = "Default";
 	}
 
 	public class SpriteRenderer : Renderer
@@ -24,15 +21,14 @@ namespace UnityEngine
 
 	public class ParticleSystem : Component
 	{
-		public bool isPlaying { get; private set; }
 		public Color startColor { get; set; } = Color.white;
 		public float startDelay { get; set; }
 		public bool loop { get; set; } = true;
 		public float time { get; set; }
-		public void Play() { isPlaying = true; }
-		public void Play(bool pWithChildren) { Play(); }
-		public void Stop() { isPlaying = false; }
-		public void Stop(bool pWithChildren) { Stop(); }
+		public void Play() { }
+		public void Play(bool pWithChildren) { }
+		public void Stop() { }
+		public void Stop(bool pWithChildren) { }
 		public void Simulate(float pTime, bool pWithChildren, bool pRestart) { time = pRestart ? pTime : time + pTime; }
 	}
 
@@ -64,58 +60,27 @@ namespace UnityEngine
 		}
 	}
 
-	public enum RenderMode { ScreenSpaceOverlay = 0, ScreenSpaceCamera = 1, WorldSpace = 2 }
+	public class Canvas : Behaviour { }
 
-	public class Canvas : Behaviour
-	{
-		public RenderMode renderMode { get; set; }
-		public Camera worldCamera { get; set; }
-		public int sortingOrder { get; set; }
-		public bool overrideSorting { get; set; }
-		public float scaleFactor { get; set; } = 1f;
-	}
-
-	public class CanvasGroup : Component
-	{
-		public float alpha { get; set; } = 1f;
-		public bool interactable { get; set; } = true;
-		public bool blocksRaycasts { get; set; } = true;
-	}
-
-	public class Collider : Component
-	{
-		public bool enabled { get; set; } = true;
-	}
-
-	public class BoxCollider : Collider
+	public class BoxCollider : Component
 	{
 		public Vector3 size { get; set; } = Vector3.one;
 		public Vector3 center { get; set; }
 	}
 
-	public class Collider2D : Behaviour { }
-
-	public class BoxCollider2D : Collider2D
-	{
-		public Vector2 size { get; set; } = Vector2.one;
-		public Vector2 offset { get; set; }
-	}
+	public class BoxCollider2D : Behaviour { }
 
 	public class TextMesh : Component
 	{
 		public string text { get; set; }
-		public Color color { get; set; } = Color.white;
 	}
 
 	public class AudioSource : Behaviour
 	{
 		public AudioClip clip { get; set; }
 		public float volume { get; set; } = 1f;
-		public bool loop { get; set; }
-		public bool mute { get; set; }
 		public bool isPlaying { get; private set; }
 		public void Play() { isPlaying = clip != null; }
 		public void Stop() { isPlaying = false; }
-		public void PlayOneShot(AudioClip pClip) { }
 	}
 }

@@ -1,11 +1,9 @@
 // Stand-in for the game engine's device access: a fixed screen, no input (nothing is ever pressed),
 // no on-screen keyboard, no Android bridge, an empty download cache, settings that are only held,
 // and Gizmos that draw nothing.
-using System;
-
 namespace UnityEngine
 {
-	public enum KeyCode { None = 0, Tab = 9, Return = 13, Escape = 27, Space = 32 }
+	public enum KeyCode { None = 0, Tab = 9, Escape = 27 }
 
 	public static class Screen
 	{
@@ -19,13 +17,12 @@ namespace UnityEngine
 	public static class SleepTimeout
 	{
 		public const int NeverSleep = -1;
-		public const int SystemSetting = -2;
 	}
 
 	public static class QualitySettings
 	{
-		public static int qualityLevel { get; private set; }
-		public static void SetQualityLevel(int pIndex) { qualityLevel = pIndex; }
+		/// <summary>Nothing is drawn, so the level changes nothing.</summary>
+		public static void SetQualityLevel(int pIndex) { }
 	}
 
 	/// <summary>There is no keyboard, mouse or touch screen: nothing is pressed.</summary>
@@ -43,7 +40,6 @@ namespace UnityEngine
 		public string text { get; set; }
 		public bool done { get { return true; } }
 		public bool wasCanceled { get { return false; } }
-		public bool active { get; set; }
 
 		public static TouchScreenKeyboard Open(string pText, TouchScreenKeyboardType pType, bool pAutocorrection, bool pMultiline, bool pSecure, bool pAlert, string pTextPlaceholder)
 		{
@@ -59,17 +55,15 @@ namespace UnityEngine
 	}
 
 	/// <summary>There is no Android runtime: every call answers null.</summary>
-	public class AndroidJavaObject : IDisposable
+	public class AndroidJavaObject
 	{
-		public AndroidJavaObject(string pClassName, params object[] pArgs) { }
 		public T Call<T>(string pMethodName, params object[] pArgs) { return default(T); }
 		public T GetStatic<T>(string pFieldName) { return default(T); }
-		public void Dispose() { }
 	}
 
 	public class AndroidJavaClass : AndroidJavaObject
 	{
-		public AndroidJavaClass(string pClassName) : base(pClassName) { }
+		public AndroidJavaClass(string pClassName) { }
 	}
 
 	public static class Gizmos

@@ -34,7 +34,7 @@ namespace UnityEngine
 		public static Object Load(string pPath) { return Load(pPath, typeof(Object)); }
 		public static T Load<T>(string pPath) where T : Object { return (T)Load(pPath, typeof(T)); }
 
-		public static Object Load(string pPath, Type pType)
+		private static Object Load(string pPath, Type pType)
 		{
 			if (s_registered.TryGetValue(pPath, out Object lAsset)) return Fit(lAsset, pType);
 			if (!pType.IsAssignableFrom(typeof(TextAsset))) return null;
@@ -116,7 +116,6 @@ namespace UnityEngine
 
 		public WWW(string pUrl)
 		{
-			url = pUrl;
 			if (pUrl.StartsWith("http://", StringComparison.OrdinalIgnoreCase) || pUrl.StartsWith("https://", StringComparison.OrdinalIgnoreCase))
 			{
 				Task.Run(async () =>
@@ -134,11 +133,9 @@ namespace UnityEngine
 
 		public static WWW LoadFromCacheOrDownload(string pUrl, int pVersion) { return new WWW(pUrl); }
 
-		public string url { get; }
 		public string error { get; private set; }
 		public bool isDone { get { return _done; } }
 		public float progress { get { return _done ? 1f : 0f; } }
-		public byte[] bytes { get { return _bytes; } }
 		public string text { get { return _bytes == null ? "" : System.Text.Encoding.UTF8.GetString(_bytes); } }
 		public AssetBundle assetBundle { get { return _bytes == null ? null : new AssetBundle { Bytes = _bytes }; } }
 		public override bool keepWaiting { get { return !_done; } }

@@ -9,10 +9,11 @@ namespace UnityEngine.EventSystems
 {
 	public interface IEventSystemHandler { }
 	public interface IPointerClickHandler : IEventSystemHandler { void OnPointerClick(PointerEventData eventData); }
-	public interface IPointerDownHandler : IEventSystemHandler { void OnPointerDown(PointerEventData eventData); }
-	public interface IPointerUpHandler : IEventSystemHandler { void OnPointerUp(PointerEventData eventData); }
 
-	public class UIBehaviour : MonoBehaviour { }
+	public class UIBehaviour : MonoBehaviour
+	{
+		protected virtual void Awake() { }
+	}
 
 	public class EventSystem : UIBehaviour
 	{
@@ -39,14 +40,10 @@ namespace UnityEngine.EventSystems
 		public PointerEventData(EventSystem pEventSystem) : base(pEventSystem) { }
 	}
 
-	public enum EventTriggerType
-	{
-		PointerEnter = 0, PointerExit = 1, PointerDown = 2, PointerUp = 3, PointerClick = 4, Drag = 5, Drop = 6, Scroll = 7,
-		UpdateSelected = 8, Select = 9, Deselect = 10, Move = 11, InitializePotentialDrag = 12, BeginDrag = 13, EndDrag = 14, Submit = 15, Cancel = 16
-	}
+	public enum EventTriggerType { PointerEnter = 0, PointerExit = 1, PointerDown = 2, PointerUp = 3, PointerClick = 4 }
 
 	/// <summary>Calls the callbacks of its entries for the pointer events it receives.</summary>
-	public class EventTrigger : MonoBehaviour, IPointerClickHandler, IPointerDownHandler, IPointerUpHandler
+	public class EventTrigger : MonoBehaviour, IPointerClickHandler
 	{
 		[Serializable]
 		public class TriggerEvent : UnityEvent<BaseEventData> { }
@@ -71,7 +68,5 @@ namespace UnityEngine.EventSystems
 		}
 
 		public virtual void OnPointerClick(PointerEventData eventData) { Execute(EventTriggerType.PointerClick, eventData); }
-		public virtual void OnPointerDown(PointerEventData eventData) { Execute(EventTriggerType.PointerDown, eventData); }
-		public virtual void OnPointerUp(PointerEventData eventData) { Execute(EventTriggerType.PointerUp, eventData); }
 	}
 }

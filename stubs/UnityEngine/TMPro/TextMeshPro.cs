@@ -1,23 +1,18 @@
 // Stand-in for the text library's components (namespace TMPro): TMP_Text and its screen (UGUI) and
-// world variants hold their text and settings, and TMP_InputField holds its text and raises its events
-// when code sets it. Nothing is laid out or drawn, so no point on the screen is over a link.
+// world variants hold their text and settings, and TMP_InputField holds its text and raises
+// onValueChanged when code sets it. Nothing is laid out or drawn, so no point on the screen is over a link.
 using System;
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
 using UnityEngine;
 using UnityEngine.Events;
-using UnityEngine.EventSystems;
 using UnityEngine.UI;
 
 namespace TMPro
 {
-	public enum TextAlignmentOptions { TopLeft = 257, Top = 258, Left = 513, Center = 514, Right = 516 }
+	public enum TextAlignmentOptions { Left = 513, Center = 514 }
 
-	public struct VertexGradient
-	{
-		public Color topLeft, topRight, bottomLeft, bottomRight;
-		public VertexGradient(Color pColor) { topLeft = topRight = bottomLeft = bottomRight = pColor; }
-	}
+	public struct VertexGradient { }
 
 	public struct TMP_LinkInfo
 	{
@@ -32,7 +27,7 @@ namespace TMPro
 		public TMP_LinkInfo[] linkInfo;
 	}
 
-	public abstract class TMP_Text : MaskableGraphic
+	public abstract class TMP_Text : Graphic
 	{
 		private static readonly Regex s_link = new Regex("<link=\"?([^\">]*)\"?>(.*?)</link>");
 		private string _text = "";
@@ -45,12 +40,10 @@ namespace TMPro
 
 		public void SetText(string pText) { text = pText; }
 
-		public TextAlignmentOptions alignment { get; set; } = TextAlignmentOptions.TopLeft;
-		public float fontSize { get; set; } = 36f;
+		public TextAlignmentOptions alignment { get; set; } = TextAlignmentOptions.Left;
 		public float lineSpacing { get; set; }
-		public VertexGradient colorGradient { get; set; } = new VertexGradient(Color.white);
+		public VertexGradient colorGradient { get; set; }
 		public bool havePropertiesChanged { get; set; }
-		public Vector4 margin { get; set; }
 
 		/// <summary>The links written in the text as &lt;link="id"&gt;...&lt;/link&gt;, in their order.</summary>
 		public TMP_TextInfo textInfo
@@ -74,10 +67,10 @@ namespace TMPro
 		public static int FindIntersectingLink(TMP_Text pText, Vector3 pPosition, Camera pCamera) { return -1; }
 	}
 
-	public class TMP_InputField : Selectable, IPointerClickHandler
+	public class TMP_InputField : Selectable
 	{
-		public enum ContentType { Standard = 0, Autocorrected = 1, IntegerNumber = 2, DecimalNumber = 3, Alphanumeric = 4, Name = 5, EmailAddress = 6, Password = 7, Pin = 8, Custom = 9 }
-		public enum InputType { Standard = 0, AutoCorrect = 1, Password = 2 }
+		public enum ContentType { Standard = 0, EmailAddress = 6 }
+		public enum InputType { Standard = 0, Password = 2 }
 
 		[Serializable]
 		public class OnChangeEvent : UnityEvent<string> { }
@@ -92,10 +85,8 @@ namespace TMPro
 		public ContentType contentType { get; set; }
 		public InputType inputType { get; set; }
 		public Graphic placeholder { get; set; }
-		public TMP_Text textComponent { get; set; }
-		public bool isFocused { get; private set; }
 
-		/// <summary>Cut to characterLimit; a change raises onValueChanged and shows in textComponent.</summary>
+		/// <summary>Cut to characterLimit; a change raises onValueChanged.</summary>
 		public string text
 		{
 			get { return _text; }
@@ -105,22 +96,11 @@ namespace TMPro
 				if (characterLimit > 0 && lValue.Length > characterLimit) lValue = lValue.Substring(0, characterLimit);
 				if (lValue == _text) return;
 				_text = lValue;
-				if (textComponent != null) textComponent.text = lValue;
 				onValueChanged.Invoke(lValue);
 			}
 		}
 
-		public void ActivateInputField() { isFocused = true; }
-		public void ForceLabelUpdate() { if (textComponent != null) textComponent.text = _text; }
-
-		/// <summary>Ends editing: onEndEdit gets the text.</summary>
-		public void DeactivateInputField()
-		{
-			if (!isFocused) return;
-			isFocused = false;
-			onEndEdit.Invoke(_text);
-		}
-
-		public virtual void OnPointerClick(PointerEventData eventData) { if (IsInteractable()) ActivateInputField(); }
+		/// <summary>Nothing is drawn, so there is no label to bring up to date.</summary>
+		public void ForceLabelUpdate() { }
 	}
 }

@@ -12,16 +12,13 @@ namespace UnityEngine.UI
 		public RectTransform rectTransform { get { return (RectTransform)transform; } }
 	}
 
-	public abstract class MaskableGraphic : Graphic { }
-
-	public class Image : MaskableGraphic
+	public class Image : Graphic
 	{
-		public enum Type { Simple = 0, Sliced = 1, Tiled = 2, Filled = 3 }
-		public enum FillMethod { Horizontal = 0, Vertical = 1, Radial90 = 2, Radial180 = 3, Radial360 = 4 }
-		public enum Origin360 { Bottom = 0, Right = 1, Top = 2, Left = 3 }
+		public enum Type { Simple = 0, Filled = 3 }
+		public enum FillMethod { Radial360 = 4 }
+		public enum Origin360 { Top = 2 }
 
 		public Sprite sprite { get; set; }
-		public Sprite overrideSprite { get; set; }
 		public Type type { get; set; }
 		public FillMethod fillMethod { get; set; } = FillMethod.Radial360;
 		public int fillOrigin { get; set; }
@@ -37,15 +34,10 @@ namespace UnityEngine.UI
 		}
 	}
 
-	public class RawImage : MaskableGraphic
-	{
-		public Texture texture { get; set; }
-		public Rect uvRect { get; set; } = new Rect(0, 0, 1, 1);
-	}
+	public class RawImage : Graphic { }
 
-	public class Text : MaskableGraphic
+	public class Text : Graphic
 	{
 		public virtual string text { get; set; } = "";
-		public int fontSize { get; set; } = 14;
 	}
 }
