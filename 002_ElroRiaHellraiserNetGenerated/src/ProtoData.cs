@@ -272,10 +272,10 @@ namespace ElroRia.Hellraiser.Net.Generated
     /// <summary>
     /// Named icon numbers for the icon field, which stays a plain int on the wire.
     /// </summary>
-    [global::ProtoBuf.ProtoContract(Name=@"AllianceCrestIcons")]
+    [global::ProtoBuf.ProtoContract(Name = @"AllianceCrestIcons")]
     public enum AllianceCrestIcons
     {
-      [global::ProtoBuf.ProtoEnum(Name=@"Sadness", Value=0)]
+      [global::ProtoBuf.ProtoEnum(Name = @"Sadness", Value = 0)]
       Sadness = 0
     }
     private global::ProtoBuf.IExtension extensionObject;

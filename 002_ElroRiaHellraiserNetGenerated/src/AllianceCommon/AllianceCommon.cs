@@ -350,29 +350,29 @@ namespace ElroRia.Hellraiser.Net.Generated.AllianceCommon
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
   }
   
-  [global::ProtoBuf.ProtoContract(Name=@"AllianceAccessType")]
+  [global::ProtoBuf.ProtoContract(Name = @"AllianceAccessType")]
   public enum AllianceAccessType
   {
-    [global::ProtoBuf.ProtoEnum(Name=@"open", Value=1)]
+    [global::ProtoBuf.ProtoEnum(Name = @"open", Value = 1)]
     open = 1,
-    [global::ProtoBuf.ProtoEnum(Name=@"closed", Value=2)]
+    [global::ProtoBuf.ProtoEnum(Name = @"closed", Value = 2)]
     closed = 2
   }
   
-  [global::ProtoBuf.ProtoContract(Name=@"AllianceMemberStatus")]
+  [global::ProtoBuf.ProtoContract(Name = @"AllianceMemberStatus")]
   public enum AllianceMemberStatus
   {
-    [global::ProtoBuf.ProtoEnum(Name=@"none", Value=0)]
+    [global::ProtoBuf.ProtoEnum(Name = @"none", Value = 0)]
     none = 0,
-    [global::ProtoBuf.ProtoEnum(Name=@"member", Value=1)]
+    [global::ProtoBuf.ProtoEnum(Name = @"member", Value = 1)]
     member = 1,
-    [global::ProtoBuf.ProtoEnum(Name=@"applied", Value=2)]
+    [global::ProtoBuf.ProtoEnum(Name = @"applied", Value = 2)]
     applied = 2,
-    [global::ProtoBuf.ProtoEnum(Name=@"waiting", Value=3)]
+    [global::ProtoBuf.ProtoEnum(Name = @"waiting", Value = 3)]
     waiting = 3,
-    [global::ProtoBuf.ProtoEnum(Name=@"leaving", Value=4)]
+    [global::ProtoBuf.ProtoEnum(Name = @"leaving", Value = 4)]
     leaving = 4,
-    [global::ProtoBuf.ProtoEnum(Name=@"kicked", Value=5)]
+    [global::ProtoBuf.ProtoEnum(Name = @"kicked", Value = 5)]
     kicked = 5
   }
   

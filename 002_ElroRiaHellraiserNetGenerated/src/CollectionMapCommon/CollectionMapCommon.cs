@@ -46,18 +46,18 @@ namespace ElroRia.Hellraiser.Net.Generated.CollectionMapCommon
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
   }
   
-  [global::ProtoBuf.ProtoContract(Name=@"CollectionMapEntryState")]
+  [global::ProtoBuf.ProtoContract(Name = @"CollectionMapEntryState")]
   public enum CollectionMapEntryState
   {
-    [global::ProtoBuf.ProtoEnum(Name=@"LOCKED", Value=0)]
+    [global::ProtoBuf.ProtoEnum(Name = @"LOCKED", Value = 0)]
     LOCKED = 0,
-    [global::ProtoBuf.ProtoEnum(Name=@"UNLOCKED", Value=1)]
+    [global::ProtoBuf.ProtoEnum(Name = @"UNLOCKED", Value = 1)]
     UNLOCKED = 1,
-    [global::ProtoBuf.ProtoEnum(Name=@"OWNED", Value=2)]
+    [global::ProtoBuf.ProtoEnum(Name = @"OWNED", Value = 2)]
     OWNED = 2,
-    [global::ProtoBuf.ProtoEnum(Name=@"OWNED_AND_PARTLY_COMPLETED", Value=3)]
+    [global::ProtoBuf.ProtoEnum(Name = @"OWNED_AND_PARTLY_COMPLETED", Value = 3)]
     OWNED_AND_PARTLY_COMPLETED = 3,
-    [global::ProtoBuf.ProtoEnum(Name=@"OWNED_AND_COMPLETED", Value=4)]
+    [global::ProtoBuf.ProtoEnum(Name = @"OWNED_AND_COMPLETED", Value = 4)]
     OWNED_AND_COMPLETED = 4
   }
   

@@ -252,29 +252,29 @@ namespace ElroRia.Hellraiser.Net.Generated.CombatCommon
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
   }
   
-  [global::ProtoBuf.ProtoContract(Name=@"FormationType")]
+  [global::ProtoBuf.ProtoContract(Name = @"FormationType")]
   public enum FormationType
   {
-    [global::ProtoBuf.ProtoEnum(Name=@"fullBack", Value=1)]
+    [global::ProtoBuf.ProtoEnum(Name = @"fullBack", Value = 1)]
     fullBack = 1,
-    [global::ProtoBuf.ProtoEnum(Name=@"balancedBack", Value=2)]
+    [global::ProtoBuf.ProtoEnum(Name = @"balancedBack", Value = 2)]
     balancedBack = 2,
-    [global::ProtoBuf.ProtoEnum(Name=@"balancedFront", Value=3)]
+    [global::ProtoBuf.ProtoEnum(Name = @"balancedFront", Value = 3)]
     balancedFront = 3,
-    [global::ProtoBuf.ProtoEnum(Name=@"fullFront", Value=4)]
+    [global::ProtoBuf.ProtoEnum(Name = @"fullFront", Value = 4)]
     fullFront = 4
   }
   
-  [global::ProtoBuf.ProtoContract(Name=@"TrackingPlayerControlState")]
+  [global::ProtoBuf.ProtoContract(Name = @"TrackingPlayerControlState")]
   public enum TrackingPlayerControlState
   {
-    [global::ProtoBuf.ProtoEnum(Name=@"TRACKING_CONTROLLED_NEITHER", Value=0)]
+    [global::ProtoBuf.ProtoEnum(Name = @"TRACKING_CONTROLLED_NEITHER", Value = 0)]
     TRACKING_CONTROLLED_NEITHER = 0,
-    [global::ProtoBuf.ProtoEnum(Name=@"TRACKING_CONTROLLED_AUTO_SKILL", Value=1)]
+    [global::ProtoBuf.ProtoEnum(Name = @"TRACKING_CONTROLLED_AUTO_SKILL", Value = 1)]
     TRACKING_CONTROLLED_AUTO_SKILL = 1,
-    [global::ProtoBuf.ProtoEnum(Name=@"TRACKING_CONTROLLED_DOUBLE_SPEED", Value=2)]
+    [global::ProtoBuf.ProtoEnum(Name = @"TRACKING_CONTROLLED_DOUBLE_SPEED", Value = 2)]
     TRACKING_CONTROLLED_DOUBLE_SPEED = 2,
-    [global::ProtoBuf.ProtoEnum(Name=@"TRACKING_CONTROLLED_BOTH", Value=3)]
+    [global::ProtoBuf.ProtoEnum(Name = @"TRACKING_CONTROLLED_BOTH", Value = 3)]
     TRACKING_CONTROLLED_BOTH = 3
   }
   
