@@ -10,6 +10,7 @@ using ElroRia.Hellraiser.Energy.Models;
 using ElroRia.Hellraiser.FeedbackBox.Model;
 using ElroRia.Hellraiser.Net.Generated;
 using InitialData = ElroRia.Hellraiser.Net.Generated.Account.InitialData;
+using AllianceCommon = ElroRia.Hellraiser.Net.Generated.AllianceCommon;
 using ElroRia.Hellraiser.Net.VOs;
 using Assets.Sources.ElroRia.Hellraiser.PvP.Models;
 using ElroRia.Hellraiser.Quests.Models;

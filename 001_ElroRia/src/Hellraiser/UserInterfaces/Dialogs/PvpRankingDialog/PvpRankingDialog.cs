@@ -5,6 +5,7 @@ using ElroRia.Hellraiser.Callbacks;
 using ElroRia.Hellraiser.Common.DataProviders;
 using ElroRia.Hellraiser.Core.Controllers;
 using ElroRia.Hellraiser.Net.Generated;
+using AllianceCommon = ElroRia.Hellraiser.Net.Generated.AllianceCommon;
 using ElroRia.Hellraiser.Net.VOs;
 using ElroRia.Hellraiser.Preferences.Model;
 using ElroRia.Hellraiser.PvpRanking.Commands;
