@@ -702,8 +702,8 @@ namespace ElroRia.Hellraiser.Net.Generated.Shop.Payment {
 
 namespace ElroRia.Hellraiser.Net.Generated.Shop.PrimeDay {
     /// <summary>
-    /// Request without fields. It serializes to zero bytes. No matching response type is declared
-    /// in this namespace.
+    /// Request without fields. It serializes to zero bytes. Its Response is in
+    /// Shop/PrimeDay/Response.cs.
     /// </summary>
     [SerializableAttribute]
     [global::ProtoBuf.ProtoContractAttribute(Name=@"Request")]
