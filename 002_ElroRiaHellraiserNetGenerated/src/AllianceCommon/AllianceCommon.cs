@@ -83,6 +83,46 @@ namespace ElroRia.Hellraiser.Net.Generated.AllianceCommon
       get { return _crest; }
       set { _crest = value; }
     }
+    private int _activityScore = default(int);
+    [global::ProtoBuf.ProtoMember(11, IsRequired = false, Name=@"activityScore", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(int))]
+    public int activityScore
+    {
+      get { return _activityScore; }
+      set { _activityScore = value; }
+    }
+    private int _points = default(int);
+    [global::ProtoBuf.ProtoMember(12, IsRequired = false, Name=@"points", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(int))]
+    public int points
+    {
+      get { return _points; }
+      set { _points = value; }
+    }
+    private int _rank = default(int);
+    [global::ProtoBuf.ProtoMember(13, IsRequired = false, Name=@"rank", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(int))]
+    public int rank
+    {
+      get { return _rank; }
+      set { _rank = value; }
+    }
+    private int _previousSeasonPoints = default(int);
+    [global::ProtoBuf.ProtoMember(14, IsRequired = false, Name=@"previousSeasonPoints", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(int))]
+    public int previousSeasonPoints
+    {
+      get { return _previousSeasonPoints; }
+      set { _previousSeasonPoints = value; }
+    }
+    private int _previousSeasonRank = default(int);
+    [global::ProtoBuf.ProtoMember(15, IsRequired = false, Name=@"previousSeasonRank", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(int))]
+    public int previousSeasonRank
+    {
+      get { return _previousSeasonRank; }
+      set { _previousSeasonRank = value; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -105,6 +145,118 @@ namespace ElroRia.Hellraiser.Net.Generated.AllianceCommon
   [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"AllianceMember")]
   public class AllianceMember : global::ProtoBuf.IExtensible
   {
+    private global::ElroRia.Hellraiser.Net.Generated.UUID _playerId = null;
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"playerId", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue(null)]
+    public global::ElroRia.Hellraiser.Net.Generated.UUID playerId
+    {
+      get { return _playerId; }
+      set { _playerId = value; }
+    }
+    private string _name = "";
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"name", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue("")]
+    public string name
+    {
+      get { return _name; }
+      set { _name = value; }
+    }
+    private int _roleId = default(int);
+    [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"roleId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(int))]
+    public int roleId
+    {
+      get { return _roleId; }
+      set { _roleId = value; }
+    }
+    private bool _isOnline = default(bool);
+    [global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"isOnline", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue(default(bool))]
+    public bool isOnline
+    {
+      get { return _isOnline; }
+      set { _isOnline = value; }
+    }
+    private long _lastLoginTime = default(long);
+    [global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"lastLoginTime", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(long))]
+    public long lastLoginTime
+    {
+      get { return _lastLoginTime; }
+      set { _lastLoginTime = value; }
+    }
+    private int _infamyRankInAlliance = default(int);
+    [global::ProtoBuf.ProtoMember(6, IsRequired = false, Name=@"infamyRankInAlliance", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(int))]
+    public int infamyRankInAlliance
+    {
+      get { return _infamyRankInAlliance; }
+      set { _infamyRankInAlliance = value; }
+    }
+    private int _combinationPoints = default(int);
+    [global::ProtoBuf.ProtoMember(7, IsRequired = false, Name=@"combinationPoints", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(int))]
+    public int combinationPoints
+    {
+      get { return _combinationPoints; }
+      set { _combinationPoints = value; }
+    }
+    private int _evolutionPoints = default(int);
+    [global::ProtoBuf.ProtoMember(8, IsRequired = false, Name=@"evolutionPoints", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(int))]
+    public int evolutionPoints
+    {
+      get { return _evolutionPoints; }
+      set { _evolutionPoints = value; }
+    }
+    private int _fusionPoints = default(int);
+    [global::ProtoBuf.ProtoMember(9, IsRequired = false, Name=@"fusionPoints", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(int))]
+    public int fusionPoints
+    {
+      get { return _fusionPoints; }
+      set { _fusionPoints = value; }
+    }
+    private int _pvePoints = default(int);
+    [global::ProtoBuf.ProtoMember(10, IsRequired = false, Name=@"pvePoints", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(int))]
+    public int pvePoints
+    {
+      get { return _pvePoints; }
+      set { _pvePoints = value; }
+    }
+    private int _pvpPoints = default(int);
+    [global::ProtoBuf.ProtoMember(11, IsRequired = false, Name=@"pvpPoints", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(int))]
+    public int pvpPoints
+    {
+      get { return _pvpPoints; }
+      set { _pvpPoints = value; }
+    }
+    private int _relicLevelPoints = default(int);
+    [global::ProtoBuf.ProtoMember(12, IsRequired = false, Name=@"relicLevelPoints", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(int))]
+    public int relicLevelPoints
+    {
+      get { return _relicLevelPoints; }
+      set { _relicLevelPoints = value; }
+    }
+    private int _relicRankPoints = default(int);
+    [global::ProtoBuf.ProtoMember(13, IsRequired = false, Name=@"relicRankPoints", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(int))]
+    public int relicRankPoints
+    {
+      get { return _relicRankPoints; }
+      set { _relicRankPoints = value; }
+    }
+    private int _overpowerPoints = default(int);
+    [global::ProtoBuf.ProtoMember(14, IsRequired = false, Name=@"overpowerPoints", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(int))]
+    public int overpowerPoints
+    {
+      get { return _overpowerPoints; }
+      set { _overpowerPoints = value; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

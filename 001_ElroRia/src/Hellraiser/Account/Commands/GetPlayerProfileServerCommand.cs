@@ -5,6 +5,7 @@ using ElroRia.Hellraiser.Net.Generated.Account;
 using ElroRia.Hellraiser.Net.VOs;
 using UUID = ElroRia.Hellraiser.Net.VOs.UUID;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs;
+using AllianceInfoDialog = ElroRia.Hellraiser.UserInterfaces.Dialogs.AllianceInfoDialog;
 using ElroRia.RockyCore.AccountHandling.Models;
 using ElroRia.RockyCore.MessageHandling.Signals;
 using ElroRia.RockyCore.ProtobufNet.Commands;

@@ -1,6 +1,7 @@
 using ElroRia.Hellraiser.Account.VOs;
 using ElroRia.Hellraiser.Net.Generated;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs;
+using AllianceInfoDialog = ElroRia.Hellraiser.UserInterfaces.Dialogs.AllianceInfoDialog;
 
 namespace ElroRia.Hellraiser.Account.Models
 {
