@@ -393,6 +393,22 @@ namespace ElroRia.Hellraiser.Net.Generated.AllianceCommon
   [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"AllianceNotification")]
   public class AllianceNotification : global::ProtoBuf.IExtensible
   {
+    private string _text = "";
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"text", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue("")]
+    public string text
+    {
+      get { return _text; }
+      set { _text = value; }
+    }
+    private int _timestamp = default(int);
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"timestamp", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(int))]
+    public int timestamp
+    {
+      get { return _timestamp; }
+      set { _timestamp = value; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

@@ -1,4 +1,3 @@
-using ElroRia.CardGame;
 using ElroRia.Hellraiser.Callbacks;
 using ElroRia.Hellraiser.Net.Generated;
 using ElroRia.Hellraiser.Net.VOs;

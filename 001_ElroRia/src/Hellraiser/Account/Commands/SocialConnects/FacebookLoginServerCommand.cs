@@ -1,4 +1,3 @@
-using ElroRia.CardGame;
 using ElroRia.Hellraiser.Callbacks;
 using ElroRia.Hellraiser.Common.DataProviders;
 using ElroRia.Hellraiser.Net.Generated;

@@ -1,5 +1,4 @@
 using System.Collections;
-using ElroRia.CardGame;
 using ElroRia.Hellraiser.Callbacks;
 using ElroRia.Hellraiser.Common.DataProviders;
 using ElroRia.Hellraiser.Net.Generated;

@@ -1,4 +1,3 @@
-using ElroRia.CardGame;
 using ElroRia.Hellraiser.Account.Models;
 using ElroRia.Hellraiser.Common.DataProviders;
 using ElroRia.RockyCore.Preferences.Enums;
