@@ -6,6 +6,7 @@ using UnityEngine;
 using ElroRia.Hellraiser.Callbacks;
 using ElroRia.Hellraiser.Common.DataProviders;
 using ElroRia.Hellraiser.Core.Controllers;
+using ElroRia.Hellraiser.Net.Enums;
 using ElroRia.Hellraiser.UserInterfaces.Common.Enums.Generated;
 
 namespace ElroRia.RockyCore.MessageHandling.Models
@@ -79,11 +80,18 @@ namespace ElroRia.RockyCore.MessageHandling.Models
         public int ReconnectsInThisGameSession { get; set; }
         #endregion
 
+        /// <summary>
+        /// Sets the port of Servers.LOCAL_SERVER, for a server on this machine that cannot listen on
+        /// the privileged port 443.
+        /// </summary>
+        public const string LOCAL_SERVER_PORT_VARIABLE = "ELRORIA_LOCAL_SERVER_PORT";
+
         public void Set(ConnectionVO connectionVO)
         {
+            string localServerPort = Environment.GetEnvironmentVariable(LOCAL_SERVER_PORT_VARIABLE);
             ServerName = connectionVO.Name;
             Host = connectionVO.Host;
-            Port = connectionVO.Port;
+            Port = connectionVO == Servers.LOCAL_SERVER && !string.IsNullOrEmpty(localServerPort) ? int.Parse(localServerPort) : connectionVO.Port;
             Zone = connectionVO.Zone;
             Protocol = connectionVO.Protocol;
             // Reset to 3 on every Set. ConnectionAttempts and the shutdown fields keep their
