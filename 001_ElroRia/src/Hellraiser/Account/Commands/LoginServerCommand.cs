@@ -115,9 +115,10 @@ namespace ElroRia.Hellraiser.Account.Commands
                     InitializedAdvisor();
                     InitializedRating();
                     break;
-                // Only these two errors reach LoginFailCallback, with the code cast to int. For
-                // the default branch, listeners get neither the success nor the fail callback.
+                // These errors reach LoginFailCallback, with the code cast to int. For the default
+                // branch, listeners get neither the success nor the fail callback.
                 case ErrorCodes.PLAYER_NOT_FOUND:
+                case ErrorCodes.INVALID_PASSWORD:
                     AccountCallbacks.LoginFailCallback.Dispatch((int) Msg.error);
                     break;
                 case ErrorCodes.ALREADY_LOGGED_IN:
