@@ -6,15 +6,12 @@ using strange.extensions.mediation.impl;
 
 using ElroRia.Hellraiser.Actors.Common.Controllers;
 using ElroRia.Hellraiser.Actors.Common.VOs;
-using ElroRia.Hellraiser.Actors.Enums;
 using ElroRia.Hellraiser.Actors.EffectsHandling.Components;
 using ElroRia.Hellraiser.Actors.EffectsHandling.VOs;
 using ElroRia.Hellraiser.Common;
 using ElroRia.Hellraiser.Common.DataProviders;
-using ElroRia.Hellraiser.Gameplay.Combat.Effects;
 using ElroRia.Hellraiser.Helpers.Models;
 using ElroRia.Hellraiser.Helpers.Utils;
-using ElroRia.Hellraiser.HUD.Components.LocalizeHelper.Components;
 
 namespace ElroRia.Hellraiser.Actors.EffectsHandling {
 	[System.Serializable]

@@ -3,7 +3,6 @@ using ElroRia.Hellraiser.Combat.Services;
 using ElroRia.Hellraiser.Combat.Models;
 using ElroRia.Hellraiser.Combat.Config;
 using ElroRia.Hellraiser.Combat.VOs;
-using ElroRia.Hellraiser.AudioSystem;
 using ElroRia.Hellraiser.Callbacks;
 using ElroRia.Hellraiser.FileLoading.Models.AssetBundles;
 

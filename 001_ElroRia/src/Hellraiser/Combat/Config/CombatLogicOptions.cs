@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using BehaviorDesigner.Runtime;
 using ElroRia.Hellraiser.AdventureMode.Controllers;
 using ElroRia.Hellraiser.InfernalBot.VO;
-using ElroRia.Hellraiser.UserInterfaces.VO;
 
 namespace ElroRia.Hellraiser.Combat.Config
 {

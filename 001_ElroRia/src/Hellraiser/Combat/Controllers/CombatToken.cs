@@ -5,17 +5,11 @@ using System.Collections.Generic;
 using ElroRia.Hellraiser.Actors.Common.Controllers;
 using ElroRia.Hellraiser.Combat.Constants;
 using ElroRia.Hellraiser.Combat.VOs;
-using ElroRia.Hellraiser.Combat.Views;
 using strange.extensions.injector.api;
 using strange.extensions.signal.impl;
-using ElroRia.Hellraiser.Actors.Common.Models;
-using ElroRia.Hellraiser.ActorSystem.VOs;
 using ElroRia.Hellraiser.SkillSystem.Enums;
-using ElroRia.Hellraiser.SkillSystem.Processors;
-using ElroRia.Hellraiser.SkillSystem.VOs;
 using ElroRia.Hellraiser.Combat.Enums;
 using ElroRia.Hellraiser.Actors.Common.Enums;
-using ElroRia.Hellraiser.ActorSystem.Consts;
 
 namespace ElroRia.Hellraiser.Combat.Controllers
 {

@@ -7,7 +7,6 @@ using ElroRia.Hellraiser.Callbacks;
 using ElroRia.Hellraiser.Combat.Models;
 using ElroRia.Hellraiser.Combat.VOs;
 using ElroRia.Hellraiser.Helpers.Utils;
-using ElroRia.Hellraiser.Net.Events;
 using ElroRia.Hellraiser.Net.Generated.Combat.EndCombat;
 using ElroRia.Hellraiser.Net.Generated.CombatCommon;
 using ElroRia.Hellraiser.Net.VOs;

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using ElroRia.Hellraiser.Account.Models;
-using ElroRia.Hellraiser.Actors.AnimationHandling.Callbacks;
 using ElroRia.Hellraiser.Actors.AnimationHandling.Controllers;
 using ElroRia.Hellraiser.Actors.Common.Enums;
 using ElroRia.Hellraiser.Actors.EffectsHandling;
@@ -14,7 +13,6 @@ using ElroRia.Hellraiser.Combat.Services;
 using ElroRia.Hellraiser.Equipment;
 using ElroRia.Hellraiser.FileLoading.Models.AssetBundles;
 using ElroRia.Hellraiser.Helpers.Config;
-using ElroRia.Hellraiser.Helpers.Extensions;
 using ElroRia.Hellraiser.Helpers.Factories;
 using ElroRia.Hellraiser.Helpers.Models;
 using ElroRia.Hellraiser.SkillSystem;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using Core.Localization;
-using ElroRia.Hellraiser.Account.VOs;
 using UnityEngine;
 
 namespace ElroRia.Hellraiser.Actors.Common.Controllers

@@ -1,5 +1,4 @@
 using System;
-using ElroRia.Hellraiser.Account.VOs;
 using ElroRia.Hellraiser.Actors.Common.Controllers;
 using ElroRia.Hellraiser.BalancingData.Models;
 using ElroRia.Hellraiser.Callbacks;

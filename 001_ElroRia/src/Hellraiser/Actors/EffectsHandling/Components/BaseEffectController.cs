@@ -3,16 +3,11 @@ using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.Serialization;
 
-using ElroRia.Common;
 using strange.extensions.signal.impl;
 using ElroRia.Hellraiser.Common.DataProviders;
 using ElroRia.Hellraiser.Actors.Common.Controllers;
-using ElroRia.Hellraiser.Gameplay.Combat.Data;
 using ElroRia.Hellraiser.Helpers.Utils;
-using ElroRia.Hellraiser.Helpers.Controllers;
-using ElroRia.Hellraiser.Helpers.Extensions;
 using ElroRia.Hellraiser.Helpers.Models;
-using ElroRia.Hellraiser.HUD.Components.LocalizeHelper.Components;
 
 namespace ElroRia.Hellraiser.Actors.EffectsHandling.Components
 {

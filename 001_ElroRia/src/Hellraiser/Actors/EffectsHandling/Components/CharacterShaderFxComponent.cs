@@ -5,7 +5,6 @@ using UnityEngine.Events;
 
 using ElroRia.Hellraiser.Actors.AnimationHandling.Controllers;
 using ElroRia.Hellraiser.Actors.Common.Controllers;
-using ElroRia.Hellraiser.Actors.Common.Interfaces;
 using ElroRia.Hellraiser.Common.DataProviders;
 using ElroRia.Hellraiser.Helpers.Utils;
 using ElroRia.Hellraiser.Helpers.Models;

@@ -1,12 +1,8 @@
 using UnityEngine;
 using ElroRia.Hellraiser.Actors.AnimationHandling.Controllers;
 using ElroRia.Hellraiser.Actors.Common.Controllers;
-using ElroRia.Hellraiser.Actors.Enums;
-using ElroRia.Hellraiser.Models;
 using ElroRia.Hellraiser.Common.DataProviders;
-using ElroRia.Hellraiser.Gameplay.Combat.Effects;
 using ElroRia.Hellraiser.Helpers.Utils;
-using ElroRia.Hellraiser.HUD.Components.LocalizeHelper.Components;
 
 
 namespace ElroRia.Hellraiser.Actors.EffectsHandling.Components

@@ -1,6 +1,5 @@
 using ElroRia.Hellraiser.Balancing.Enums;
 using System;
-using ElroRia.Hellraiser.Core.Manager.Impl;
 using UnityEngine;
 
 namespace ElroRia.Hellraiser.Actors.EffectsHandling.Components

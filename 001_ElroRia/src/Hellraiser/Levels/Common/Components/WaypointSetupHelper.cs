@@ -1,5 +1,4 @@
 using UnityEngine;
-using ElroRia.Hellraiser.Actors.Common.Components;
 
 namespace ElroRia.Hellraiser.Levels.Common.Components
 {

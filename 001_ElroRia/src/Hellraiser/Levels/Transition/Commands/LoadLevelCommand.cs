@@ -3,20 +3,16 @@ using UnityEngine;
 using strange.extensions.command.impl;
 using strange.extensions.signal.impl;
 using ElroRia.Hellraiser.Callbacks;
-using ElroRia.Hellraiser.Camera.Controller;
 using ElroRia.Hellraiser.Combat.Controllers;
 using ElroRia.Hellraiser.Helpers.Models;
-using ElroRia.Hellraiser.Tracking.Models;
 using ElroRia.Hellraiser.Levels.Common.Models;
 using ElroRia.SimpleLogger;
-using ElroRia.Hellraiser.UserInterface.Components.UI.Popups;
 using ElroRia.RockyCore.UserInterface.Components;
 using ElroRia.Hellraiser.Levels.Common.Constants;
 using ElroRia.Hellraiser.Levels.Transition.Controller;
 using UnityEngine.SceneManagement;
 using ElroRia.Hellraiser.Common.DataProviders;
 using ElroRia.RockyCore.Preferences.Model;
-using ElroRia.Hellraiser.Common.Managers;
 using DG.Tweening;
 
 namespace ElroRia.Hellraiser.Levels.Transition.Commands
