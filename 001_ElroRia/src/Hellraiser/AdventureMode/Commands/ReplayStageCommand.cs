@@ -1,7 +1,6 @@
 using ElroRia.Hellraiser.AdventureMode.Models;
 using ElroRia.Hellraiser.AdventureMode.Net.Commands;
 using ElroRia.Hellraiser.AdventureMode.VOs;
-using ElroRia.Hellraiser.Common.Attributes;
 using ElroRia.Hellraiser.Home.Commands;
 using ElroRia.Hellraiser.Levels.Common.Models;
 using ElroRia.Hellraiser.Localization.Helpers;

@@ -2,7 +2,6 @@ using System.Collections;
 using UnityEngine;
 using ElroRia.Hellraiser.AdventureMode.Controllers;
 using ElroRia.Hellraiser.AdventureMode.Models;
-using ElroRia.Hellraiser.Common.Attributes;
 using ElroRia.Hellraiser.Helpers.Utils;
 using ElroRia.Hellraiser.Home.Controllers;
 using ElroRia.Hellraiser.Quests.Helpers;

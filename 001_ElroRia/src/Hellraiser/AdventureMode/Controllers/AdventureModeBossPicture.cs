@@ -1,4 +1,3 @@
-using ElroRia.Hellraiser.Common.Attributes;
 using ElroRia.Hellraiser.Common.DataProviders;
 using UnityEngine;
 using DG.Tweening;

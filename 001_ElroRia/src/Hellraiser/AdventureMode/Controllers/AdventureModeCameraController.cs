@@ -12,9 +12,9 @@ namespace ElroRia.Hellraiser.AdventureMode.Controllers
         private const Ease _tweenEase = Ease.OutCubic;
 
         [SerializeField]
-        private Camera _camera;
+        private UnityEngine.Camera _camera;
         
-        public Camera Camera
+        public UnityEngine.Camera Camera
         {
             get { return _camera; }
         }

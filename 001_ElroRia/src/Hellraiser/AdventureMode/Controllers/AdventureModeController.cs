@@ -1,6 +1,5 @@
 using HedgehogTeam.EasyTouch;
 using ElroRia.Hellraiser.AdventureMode.Models;
-using ElroRia.Hellraiser.Common.Attributes;
 using ElroRia.Hellraiser.UserInterfaces.Common.Enums.Generated;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs.AdventureModeDialog;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs.StageListDialog;

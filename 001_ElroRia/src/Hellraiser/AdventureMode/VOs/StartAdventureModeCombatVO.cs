@@ -1,7 +1,5 @@
 using ElroRia.Hellraiser.Account.VOs;
 using ElroRia.Hellraiser.Combat.Controllers;
-using ElroRia.Hellraiser.CombatSetups.Controllers.Generated;
-using ElroRia.Hellraiser.EconomicResources.Models;
 
 namespace ElroRia.Hellraiser.AdventureMode.VOs
 {

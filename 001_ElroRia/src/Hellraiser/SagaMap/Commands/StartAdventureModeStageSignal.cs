@@ -1,5 +1,4 @@
 using ElroRia.Hellraiser.AdventureMode.VOs;
-using ElroRia.Hellraiser.Common.Attributes;
 using strange.extensions.command.impl;
 using strange.extensions.signal.impl;
 using ElroRia.Hellraiser.Account.VOs;

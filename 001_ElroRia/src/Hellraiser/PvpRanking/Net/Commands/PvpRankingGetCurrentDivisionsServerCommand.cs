@@ -1,6 +1,5 @@
 using ElroRia.Hellraiser.BalancingData.Models;
 using ElroRia.Hellraiser.Callbacks;
-using ElroRia.Hellraiser.Helpers.Logging;
 using ElroRia.Hellraiser.Net.Generated;
 using ElroRia.Hellraiser.Net.Generated.PvpCommon;
 using ElroRia.Hellraiser.Net.Generated.Pvp.GetCurrentDivisions;

@@ -1,11 +1,9 @@
 using ElroRia.Hellraiser.Callbacks;
-using ElroRia.Hellraiser.Helpers.Logging;
 using ElroRia.Hellraiser.Helpers.Utils;
 using ElroRia.Hellraiser.Net.Generated;
 using ElroRia.Hellraiser.Net.Generated.Pvp;
 using ElroRia.Hellraiser.Net.Generated.Pvp.GetCurrentPvPStatus;
 using ElroRia.Hellraiser.Net.VOs;
-using ElroRia.Hellraiser.Resources.Models;
 using ElroRia.RockyCore.AccountHandling.Models;
 using ElroRia.RockyCore.ProtobufNet.Commands;
 using ElroRia.RockyCore.ProtobufNet.VOs;
