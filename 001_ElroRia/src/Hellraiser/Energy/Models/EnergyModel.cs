@@ -7,7 +7,6 @@ using ElroRia.Hellraiser.Energy.VOs;
 using ElroRia.Hellraiser.Callbacks;
 using ElroRia.Hellraiser.UserInterfaces.Common.Enums;
 using ElroRia.Hellraiser.Core.Controllers;
-using ElroRia.Hellraiser.Helpers.Tracking;
 using ElroRia.SimpleLogger;
 
 namespace ElroRia.Hellraiser.Energy.Models

@@ -1,4 +1,3 @@
-using ElroRia.Hellraiser.Common.Core.Controllers;
 using ElroRia.Hellraiser.Home.Controllers;
 using ElroRia.RockyCore.UserInterfaces.VOs;
 

@@ -5,7 +5,6 @@ using ElroRia.Hellraiser.Callbacks;
 using ElroRia.Hellraiser.Net.Generated;
 using ElroRia.Hellraiser.Net.Generated.Account.GetPlayersFormation;
 using ElroRia.Hellraiser.Net.Generated.CombatCommon;
-using ElroRia.Hellraiser.Net.Model;
 using ElroRia.Hellraiser.Net.VOs;
 using ElroRia.RockyCore.ProtobufNet.Commands;
 using ElroRia.RockyCore.ProtobufNet.VOs;
