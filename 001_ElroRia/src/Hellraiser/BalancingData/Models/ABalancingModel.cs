@@ -2,6 +2,8 @@ using ElroRia.Hellraiser.BalancingData.Models.Generated;
 
 namespace ElroRia.Hellraiser.BalancingData.Models
 {
+    using BalancingData = global::ElroRia.Hellraiser.BalancingData.Models.Generated.BalancingData;
+
     public abstract class ABalancingModel : IBalancingModel<BalancingData>
     {
         protected BalancingData data;

@@ -1,5 +1,4 @@
 using strange.extensions.command.impl;
-using ElroRia.Hellraiser.Levels.Character_Management.Commands;
 using ElroRia.SimpleLogger;
 using ElroRia.Hellraiser.CharacterManagement.VOs;
 using ElroRia.Hellraiser.Net;

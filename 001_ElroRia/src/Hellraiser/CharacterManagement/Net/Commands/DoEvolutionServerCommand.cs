@@ -8,7 +8,6 @@ using ElroRia.Hellraiser.Net.VOs;
 using ElroRia.Hellraiser.Net.Generated;
 using ElroRia.RockyCore.ProtobufNet.VOs;
 using ElroRia.Hellraiser.BalancingData.Models;
-using ElroRia.Hellraiser.BalancingData.Constants;
 using ElroRia.Hellraiser.Actors.Common.Controllers;
 using ElroRia.Hellraiser.Account.VOs;
 

@@ -1,6 +1,5 @@
 using ElroRia.RockyCore.MessageHandling.Signals;
 using ElroRia.Hellraiser.Net.Generated;
-using ElroRia.Hellraiser.BalancingData.Constants;
 using ElroRia.Hellraiser.Actors.Common.Controllers;
 
 namespace ElroRia.Hellraiser.CharacterManagement.Net.Commands
