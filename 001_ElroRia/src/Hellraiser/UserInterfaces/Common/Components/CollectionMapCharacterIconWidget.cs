@@ -6,7 +6,6 @@ using ElroRia.Hellraiser.Common.Factories;
 using ElroRia.Hellraiser.Quests.Models;
 using ElroRia.Hellraiser.Sound.Components;
 using ElroRia.Hellraiser.UserInterfaces.Common.Helper;
-using ElroRia.Hellraiser.UserInterfaces.Dialogs.CollectionDialogs;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;

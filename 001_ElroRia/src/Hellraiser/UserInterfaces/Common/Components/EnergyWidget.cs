@@ -1,5 +1,4 @@
 using System.Collections;
-using ElroRia.Hellraiser.Account.VOs;
 using ElroRia.Hellraiser.Callbacks;
 using ElroRia.Hellraiser.Energy.Models;
 using ElroRia.Hellraiser.Energy.VOs;

@@ -8,7 +8,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using Core;
 using Core.Localization;
-using ElroRia.Mvcs.Service;
 
 namespace ElroRia.Hellraiser.UserInterfaces.Common.Components
 {

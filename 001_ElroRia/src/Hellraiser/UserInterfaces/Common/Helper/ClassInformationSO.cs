@@ -7,8 +7,6 @@ namespace ElroRia.Hellraiser.UserInterfaces.Common.Helper
     using UnityEngine;
     using UnityEngine.Serialization;
     
-    using ElroRia.Hellraiser.Account.Constants;
-    using ElroRia.Hellraiser.Account.Providers;
     using ElroRia.Hellraiser.Account.VOs;
     using ElroRia.Hellraiser.Balancing.Enums;
     using ElroRia.Hellraiser.Common.DataProviders;

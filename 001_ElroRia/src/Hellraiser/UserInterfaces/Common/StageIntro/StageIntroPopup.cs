@@ -1,24 +1,15 @@
 namespace ElroRia.Hellraiser.UserInterfaces.Common.StageIntro
 {
     using RockyCore.UserInterfaces.Views;
-    using RockyCore.UserInterfaces.Controllers;
     using RockyCore.UserInterfaces.VOs;
-    using UserInterface.Constants;
     using UnityEngine;
     using TMPro;
-    using Core.ViewController.implementation;
     using Hellraiser.Localization.Helpers;
-    using Quabeto.Common.VOs;
     using Localization;
-    using UserInterface.Controllers;
     using global::Core.Localization;
-    using Account.VOs;
     using Account;
-    using DataProvider.Serializables;
     using Combat.Models;
     using Combat.Enums;
-    using RockyCore.StateMachines;
-    using Hellraiser.Combat.Animations.Intro;
     using AdventureMode.VOs;
 
     public class StageIntroPopup : AViewController<StageIntroPopupVO>

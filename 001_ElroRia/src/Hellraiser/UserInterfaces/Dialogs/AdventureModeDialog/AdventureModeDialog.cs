@@ -3,7 +3,6 @@ using ElroRia.Hellraiser.Localization.Helpers;
 using ElroRia.Hellraiser.SagaMap.Commands;
 using ElroRia.Hellraiser.UserInterfaces.Common;
 using ElroRia.Hellraiser.UserInterfaces.Common.Enums.Generated;
-using ElroRia.Hellraiser.UserInterfaces.Common.Widgets;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs.StageListDialog;
 using ElroRia.RockyCore.ProtobufNet.Commands;
 using ElroRia.RockyCore.Preferences.Enums;

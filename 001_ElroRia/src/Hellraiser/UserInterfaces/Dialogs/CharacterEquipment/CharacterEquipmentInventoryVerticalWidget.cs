@@ -6,9 +6,7 @@ using ElroRia.Hellraiser.Equipment.Commands;
 using ElroRia.Hellraiser.Equipment.VOs;
 using ElroRia.Hellraiser.Net.Generated;
 using ElroRia.Hellraiser.UserInterfaces.Common.Components;
-using ElroRia.Hellraiser.UserInterfaces.Common.Controls;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs.CharacterManagementDialog;
-using ElroRia.Utilities.Components;
 using ElroRia.Hellraiser.Common.DataProviders;
 using ElroRia.Hellraiser.Equipment;
 using ElroRia.Hellraiser.UserInterfaces.Common.Enums;
@@ -16,18 +14,14 @@ using ElroRia.Hellraiser.UserInterfaces.Common.Enums.Generated;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs.ErrorDialog;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs.RewardDialog;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs.ShopDialog;
-using ElroRia.Hellraiser.UserInterfaces.Domain.Views.MainView;
 using ElroRia.Hellraiser.UserInterfaces.Widgets.CharacterRelatedWidgets;
 using ElroRia.RockyCore.UserInterface.Components;
 using ElroRia.RockyCore.UserInterfaces.VOs;
 using ElroRia.UserInterface.Widgets;
 using UnityEngine;
 using ElroRia.Hellraiser.Account.VOs;
-using ElroRia.Hellraiser.Resources.Pooling.View;
-using ElroRia.Hellraiser.Utils;
 using ElroRia.Hellraiser.Callbacks;
 using ElroRia.Hellraiser.Common.Factories;
-using ElroRia.Hellraiser.UserInterfaces.Common.Signals;
 using Sources.ElroRia.Hellraiser.UserInterfaces.Dialogs.CharacterEquipment;
 
 namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.CharacterEquipment

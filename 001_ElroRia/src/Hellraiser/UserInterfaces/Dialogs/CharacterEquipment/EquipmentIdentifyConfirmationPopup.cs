@@ -9,7 +9,6 @@ using ElroRia.Hellraiser.UserInterfaces.Common;
 using ElroRia.Hellraiser.UserInterfaces.Common.Components;
 using ElroRia.RockyCore.UserInterfaces.VOs;
 using ElroRia.UserInterface.Widgets;
-using ElroRia.UserInterface.Widgets.Tips;
 using Sources.ElroRia.Hellraiser.UserInterfaces.Dialogs.CharacterEquipment;
 using System;
 using TMPro;

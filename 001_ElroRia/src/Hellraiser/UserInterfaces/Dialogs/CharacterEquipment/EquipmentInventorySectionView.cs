@@ -15,7 +15,6 @@ using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
 using ErrorType = global::ElroRia.Hellraiser.Equipment.ErrorType;
-using Sources.ElroRia.Hellraiser.UserInterfaces.Dialogs.CharacterEquipment.StatUpgrade;
 
 namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.CharacterEquipment
 {

@@ -1,9 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
-using ElroRia.Hellraiser.UserInterfaces.WidgetControllers;
 using ElroRia.Hellraiser.UserInterfaces.Common.Components;
-using ElroRia.Hellraiser.Items.Common.Enums;
-using ElroRia.Hellraiser.Actors.Heros.Enums;
 
 namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.CharacterEquipment
 {

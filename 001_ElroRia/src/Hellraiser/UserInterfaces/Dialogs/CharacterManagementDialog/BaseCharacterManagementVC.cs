@@ -1,5 +1,4 @@
 using Assets.ThirdParty.Gui;
-using ElroRia.Common.Logging;
 using ElroRia.Hellraiser.Account.Models;
 using ElroRia.Hellraiser.Actors.Common.Controllers;
 using ElroRia.Hellraiser.Callbacks;
@@ -7,7 +6,6 @@ using ElroRia.Hellraiser.Common.Factories;
 using ElroRia.Hellraiser.Helpers.Factories;
 using ElroRia.Hellraiser.Helpers.Utils;
 using ElroRia.Hellraiser.UserInterfaces.Common.Components;
-using ElroRia.Hellraiser.UserInterfaces.ScrollViews;
 using ElroRia.RockyCore.UserInterfaces.Views;
 using ElroRia.UserInterface.Widgets;
 using System;

@@ -1,4 +1,3 @@
-using ElroRia.Common.Logging;
 using ElroRia.Hellraiser.Account.Models;
 using ElroRia.Hellraiser.Actors.Common.Controllers;
 using ElroRia.Hellraiser.Actors.Common.Factories;
@@ -19,7 +18,6 @@ using ElroRia.Hellraiser.UserInterfaces.Dialogs.Utils;
 using ElroRia.Hellraiser.UserInterfaces.Widgets.CharacterManagementScreens;
 using ElroRia.RockyCore.ProtobufNet.Commands;
 using ElroRia.RockyCore.UserInterfaces.Views;
-using ElroRia.UserInterface.Views;
 using System;
 using System.Collections.Generic;
 using TMPro;

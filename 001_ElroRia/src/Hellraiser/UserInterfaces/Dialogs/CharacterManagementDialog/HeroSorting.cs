@@ -1,4 +1,3 @@
-using ElroRia.Hellraiser.Actors.Heros.Models;
 
 namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.CharacterManagementDialog
 {

@@ -7,8 +7,6 @@ using ElroRia.Hellraiser.Helpers.Utils;
 using ElroRia.Hellraiser.UserInterfaces.Common.Components;
 using ElroRia.Hellraiser.UserInterfaces.Common.Enums.Generated;
 using ElroRia.Hellraiser.UserInterfaces.Common.Helper;
-using ElroRia.Hellraiser.UserInterfaces.Common.View;
-using ElroRia.Hellraiser.UserInterfaces.Common.Widgets;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs.PopupDialog;
 using ElroRia.Hellraiser.Callbacks;
 using ElroRia.RockyCore.UserInterface.Components;

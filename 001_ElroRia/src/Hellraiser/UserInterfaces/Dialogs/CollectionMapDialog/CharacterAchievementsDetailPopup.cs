@@ -5,9 +5,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.CollectionMapDialog
     using Balancing.Enums;
     using BalancingData.Models;
     using Callbacks;
-    using CollectionMap.Commands;
     using CollectionMap.Models;
-    using CollectionMap.VOs;
     using Common;
     using Common.Components.TabbedContent;
     using Common.Enums.Generated;
@@ -17,7 +15,6 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.CollectionMapDialog
     using FileLoading.Models.AssetBundles;
     using Helpers.Utils;
     using Net.Generated;
-    using ProtobufNet.Commands;
     using RockyCore.ProtobufNet.Commands;
     using RockyCore.UserInterfaces.VOs;
     using RockyCore.UserInterfaces.Views;

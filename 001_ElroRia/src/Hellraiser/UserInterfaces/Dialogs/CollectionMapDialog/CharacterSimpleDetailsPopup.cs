@@ -8,7 +8,6 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.CollectionMapDialog
     using ElroRia.Hellraiser.UserInterfaces.Dialogs.Utils;
     using ElroRia.Hellraiser.UserInterfaces.Widgets.CharacterRelatedWidgets;
     using ElroRia.RockyCore.UserInterfaces.Views;
-    using ElroRia.RockyInjectors.Injectors.Common;
     using System.Collections.Generic;
 
     /// <summary>

@@ -1,9 +1,7 @@
 using System;
 using ElroRia.Hellraiser.Account.VOs;
 using ElroRia.Hellraiser.Actors.Common.Controllers;
-using ElroRia.Hellraiser.UserInterfaces.Common.Components.Generated;
 using ElroRia.RockyCore.UserInterfaces.VOs;
-using ElroRia.Hellraiser.Crafting.Enums;
 
 namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.CombinationDialog
 {

@@ -7,7 +7,6 @@ using UnityEngine;
 using ElroRia.UserInterface.Widgets;
 using UnityEngine.UI;
 using TMPro;
-using ElroRia.Hellraiser.CharacterManagement.VOs;
 using ElroRia.Hellraiser.UserInterfaces.Popups.CharacterPopups;
 using ElroRia.Hellraiser.UserInterfaces.Common.Enums.Generated;
 using System.Collections.Generic;
@@ -25,10 +24,6 @@ using ElroRia.Hellraiser.Common.DataProviders;
 using ElroRia.Hellraiser.UserInterfaces.Widgets.CharacterRelatedWidgets;
 using ElroRia.Hellraiser.Balancing.VOs;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs.FusionDialogs;
-using ElroRia.Hellraiser.Balancing.Models;
-using ElroRia.Hellraiser.Campaign;
-using ElroRia.Hellraiser.UserInterfaces.Sequitur.Dialogs;
-using ElroRia.Hellraiser.UserInterfaces.Dialogs.DisplayDialogs.CharacterPromotion;
 
 namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.CombinationDialog
 {

@@ -1,6 +1,5 @@
 using ElroRia.Hellraiser.Account.VOs;
 using ElroRia.Hellraiser.Actors.Common.Controllers;
-using ElroRia.Hellraiser.UserInterfaces.Common.Components.Generated;
 using ElroRia.RockyCore.UserInterfaces.VOs;
 using System;
 using System.Collections.Generic;

@@ -1,7 +1,6 @@
 using Core.Localization;
 using ElroRia.Hellraiser.Account.Models;
 using ElroRia.Hellraiser.Account.VOs;
-using ElroRia.Hellraiser.Account.VOs.Requests.Pre;
 using ElroRia.Hellraiser.Callbacks;
 using ElroRia.Hellraiser.Energy.Models;
 using ElroRia.Hellraiser.Shop.VOs;
@@ -19,14 +18,11 @@ using Object = UnityEngine.Object;
 using Hashtable = System.Collections.Hashtable;
 using ElroRia.RockyCore.UserInterfaces.Views;
 using ElroRia.Hellraiser.Energy.VOs;
-using ElroRia.Hellraiser.Shop.Config;
-using ElroRia.Hellraiser.UserInterfaces.Common.Settings;
 using ElroRia.Hellraiser.UserInterfaces.Common.Helper;
 using System;
 using TMPro;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs.LeaderboardDialog;
 using ElroRia.RockyCore.UserInterfaces.VOs;
-using ElroRia.Hellraiser.BattleSimulation.Components;
 
 namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.CurrencyConversionConfirmation
 {

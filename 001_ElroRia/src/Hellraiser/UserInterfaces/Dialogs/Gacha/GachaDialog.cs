@@ -8,7 +8,6 @@ using ElroRia.Hellraiser.Callbacks;
 using ElroRia.Hellraiser.Common.Factories;
 using ElroRia.Hellraiser.Gacha.Commands;
 using ElroRia.Hellraiser.Gacha.Models;
-using ElroRia.Hellraiser.Helpers.Extensions;
 using ElroRia.Hellraiser.Quests.Models;
 using ElroRia.Hellraiser.Shop.Components;
 using ElroRia.Hellraiser.Tracking;

@@ -5,7 +5,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using DG.Tweening;
 using ElroRia.Hellraiser.Common.DataProviders;
-using ElroRia.Hellraiser.Common.VOs;
 using ElroRia.Hellraiser.Net.Generated.AllianceCommon;
 using ElroRia.Hellraiser.Net.VOs;
 using ElroRia.UserInterface.Widgets;

@@ -6,7 +6,6 @@ using ElroRia.Hellraiser.Advisor;
 using ElroRia.Hellraiser.Advisor.Enums;
 using ElroRia.Hellraiser.Callbacks;
 using ElroRia.Hellraiser.Common.DataProviders;
-using ElroRia.Hellraiser.Configuration.Models.AllianceWar;
 using ElroRia.Hellraiser.Net.Generated.AllianceCommon;
 using ElroRia.Hellraiser.Net.VOs;
 using UUID = ElroRia.Hellraiser.Net.VOs.UUID;

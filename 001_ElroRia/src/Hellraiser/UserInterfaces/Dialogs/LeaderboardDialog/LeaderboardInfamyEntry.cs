@@ -4,8 +4,6 @@ using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
 using ElroRia.UserInterface.Widgets;
-using ElroRia.Hellraiser.Common.Attributes;
-using ElroRia.Hellraiser.UserInterfaces.Common.Attributes;
 using ElroRia.Hellraiser.Net.VOs;
 using UUID = ElroRia.Hellraiser.Net.VOs.UUID;
 

@@ -1,9 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
-using ElroRia.Hellraiser.Common.Attributes;
 using ElroRia.Hellraiser.Net.Generated.LeaderBoardCommon;
 using ElroRia.Hellraiser.Net.VOs;
-using ElroRia.Hellraiser.UserInterfaces.Common.Attributes;
 using ElroRia.UserInterface.Widgets;
 using UnityEngine;
 using UnityEngine.UI;

@@ -7,8 +7,6 @@ using ElroRia.Hellraiser.Leaderboard.Commands;
 using ElroRia.Hellraiser.Net.Generated.LeaderBoardCommon;
 using ElroRia.Hellraiser.Net.VOs;
 using ElroRia.Hellraiser.UserInterfaces.Common.Components.TabbedContent;
-using ElroRia.Hellraiser.UserInterfaces.Dialogs.Leaderboard;
-using ElroRia.Hellraiser.UserInterfaces.Dialogs.UserProfile;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;

@@ -2,7 +2,6 @@ using ElroRia.Hellraiser.Account.Commands;
 using ElroRia.Hellraiser.Callbacks;
 using ElroRia.Hellraiser.Common.DataProviders;
 using ElroRia.Hellraiser.FeedbackBox.Model;
-using ElroRia.Hellraiser.Langs;
 using ElroRia.Hellraiser.Localization.Models;
 using ElroRia.Hellraiser.Net.Commands;
 using ElroRia.Hellraiser.Net.Generated;
@@ -12,7 +11,6 @@ using ElroRia.Hellraiser.UserInterfaces.Common.Components;
 using ElroRia.Hellraiser.UserInterfaces.Common.Components.TabbedContent;
 using ElroRia.Hellraiser.UserInterfaces.Common.Enums.Generated;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs.ErrorDialog;
-using ElroRia.Hellraiser.UserInterfaces.Widgets.Session;
 using ElroRia.Hellraiser.UserInterfaces.Widgets.Settings;
 using ElroRia.Hellraiser.Versions.Models;
 using ElroRia.RockyCore.AccountHandling.Commands;
@@ -25,9 +23,7 @@ using ElroRia.RockyCore.ProtobufNet.Commands;
 using ElroRia.SimpleLogger;
 using ElroRia.UserInterface.Widgets;
 using ElroRia.Hellraiser.Account.Commands.SocialConnects;
-using ElroRia.Hellraiser.Account.VOs;
 using ElroRia.RockyCore.UserInterfaces.VOs;
-using ElroRia.UserInterface.UserInterfaces;
 
 namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.OptionsDialog
 {

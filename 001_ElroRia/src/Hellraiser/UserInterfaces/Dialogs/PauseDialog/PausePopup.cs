@@ -14,7 +14,6 @@ using ElroRia.RockyCore.Preferences.PlatformHandlers;
 using ElroRia.RockyCore.UserInterfaces.Views;
 using ElroRia.RockyCore.UserInterfaces.VOs;
 using ElroRia.SimpleLogger;
-using ElroRia.UserInterface.UserInterfaces;
 using ElroRia.UserInterface.Widgets;
 
 namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.PauseDialog

@@ -7,7 +7,6 @@ using ElroRia.Hellraiser.BalancingData.Models;
 using ElroRia.Hellraiser.Common.DataProviders;
 using ElroRia.Hellraiser.Common.Factories;
 using ElroRia.Hellraiser.Gacha.Models;
-using ElroRia.Hellraiser.Helpers.Extensions;
 using ElroRia.Hellraiser.RewardSystem.VOs;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs.RewardDialog;
 using ElroRia.RockyCore.AccountHandling.Models;

@@ -1,5 +1,4 @@
 using ElroRia.Hellraiser.RewardSystem.VOs;
-using ElroRia.Hellraiser.UserInterfaces.Common.Components.ErrorMessageDialogs;
 using ElroRia.RockyCore.UserInterfaces.VOs;
 
 namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.PlayerLevelUpPopup

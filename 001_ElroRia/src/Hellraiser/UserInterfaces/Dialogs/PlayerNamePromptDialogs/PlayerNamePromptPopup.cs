@@ -1,6 +1,5 @@
 using ElroRia.Hellraiser.Account.Commands;
 using ElroRia.Hellraiser.Callbacks;
-using ElroRia.Hellraiser.Helpers.Extensions;
 using ElroRia.Hellraiser.Net.Generated;
 using ElroRia.Hellraiser.UserInterfaces.Common;
 using ElroRia.Hellraiser.UserInterfaces.Common.Components;

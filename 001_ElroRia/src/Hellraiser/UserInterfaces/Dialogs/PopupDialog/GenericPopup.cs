@@ -2,7 +2,6 @@ using ElroRia.UserInterface.Widgets;
 using UnityEngine;
 using ElroRia.RockyCore.UserInterfaces.Views;
 using Core.Localization;
-using ElroRia.Hellraiser.Helpers.Extensions;
 using ElroRia.Hellraiser.UserInterfaces.Common;
 using TMPro;
 

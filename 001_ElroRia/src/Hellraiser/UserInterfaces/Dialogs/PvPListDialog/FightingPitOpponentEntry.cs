@@ -5,7 +5,6 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.PvPListDialog
 
     using ElroRia.Hellraiser.Account.Models;
     using ElroRia.Hellraiser.Actors.Common.Controllers;
-    using ElroRia.Hellraiser.Common.VOs;
     using ElroRia.Hellraiser.Net.VOs;
     using ElroRia.Hellraiser.PvpRanking.Models;
     using ElroRia.Hellraiser.UserInterfaces.Dialogs.PvPListDialog.Components;

@@ -1,14 +1,11 @@
 namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.PvPListDialog
 {
-    using ElroRia.Hellraiser.UserInterfaces.Common.Components.ProgressBar;
     using ElroRia.Hellraiser.UserInterfaces.Dialogs.StageListDialog;
     using ElroRia.RockyCore.UserInterfaces.VOs;
     using ElroRia.RockyCore.UserInterfaces.Views;
     using strange.extensions.mediation.impl;
     using UnityEngine;
     using UnityEngine.UI;
-    using Hellraiser.Configuration.GameDataConfigurator;
-    using ElroRia.Hellraiser.Configuration.Models;
     using TMPro;
 
     /// <summary>

@@ -4,7 +4,6 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.PvpRankingDialog
     using ElroRia.Hellraiser.Net.Generated;
     using ElroRia.Hellraiser.Net.Generated.PvpCommon;
     using ElroRia.Hellraiser.UserInterfaces.Dialogs.ErrorDialog;
-    using ElroRia.Hellraiser.Factories.GameFactory;
     using ElroRia.Hellraiser.UserInterfaces.Common.Enums.Generated;
     using ElroRia.RockyCore.UserInterface.Components;
     using ElroRia.RockyCore.UserInterfaces.VOs;

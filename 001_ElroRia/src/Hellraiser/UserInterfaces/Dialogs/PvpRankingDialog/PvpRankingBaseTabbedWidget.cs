@@ -4,7 +4,6 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.PvpRankingDialog
     using System.Collections.Generic;
     using UnityEngine;
     using ElroRia.Hellraiser.Callbacks;
-    using ElroRia.Hellraiser.Factories.GameFactory;
     using ElroRia.Hellraiser.Net.Generated.PvpCommon;
     using ElroRia.Hellraiser.Net.VOs;
     using ElroRia.Hellraiser.UserInterfaces.Common.Components.TabbedContent;

@@ -1,5 +1,4 @@
 using Assets.Sources.ElroRia.Hellraiser.PvpRanking.Enums;
-using ElroRia.Hellraiser.AccountHandling.Models;
 using ElroRia.Hellraiser.BalancingData.Models;
 using ElroRia.Hellraiser.Callbacks;
 using ElroRia.Hellraiser.Common.DataProviders;
@@ -7,7 +6,6 @@ using ElroRia.Hellraiser.Core.Controllers;
 using ElroRia.Hellraiser.Net.Generated;
 using AllianceCommon = ElroRia.Hellraiser.Net.Generated.AllianceCommon;
 using ElroRia.Hellraiser.Net.VOs;
-using ElroRia.Hellraiser.Preferences.Model;
 using ElroRia.Hellraiser.PvpRanking.Commands;
 using ElroRia.Hellraiser.UserInterfaces.Common.Components.TabbedContent;
 using ElroRia.Hellraiser.UserInterfaces.Common.Enums.Generated;

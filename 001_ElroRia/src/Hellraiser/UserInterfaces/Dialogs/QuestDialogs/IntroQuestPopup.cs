@@ -1,6 +1,5 @@
 using ElroRia.Hellraiser.AdventureMode.Commands;
 using ElroRia.UserInterface.Widgets;
-using ElroRia.Helpers;
 using ElroRia.Hellraiser.Quests.Models;
 using ElroRia.Hellraiser.Quests.Helpers;
 using UnityEngine;

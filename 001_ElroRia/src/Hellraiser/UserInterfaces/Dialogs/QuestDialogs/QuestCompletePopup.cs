@@ -3,8 +3,6 @@ using ElroRia.Hellraiser.BalancingData.Models;
 using ElroRia.Hellraiser.Quests.Helpers;
 using ElroRia.Hellraiser.Quests.Models;
 using ElroRia.Hellraiser.UserInterfaces.Common.Components;
-using ElroRia.Hellraiser.UserInterfaces.Dialogs.EquipmentDialog;
-using ElroRia.Hellraiser.UserInterfaces.Dialogs.MentorContentUnlock;
 using ElroRia.RockyCore.UserInterfaces.Views;
 using ElroRia.SimpleLogger;
 using ElroRia.UserInterface.Widgets;

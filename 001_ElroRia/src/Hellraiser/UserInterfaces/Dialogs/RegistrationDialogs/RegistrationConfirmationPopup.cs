@@ -1,8 +1,6 @@
 namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.RegistrationDialogs
 {
-    using ElroRia.Hellraiser.BalancingData.Signals;
     using ElroRia.Hellraiser.UserInterfaces.Common.Components;
-    using ElroRia.Hellraiser.UserInterfaces.Common.Models;
     using ElroRia.Hellraiser.UserInterfaces.Dialogs.ErrorDialog;
     using ElroRia.RockyCore.AccountHandling.Models;
     using ElroRia.RockyCore.ProtobufNet.Commands;

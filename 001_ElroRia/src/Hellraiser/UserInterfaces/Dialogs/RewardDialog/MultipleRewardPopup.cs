@@ -7,10 +7,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.RewardDialog
     using ElroRia.Hellraiser.BalancingData.Models;
     using ElroRia.Hellraiser.Common.DataProviders;
     using ElroRia.Hellraiser.Common.Factories;
-    using ElroRia.Hellraiser.Common.Vos;
-    using ElroRia.Hellraiser.Common.VOs.Scheduler;
     using ElroRia.Hellraiser.Gacha.Models;
-    using ElroRia.Hellraiser.Helpers.Extensions;
     using ElroRia.Hellraiser.RewardSystem.VOs;
     using ElroRia.Hellraiser.UserInterfaces.Common;
     using ElroRia.Hellraiser.UserInterfaces.Common.Components;

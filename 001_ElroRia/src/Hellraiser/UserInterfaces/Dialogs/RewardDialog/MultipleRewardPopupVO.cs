@@ -1,6 +1,5 @@
 namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.RewardDialog
 {
-    using ElroRia.Hellraiser.Common.Vos;
     using ElroRia.Hellraiser.RewardSystem.VOs;
     using ElroRia.RockyCore.UserInterfaces.VOs;
     using System;

@@ -5,7 +5,6 @@ using DG.Tweening;
 using DG.Tweening.Core;
 using ElroRia.Hellraiser.Account.Models;
 using ElroRia.Hellraiser.Actors.Common.Controllers;
-using ElroRia.Hellraiser.Analytics.Interface;
 using ElroRia.Hellraiser.BalancingData.Models;
 using ElroRia.Hellraiser.Common;
 using ElroRia.Hellraiser.Common.DataProviders;

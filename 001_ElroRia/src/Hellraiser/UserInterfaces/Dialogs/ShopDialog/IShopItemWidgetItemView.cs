@@ -1,21 +1,11 @@
 using System;
 using UnityEngine;
 using UnityEngine.UI;
-using ElroRia.Genie;
-using ElroRia.Genie.Signals;
-using ElroRia.BalancingValues;
-using ElroRia.Hellraiser.ExtensionMethods;
-using ElroRia.FileLoading.Signals.AssetBundles;
 using ElroRia.Hellraiser.FileLoading.Models.AssetBundles;
 using ElroRia.Hellraiser.Helpers.Models;
-using ElroRia.Hellraiser.FileLoading.Signals.Tasks;
 using Core.Payment;
 using ElroRia.Hellraiser.Net.Generated;
-using ElroRia.Bunker.Security;
-using ElroRia.Genie.Tasks;
 using ElroRia.Hellraiser.BalancingData.Models;
-using ElroRia.Hellraiser.Items.VOs;
-using ElroRia.Hellraiser.Items.Common.Enums;
 
 namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.ShopDialog
 {

@@ -1,8 +1,5 @@
 using ElroRia.Hellraiser.BalancingData.Models;
-using ElroRia.Hellraiser.Enums;
-using ElroRia.Hellraiser.UserInterface.Extensions;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs.CharacterEquipment;
-using ElroRia.Hellraiser.UserInterfaces.Dialogs.Rewards;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs.SpecialOffers;
 using ElroRia.UserInterface.Widgets;
 using TMPro;

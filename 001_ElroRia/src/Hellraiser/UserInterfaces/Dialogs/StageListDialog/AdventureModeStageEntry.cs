@@ -3,7 +3,6 @@ using Core.Localization;
 using ElroRia.Hellraiser.AdventureMode.VOs;
 using ElroRia.Hellraiser.Localization.Helpers;
 using ElroRia.Hellraiser.UserInterfaces.Common.Enums;
-using ElroRia.Hellraiser.UserInterfaces.Common.VOs;
 using ElroRia.UserInterface.Widgets;
 using System;
 using TMPro;

@@ -3,10 +3,7 @@ using System.Collections.Generic;
 using ElroRia.Hellraiser.Actors.Common.Controllers;
 using ElroRia.Hellraiser.Combat.Enums;
 using ElroRia.Hellraiser.Combat.VOs;
-using ElroRia.Hellraiser.Heroes.VOs;
 using ElroRia.Hellraiser.UserInterfaces.Common.Components;
-using ElroRia.Hellraiser.UserInterfaces.Dialogs.Common;
-using ElroRia.Hellraiser.UserInterfaces.Dialogs.Heroes;
 using ElroRia.Hellraiser.Strange.Extensions;
 using UnityEngine;
 

@@ -4,7 +4,6 @@ using System;
 using System.Collections.Generic;
 using ElroRia.Hellraiser.Account.VOs;
 using ElroRia.Hellraiser.Actors.Common.Controllers;
-using ElroRia.Hellraiser.UserInterfaces.Dialogs.InventoryDialogs.Richtext;
 using ElroRia.RockyCore.UserInterfaces.VOs;
 using UnityEngine;
 

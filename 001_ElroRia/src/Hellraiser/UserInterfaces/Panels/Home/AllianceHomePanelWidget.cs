@@ -9,7 +9,6 @@ using ElroRia.Hellraiser.Net.Generated.AllianceCommon;
 using ElroRia.Hellraiser.Quests.Models;
 using ElroRia.Hellraiser.UserInterfaces.Common.Enums;
 using ElroRia.Hellraiser.UserInterfaces.Common.Enums.Generated;
-using ElroRia.Hellraiser.UserInterfaces.Dialogs.AllianceDialog;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs.AllianceInfoDialog;
 using ElroRia.RockyCore.Preferences.Enums;
 using ElroRia.RockyCore.Preferences.Model;

@@ -1,8 +1,6 @@
 using ElroRia.Hellraiser.Account.Commands;
 using ElroRia.Hellraiser.Account.VOs;
 using ElroRia.Hellraiser.Callbacks;
-using ElroRia.Hellraiser.CollectionMap.Models;
-using ElroRia.Hellraiser.Enums;
 using ElroRia.Hellraiser.Helpers.Utils;
 using ElroRia.Hellraiser.Net.Generated;
 using ElroRia.Hellraiser.Net.Generated.Account;
@@ -12,7 +10,6 @@ using ElroRia.Hellraiser.RewardSystem.VOs;
 using ElroRia.Hellraiser.UserInterfaces.Common.Enums.Generated;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs.CollectionMapDialog;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs.ErrorDialog;
-using ElroRia.Hellraiser.UserInterfaces.Dialogs.ProfileDialog;
 using ElroRia.RockyCore.AccountHandling.Models;
 using ElroRia.RockyCore.ProtobufNet.Commands;
 using ElroRia.RockyCore.UserInterface.Components;

@@ -1,7 +1,6 @@
 using System.Collections;
 using Core.Localization;
 using ElroRia.Hellraiser.CollectionMap.Models;
-using ElroRia.Hellraiser.Helpers.Logger;
 using ElroRia.Hellraiser.Levels.Common.Models;
 using ElroRia.Hellraiser.Levels.Transition.Commands;
 using ElroRia.Hellraiser.Levels.Transition.Enums;

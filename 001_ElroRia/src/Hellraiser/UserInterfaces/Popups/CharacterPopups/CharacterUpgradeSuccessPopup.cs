@@ -1,7 +1,6 @@
 using System.Collections;
 using Core.Localization;
 using ElroRia.Hellraiser.Account.VOs;
-using ElroRia.Hellraiser.Actors.CharacterUpgrade;
 using ElroRia.Hellraiser.Actors.Common.Controllers;
 using ElroRia.Hellraiser.Actors.Common.Enums;
 using ElroRia.Hellraiser.Balancing.VOs;

@@ -4,7 +4,6 @@ using UnityEngine;
 using ElroRia.Hellraiser.Account.Models;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs.LeaderboardDialog;
 using System.Collections;
-using ElroRia.Hellraiser.UserInterfaces.Dialogs.AllianceMembersDialog;
 using ElroRia.Hellraiser.Net.Generated;
 using TMPro;
 

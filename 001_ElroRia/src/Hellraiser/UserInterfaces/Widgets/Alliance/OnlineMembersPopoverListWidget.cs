@@ -4,7 +4,6 @@ using UnityEngine;
 using UnityEngine.UI;
 
 using ElroRia.Hellraiser.Account.VOs;
-using ElroRia.Hellraiser.Common.Types;
 using ElroRia.UserInterface.Widgets;
 using ElroRia.Hellraiser.Account.Commands.Alliance;
 

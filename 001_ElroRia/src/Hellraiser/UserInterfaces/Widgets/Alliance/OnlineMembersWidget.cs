@@ -19,10 +19,6 @@ using ElroRia.Hellraiser.UserInterfaces.Common.Enums.Generated;
 using ElroRia.Hellraiser.Callbacks;
 using ElroRia.Hellraiser.Common.Factories;
 using ElroRia.Hellraiser.Net.Commands;
-using ElroRia.Hellraiser.Network;
-using ElroRia.Hellraiser.Network.Tcp.Commands;
-using ElroRia.Hellraiser.Players.Controllers;
-using ElroRia.Hellraiser.Players.Models;
 
 namespace ElroRia.Hellraiser.UserInterfaces.Widgets.Alliance
 {

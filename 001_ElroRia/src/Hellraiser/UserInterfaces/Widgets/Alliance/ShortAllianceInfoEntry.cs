@@ -8,9 +8,7 @@ using UnityEngine.UI;
 
 using ElroRia.Hellraiser.Account.VOs;
 using ElroRia.Hellraiser.Common.Factories;
-using ElroRia.Hellraiser.Desk.Models;
 using ElroRia.Hellraiser.Localization.Helpers;
-using ElroRia.Hellraiser.Players.Controllers;
 using ElroRia.UserInterface.Widgets;
 namespace ElroRia.Hellraiser.UserInterfaces.Widgets.Alliance
 {

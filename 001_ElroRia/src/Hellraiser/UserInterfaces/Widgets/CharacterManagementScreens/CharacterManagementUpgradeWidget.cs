@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Com.ElroRia.Debugging.Exceptions;
 using Core.Localization;
 using ElroRia.Hellraiser.Actors.Common.Controllers;
 using ElroRia.Hellraiser.Actors.Common.Enums;
@@ -16,7 +15,6 @@ using ElroRia.Hellraiser.UserInterfaces.Dialogs.PopupDialog;
 using ElroRia.Hellraiser.UserInterfaces.Widgets.CharacterRelatedWidgets;
 using ElroRia.Hellraiser.UserInterfaces.Common.Components;
 using ElroRia.Hellraiser.UserInterfaces.Common.Enums;
-using ElroRia.Hellraiser.AI.Enums;
 using ElroRia.Hellraiser.Account.Models;
 using ElroRia.Hellraiser.Account.VOs;
 using ElroRia.Hellraiser.Common;

@@ -1,13 +1,8 @@
 using UnityEngine;
 using UnityEngine.UI;
 using ElroRia.Hellraiser;
-using ElroRia.Hellraiser.ExtensionMethods;
 
-using ElroRia.Genie;
-using ElroRia.Genie.Signals;
 
-using ElroRia.BalancingValues;
-using ElroRia.FileLoading.Signals.AssetBundles;
 using ElroRia.Hellraiser.FileLoading.Models.AssetBundles;
 using ElroRia.Hellraiser.Actors.Common.Controllers;
 using ElroRia.Hellraiser.UserInterfaces.Common.Components;

@@ -4,16 +4,12 @@ using ElroRia.Hellraiser.Balancing.Enums;
 using ElroRia.Hellraiser.Balancing.VOs;
 using ElroRia.Hellraiser.UserInterfaces.Common.Enums;
 using ElroRia.Hellraiser.UserInterfaces.Common.Enums.Generated;
-using ElroRia.Hellraiser.UserInterfaces.Common.Models;
-using ElroRia.Hellraiser.UserInterfaces.Dialogs.AbilityDialog;
 using ElroRia.RockyCore.UserInterface.Components;
 using ElroRia.UserInterface.Widgets;
 using UnityEngine;
 using UnityEngine.Events;
 using ElroRia.RockyCore;
 using ElroRia.Hellraiser.Account.Models;
-using ElroRia.Hellraiser.Account.VOs;
-using Com.ElroRia.Debugging.Exceptions;
 
 using ElroRia.Hellraiser.Common.DataProviders;
 

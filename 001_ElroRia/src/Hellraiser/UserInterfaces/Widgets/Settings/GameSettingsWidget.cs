@@ -13,7 +13,6 @@ using ElroRia.RockyCore.Preferences.Model;
 using ElroRia.RockyCore.UserInterface.Components;
 using ElroRia.RockyCore.UserInterfaces.VOs;
 using ElroRia.UserInterface.Widgets;
-using ElroRia.Utilities;
 using UnityEngine;
 
 namespace ElroRia.Hellraiser.UserInterfaces.Widgets.Settings

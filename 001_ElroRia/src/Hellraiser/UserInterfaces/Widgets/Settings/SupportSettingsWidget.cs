@@ -1,16 +1,13 @@
 using Core;
 using Core.Localization;
-using ElroRia.Hellraiser.Core.UnityCore;
 using ElroRia.Hellraiser.FeedbackBox.Model;
 using ElroRia.Hellraiser.Localization.Helpers;
 using ElroRia.Hellraiser.Localization.Models;
-using ElroRia.Hellraiser.UserInterfaces.Common.Components.Help;
 using ElroRia.Hellraiser.UserInterfaces.Common.Components.TabbedContent;
 using ElroRia.Hellraiser.UserInterfaces.Common.Enums;
 using ElroRia.Hellraiser.UserInterfaces.Common.Enums.Generated;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs.HelpDialog;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs.PopupDialog;
-using ElroRia.Hellraiser.UserInterfaces.Popups.DebugMenuPopup;
 using ElroRia.Hellraiser.UserInterfaces.Popups.FeedbackBoxPopup;
 using ElroRia.Hellraiser.Versions.Models;
 using ElroRia.RockyCore.UserInterface.Components;

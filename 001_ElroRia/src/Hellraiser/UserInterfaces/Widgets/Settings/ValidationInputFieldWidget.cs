@@ -1,21 +1,17 @@
 using ElroRia.RockyCore.UserInterfaces.Views;
-using ElroRia.UserInterface.UserInterfaces.Widgets;
 using ElroRia.Hellraiser.Common.DataProviders;
-using ElroRia.Hellraiser.Messages.Client.Common;
 using UnityEngine;
 using UnityEngine.UI;
 using UIWidget = ElroRia.UserInterface.Widgets.Widget;
 using ElroRia.UserInterface.Widgets;
 using ElroRia.Hellraiser.Localization.Models;
 using ElroRia.Hellraiser.Localization.Helpers;
-using ElroRia.Hellraiser.Core.UnityCore;
 using ElroRia.Hellraiser.UserInterfaces.Common.Components.TabbedContent;
 using TMPro;
 using WebSocketSharp;
 
 namespace ElroRia.Hellraiser.UserInterfaces.Widgets.Settings
 {
-    using Constants = ElroRia.Hellraiser.UserInterfaces.Widgets.Registration.Constants;
     using UnityEngine.EventSystems;
     /// <summary>
     /// Input field whose title doubles as the error line. An error swaps the title text and color,

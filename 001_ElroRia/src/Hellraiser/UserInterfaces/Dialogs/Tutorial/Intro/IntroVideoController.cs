@@ -5,7 +5,6 @@ using ElroRia.Hellraiser.Combat.Controllers;
 using ElroRia.Hellraiser.UserInterfaces.Common.Enums.Generated;
 using ElroRia.Hellraiser.Common.DataProviders;
 using ElroRia.Hellraiser.Levels.Common.Models;
-using ElroRia.Hellraiser.Sound.Controller;
 using ElroRia.Hellraiser.Strange.Extensions;
 using ElroRia.Hellraiser.Tracking.Commands;
 using ElroRia.Hellraiser.Tracking;

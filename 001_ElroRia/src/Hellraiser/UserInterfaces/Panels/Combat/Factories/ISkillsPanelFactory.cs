@@ -1,4 +1,3 @@
-using ElroRia.Hellraiser.Actors.Skills.Factories;
 using ElroRia.Hellraiser.UserInterfaces.Panels.Combat.VOs;
 using ElroRia.Hellraiser.UserInterfaces.Panels.Combat.Views;
 

@@ -5,8 +5,6 @@ using ElroRia.Hellraiser.Callbacks;
 using ElroRia.Hellraiser.Combat.Commands;
 using ElroRia.Hellraiser.Combat.Models;
 using ElroRia.Hellraiser.Combat.Services;
-using ElroRia.Hellraiser.CrewTactics.Signals;
-using ElroRia.Hellraiser.FightingPit.Enums;
 using ElroRia.Hellraiser.Helpers.Utils;
 using ElroRia.Hellraiser.Levels.Common.Models;
 using ElroRia.Hellraiser.Levels.Transition.Enums;

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Common.Enums.Generated;
 using Core.Localization;
 using DG.Tweening;
 using ElroRia.Hellraiser.Actors.Common.Enums;

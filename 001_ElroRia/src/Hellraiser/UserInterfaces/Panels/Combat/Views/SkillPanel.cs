@@ -5,7 +5,6 @@ using ElroRia.Hellraiser.Combat.Controllers;
 using ElroRia.Hellraiser.Combat.Services;
 using ElroRia.Hellraiser.SkillSystem.Enums;
 using ElroRia.Hellraiser.UserInterfaces.Common.Components;
-using ElroRia.Hellraiser.UserInterfaces.Panels.Combat.Mediators;
 using ElroRia.Hellraiser.UserInterfaces.Panels.Combat.VOs;
 using strange.extensions.signal.impl;
 using UnityEngine;

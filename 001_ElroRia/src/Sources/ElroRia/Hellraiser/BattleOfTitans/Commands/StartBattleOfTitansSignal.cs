@@ -2,15 +2,11 @@ using ElroRia.Hellraiser.Combat.Commands;
 using ElroRia.Hellraiser.Combat.Enums;
 using ElroRia.Hellraiser.Combat.Models;
 using ElroRia.Hellraiser.Combat.VOs;
-using ElroRia.Hellraiser.Level.Models;
 using ElroRia.Hellraiser.Levels.Transition.Commands;
-using ElroRia.Hellraiser.Levels.Transition.Models;
 using ElroRia.Hellraiser.Net.VOs;
 using strange.extensions.command.impl;
-using ElroRia.Hellraiser.UI.Views;
 using UnityEngine;
 using strange.extensions.signal.impl;
-using ElroRia.Hellraiser.PlayerProfile.Models;
 using ElroRia.RockyCore.UserInterface.Components;
 
 namespace Sources.ElroRia.Hellraiser.BattleOfTitans.Commands

@@ -1,13 +1,11 @@
 using System.Collections.Generic;
 using ElroRia.Hellraiser.Equipment;
-using ElroRia.Hellraiser.Gfx;
 using ElroRia.Hellraiser.UserInterfaces.Common.Components;
 using ElroRia.Hellraiser.BalancingData.Models;
 using ElroRia.Hellraiser.BalancingData.Models.Generated;
 using ElroRia.Hellraiser.Common.DataProviders;
 using ElroRia.Hellraiser.Net.Generated;
 using ElroRia.Hellraiser.UserInterfaces.Common.Helper;
-using ElroRia.Hellraiser.Utility;
 using ElroRia.UserInterface.Widgets;
 using UnityEngine;
 using UnityEngine.EventSystems;

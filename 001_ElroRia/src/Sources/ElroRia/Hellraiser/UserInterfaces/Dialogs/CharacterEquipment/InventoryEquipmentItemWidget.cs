@@ -1,7 +1,6 @@
 using System;
 using DG.Tweening;
 using ElroRia.Hellraiser.Account.VOs;
-using ElroRia.Hellraiser.Balancing.Enums.Generated;
 using ElroRia.Hellraiser.BalancingData.Models;
 using ElroRia.Hellraiser.Callbacks;
 using ElroRia.Hellraiser.Common.DataProviders;
