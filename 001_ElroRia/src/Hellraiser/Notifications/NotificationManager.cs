@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Core.Localization;
 using Core.PushNotifications;
 using ElroRia.Hellraiser.Callbacks;
-using ElroRia.Hellraiser.Common.Controls;
 using ElroRia.Hellraiser.Common.DataProviders;
 using ElroRia.Hellraiser.FileLoading.Models.AssetBundles;
 using ElroRia.Hellraiser.Helpers.Factories;

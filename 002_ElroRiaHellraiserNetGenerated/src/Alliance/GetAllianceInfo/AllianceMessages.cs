@@ -1,6 +1,22 @@
 namespace ElroRia.Hellraiser.Net.Generated.Alliance.GetAllianceInfo {
   
   
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"Request")]
+  public class Request : global::ProtoBuf.IExtensible {
+    private global::ElroRia.Hellraiser.Net.Generated.UUID _allianceId = null;
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"allianceId", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue(null)]
+    public global::ElroRia.Hellraiser.Net.Generated.UUID allianceId
+    {
+      get { return _allianceId; }
+      set { _allianceId = value; }
+    }
+    private global::ProtoBuf.IExtension extensionObject;
+    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+      { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+  
+  
   /// <summary>
   /// Every Response in this file starts with a required error field at tag 1. It is always written,
   /// even when it holds the enum's default value. Callers can therefore read it first and ignore

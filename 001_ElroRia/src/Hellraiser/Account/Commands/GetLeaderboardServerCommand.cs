@@ -1,5 +1,4 @@
 using ElroRia.Hellraiser.Callbacks;
-using ElroRia.Hellraiser.Leaderboard.VOs;
 using ElroRia.Hellraiser.Net.Generated;
 using LeaderBoardPage = ElroRia.Hellraiser.Net.Generated.LeaderBoard.LeaderBoardPage;
 using ElroRia.Hellraiser.Net.VOs;

@@ -1,8 +1,6 @@
 using System;
 using ElroRia.Hellraiser.Account.VOs;
 using ElroRia.Hellraiser.Common.DataProviders;
-using ElroRia.Hellraiser.Common.Entity;
-using ElroRia.Hellraiser.Common.Helpers;
 using ElroRia.Hellraiser.Localization.Models;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs;
 using ElroRia.Hellraiser.UserInterfaces.Common.Enums.Generated;

@@ -5,7 +5,6 @@ using ElroRia.Hellraiser.Account.VOs;
 using ElroRia.Hellraiser.Balancing.VOs;
 using ElroRia.Hellraiser.BalancingData.Models.Generated;
 using ElroRia.Hellraiser.Common.DataProviders;
-using ElroRia.Hellraiser.Common.Helpers;
 using ElroRia.Hellraiser.Core.Controllers;
 using ElroRia.Hellraiser.Localization.Models;
 using ElroRia.Hellraiser.Net.Generated;

@@ -1,5 +1,5 @@
-using ElroRia.Hellraiser.Net.Generated;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs.AllianceInfoDialog;
+using UUID = ElroRia.Hellraiser.Net.VOs.UUID;
 
 namespace ElroRia.Hellraiser.Account.VOs
 {
@@ -8,7 +8,7 @@ namespace ElroRia.Hellraiser.Account.VOs
     /// </summary>
     public class PlayerProfileVO
     {
-        public PlayerProfileVO(string pPlayerName, int pInfamyPoints, int pInfamyRank, int pFightingPitPoints, int pFightingPitRank, int pOwnedStars, int pTotalStars, long pPlayerXP, int pPlayerLevel, UUID pAllianceId, int pPlayerAlliancePoints, int pLastSeasonAlliancePoints, int pLastSeasonAllianceRank, string pAllianceName, AllianceCrestVO pAllianceCrest, string pAllianceTag)
+        public PlayerProfileVO(string pPlayerName, int pInfamyPoints, int pInfamyRank, int pFightingPitPoints, int pFightingPitRank, int pOwnedStars, int pTotalStars, long pPlayerXP, int pPlayerLevel, ElroRia.Hellraiser.Net.Generated.UUID pAllianceId, int pPlayerAlliancePoints, int pLastSeasonAlliancePoints, int pLastSeasonAllianceRank, string pAllianceName, AllianceCrestVO pAllianceCrest, string pAllianceTag)
         {
             PlayerName = pPlayerName;
             InfamyPoints = pInfamyPoints;
@@ -19,7 +19,7 @@ namespace ElroRia.Hellraiser.Account.VOs
             TotalStars = pTotalStars;
             PlayerXP = pPlayerXP;
             PlayerLevel = pPlayerLevel;
-            AllianceId = pAllianceId;
+            AllianceId = pAllianceId != null ? new UUID(pAllianceId) : null;
             PlayerAlliancePoints = pPlayerAlliancePoints;
             LastSeasonAlliancePoints = pLastSeasonAlliancePoints;
             LastSeasonAllianceRank = pLastSeasonAllianceRank;

@@ -1,4 +1,3 @@
-using ElroRia.Hellraiser.Notifications.Models;
 using strange.extensions.command.impl;
 
 namespace ElroRia.Hellraiser.Notifications.Commands

@@ -13,7 +13,6 @@ using ElroRia.RockyCore.ProtobufNet.Commands;
 using ElroRia.RockyCore.ProtobufNet.VOs;
 using ElroRia.RockyCore.UserInterface.Components;
 using Core.Localization;
-using ElroRia.Hellraiser.Common.Utilities;
 using JetBrains.Annotations;
 using UnityEngine;
 using AndroidLoginRequest = ElroRia.Hellraiser.Net.Generated.Account.AndroidLogin.Request;
