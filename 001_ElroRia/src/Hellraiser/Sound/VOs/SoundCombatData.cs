@@ -1,0 +1,17 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+namespace ElroRia.Hellraiser.Sound.VOs
+{
+	/// <summary>
+	/// The clips an actor may play for one event trigger (one is picked at random) and the
+	/// settings they are played with.
+	/// </summary>
+	[Serializable]
+	public class SoundCombatData
+	{
+		public List<AudioClip> Clips = new List<AudioClip>();
+		public AudioSourceVO AudioVO = new AudioSourceVO();
+	}
+}

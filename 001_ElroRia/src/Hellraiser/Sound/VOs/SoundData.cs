@@ -1,0 +1,15 @@
+using System;
+using System.Collections.Generic;
+using ElroRia.Hellraiser.Actors.Common.Enums;
+
+namespace ElroRia.Hellraiser.Sound.VOs
+{
+	/// <summary>
+	/// An actor's sounds, one entry per event trigger.
+	/// </summary>
+	[Serializable]
+	public class SoundData
+	{
+		public Dictionary<EActorEventTrigger, SoundCombatData> SoundTriggers = new Dictionary<EActorEventTrigger, SoundCombatData>();
+	}
+}
