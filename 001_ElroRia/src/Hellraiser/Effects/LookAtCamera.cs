@@ -11,7 +11,7 @@ namespace ElroRia.Hellraiser.Effects
     /// </summary>
     private void OnWillRenderObject()
     {
-      Transform t = Camera.current.transform;
+      Transform t = UnityEngine.Camera.current.transform;
       transform.LookAt(transform.position - t.forward, t.up);
     }
   }

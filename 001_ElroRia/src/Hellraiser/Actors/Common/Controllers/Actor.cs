@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using ElroRia.Hellraiser.Account.Models;
+using ElroRia.Hellraiser.Actors.AnimationHandling.Callbacks;
 using ElroRia.Hellraiser.Actors.AnimationHandling.Controllers;
 using ElroRia.Hellraiser.Actors.Common.Enums;
 using ElroRia.Hellraiser.Actors.EffectsHandling;

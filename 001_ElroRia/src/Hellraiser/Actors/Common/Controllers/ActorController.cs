@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using QuabeTo.CommandSystem.Commands;
+using ElroRia.Hellraiser.Actors.AnimationHandling.Callbacks;
 using ElroRia.Hellraiser.Actors.AnimationHandling.Controllers;
 using ElroRia.Hellraiser.Actors.AnimationHandling.Enums;
 using ElroRia.Hellraiser.Actors.Common;

@@ -16,7 +16,7 @@ namespace ElroRia.Hellraiser.Combat.Feedback.Components
         {
             // The camera is fetched on each enable, so a label reused from the pool picks up the
             // current main camera.
-            cameraTransform = Camera.main.transform;
+            cameraTransform = UnityEngine.Camera.main.transform;
         }
 
         // Update is called once per frame
