@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using ElroRia.Hellraiser.Actors.Common.Enums;
 
-namespace ElroRia.Hellraiser.Sound.VOs
+namespace ElroRia.Hellraiser.Helpers.Config
 {
 	/// <summary>
 	/// An actor's sounds, one entry per event trigger.

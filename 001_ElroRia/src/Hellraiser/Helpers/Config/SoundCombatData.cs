@@ -1,8 +1,9 @@
 using System;
 using System.Collections.Generic;
+using ElroRia.Hellraiser.Sound.VOs;
 using UnityEngine;
 
-namespace ElroRia.Hellraiser.Sound.VOs
+namespace ElroRia.Hellraiser.Helpers.Config
 {
 	/// <summary>
 	/// The clips an actor may play for one event trigger (one is picked at random) and the
