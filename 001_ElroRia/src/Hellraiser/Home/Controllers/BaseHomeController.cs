@@ -16,7 +16,6 @@ using ElroRia.SimpleLogger;
 using UnityEngine;
 using ElroRia.Hellraiser.Strange.Extensions;
 using ElroRia.RockyCore.UserInterfaces.Views;
-using Assets.Sources.ElroRia.Hellraiser.UserInterfaces.Views.Specifics.ShowCharacter.Panel;
 using ElroRia.Hellraiser.Actors.Common.Enums;
 
 namespace ElroRia.Hellraiser.Home.Controllers
