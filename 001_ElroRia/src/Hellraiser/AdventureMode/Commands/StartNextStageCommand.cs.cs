@@ -20,6 +20,7 @@ namespace ElroRia.Hellraiser.AdventureMode.Commands
                 StageAddress = nextStage,
                 AutoSkillEnabled = Preferences.GetBool(RockyCore.Preferences.Enums.EPreferenceKey.AutoSkillEnabled),
                 DoubleTimeEnabled = Preferences.GetBool(RockyCore.Preferences.Enums.EPreferenceKey.DoubleTimeEnabled),
+                Hc1ExpectedAmount = expectedHC1Compensation
             });
         }
     }

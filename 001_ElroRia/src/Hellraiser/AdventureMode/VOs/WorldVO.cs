@@ -154,7 +154,7 @@ namespace ElroRia.Hellraiser.AdventureMode.VOs
 
         public bool IsStageUnlock (int stageId)
         {
-            return _stages [stageId].IsLocked;
+            return !_stages [stageId].IsLocked;
         }
 
         public bool IsFirstTimeRewardCollected (int stageId)
