@@ -3,7 +3,6 @@ using ElroRia.Hellraiser.Actors.Common.Controllers;
 using ElroRia.Hellraiser.Equipment;
 using ElroRia.Hellraiser.Net.Generated;
 using ElroRia.Hellraiser.RewardSystem.VOs;
-using ElroRia.Hellraiser.Characters.VOs;
 
 namespace ElroRia.Hellraiser.RewardSystem.VOs
 {
