@@ -1,31 +1,26 @@
 using System;
 using System.Collections.Generic;
 using ElroRia.Hellraiser.Account.VOs;
+using ElroRia.Hellraiser.BalancingData.Models;
 using ElroRia.Hellraiser.BalancingData.Models.Generated;
-using UnityEngine;
-using ServerCurrency = ElroRia.Hellraiser.Net.Generated.Account.Currency;
 
 namespace ElroRia.Hellraiser.Account.Models
 {
-    using BalancingData = global::ElroRia.Hellraiser.BalancingData.Models.Generated.BalancingData;
-
     /// <summary>
-    /// The player's amount of every currency, by currency id, as the server reports it. Each change
-    /// raises OnCurrencyUpdated with the currency's new total. The balancing data tells which ids
-    /// are gacha tickets and family currencies, and how missing amounts convert into hard currency.
+    /// The player's currency amounts, as the server last reported them, and the balancing facts about
+    /// currencies: which are gacha tickets or family currencies and what converting into them costs.
     /// </summary>
-    public class CashModel
+    public class CashModel : ABalancingModel
     {
         /// <summary>
-        /// Ids of the currencies that gacha items are redeemed with (their tickets).
+        /// Raised for each currency whose amount was set or changed.
         /// </summary>
-        private static readonly HashSet<int> gachaCurrencyIds = new HashSet<int>();
+        public Action<Currency> OnCurrencyUpdated;
 
-        private readonly Dictionary<int, long> amounts = new Dictionary<int, long>();
-        private readonly List<BalancingResourceConversion> conversions = new List<BalancingResourceConversion>();
+        private readonly Dictionary<int, Currency> currencies = new Dictionary<int, Currency>();
+        private readonly HashSet<int> gachaCurrencyIds = new HashSet<int>();
         private readonly HashSet<int> markedGachaTickets = new HashSet<int>();
-
-        public event Action<Currency> OnCurrencyUpdated;
+        private List<BalancingResourceConversion> resourceConversions = new List<BalancingResourceConversion>();
 
         public List<int> FamilyCurrencyIds { get; private set; }
 
@@ -34,132 +29,151 @@ namespace ElroRia.Hellraiser.Account.Models
             FamilyCurrencyIds = new List<int>();
         }
 
-        public void UpdateData(BalancingData data)
+        protected override void ProcessNewData()
         {
             gachaCurrencyIds.Clear();
-            for (int i = 0; i < data.GachaItems.Count; i++)
+            foreach (BalancingGachaItem gachaItem in data.GachaItems)
             {
-                gachaCurrencyIds.Add(data.GachaItems[i].requiredCurrencyId);
+                gachaCurrencyIds.Add(gachaItem.requiredCurrencyId);
             }
 
-            FamilyCurrencyIds.Clear();
-            for (int i = 0; i < data.ActorFamilyCurrencies.Count; i++)
+            FamilyCurrencyIds = new List<int>();
+            foreach (BalancingActorFamilyCurrency familyCurrency in data.ActorFamilyCurrencies)
             {
-                FamilyCurrencyIds.Add(data.ActorFamilyCurrencies[i].currencyID);
-            }
-
-            conversions.Clear();
-            conversions.AddRange(data.ResourceConversions);
-        }
-
-        /// <summary>
-        /// Takes over the server's amounts. With pReplaceAll (the initial data) currencies the
-        /// server no longer lists drop to zero.
-        /// </summary>
-        public void Set(List<ServerCurrency> currencies, bool pReplaceAll)
-        {
-            if (pReplaceAll)
-            {
-                foreach (int id in new List<int>(amounts.Keys))
+                if (!FamilyCurrencyIds.Contains(familyCurrency.currencyID))
                 {
-                    SetAmount(id, 0);
+                    FamilyCurrencyIds.Add(familyCurrency.currencyID);
                 }
             }
 
-            for (int i = 0; i < currencies.Count; i++)
+            resourceConversions = data.ResourceConversions;
+        }
+
+        /// <summary>
+        /// Takes over the amounts the server sent. With pReplaceAll (the full set at login) every
+        /// currency the list does not name drops to 0.
+        /// </summary>
+        public void Set(List<Net.Generated.Account.Currency> pCurrencies, bool pReplaceAll)
+        {
+            if (pReplaceAll)
             {
-                SetAmount(currencies[i].id, currencies[i].amount);
+                foreach (Currency currency in currencies.Values)
+                {
+                    currency.Amount = 0;
+                }
+            }
+
+            for (int i = 0; i < pCurrencies.Count; ++i)
+            {
+                GetOrCreate(pCurrencies[i].id).Amount = pCurrencies[i].amount;
+            }
+
+            foreach (Currency currency in new List<Currency>(currencies.Values))
+            {
+                RaiseUpdated(currency);
             }
         }
 
-        public long GetAmount(int currencyId)
+        public void Subtract(int pCurrencyId, long pAmount)
         {
-            long amount;
-            amounts.TryGetValue(currencyId, out amount);
-            return amount;
+            Currency currency = GetOrCreate(pCurrencyId);
+            currency.Amount -= pAmount;
+            RaiseUpdated(currency);
         }
 
-        public bool HasEnough(int currencyId, long amount)
+        public long GetAmount(int pCurrencyId)
         {
-            return GetAmount(currencyId) >= amount;
+            Currency currency;
+            return currencies.TryGetValue(pCurrencyId, out currency) ? currency.Amount : 0;
         }
 
-        public bool HasEnough(Currency currency)
+        public bool HasEnough(int pCurrencyId, long pAmount)
         {
-            return HasEnough(currency.Id, currency.Amount);
+            return GetAmount(pCurrencyId) >= pAmount;
         }
 
-        public void Subtract(int currencyId, long amount)
+        public bool HasEnough(Currency pCost)
         {
-            SetAmount(currencyId, GetAmount(currencyId) - amount);
-        }
-
-        public bool IsFamilyCurrency(int currencyId)
-        {
-            return FamilyCurrencyIds.Contains(currencyId);
-        }
-
-        public static bool IsGachaCurrency(int currencyId)
-        {
-            return gachaCurrencyIds.Contains(currencyId);
+            return HasEnough(pCost.Id, pCost.Amount);
         }
 
         /// <summary>
-        /// Remembers that the player has looked at the tickets of this currency.
+        /// Gacha currencies are the tickets that gacha items are redeemed with.
         /// </summary>
-        public void MarkGachaTicket(int currencyId)
+        public bool IsGachaCurrency(int pCurrencyId)
         {
-            markedGachaTickets.Add(currencyId);
+            return gachaCurrencyIds.Contains(pCurrencyId);
+        }
+
+        public bool IsFamilyCurrency(int pCurrencyId)
+        {
+            return FamilyCurrencyIds.Contains(pCurrencyId);
         }
 
         /// <summary>
-        /// What buying the missing adventure mode energy costs.
+        /// Remembers that the player has looked at this gacha ticket.
         /// </summary>
-        public Currency GetCurrencyConversion(int neededDifference)
+        public void MarkGachaTicket(int pCurrencyId)
         {
-            return Convert(conversions.Find(c => c.resourceType == ResourceType.adventureModeEnergy), neededDifference);
+            markedGachaTickets.Add(pCurrencyId);
         }
 
         /// <summary>
-        /// What buying the missing amount of a currency costs, e.g. 10 gold at 0.5 hard currency
-        /// each cost 5 hard currency. Fractions round up.
+        /// What buying pMissingAmount adventure mode energy costs, in the currency the balancing
+        /// converts from. Null when the balancing has no such conversion.
         /// </summary>
-        public Currency GetCurrencyConversion(int currencyId, int neededDifference)
+        public Currency GetCurrencyConversion(int pMissingAmount)
         {
-            return Convert(conversions.Find(c => c.resourceType == ResourceType.currency && c.toCurrencyId == currencyId), neededDifference);
+            return FindConversion(ResourceType.adventureModeEnergy, 0, pMissingAmount);
         }
 
         /// <summary>
-        /// Sale price of an equipped relic: 100 for one star, doubling per star.
+        /// What buying pMissingAmount of the currency pCurrencyId costs. The balancing conversion is
+        /// the price of one unit; the total is rounded up. Null when the balancing has no such
+        /// conversion.
         /// </summary>
-        public static int GetRelicSellPrice(int stars)
+        public Currency GetCurrencyConversion(int pCurrencyId, int pMissingAmount)
         {
-            return (int)(Mathf.Pow(2, stars - 1) * 100);
+            return FindConversion(ResourceType.currency, pCurrencyId, pMissingAmount);
         }
 
         /// <summary>
-        /// A hero sells for its base price plus the per-level bonus for every level above the first.
+        /// The soft currency a hero sells for: its base price plus the bonus for every level above 1.
         /// </summary>
-        public static int CalculateActorSellPrice(int basePrice, int level, int additionalPricePerLevel)
+        public int CalculateActorSellPrice(int pBasePrice, int pLevel, int pPricePerLevel)
         {
-            return basePrice + additionalPricePerLevel * (level - 1);
+            return pBasePrice + (pLevel - 1) * pPricePerLevel;
         }
 
-        private Currency Convert(BalancingResourceConversion conversion, int neededDifference)
+        private Currency FindConversion(ResourceType pType, int pToCurrencyId, int pMissingAmount)
         {
-            if (conversion == null)
+            for (int i = 0; i < resourceConversions.Count; ++i)
             {
-                return new Currency(CurrencyType.HC1, 0);
+                BalancingResourceConversion conversion = resourceConversions[i];
+                if (conversion.resourceType == pType && (pType != ResourceType.currency || conversion.toCurrencyId == pToCurrencyId))
+                {
+                    return new Currency(conversion.fromCurrencyId, (long)Math.Ceiling(pMissingAmount * conversion.conversion));
+                }
             }
-            return new Currency(conversion.fromCurrencyId, (long)Math.Ceiling(neededDifference * conversion.conversion));
+            return null;
         }
 
-        private void SetAmount(int currencyId, long amount)
+        private Currency GetOrCreate(int pCurrencyId)
         {
-            amounts[currencyId] = amount;
+            Currency currency;
+            if (!currencies.TryGetValue(pCurrencyId, out currency))
+            {
+                currency = new Currency(pCurrencyId, 0);
+                currencies.Add(pCurrencyId, currency);
+            }
+            return currency;
+        }
+
+        private void RaiseUpdated(Currency pCurrency)
+        {
             if (OnCurrencyUpdated != null)
             {
-                OnCurrencyUpdated(new Currency(currencyId, amount));
+                OnCurrencyUpdated(pCurrency);
             }
         }
     }
