@@ -18,7 +18,7 @@ namespace ElroRia.Hellraiser.Account.Models
         public Action<Currency> OnCurrencyUpdated;
 
         private readonly Dictionary<int, Currency> currencies = new Dictionary<int, Currency>();
-        private readonly HashSet<int> gachaCurrencyIds = new HashSet<int>();
+        private static readonly HashSet<int> gachaCurrencyIds = new HashSet<int>();
         private readonly HashSet<int> markedGachaTickets = new HashSet<int>();
         private List<BalancingResourceConversion> resourceConversions = new List<BalancingResourceConversion>();
 
@@ -98,9 +98,10 @@ namespace ElroRia.Hellraiser.Account.Models
         }
 
         /// <summary>
-        /// Gacha currencies are the tickets that gacha items are redeemed with.
+        /// Gacha currencies are the tickets that gacha items are redeemed with. Static, as the
+        /// balancing holds one set for the whole client and static helpers ask it.
         /// </summary>
-        public bool IsGachaCurrency(int pCurrencyId)
+        public static bool IsGachaCurrency(int pCurrencyId)
         {
             return gachaCurrencyIds.Contains(pCurrencyId);
         }
@@ -143,6 +144,15 @@ namespace ElroRia.Hellraiser.Account.Models
         public int CalculateActorSellPrice(int pBasePrice, int pLevel, int pPricePerLevel)
         {
             return pBasePrice + (pLevel - 1) * pPricePerLevel;
+        }
+
+        /// <summary>
+        /// What an equipped relic adds to a hero's sale: 100 for one star, doubling per star, as
+        /// EquipmentItemVO.GetSellPrice.
+        /// </summary>
+        public int GetRelicSellPrice(int pStars)
+        {
+            return (int)(Math.Pow(2, pStars - 1) * 100);
         }
 
         private Currency FindConversion(ResourceType pType, int pToCurrencyId, int pMissingAmount)

@@ -27,6 +27,13 @@ namespace ElroRia.Hellraiser.Account.VOs
         {
         }
 
+        /// <summary>
+        /// A copy of a currency amount as the server sends it.
+        /// </summary>
+        public Currency(Net.Generated.Account.Currency serverCurrency) : this(serverCurrency.id, serverCurrency.amount)
+        {
+        }
+
         public int Id { get; private set; }
 
         public long Amount { get; set; }

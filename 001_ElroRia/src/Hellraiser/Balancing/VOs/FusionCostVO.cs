@@ -1,9 +1,5 @@
 using ElroRia.Hellraiser.Account.VOs;
-using ElroRia.Hellraiser.Artifacts.VOs;
 using ElroRia.Hellraiser.BalancingData.Models.Generated;
-using ElroRia.Hellraiser.Character.Genes.Enums;
-using ElroRia.Hellraiser.Entities.CleVOs;
-using ElroRia.Hellraiser.Importer.VOs;
 
 namespace ElroRia.Hellraiser.Balancing.VOs
 {

@@ -1,17 +1,12 @@
 using System;
 using ElroRia.Hellraiser.Account.VOs;
 using ElroRia.Hellraiser.Actors.Common.Controllers;
-using ElroRia.Hellraiser.AnalyticsResource;
 using ElroRia.Hellraiser.Callbacks;
-using ElroRia.Hellraiser.InAppPurchase.Net.Signals;
 using ElroRia.Hellraiser.Net.Generated;
-using ElroRia.Hellraiser.RewardSystem.Requests;
 using ElroRia.Hellraiser.UserInterfaces.Common.Enums.Generated;
-using ElroRia.Hellraiser.UserInterfaces.Dialogs.CardRevealDialog;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs.CollectionMapDialog;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs.ErrorDialog;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs.PlayerLevelUpPopup;
-using ElroRia.Hellraiser.UserInterfaces.Dialogs.PurchaseDialog;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs.RewardDialog;
 using ElroRia.RockyCore.UserInterface.Components;
 using ElroRia.RockyCore.UserInterfaces.VOs;

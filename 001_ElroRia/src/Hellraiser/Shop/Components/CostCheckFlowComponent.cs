@@ -7,7 +7,6 @@ using ElroRia.Hellraiser.Common.Factories;
 using ElroRia.Hellraiser.Energy.Models;
 using ElroRia.Hellraiser.Shop.Components;
 using ElroRia.Hellraiser.Tracking;
-using ElroRia.Hellraiser.Tracking.VOs;
 using ElroRia.Hellraiser.UserInterfaces.Common.Helper;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs.ErrorDialog;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs.PopupDialog;

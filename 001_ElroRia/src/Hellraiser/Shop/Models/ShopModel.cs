@@ -16,7 +16,6 @@ using strange.extensions.signal.impl;
 using System;
 using System.Collections.Generic;
 using ElroRia.Hellraiser.Net.Generated.ShopCommon;
-using ElroRia.Hellraiser.Shop.Net.Commands.BaseClasses;
 using UnityEngine;
 using Core.Localization;
 
