@@ -11,7 +11,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Common.Components {
 		private Transform socketRoot;
 
 		[SerializeField]
-		private Camera renderCamera;
+		private UnityEngine.Camera renderCamera;
 
 		private readonly Stack<GameObject> objectsToRenderStack = new Stack<GameObject>();
 
