@@ -5,6 +5,7 @@ using ElroRia.Hellraiser.BalancingData.Models.Generated;
 using ElroRia.Hellraiser.Common.DataProviders;
 using ElroRia.Hellraiser.Equipment;
 using ElroRia.Hellraiser.Net.Generated;
+using ElroRia.Hellraiser.UserInterfaces.Common;
 using ElroRia.Hellraiser.UserInterfaces.Common.Helper;
 using ElroRia.UserInterface.Widgets;
 using TMPro;

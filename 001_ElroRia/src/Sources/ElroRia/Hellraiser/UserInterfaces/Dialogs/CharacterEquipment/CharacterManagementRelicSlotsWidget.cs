@@ -10,6 +10,7 @@ using ElroRia.Hellraiser.Equipment;
 using ElroRia.Hellraiser.Equipment.Commands;
 using ElroRia.Hellraiser.Equipment.VOs;
 using ElroRia.Hellraiser.UserInterfaces.Common.Components;
+using ElroRia.Hellraiser.UserInterfaces.Common;
 using ElroRia.Hellraiser.UserInterfaces.Common.Helper;
 using ElroRia.Hellraiser.BalancingData.Models;
 using ElroRia.UserInterface.Widgets;
