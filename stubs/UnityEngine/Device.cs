@@ -1,5 +1,5 @@
 // Stand-in for the game engine's device access: a fixed screen, no input (nothing is ever pressed),
-// no on-screen keyboard, no Android bridge, an empty download cache, settings that are only held,
+// this machine's facts as the runtime reports them, no on-screen keyboard, no Android bridge, an empty download cache, settings that are only held,
 // and Gizmos that draw nothing.
 namespace UnityEngine
 {
@@ -11,7 +11,28 @@ namespace UnityEngine
 		public static int height { get; private set; } = 720;
 		public static bool fullScreen { get; set; }
 		public static int sleepTimeout { get; set; }
+		/// <summary>The desktop convention of 96 dots per inch.</summary>
+		public static float dpi { get { return 96f; } }
 		public static void SetResolution(int pWidth, int pHeight, bool pFullScreen) { width = pWidth; height = pHeight; fullScreen = pFullScreen; }
+	}
+
+	public enum DeviceType { Unknown = 0, Handheld = 1, Console = 2, Desktop = 3 }
+
+	/// <summary>This machine's facts as the runtime reports them; there is no graphics device.</summary>
+	public static class SystemInfo
+	{
+		public static DeviceType deviceType { get { return DeviceType.Desktop; } }
+		public static string deviceUniqueIdentifier { get { return System.Environment.MachineName + "-" + System.Environment.UserName; } }
+		public static string deviceModel { get { return System.Runtime.InteropServices.RuntimeInformation.OSDescription; } }
+		public static string deviceName { get { return System.Environment.MachineName; } }
+		public static string operatingSystem { get { return System.Environment.OSVersion.ToString(); } }
+		public static string processorType { get { return System.Runtime.InteropServices.RuntimeInformation.ProcessArchitecture.ToString(); } }
+		public static int processorCount { get { return System.Environment.ProcessorCount; } }
+		public static int systemMemorySize { get { return (int)(System.GC.GetGCMemoryInfo().TotalAvailableMemoryBytes / (1024 * 1024)); } }
+		public static string graphicsDeviceName { get { return "none"; } }
+		public static string graphicsDeviceVendor { get { return "none"; } }
+		public static string graphicsDeviceVersion { get { return "none"; } }
+		public static int graphicsMemorySize { get { return 0; } }
 	}
 
 	public static class SleepTimeout

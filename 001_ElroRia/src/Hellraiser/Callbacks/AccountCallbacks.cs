@@ -11,7 +11,6 @@ using ElroRia.Hellraiser.Net.Generated.Alliance.CreateAlliance;
 using ElroRia.Hellraiser.Net.Generated.Alliance.UpdateAllianceSettings;
 using ElroRia.Hellraiser.Net.Generated.AllianceCommon;
 using ElroRia.Hellraiser.RewardSystem.VOs;
-using ElroRia.Hellraiser.Sync.IncrementalSync;
 using System.Collections.Generic;
 using strange.extensions.signal.impl;
 

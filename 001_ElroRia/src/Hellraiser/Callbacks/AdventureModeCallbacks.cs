@@ -5,7 +5,6 @@
  */
 
 using ElroRia.Hellraiser.AdventureMode;
-using ElroRia.Hellraiser.Gacha.VOs;
 using ElroRia.Hellraiser.Net.Generated;
 using ElroRia.Hellraiser.RewardSystem.VOs;
 using strange.extensions.signal.impl;

@@ -1,26 +1,18 @@
 using BehaviorDesigner.Runtime;
 using ElroRia.Hellraiser.Account.Models;
-using ElroRia.Hellraiser.Api.Services;
 using ElroRia.Hellraiser.InfernalBot.Actions.UI.Open;
 using ElroRia.Hellraiser.Strange.Extensions;
-using ElroRia.Hellraiser.Tutorial.Enums;
 
 using UnityEngine;
 using ElroRia.Hellraiser.General.Enums;
 using System;
-using ElroRia.Hellraiser.Actions.Pit.Responses;
 using ElroRia.RockyCore.MessageHandling.Models;
 using ElroRia.RockyCore.MessageHandling.VOs;
-using ElroRia.Hellraiser.InfernalBot.Actions.Networking;
 using ElroRia.Hellraiser.Helpers.Utils;
 using ElroRia.RockyCore.UserInterface.Components;
 using ElroRia.Hellraiser.UserInterfaces.Common.Enums.Generated;
-using ElroRia.Hellraiser.UserInterfaces.Common.ViewPanels;
 using BehaviorDesigner.Runtime.Tasks;
-using ElroRia.Hellraiser.UserInterfaces.Wizards.Tutorial;
-using ElroRia.Hellraiser.UserInterfaces.Wizards.Tutorial.ViewPanels;
 using ElroRia.Hellraiser.Actors.Common.Controllers;
-using ElroRia.Hellraiser.Actions.Dungeon.Responses;
 
 namespace ElroRia.Hellraiser.InfernalBot
 {

@@ -7,7 +7,6 @@ using ElroRia.Hellraiser.Common.DataProviders;
 using ElroRia.Hellraiser.Localization.Constants;
 using ElroRia.Hellraiser.Localization.Helpers;
 using ElroRia.Hellraiser.Localization.Models;
-using ElroRia.Hellraiser.UserInterfaces.Common.Constants;
 using ElroRia.Hellraiser.Helpers.Factories;
 using ElroRia.RockyCore.Preferences.Enums;
 using ElroRia.RockyCore.Preferences.Model;

@@ -1,13 +1,7 @@
 using System;
-using ElroRia.Hellraiser.Audio.Data;
 using ElroRia.Hellraiser.Common.DataProviders;
-using ElroRia.Hellraiser.Common.Messages;
-using ElroRia.Hellraiser.Common.Providers.IDProviding;
-using ElroRia.Hellraiser.Common.Providers.StringProviding;
-using ElroRia.Hellraiser.Common.Providers.TranslationProviding;
 using ElroRia.Hellraiser.Net.Enums;
 using ElroRia.Hellraiser.Tracking;
-using ElroRia.Hellraiser.Common.Conversions;
 using ElroRia.Hellraiser.Net.Generated;
 using Core.Net;
 using ElroRia.Hellraiser.Common;

@@ -1,4 +1,3 @@
-using ElroRia.Hellraiser.Common.Providers.HapticsProviding;
 namespace ElroRia.RockyCore.MessageHandling {
 	/// <summary>
 	/// Final state of the flow. Entering it reports the completed connection to listeners.

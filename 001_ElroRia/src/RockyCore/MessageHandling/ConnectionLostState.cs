@@ -1,6 +1,4 @@
 using ElroRia.Hellraiser.Common.DataProviders;
-using ElroRia.Hellraiser.Common.Providers.TranslationProviding;
-using ElroRia.Hellraiser.LocalStorage;
 using ElroRia.Hellraiser.Net.Generated;
 using ElroRia.Hellraiser.UserInterfaces.Common.Enums.Generated;
 using ElroRia.RockyCore.UserInterfaces;

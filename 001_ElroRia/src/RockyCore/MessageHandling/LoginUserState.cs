@@ -1,7 +1,5 @@
 using ElroRia.Hellraiser.Common;
 using ElroRia.Hellraiser.Common.DataProviders;
-using ElroRia.Hellraiser.Common.Providers.IDProviding;
-using ElroRia.Hellraiser.Common.Providers.StringProviding;
 using ElroRia.Hellraiser.Helpers.Utils;
 using ElroRia.Hellraiser.Net.Generated;
 using ElroRia.Hellraiser.Tracking;
@@ -10,7 +8,6 @@ using ElroRia.RockyCore.Preferences.Enums;
 using ElroRia.Hellraiser.UserInterfaces.Common.Enums.Generated;
 using ElroRia.RockyCore.UserInterfaces;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs.ErrorDialog;
-using ElroRia.Hellraiser.Common.Conversions;
 using ElroRia.Hellraiser.Account.Commands;
 using ElroRia.RockyCore.Preferences;
 using ElroRia.RockyCore.Preferences.Model;

@@ -1,7 +1,6 @@
 using System.Collections;
 using ElroRia.Hellraiser.Account.Helpers;
 using ElroRia.Hellraiser.Common.DataProviders;
-using ElroRia.Hellraiser.Common.Providers.HapticsProviding;
 using ElroRia.Hellraiser.Helpers.Utils;
 using ElroRia.Hellraiser.Tracking;
 using UnityEngine;
@@ -9,7 +8,6 @@ using ElroRia.Hellraiser.UserInterfaces.Common.Enums.Generated;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs.OptionsDialog;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs.ErrorDialog;
 using ElroRia.Hellraiser.Net.Generated;
-using ElroRia.Hellraiser.Common.Conversions;
 using ElroRia.RockyCore.Preferences.Model;
 
 namespace ElroRia.RockyCore.MessageHandling {

@@ -1,4 +1,3 @@
-using ElroRia.Hellraiser.Common.Providers.IDProviding;
 using ElroRia.Hellraiser.Net.Generated;
 
 namespace ElroRia.RockyCore.MessageHandling {

@@ -1,17 +1,12 @@
 using ElroRia.Hellraiser.Common;
 using ElroRia.Hellraiser.Common.DataProviders;
-using ElroRia.Hellraiser.Common.Providers.IDProviding;
-using ElroRia.Hellraiser.Common.Providers.SocialVendorProviding.PlatformMarketplaceHandling;
-using ElroRia.Hellraiser.Common.Providers.StringProviding;
 using ElroRia.Hellraiser.Helpers;
 using ElroRia.Hellraiser.Helpers.Utils;
 using ElroRia.Hellraiser.Net.Generated;
 using ElroRia.Hellraiser.Tracking;
 using ElroRia.Hellraiser.UserInterfaces.Common.Enums.Generated;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs.ErrorDialog;
-using ElroRia.Hellraiser.Common.Conversions;
 using ElroRia.RockyCore.AccountHandling.VOs;
-using ElroRia.Hellraiser.Common.Helpers.BetsizenFormatters;
 using ElroRia.Infernals.Tracking;
 
 namespace ElroRia.RockyCore.MessageHandling {

@@ -1,7 +1,6 @@
 using ElroRia.Hellraiser.Account.Commands;
 using ElroRia.Hellraiser.Account.Helpers;
 using ElroRia.Hellraiser.Common.DataProviders;
-using ElroRia.Hellraiser.Common.Providers.StringProviding;
 using ElroRia.Hellraiser.Helpers.Utils;
 using ElroRia.Hellraiser.Net.Generated;
 using ElroRia.Hellraiser.Tracking;
@@ -9,9 +8,6 @@ using ElroRia.Hellraiser.UserInterfaces.Common.Enums.Generated;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs.ErrorDialog;
 using ElroRia.Infernals;
 using ElroRia.Infernals.Tracking;
-using ElroRia.Hellraiser.MacroData.MessageTypes;
-using ElroRia.Hellraiser.Common.Helpers.BetsizenFormatters;
-using ElroRia.Hellraiser.Common.Conversions;
 using ElroRia.RockyCore.AccountHandling.VOs;
 using UnityEngine;
 using System.Collections;

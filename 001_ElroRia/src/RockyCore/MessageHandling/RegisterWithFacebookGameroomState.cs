@@ -1,8 +1,6 @@
 using ElroRia.Hellraiser.Account.Commands.SocialConnects;
 using ElroRia.Hellraiser.Account.Helpers;
-using ElroRia.Hellraiser.Common.Conversions;
 using ElroRia.Hellraiser.Common.DataProviders;
-using ElroRia.Hellraiser.Common.Providers.SocialVendorProviding.PlatformMarketplaceHandling;
 using ElroRia.Hellraiser.Net.Generated;
 using ElroRia.Hellraiser.Tracking;
 using ElroRia.Hellraiser.UserInterfaces.Common.Enums.Generated;

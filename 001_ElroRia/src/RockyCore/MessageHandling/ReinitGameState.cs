@@ -1,5 +1,4 @@
 using ElroRia.Hellraiser.Common.DataProviders;
-using ElroRia.Hellraiser.ControlFlow.Misc.Signals;
 
 namespace ElroRia.RockyCore.MessageHandling {
 	/// <summary>

@@ -1,6 +1,5 @@
 using System;
 using Core.Net;
-using Generated;
 using strange.extensions.signal.impl;
 using ElroRia.Hellraiser.Account.Commands;
 using ElroRia.Hellraiser.Account.Commands.SocialConnects;
@@ -12,8 +11,6 @@ using ElroRia.Hellraiser.Net.Enums;
 using ElroRia.Hellraiser.Net.Generated;
 using ElroRia.Hellraiser.SpecialOffers;
 using ElroRia.Hellraiser.Tracking;
-using ElroRia.Hellraiser.UserInterfaces.Certificate;
-using ElroRia.Hellraiser.UserInterfaces.Common.BusyBlocker;
 using ElroRia.Hellraiser.UserInterfaces.Common.Enums.Generated;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs.ErrorDialog;
 using ElroRia.Hellraiser.Versions.Models;
@@ -29,9 +26,7 @@ using ElroRia.RockyCore.UserInterfaces.VOs;
 using ElroRia.RockyCore.UserInterfaces.Views;
 using ElroRia.SimpleLogger;
 using ElroRia.Hellraiser.Levels.Transition.Commands;
-using ElroRia.Hellraiser.Utilities.JSON;
 using ElroRia.Hellraiser.Common.DataProviders;
-using ElroRia.Hellraiser.Common.VOs.Handler;
 
 namespace ElroRia.RockyCore.MessageHandling
 {

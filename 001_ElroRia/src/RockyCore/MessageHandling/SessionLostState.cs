@@ -1,6 +1,4 @@
 using ElroRia.Hellraiser.Common.DataProviders;
-using ElroRia.Hellraiser.Common.Providers.TranslationProviding;
-using ElroRia.Hellraiser.ControlFlow.Misc.Signals;
 using ElroRia.Hellraiser.UserInterfaces.Common.Enums.Generated;
 using ElroRia.RockyCore.UserInterfaces;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs.ErrorDialog;

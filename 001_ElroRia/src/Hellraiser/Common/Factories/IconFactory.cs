@@ -3,7 +3,6 @@ using ElroRia.Hellraiser.Actors.Common.Controllers;
 using ElroRia.Hellraiser.Actors.Common.Factories;
 using ElroRia.Hellraiser.Balancing.Enums;
 using ElroRia.Hellraiser.BalancingData.Models;
-using ElroRia.Hellraiser.BalancingData.VOs;
 using ElroRia.Hellraiser.FileLoading.Models.AssetBundles;
 using ElroRia.Hellraiser.Helpers.Factories;
 using ElroRia.Hellraiser.Net.Generated;

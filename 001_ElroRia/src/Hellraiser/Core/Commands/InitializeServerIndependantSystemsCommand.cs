@@ -1,16 +1,13 @@
 using ElroRia.Hellraiser.BalancingData.Commands;
 using ElroRia.Hellraiser.Console.Commands;
 using ElroRia.Hellraiser.FileLoading.Commands;
-using ElroRia.Hellraiser.Levels.DungeonMap.Commands;
 using ElroRia.Hellraiser.Levels.Transition.Commands;
 using ElroRia.Hellraiser.Localization;
 using ElroRia.Hellraiser.Notifications.Commands;
 using ElroRia.Hellraiser.Core.Signals;
 using ElroRia.Hellraiser.Callbacks;
 using strange.extensions.command.api;
-using ElroRia.Hellraiser.Events.Commands;
 using ElroRia.Hellraiser.Account.Commands;
-using ElroRia.Hellraiser.Shop.Commands;
 
 namespace ElroRia.Hellraiser.Core.Commands
 {

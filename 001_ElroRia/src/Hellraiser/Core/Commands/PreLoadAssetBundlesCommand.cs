@@ -9,7 +9,6 @@ using ElroRia.Hellraiser.Tracking.Enums;
 using ElroRia.Hellraiser.UserInterfaces.Common.Enums.Generated;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs.ErrorDialog;
 using ElroRia.RockyCore.UserInterface.Components;
-using ElroRia.Hellraiser.Sound.Controller;
 using System;
 using ElroRia.SimpleLogger;
 

@@ -5,6 +5,17 @@ namespace ElroRia.Hellraiser.Helpers.Extensions
 	public static class TransformExtensions
 	{
 		/// <summary>
+		/// Destroys every child object of this transform; the transform itself stays.
+		/// </summary>
+		public static void DestroyAllChildren(this Transform pParent)
+		{
+			for (int i = pParent.childCount - 1; i >= 0; i--)
+			{
+				Object.Destroy(pParent.GetChild(i).gameObject);
+			}
+		}
+
+		/// <summary>
 		/// Depth-first search of all descendants for the first one with the given name; null if
 		/// there is none.
 		/// </summary>

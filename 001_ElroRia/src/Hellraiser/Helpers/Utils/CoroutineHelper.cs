@@ -1,4 +1,3 @@
-using ElroRia.Hellraiser.OfflineMode.Config;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;

@@ -1,9 +1,7 @@
 using BehaviorDesigner.Runtime;
 using BehaviorDesigner.Runtime.Tasks;
-using ElroRia.General;
 using ElroRia.Hellraiser.Common.DataProviders;
 using ElroRia.Hellraiser.General.Enums;
-using ElroRia.Hellraiser.General.Utilities;
 using strange.extensions.command.api;
 using strange.extensions.command.impl;
 using strange.extensions.injector.api;

@@ -1,7 +1,6 @@
 using Core.Payment;
 using ElroRia.Hellraiser.Account.Models;
 using ElroRia.Hellraiser.Account.VOs;
-using ElroRia.Hellraiser.Base.Utilities.Loggers;
 using ElroRia.Hellraiser.Callbacks;
 using ElroRia.Hellraiser.General.Enums;
 using ElroRia.Hellraiser.RewardSystem.VOs;

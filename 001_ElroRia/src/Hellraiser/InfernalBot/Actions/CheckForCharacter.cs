@@ -1,7 +1,6 @@
 using ElroRia.Hellraiser.Account.Models;
 using ElroRia.Hellraiser.Actors.Common.Controllers;
 using ElroRia.Hellraiser.Actors.Common.Enums;
-using ElroRia.Hellraiser.Base.Utilities.Loggers;
 using ElroRia.Hellraiser.General.Enums;
 using System.Collections.Generic;
 using BehaviorDesigner.Runtime.Tasks;

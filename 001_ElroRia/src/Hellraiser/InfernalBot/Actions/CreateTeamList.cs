@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using ElroRia.Hellraiser.Base.Utilities.Loggers;
 using ElroRia.Hellraiser.General.Enums;
 using ElroRia.Hellraiser.InfernalBot.VO;
 using BehaviorDesigner.Runtime.Tasks;

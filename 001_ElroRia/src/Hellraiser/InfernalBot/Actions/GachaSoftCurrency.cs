@@ -1,14 +1,12 @@
 using Core.Payment;
 using ElroRia.Hellraiser.Account.Models;
 using ElroRia.Hellraiser.Account.VOs;
-using ElroRia.Hellraiser.Base.Utilities.Loggers;
 using ElroRia.Hellraiser.Callbacks;
 using ElroRia.Hellraiser.Common.DataProviders;
 using ElroRia.Hellraiser.Gacha.Commands;
 using ElroRia.Hellraiser.Gacha.Models;
 using ElroRia.Hellraiser.General.Enums;
 using ElroRia.Hellraiser.Shop.Models;
-using ElroRia.Hellraiser.Shop.Net.Services;
 using ElroRia.Hellraiser.Shop.VOs;
 using ElroRia.RockyCore.ProtobufNet.Commands;
 using ElroRia.Hellraiser.RewardSystem.VOs;

@@ -1,4 +1,3 @@
-using ElroRia.Hellraiser.Base.Utilities.Loggers;
 using ElroRia.Hellraiser.General.Enums;
 using ElroRia.Hellraiser.InfernalBot.VO;
 using BehaviorDesigner.Runtime;

@@ -1,6 +1,5 @@
 using ElroRia.Hellraiser.Account.Models;
 using ElroRia.Hellraiser.Actors.Common.Controllers;
-using ElroRia.Hellraiser.Base.Utilities.Loggers;
 using ElroRia.Hellraiser.Callbacks;
 using ElroRia.Hellraiser.Combat.VOs;
 using ElroRia.Hellraiser.General.Enums;

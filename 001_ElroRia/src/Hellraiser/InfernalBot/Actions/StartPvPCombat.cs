@@ -12,7 +12,6 @@ using ElroRia.Hellraiser.InfernalBot.VO;
 using ElroRia.Hellraiser.Levels.Common.Models;
 using ElroRia.Hellraiser.Levels.Transition.Enums;
 using ElroRia.Hellraiser.Levels.Transition.Signals;
-using ElroRia.Hellraiser.Levels.Typings;
 using ElroRia.Hellraiser.Net.VOs;
 using UUID = ElroRia.Hellraiser.Net.VOs.UUID;
 using ElroRia.Hellraiser.Net.Generated;

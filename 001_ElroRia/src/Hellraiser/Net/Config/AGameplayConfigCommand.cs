@@ -1,6 +1,4 @@
-using ElroRia.Hellraiser.Core.Config.Commands;
 using ElroRia.Hellraiser.Net.Generated;
-using ElroRia.Hellraiser.Net.Models;
 using ElroRia.RockyCore.MessageHandling.Models;
 using ElroRia.RockyCore.MessageHandling.Signals;
 using SilentOrbit.ProtocolBuffers;

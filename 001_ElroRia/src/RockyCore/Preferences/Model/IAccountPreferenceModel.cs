@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using ElroRia.Hellraiser.Net.Generated;
-using ElroRia.Hellraiser.Utilities.Enums;
 using ElroRia.RockyCore.Preferences.Enums;
 using ElroRia.RockyCore.Preferences.PlatformHandlers;
 

@@ -1,5 +1,4 @@
 using BehaviorDesigner.Runtime.Tasks;
-using ElroRia.Hellraiser.Actions;
 using ElroRia.Hellraiser.Account.Commands;
 using ElroRia.Hellraiser.General.Enums;
 using ElroRia.RockyCore.AccountHandling.Models;

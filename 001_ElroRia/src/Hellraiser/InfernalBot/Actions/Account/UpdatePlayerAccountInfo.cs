@@ -1,11 +1,9 @@
 using BehaviorDesigner.Runtime.Tasks;
 using ElroRia.Hellraiser.Account.Commands;
-using ElroRia.Hellraiser.Authentication.Commands;
 using ElroRia.Hellraiser.BalancingData.Models;
 using ElroRia.Hellraiser.Callbacks;
 using ElroRia.Hellraiser.Common.DataProviders;
 using ElroRia.Hellraiser.General.Enums;
-using ElroRia.Hellraiser.General.Utilities;
 using ElroRia.Hellraiser.InfernalBot.Actions;
 using ElroRia.Hellraiser.Levels.Common.Models;
 using ElroRia.Hellraiser.Net.Generated;

@@ -1,4 +1,3 @@
-using ElroRia.Hellraiser.Base.Utilities.Loggers;
 using ElroRia.Hellraiser.Callbacks;
 using ElroRia.Hellraiser.Home.Commands;
 using ElroRia.Hellraiser.Levels.Transition.Signals;

@@ -1,20 +1,11 @@
 using BehaviorDesigner.Runtime.Tasks;
 
 using ElroRia.Hellraiser.Account.Models;
-using ElroRia.Hellraiser.Actions.UI.Close;
-using ElroRia.Hellraiser.InfernalBot.Actions.Networking;
 using ElroRia.Hellraiser.InfernalBot.Actions.UI.Open;
 using ElroRia.RockyCore.UserInterface.Components;
 using ElroRia.Hellraiser.UserInterfaces.Common.Enums.Generated;
-using ElroRia.Hellraiser.UserInterfaces.Common.ViewPanels;
-using ElroRia.Hellraiser.UserInterfaces.Dialogs.PitDialog.ContentViewPanels;
-using ElroRia.Hellraiser.UserInterfaces.Dialogs.ShopDialog.ContentViewPanels;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs.ShopDialog;
-using ElroRia.Hellraiser.Tutorial.Enums;
 using ElroRia.Hellraiser.UserInterfaces.Common.Enums;
-using ElroRia.Hellraiser.UserInterfaces.Dialogs.FightingPitDialog;
-using ElroRia.Hellraiser.UserInterfaces.Notifications.NotificationStrategies;
-using ElroRia.Hellraiser.UserInterfaces.Wizards.MadLabCannonball;
 
 
 namespace ElroRia.Hellraiser.InfernalBot.Actions.UI.Close

@@ -6,7 +6,6 @@ using ElroRia.RockyCore.UserInterface.Components;
 
 using UnityEngine;
 using ElroRia.Hellraiser.Account.Models;
-using ElroRia.Hellraiser.Actions.Content;
 
 namespace ElroRia.Hellraiser.InfernalBot.Actions.UI.Open
 {

@@ -1,6 +1,5 @@
 using BehaviorDesigner.Runtime.Tasks;
 using ElroRia.Hellraiser.Account.Models;
-using ElroRia.Hellraiser.Actions.Server;
 using ElroRia.Hellraiser.Actors.Common.Controllers;
 using ElroRia.Hellraiser.InfernalBot.Actions.UI.Open;
 using ElroRia.Hellraiser.UserInterfaces.Common.Enums.Generated;

@@ -4,13 +4,10 @@ using ElroRia.Hellraiser.InfernalBot.Actions.UI.Open;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs.CharacterManagementDialog;
 using ElroRia.RockyCore.UserInterface.Components;
 using ElroRia.Hellraiser.UserInterfaces.Common.Enums.Generated;
-using ElroRia.Hellraiser.UserInterfaces.Common.ViewPanels;
-using ElroRia.Hellraiser.UserInterfaces.Dialogs.FightingPitDialog.FightingPitArenaViewPanels;
 using ElroRia.Hellraiser.UserInterfaces.Common.Enums;
 using ElroRia.Hellraiser.General.Enums;
 using ElroRia.Hellraiser.Account.Models;
 using ElroRia.Hellraiser.Actors.Common.Controllers;
-using ElroRia.Hellraiser.Actors.Common.Model;
 
 namespace ElroRia.Hellraiser.InfernalBot.Actions.UI.Open
 {

@@ -1,16 +1,11 @@
 using BehaviorDesigner.Runtime.Tasks;
 using ElroRia.Hellraiser.InfernalBot.Actions.UI.Open;
 using ElroRia.Hellraiser.UserInterfaces.Common.Enums.Generated;
-using ElroRia.Hellraiser.UserInterfaces.Common.ViewPanels;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs.CharacterManagementDialog;
-using ElroRia.Hellraiser.UserInterfaces.Dialogs.HudViewPanel.TownDialog;
-using ElroRia.Hellraiser.UserInterfaces.Dialogs.UpgradeDialogs.BuildingUpgradeDialog.ViewPanels;
-using ElroRia.Hellraiser.UserInterfaces.Dialogs.UpgradeDialogs.BuildingUpgradeDialog;
 using ElroRia.RockyCore.UserInterface.Components;
 using System.Collections.Generic;
 using ElroRia.Hellraiser.Actors.Common.Controllers;
 using ElroRia.Hellraiser.Account.Models;
-using ElroRia.Hellraiser.UserInterfaces.Dialogs.VersusDialog;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs.TeamSelectionDialog;
 using ElroRia.Hellraiser.General.Enums;
 

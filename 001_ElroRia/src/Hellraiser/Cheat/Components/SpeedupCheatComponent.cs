@@ -1,0 +1,18 @@
+using UnityEngine;
+
+namespace ElroRia.Hellraiser.Cheat.Components
+{
+	/// <summary>
+	/// Keeps the game running at Speed times normal while it exists; the console's RemoveSpeedUp
+	/// destroys it and sets the time scale back to 1.
+	/// </summary>
+	public class SpeedupCheatComponent : MonoBehaviour
+	{
+		public float Speed = 8f;
+
+		void Update()
+		{
+			Time.timeScale = Speed;
+		}
+	}
+}

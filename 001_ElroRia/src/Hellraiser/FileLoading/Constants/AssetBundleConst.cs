@@ -1,0 +1,17 @@
+namespace ElroRia.Hellraiser.FileLoading.Constants
+{
+	public static class AssetBundleConst
+	{
+		/// <summary>
+		/// The shared bundles downloaded before the game starts: texts, UI sounds and the
+		/// characters' shared parts and settings.
+		/// </summary>
+		public static readonly string[] PRE_LOAD_BUNDLES =
+		{
+			"loca_shared",
+			"sfx_ui",
+			"character_shared",
+			"characters_configs"
+		};
+	}
+}
