@@ -1,4 +1,5 @@
 using Core;
+using Core.Commons.Modularity;
 using Core.Localization;
 using Core.Logging;
 using Core.Nanigans;

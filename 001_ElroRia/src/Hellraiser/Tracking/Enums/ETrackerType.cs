@@ -6,6 +6,7 @@ namespace ElroRia.Hellraiser.Tracking.Enums
     public enum ETrackerType
     {
         GGSBI = 0,
-        GRAC = 1
+        GRAC = 1,
+        LORBEREL = 2
     }
 }
