@@ -3,37 +3,30 @@ using UnityEngine;
 namespace ElroRia.Hellraiser.Helpers.Config
 {
 	/// <summary>
-	/// The character shaders, shared by everything that swaps a character between its normal and
-	/// its fading shader. Loaded once from Resources; Clear drops it when the game restarts.
+	/// The character shaders ("Settings/ShaderReferences"): the normal one and the one used while
+	/// an actor fades. Loaded once and kept until Clear.
 	/// </summary>
 	public class ShaderReferenceObject : ScriptableObject
 	{
-		private const string RESOURCE_PATH = "Settings/ShaderReferenceObject";
+		public const string RESOURCE_PATH = "Settings/ShaderReferences";
 
-		private static ShaderReferenceObject _instance;
+		private static ShaderReferenceObject instance;
 
 		public Shader CharacterShader;
 		public Shader CharacterFadeShader;
 
-		/// <summary>
-		/// The settings from Resources; an empty one when none ships.
-		/// </summary>
 		public static ShaderReferenceObject GetShaderReferences()
 		{
-			if (_instance == null)
+			if (instance == null)
 			{
-				_instance = Resources.Load<ShaderReferenceObject>(RESOURCE_PATH);
-				if (_instance == null)
-				{
-					_instance = CreateInstance<ShaderReferenceObject>();
-				}
+				instance = Resources.Load<ShaderReferenceObject>(RESOURCE_PATH) ?? CreateInstance<ShaderReferenceObject>();
 			}
-			return _instance;
+			return instance;
 		}
 
 		public static void Clear()
 		{
-			_instance = null;
+			instance = null;
 		}
 	}
 }

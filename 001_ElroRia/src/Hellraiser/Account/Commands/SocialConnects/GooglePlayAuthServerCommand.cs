@@ -1,5 +1,4 @@
 using System.Collections;
-using ElroRia.CardGame;
 using ElroRia.Hellraiser.Callbacks;
 using ElroRia.Hellraiser.Common.DataProviders;
 using ElroRia.Hellraiser.Net.Generated;
@@ -14,7 +13,6 @@ using ElroRia.RockyCore.ProtobufNet.Commands;
 using ElroRia.RockyCore.ProtobufNet.VOs;
 using ElroRia.RockyCore.UserInterface.Components;
 using Core.Localization;
-using ElroRia.Hellraiser.Common.Utilities;
 using JetBrains.Annotations;
 using UnityEngine;
 using AndroidLoginRequest = ElroRia.Hellraiser.Net.Generated.Account.AndroidLogin.Request;
