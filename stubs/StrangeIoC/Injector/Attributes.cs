@@ -6,6 +6,12 @@ using System;
 [AttributeUsage(AttributeTargets.Property | AttributeTargets.Field, Inherited = true)]
 public class InjectAttribute : Attribute
 {
+	public InjectAttribute() { }
+
+	/// <summary>Injects the binding made with ToName(pName).</summary>
+	public InjectAttribute(object pName) { name = pName; }
+
+	public object name { get; private set; }
 }
 
 [AttributeUsage(AttributeTargets.Method, Inherited = true)]

@@ -15,6 +15,7 @@ namespace strange.extensions.injector.impl
 		internal bool IsSingleton;
 		internal bool HasValue;
 		internal object Value;
+		internal bool ValueInjected;
 
 		internal InjectionBinding(InjectionBinder pBinder, Type pKey) : base(pKey)
 		{
@@ -30,12 +31,22 @@ namespace strange.extensions.injector.impl
 
 		internal object Resolve()
 		{
-			if (HasValue) return Value;
+			if (HasValue)
+			{
+				// A value is injected once, on its first resolve.
+				if (!ValueInjected && Value != null)
+				{
+					ValueInjected = true;
+					Binder.injector.Inject(Value);
+				}
+				return Value;
+			}
 			object lInstance = Binder.Create(Concrete);
 			if (IsSingleton)
 			{
 				// Kept before injection, so that members injected with this type get this instance.
 				HasValue = true;
+				ValueInjected = true;
 				Value = lInstance;
 			}
 			Binder.injector.Inject(lInstance);

@@ -31,10 +31,11 @@ namespace strange.extensions.injector.impl
 			{
 				PropertyInfo lProperty = lMember as PropertyInfo;
 				Type lMemberType = lProperty != null ? lProperty.PropertyType : ((FieldInfo)lMember).FieldType;
+				object lName = ((InjectAttribute)lMember.GetCustomAttributes(typeof(InjectAttribute), false)[0]).name;
 				object lValue;
-				if (pValues == null || !pValues.TryGetValue(lMemberType, out lValue))
+				if (lName != null || pValues == null || !pValues.TryGetValue(lMemberType, out lValue))
 				{
-					lValue = _binder.GetInstance(lMemberType, null);
+					lValue = _binder.GetInstance(lMemberType, lName);
 				}
 				if (lProperty != null) lProperty.SetValue(pTarget, lValue);
 				else ((FieldInfo)lMember).SetValue(pTarget, lValue);
