@@ -6,7 +6,7 @@ using UnityEngine;
 
 namespace ElroRia.RockyCore.ProtobufNet.Utils
 {
-	class ProtoHelper
+	static class ProtoHelper
 	{
         /// <summary>
         /// One shared serializer instance serves every call in this class.
@@ -53,7 +53,7 @@ namespace ElroRia.RockyCore.ProtobufNet.Utils
 			return new Color(pNetColor.r / 255f, pNetColor.g / 255f, pNetColor.b / 255f, pNetColor.a / 255f);
 		}
 
-		public static ProtoColor ConvertColor(Color pColor)
+		public static ProtoColor ConvertColor(this Color pColor)
 		{
 			// Rounds back to the nearest integer: 0.502 * 255 gives 128.0, so 128 round-trips.
 			// Inputs outside 0..1 are not clamped.

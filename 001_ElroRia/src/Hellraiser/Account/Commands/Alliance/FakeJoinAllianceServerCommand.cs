@@ -1,0 +1,44 @@
+using ElroRia.Hellraiser.Net.Generated.Alliance.JoinAlliance;
+using ElroRia.Hellraiser.Net.Generated.AllianceCommon;
+using ElroRia.Hellraiser.OfflineMode.FakeServerResponses.Commands;
+using ElroRia.RockyCore.MessageHandling.Signals;
+
+namespace ElroRia.Hellraiser.Account.Commands.Alliance
+{
+	class FakeJoinAllianceServerCommandServerSignal : ServerClientSignal
+	{
+	}
+
+	class FakeJoinAllianceServerCommandServerCommand : AFakeServerResponseCommand<Request, Response>
+	{
+		/// <summary>
+		/// Joins the requested alliance as a plain member, with an empty chat.
+		/// </summary>
+		protected override Response CreateFakeResponse()
+		{
+			return new Response
+			{
+				error = Net.Generated.ErrorCodes.OK,
+				myAlliance = new Net.Generated.Alliance.GetMyAllianceInfo.Response
+				{
+					error = Net.Generated.ErrorCodes.OK,
+					status = AllianceMemberStatus.member,
+					allianceInfo = new AllianceBasicData
+					{
+						id = RequestData.allianceId,
+						name = "Alliance",
+						accessType = AllianceAccessType.open,
+						memberCount = 1,
+						memberLimit = 20,
+					}
+				},
+				allianceChatMessages = new AllianceChatMessages()
+			};
+		}
+
+		protected override Net.Generated.Commands OutCommandId
+		{
+			get { return Net.Generated.Commands.JoinAlliance; }
+		}
+	}
+}
