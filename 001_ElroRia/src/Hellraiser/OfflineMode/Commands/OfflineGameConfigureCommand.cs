@@ -63,7 +63,6 @@ using ElroRia.Hellraiser.Net.Config;
 using ElroRia.Hellraiser.Net.Generated;
 using ElroRia.Hellraiser.Notifications;
 using ElroRia.Hellraiser.OfflineMode.FakeServerResponses;
-using ElroRia.Hellraiser.OfflineMode.Models;
 using ElroRia.Hellraiser.OfflineMode.Services;
 using ElroRia.Hellraiser.PvP.Commands;
 using ElroRia.Hellraiser.PvP.Net.Commands;
