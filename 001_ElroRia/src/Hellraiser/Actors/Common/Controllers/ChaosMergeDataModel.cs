@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using Core.Localization;
+using ElroRia.Hellraiser.Account.VOs;
 using UnityEngine;
 
 namespace ElroRia.Hellraiser.Actors.Common.Controllers

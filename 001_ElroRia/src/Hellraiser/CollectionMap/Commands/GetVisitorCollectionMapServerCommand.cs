@@ -1,0 +1,43 @@
+using ElroRia.Hellraiser.Callbacks;
+using ElroRia.Hellraiser.CollectionMap.Models;
+using ElroRia.Hellraiser.Net.Generated;
+using ElroRia.Hellraiser.Net.Generated.CollectionMapCommon;
+using ElroRia.Hellraiser.Net.VOs;
+using ElroRia.RockyCore.ProtobufNet.Commands;
+using ElroRia.RockyCore.ProtobufNet.VOs;
+using System.Collections.Generic;
+using Request = ElroRia.Hellraiser.Net.Generated.CollectionMap.CollectionMapVisitor.Request;
+using Response = ElroRia.Hellraiser.Net.Generated.CollectionMap.CollectionMapVisitor.Response;
+
+namespace ElroRia.Hellraiser.CollectionMap.Commands
+{
+	/// <summary>
+	/// Handles the reply with another player's collection map, which becomes the visitor map.
+	/// </summary>
+	class GetVisitorCollectionMapServerCommand : ProtoNetCommand<Response>
+	{
+		[Inject]
+		public CollectionMapModel CollectionMapModel { get; set; }
+
+		[Inject]
+		public CollectionMapCallbacks CollectionMapCallbacks { get; set; }
+
+		public override void Execute()
+		{
+			if (Msg.error == ErrorCodes.OK)
+			{
+				CollectionMapModel.SetVisitorCollection(Msg.entries != null ? Msg.entries.entries : new List<CollectionMapEntry>());
+				CollectionMapCallbacks.GetCollectionMapVisitorSuccess.Dispatch();
+			}
+			else
+			{
+				CollectionMapCallbacks.GetCollectionMapVisitorFail.Dispatch(Msg.error);
+			}
+		}
+
+		public static ISendProtoNetMessageVO CreateRequest(UUID accountId)
+		{
+			return new SendProtoNetMessageVO(Hellraiser.Net.Generated.Commands.CollectionMapVisitor, new Request { accountId = accountId.ToServer() });
+		}
+	}
+}

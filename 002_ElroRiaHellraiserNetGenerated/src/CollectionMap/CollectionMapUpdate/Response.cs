@@ -1,0 +1,26 @@
+namespace ElroRia.Hellraiser.Net.Generated.CollectionMap.CollectionMapUpdate
+{
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"Response")]
+  public class Response : global::ProtoBuf.IExtensible
+  {
+    private global::ElroRia.Hellraiser.Net.Generated.ErrorCodes _error;
+    [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"error", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public global::ElroRia.Hellraiser.Net.Generated.ErrorCodes error
+    {
+      get { return _error; }
+      set { _error = value; }
+    }
+    private global::ElroRia.Hellraiser.Net.Generated.CollectionMapCommon.CollectionMapEntries _entries = null;
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"entries", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue(null)]
+    public global::ElroRia.Hellraiser.Net.Generated.CollectionMapCommon.CollectionMapEntries entries
+    {
+      get { return _entries; }
+      set { _entries = value; }
+    }
+    private global::ProtoBuf.IExtension extensionObject;
+    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+      { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+  
+}

@@ -1,0 +1,18 @@
+namespace ElroRia.Hellraiser.Net.Generated.CollectionMap.UpdateEntriesSeen
+{
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"Response")]
+  public class Response : global::ProtoBuf.IExtensible
+  {
+    private global::ElroRia.Hellraiser.Net.Generated.ErrorCodes _error;
+    [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"error", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public global::ElroRia.Hellraiser.Net.Generated.ErrorCodes error
+    {
+      get { return _error; }
+      set { _error = value; }
+    }
+    private global::ProtoBuf.IExtension extensionObject;
+    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+      { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+  
+}
