@@ -3,6 +3,7 @@ using ElroRia.Hellraiser.CollectionMap.Models;
 using ElroRia.Hellraiser.Net.Generated;
 using ElroRia.Hellraiser.Net.Generated.CollectionMapCommon;
 using ElroRia.Hellraiser.Net.VOs;
+using UUID = ElroRia.Hellraiser.Net.VOs.UUID;
 using ElroRia.RockyCore.ProtobufNet.Commands;
 using ElroRia.RockyCore.ProtobufNet.VOs;
 using System.Collections.Generic;
