@@ -1,3 +1,6 @@
+using ElroRia.Hellraiser.Common.DataProviders;
+using ElroRia.RockyCore.Preferences.Console;
+using ElroRia.RockyCore.Preferences.Model;
 using Opencoding.CommandHandlerSystem;
 
 using strange.extensions.command.impl;
@@ -18,6 +21,7 @@ namespace ElroRia.Hellraiser.Console.Commands
             // unregisters the handler it resolves.
             var commandHandler = this.injectionBinder.GetInstance<ITouchConsoleCommandHandler>();
             CommandHandlers.RegisterCommandHandlers(commandHandler);
+            PreferencesConsoleCommands.Register(Things.Get<IAccountPreferenceModel>());
         }
     }
 
