@@ -3,17 +3,20 @@ using System.IO;
 using ElroRia.Hellraiser.Common.DataProviders;
 using ElroRia.Hellraiser.Console.Commands;
 using ElroRia.Hellraiser.Console.Signals;
+using ElroRia.Hellraiser.FPSCounter;
+using ElroRia.Hellraiser.Tracking;
 using ElroRia.RockyCore.Preferences.Enums;
 using ElroRia.RockyCore.Preferences.Model;
 using ElroRia.RockyCore.Strange.Extensions.Context;
 using Opencoding.CommandHandlerSystem;
 using strange.extensions.context.impl;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 namespace ElroRia.Tests
 {
-	/// <summary>The tools around the game: the typed console and the player's preferences.</summary>
+	/// <summary>The tools around the game: the typed console, the player's preferences and the FPS counter.</summary>
 	[Collection("Engine")]
 	public class ToolsServicesTests
 	{
@@ -30,6 +33,49 @@ namespace ElroRia.Tests
 				injectionBinder.Bind<ITouchConsoleCommandHandler>().To<NoCommands>().ToSingleton();
 				injectionBinder.Bind<InitTouchConsoleSignal>().ToSingleton();
 				commandBinder.Bind<InitTouchConsoleSignal>().To<InitTouchConsoleCommand>();
+				injectionBinder.Bind<SwitchStatsVisibilitySignal>().ToSingleton();
+				commandBinder.Bind<SwitchStatsVisibilitySignal>().To<SwitchStatsVisibilityCommand>();
+			}
+		}
+
+		private static ConsoleContext Launch()
+		{
+			ContextView lView = new GameObject("Root").AddComponent<ContextView>();
+			ConsoleContext lContext = new ConsoleContext(lView);
+			lView.context = lContext;
+			return lContext;
+		}
+
+		[Fact]
+		public void StatsSignalShowsTheMeasuredFramesPerSecond()
+		{
+			EngineLoop.Reset();
+			Things.Bind(new TrackingModel());
+			try
+			{
+				GameObject lDebug = new GameObject("StatsDebug");
+				GameObject lOverlay = new GameObject("Stats");
+				lOverlay.transform.SetParent(lDebug.transform, false);
+				lOverlay.SetActive(false);
+				StatsComponent lStats = lOverlay.AddComponent<StatsComponent>();
+				lStats.FpsCounterText = lOverlay.AddComponent<Text>();
+				lStats.TotalMemoryText = lOverlay.AddComponent<Text>();
+				lStats.FreeMemoryText = lOverlay.AddComponent<Text>();
+				lStats.UsedMemoryText = lOverlay.AddComponent<Text>();
+				lDebug.AddComponent<StatsDebugController>();
+				ConsoleContext lContext = Launch();
+
+				lContext.injectionBinder.GetInstance<SwitchStatsVisibilitySignal>().Dispatch();
+				for (int i = 0; i < 10; i++) EngineLoop.RunFrame();
+
+				Assert.True(lOverlay.activeSelf);
+				// The engine stand-in's frames last 1/30 s each.
+				Assert.Equal(30f.ToString("F2"), lStats.FpsCounterText.text);
+			}
+			finally
+			{
+				Things.UnbindAll();
+				EngineLoop.Reset();
 			}
 		}
 
@@ -43,9 +89,7 @@ namespace ElroRia.Tests
 			{
 				EngineLoop.Reset();
 				Things.Bind<IAccountPreferenceModel>(new PreferenceModel());
-				ContextView lView = new GameObject("Root").AddComponent<ContextView>();
-				ConsoleContext lContext = new ConsoleContext(lView);
-				lView.context = lContext;
+				ConsoleContext lContext = Launch();
 				lContext.injectionBinder.GetInstance<InitTouchConsoleSignal>().Dispatch();
 
 				Assert.True(CommandHandlers.Execute("Prefs_SetString AccountLanguage de-DE"));
