@@ -35,12 +35,12 @@ namespace ElroRia.Hellraiser.Core.Controllers
         protected override void Awake()
         {
             base.Awake();
-            EasyTouch.AddCamera(Camera.main);
+            EasyTouch.AddCamera(UnityEngine.Camera.main);
         }
 
         protected override void OnDestroy()
         {
-            EasyTouch.RemoveCamera(Camera.main);
+            EasyTouch.RemoveCamera(UnityEngine.Camera.main);
             base.OnDestroy();
         }
 
