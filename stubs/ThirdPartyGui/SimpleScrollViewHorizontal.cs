@@ -20,6 +20,9 @@ namespace Assets.ThirdParty.Gui
 		public List<object> DataList { get; private set; } = new List<object>();
 		public List<object> SelectedItemData { get; private set; } = new List<object>();
 
+		/// <summary>Every item, whether or not the filter shows it.</summary>
+		public List<object> AllDataList { get { return DataList; } }
+
 		public void Initialize(List<object> pData, Vector2 pDirection, MonoBehaviour pOwner, Action<GameObject, object> pOnDataChanged)
 		{
 			DataList = new List<object>(pData);
@@ -45,6 +48,13 @@ namespace Assets.ThirdParty.Gui
 		{
 			DataList.Remove(pItem);
 			SelectedItemData.Remove(pItem);
+			ForceUpdateData();
+		}
+
+		public void RemoveAll()
+		{
+			DataList.Clear();
+			SelectedItemData.Clear();
 			ForceUpdateData();
 		}
 

@@ -8,7 +8,7 @@ using ElroRia.Hellraiser.Localization.Helpers;
 using ElroRia.Hellraiser.Quests.Helpers;
 using ElroRia.Hellraiser.Strange.Extensions;
 using ElroRia.Hellraiser.UserInterfaces.Common;
-using ElroRia.Hellraiser.UserInterfaces.Dialogs.CommonPopups;
+using ElroRia.Hellraiser.UserInterfaces.Common.Components.TabbedContent;
 using System;
 using System.Collections.Generic;
 using TMPro;

@@ -1,5 +1,6 @@
 namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.CollectionMapDialog
 {
+    using Assets.ThirdParty.Gui;
     using Common.Components;
     using Common.Components.TabbedContent;
     using BalancingData.Models;
