@@ -127,6 +127,12 @@ namespace DG.Tweening
 			return Start(pTarget, new Tweener(() => lStart = pGetter(), p => pSetter(Snap(lStart + (pEndValue - lStart) * p, pSnapping)), pDuration));
 		}
 
+		/// <summary>Tweens a slider's value.</summary>
+		public static Tweener DOValue(this UnityEngine.UI.Slider pTarget, float pEndValue, float pDuration, bool pSnapping = false)
+		{
+			return Axis(pTarget, () => pTarget.value, f => pTarget.value = f, pEndValue, pDuration, pSnapping);
+		}
+
 		private static Tweener Axis(object pTarget, Func<float> pGetter, Action<float> pSetter, float pEndValue, float pDuration, bool pSnapping)
 		{
 			float lStart = 0f;

@@ -29,7 +29,7 @@ namespace ElroRia.Hellraiser.Localization.Helpers
             return fusionPoints.ToString();
         }
 
-        public static string Percentage(int percent)
+        public static string Percentage(this int percent)
         {
             string key = "basic_percentage";
             Hashtable hash = new Hashtable();

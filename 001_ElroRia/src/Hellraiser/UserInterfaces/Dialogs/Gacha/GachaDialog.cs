@@ -23,6 +23,7 @@ using ElroRia.UserInterface.Widgets;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
+using ElroRia.Hellraiser.Helpers.Extensions;
 
 namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.Gacha
 {

@@ -13,6 +13,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 using TMPro;
+using ElroRia.Hellraiser.Helpers.Extensions;
 
 namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.Gacha
 {

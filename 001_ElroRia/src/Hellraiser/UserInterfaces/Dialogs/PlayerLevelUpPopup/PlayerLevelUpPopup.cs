@@ -14,6 +14,7 @@ using ElroRia.RockyCore.UserInterfaces.Views;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
+using ElroRia.Hellraiser.Helpers.Extensions;
 
 namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.PlayerLevelUpPopup
 {

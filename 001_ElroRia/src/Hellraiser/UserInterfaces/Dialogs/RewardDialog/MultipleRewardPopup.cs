@@ -20,6 +20,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.RewardDialog
     using TMPro;
     using UnityEngine;
     using UnityEngine.UI;
+    using ElroRia.Hellraiser.Helpers.Extensions;
 
     /// <summary>
     /// Display multiple reward items

@@ -37,6 +37,7 @@ using ElroRia.Hellraiser.Rating;
 using ElroRia.Hellraiser.UserInterfaces.Common.Enums.Generated;
 using ElroRia.Hellraiser.UserInterfaces.Popups.FeedbackBoxPopup;
 using Animation = UnityEngine.Animation;
+using ElroRia.Hellraiser.Helpers.Extensions;
 
 namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.CombatEndDialogs.VictoryDialog
 {
