@@ -42,6 +42,12 @@ namespace UnityEngine
 			get { return Object.FindObjectsOfType<Camera>().FirstOrDefault(c => c.CompareTag("MainCamera")); }
 		}
 
+		/// <summary>Every enabled camera of the scene.</summary>
+		public static Camera[] allCameras
+		{
+			get { return Object.FindObjectsOfType<Camera>().Where(c => c.enabled).ToArray(); }
+		}
+
 		public float fieldOfView { get; set; } = 60f;
 		public float nearClipPlane { get; set; } = 0.3f;
 		public float farClipPlane { get; set; } = 1000f;

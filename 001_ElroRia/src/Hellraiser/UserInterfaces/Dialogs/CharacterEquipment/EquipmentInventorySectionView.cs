@@ -14,7 +14,6 @@ using System.Collections.Generic;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
-using ErrorType = global::ElroRia.Hellraiser.Equipment.ErrorType;
 
 namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.CharacterEquipment
 {

@@ -52,7 +52,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.Gacha
 		private GachaResult3DWorldWidget worldWidget;
 		private IPromise assetPromise;
 		public float intervalShowActor = 2.5f;
-		private Camera homeCamera;
+		private UnityEngine.Camera homeCamera;
 		private MultiPromise multiPromise;
 		private float delayTorRetry;
 		private bool bundleLoaded;
@@ -60,7 +60,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.Gacha
 		public override void Initialize()
 		{
 			base.Initialize();
-			Camera[] allCameras = Camera.allCameras;
+			UnityEngine.Camera[] allCameras = UnityEngine.Camera.allCameras;
 			ActorDataModel actorDataModel = Properties.actorDataModel;
 			CreateWorldWidget();
 			spinComponent.FindAndSetTarget(worldWidget.gameObject);
