@@ -4,9 +4,7 @@ using ElroRia.Hellraiser.Actors.Common.Enums;
 using ElroRia.Hellraiser.BalancingData.Models;
 using ElroRia.Hellraiser.Common.DataProviders;
 using ElroRia.Hellraiser.Common.Factories;
-using ElroRia.Hellraiser.UserInterfaces.Common.Helper;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs.CharacterManagementDialog;
-using ElroRia.UserInterface.Widgets;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
@@ -18,23 +16,8 @@ namespace ElroRia.Hellraiser.UserInterfaces.Common.Components
     /// tile is empty. It serves as a list entry through IListable (data holds the ActorDataModel)
     /// and can preview what the hero gives when sacrificed to an upgrade target.
     /// </summary>
-    public class CharacterIconWidget : Widget, IListable
+    public class CharacterIconWidget : BaseIconComponent, IListable
     {
-        [SerializeField]
-        private Image charIconImage;
-
-        [SerializeField]
-        private Image classMarkerImage;
-
-        [SerializeField]
-        private Image classIconImage;
-
-        [SerializeField]
-        private RectTransform _starsGrid;
-
-        [SerializeField]
-        private TextMeshProUGUI levelText;
-
         [SerializeField]
         private TextMeshProUGUI slotText;
 
@@ -43,9 +26,6 @@ namespace ElroRia.Hellraiser.UserInterfaces.Common.Components
 
         [SerializeField]
         private TextMeshProUGUI chanceText;
-
-        [SerializeField]
-        private Image selectionFrame;
 
         [SerializeField]
         private GameObject defeatedMarker;
@@ -71,16 +51,11 @@ namespace ElroRia.Hellraiser.UserInterfaces.Common.Components
         [SerializeField]
         private TextMeshProUGUI transcendenceText;
 
-        [SerializeField]
-        private ClassInformationSO _classInformation;
-
         private Action<IListable> onIconClickListableCallback;
 
         private Action<ActorDataModel, CharacterIconWidget> onIconClickCallback;
 
         private FusionsBalancingModel _fusionsBalancingModel;
-
-        private bool _isSelected;
 
         private bool _upgradeStatsActive;
 
@@ -96,9 +71,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Common.Components
         /// </summary>
         public int HeroID => ActorDataModel != null ? ActorDataModel.ServerID : -1;
 
-        public Sprite IconSprite => charIconImage.sprite;
-
-        public bool IsSelected => _isSelected;
+        public Sprite IconSprite => iconImage.sprite;
 
         public void Init(object pData)
         {
@@ -117,14 +90,12 @@ namespace ElroRia.Hellraiser.UserInterfaces.Common.Components
             }
 
             data = pActorDataModel;
-            charIconImage.sprite = Things.Get<IconFactory>().GetCharacterSprite(pActorDataModel);
-            charIconImage.gameObject.SetActive(true);
-            classIconImage.sprite = _classInformation.GetClassIcon(pActorDataModel.ClassType);
+            iconImage.sprite = Things.Get<IconFactory>().GetCharacterSprite(pActorDataModel);
+            iconImage.gameObject.SetActive(true);
+            SetClassType(pActorDataModel.ClassType);
             classIconImage.gameObject.SetActive(true);
-            classMarkerImage.color = _classInformation.GetColor(pActorDataModel.ClassType);
-            classMarkerImage.gameObject.SetActive(true);
-            levelText.text = pActorDataModel.GetLevel(ELevelLikeThing.LEVEL).ToString();
-            levelText.gameObject.SetActive(true);
+            classColorIcon.gameObject.SetActive(true);
+            SetLevel(pActorDataModel.GetLevel(ELevelLikeThing.LEVEL), pActorDataModel.GetMaxLevel(ELevelLikeThing.LEVEL));
             slotText.gameObject.SetActive(false);
             SetStars(pActorDataModel.Stars);
         }
@@ -148,9 +119,9 @@ namespace ElroRia.Hellraiser.UserInterfaces.Common.Components
         public void ResetData()
         {
             data = null;
-            charIconImage.gameObject.SetActive(false);
+            iconImage.gameObject.SetActive(false);
             classIconImage.gameObject.SetActive(false);
-            classMarkerImage.gameObject.SetActive(false);
+            classColorIcon.gameObject.SetActive(false);
             levelText.gameObject.SetActive(false);
             chanceText.gameObject.SetActive(false);
             slotText.gameObject.SetActive(true);
@@ -165,9 +136,9 @@ namespace ElroRia.Hellraiser.UserInterfaces.Common.Components
         {
             if (pIconSprite != null)
             {
-                charIconImage.sprite = pIconSprite;
+                iconImage.sprite = pIconSprite;
             }
-            charIconImage.color = Color.white;
+            iconImage.color = Color.white;
             defeatedMarker.SetActive(false);
             levelUpMarker.SetActive(false);
             xpBar.SetActive(false);
@@ -195,9 +166,9 @@ namespace ElroRia.Hellraiser.UserInterfaces.Common.Components
         /// </summary>
         private void SetStars(int starCount)
         {
-            for (int i = 0; i < _starsGrid.childCount; i++)
+            for (int i = 0; i < starsGrid.childCount; i++)
             {
-                _starsGrid.GetChild(i).gameObject.SetActive(i < starCount);
+                starsGrid.GetChild(i).gameObject.SetActive(i < starCount);
             }
         }
 
@@ -233,25 +204,19 @@ namespace ElroRia.Hellraiser.UserInterfaces.Common.Components
         /// <summary>
         /// While the upgrade stats are active, the preview panel follows the selection.
         /// </summary>
-        public void SetSelection(bool isSelected)
+        public override void SetSelection(bool isSelected)
         {
-            _isSelected = isSelected;
-            selectionFrame.gameObject.SetActive(isSelected);
+            base.SetSelection(isSelected);
             if (_upgradeStatsActive)
             {
                 SetUpgradeStatsVisible(isSelected);
             }
         }
 
-        public void SetSelectionFrameColor(Color pColor)
-        {
-            selectionFrame.color = pColor;
-        }
-
         public void SetDefeated()
         {
             defeatedMarker.SetActive(true);
-            charIconImage.color = Color.grey;
+            iconImage.color = Color.grey;
         }
 
         public void PlayLevelUpAnimation()
