@@ -17,6 +17,12 @@ namespace UnityEngine
 		public Texture2D(int pWidth, int pHeight) { width = pWidth; height = pHeight; }
 	}
 
+	/// <summary>A camera's render target; nothing is drawn, so there are no contents to discard.</summary>
+	public class RenderTexture : Texture
+	{
+		public void DiscardContents() { }
+	}
+
 	public class Sprite : Object
 	{
 		public Texture2D texture { get; private set; }

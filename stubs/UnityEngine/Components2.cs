@@ -48,6 +48,7 @@ namespace UnityEngine
 		public int cullingMask { get; set; } = -1;
 		public float orthographicSize { get; set; } = 5f;
 		public bool orthographic { get; set; }
+		public RenderTexture targetTexture { get; set; }
 		public float aspect { get { return (float)Screen.width / Screen.height; } }
 
 		/// <summary>A plain projection: the camera looks along +z from its position, the screen centred on it.</summary>

@@ -188,7 +188,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Common.Helper
         }
     }
 
-    [SerializeField]
+    [Serializable]
     public abstract class BaseClassInfo
     {
         /// <summary>

@@ -15,6 +15,7 @@ using ElroRia.Hellraiser.UserInterfaces.Dialogs.PopupDialog;
 using ElroRia.Hellraiser.Versions.Models;
 using ElroRia.RockyCore.ProtobufNet.Commands;
 using ElroRia.RockyCore.UserInterfaces.Views;
+using ElroRia.RockyCore.UserInterfaces.VOs;
 using ElroRia.UserInterface.Widgets;
 using ElroRia.Hellraiser.Rating;
 using TMPro;

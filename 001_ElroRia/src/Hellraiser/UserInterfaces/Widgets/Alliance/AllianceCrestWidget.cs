@@ -4,7 +4,6 @@ using ElroRia.Hellraiser.Common.DataProviders;
 using ElroRia.Hellraiser.Common.Factories;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs.AllianceInfoDialog;
 using ElroRia.UserInterface.Widgets;
-using Logger = ElroRia.Logging.Logger;
 
 namespace ElroRia.Hellraiser.UserInterfaces.Widgets.Alliance
 {
