@@ -1,7 +1,6 @@
 // Stand-in for the tween library's shortcuts on the engine's components: tweens of a transform's
-// position, rotation and scale, of a RectTransform's anchored position and size, of an Image's fill
-// and of a Slider's value. Each tween has its component as target, so DOKill and DOTween.Kill(target)
-// reach it.
+// position, rotation and scale, of a RectTransform's anchored position and size, and of an Image's
+// fill. Each tween has its component as target, so DOKill and DOTween.Kill(target) reach it.
 using System;
 using UnityEngine;
 using UnityEngine.UI;
@@ -114,11 +113,6 @@ namespace DG.Tweening
 		public static Tweener DOFillAmount(this Image pTarget, float pEndValue, float pDuration)
 		{
 			return Axis(pTarget, () => pTarget.fillAmount, f => pTarget.fillAmount = f, pEndValue, pDuration, false);
-		}
-
-		public static Tweener DOValue(this Slider pTarget, float pEndValue, float pDuration, bool pSnapping = false)
-		{
-			return Axis(pTarget, () => pTarget.value, f => pTarget.value = f, pEndValue, pDuration, pSnapping);
 		}
 
 		/// <summary>Kills the tweens that have this component as target; with pComplete they jump to their end first.</summary>

@@ -40,7 +40,6 @@ namespace UnityEngine
 	public sealed class RequireComponent : Attribute
 	{
 		public RequireComponent(Type pType) { }
-		public RequireComponent(Type pType, Type pType2, Type pType3) { }
 	}
 
 	[AttributeUsage(AttributeTargets.Class)]
