@@ -36,6 +36,8 @@ namespace DG.Tweening
 		internal float DelayTime;
 		internal float DurationTime;
 		internal Ease EaseType = Ease.OutQuad;
+		/// <summary>When set, it replaces EaseType: the progress (0 to 1) is read off this curve.</summary>
+		internal AnimationCurve EaseCurve;
 		internal bool Unscaled;
 		internal TweenCallback OnCompleteCallback;
 		internal TweenCallback OnUpdateCallback;
@@ -88,7 +90,8 @@ namespace DG.Tweening
 
 		protected override void Apply(float pTime)
 		{
-			_set(DurationTime <= 0f ? 1f : Easing.Evaluate(EaseType, pTime / DurationTime));
+			float lProgress = DurationTime <= 0f ? 1f : pTime / DurationTime;
+			_set(EaseCurve != null ? EaseCurve.Evaluate(lProgress) : Easing.Evaluate(EaseType, lProgress));
 		}
 	}
 

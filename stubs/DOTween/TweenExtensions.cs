@@ -4,6 +4,7 @@ namespace DG.Tweening
 	public static class TweenExtensions
 	{
 		public static T SetEase<T>(this T pTween, Ease pEase) where T : Tween { pTween.EaseType = pEase; return pTween; }
+		public static T SetEase<T>(this T pTween, UnityEngine.AnimationCurve pCurve) where T : Tween { pTween.EaseCurve = pCurve; return pTween; }
 		public static T SetDelay<T>(this T pTween, float pDelay) where T : Tween { pTween.DelayTime = pDelay; return pTween; }
 		public static T SetId<T>(this T pTween, object pId) where T : Tween { pTween.Id = pId; return pTween; }
 

@@ -10,7 +10,8 @@ namespace UnityEngine
 		public int order { get; set; }
 	}
 
-	[AttributeUsage(AttributeTargets.Field)]
+	/// <summary>The client also puts it on a serialized class.</summary>
+	[AttributeUsage(AttributeTargets.Field | AttributeTargets.Class)]
 	public sealed class SerializeField : Attribute { }
 
 	[AttributeUsage(AttributeTargets.Field | AttributeTargets.Property)]

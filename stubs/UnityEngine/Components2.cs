@@ -42,6 +42,9 @@ namespace UnityEngine
 			get { return Object.FindObjectsOfType<Camera>().FirstOrDefault(c => c.CompareTag("MainCamera")); }
 		}
 
+		/// <summary>The camera rendering at the moment; the stand-in renders nothing, so it stays null.</summary>
+		public static Camera current { get; internal set; }
+
 		public float fieldOfView { get; set; } = 60f;
 		public float nearClipPlane { get; set; } = 0.3f;
 		public float farClipPlane { get; set; } = 1000f;
