@@ -42,11 +42,16 @@ namespace UnityEngine
 			get { return Object.FindObjectsOfType<Camera>().FirstOrDefault(c => c.CompareTag("MainCamera")); }
 		}
 
+<<<<<<< HEAD
 		/// <summary>Every enabled camera of the scene.</summary>
 		public static Camera[] allCameras
 		{
 			get { return Object.FindObjectsOfType<Camera>().Where(c => c.enabled).ToArray(); }
 		}
+=======
+		/// <summary>The camera rendering at the moment; the stand-in renders nothing, so it stays null.</summary>
+		public static Camera current { get; internal set; }
+>>>>>>> g3
 
 		public float fieldOfView { get; set; } = 60f;
 		public float nearClipPlane { get; set; } = 0.3f;
@@ -54,6 +59,7 @@ namespace UnityEngine
 		public int cullingMask { get; set; } = -1;
 		public float orthographicSize { get; set; } = 5f;
 		public bool orthographic { get; set; }
+		public RenderTexture targetTexture { get; set; }
 		public float aspect { get { return (float)Screen.width / Screen.height; } }
 
 		/// <summary>A plain projection: the camera looks along +z from its position, the screen centred on it.</summary>

@@ -9,8 +9,8 @@ using UnityEngine.UI;
 namespace ElroRia.Hellraiser.UserInterfaces.Common.Components
 {
     /// <summary>
-    /// The parts every icon tile shares: the picture, the class (or slot type) marker and colour,
-    /// the stars, the level and the selection frame.
+    /// The parts every icon tile shares: the icon, its class marker and class icon, the stars, the
+    /// level and fusion point fields, and a selection frame. Subclasses fill them from their data.
     /// </summary>
     public class BaseIconComponent : Widget
     {
@@ -18,16 +18,16 @@ namespace ElroRia.Hellraiser.UserInterfaces.Common.Components
         protected Image iconImage;
 
         [SerializeField]
-        protected Image classIconImage;
+        protected Image classColorIcon;
 
         [SerializeField]
-        protected Image classColorIcon;
+        protected Image classIconImage;
 
         [SerializeField]
         protected RectTransform starsGrid;
 
         [SerializeField]
-        protected TextMeshProUGUI levelText;
+        protected TextMeshProUGUI levelField;
 
         [SerializeField]
         protected TextMeshProUGUI fusionPointsField;
@@ -38,38 +38,44 @@ namespace ElroRia.Hellraiser.UserInterfaces.Common.Components
         [SerializeField]
         protected ClassInformationSO classInformation;
 
-        public bool IsSelected { get; private set; }
+        private bool isSelected;
 
-        public virtual void SetSelection(bool isSelected)
+        public bool IsSelected => isSelected;
+
+        /// <summary>
+        /// A negative level hides the level field.
+        /// </summary>
+        public void SetLevel(int pLevel, int pMaxLevel)
         {
-            IsSelected = isSelected;
-            selectionFrame.gameObject.SetActive(isSelected);
+            levelField.gameObject.SetActive(pLevel >= 0);
+            levelField.text = global::Core.Localization.Localize.Number(pLevel) + "/" + global::Core.Localization.Localize.Number(pMaxLevel);
+        }
+
+        /// <summary>
+        /// Tints the class marker with the slot type's colour.
+        /// </summary>
+        public void SetClassType(EquipmentSlotType pSlotType)
+        {
+            classColorIcon.color = classInformation.GetColor(pSlotType);
+        }
+
+        /// <summary>
+        /// Tints the class marker with the class's colour.
+        /// </summary>
+        public void SetClassType(EClassType pClassType)
+        {
+            classColorIcon.color = classInformation.GetColor(pClassType);
+        }
+
+        public virtual void SetSelection(bool pIsSelected)
+        {
+            isSelected = pIsSelected;
+            selectionFrame.gameObject.SetActive(pIsSelected);
         }
 
         public void SetSelectionFrameColor(Color pColor)
         {
             selectionFrame.color = pColor;
-        }
-
-        /// <summary>
-        /// Shows the level against its maximum. A negative level hides the text.
-        /// </summary>
-        public void SetLevel(int pLevel, int pMaxLevel)
-        {
-            levelText.gameObject.SetActive(pLevel >= 0);
-            levelText.text = string.Format("{0}/{1}", pLevel, pMaxLevel);
-        }
-
-        public void SetClassType(EClassType pClassType)
-        {
-            classIconImage.sprite = classInformation.GetClassIcon(pClassType);
-            classColorIcon.color = classInformation.GetColor(pClassType);
-        }
-
-        public void SetClassType(EquipmentSlotType pSlotType)
-        {
-            classIconImage.sprite = classInformation.GetEquipmentSlotIcon(pSlotType);
-            classColorIcon.color = classInformation.GetColor(pSlotType);
         }
     }
 }

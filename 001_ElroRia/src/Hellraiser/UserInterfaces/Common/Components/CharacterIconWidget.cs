@@ -92,6 +92,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Common.Components
             data = pActorDataModel;
             iconImage.sprite = Things.Get<IconFactory>().GetCharacterSprite(pActorDataModel);
             iconImage.gameObject.SetActive(true);
+            classIconImage.sprite = classInformation.GetClassIcon(pActorDataModel.ClassType);
             SetClassType(pActorDataModel.ClassType);
             classIconImage.gameObject.SetActive(true);
             classColorIcon.gameObject.SetActive(true);
@@ -122,7 +123,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Common.Components
             iconImage.gameObject.SetActive(false);
             classIconImage.gameObject.SetActive(false);
             classColorIcon.gameObject.SetActive(false);
-            levelText.gameObject.SetActive(false);
+            levelField.gameObject.SetActive(false);
             chanceText.gameObject.SetActive(false);
             slotText.gameObject.SetActive(true);
             SetStars(0);
@@ -174,7 +175,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Common.Components
 
         public void HideLevelText()
         {
-            levelText.gameObject.SetActive(false);
+            levelField.gameObject.SetActive(false);
         }
 
         /// <summary>
