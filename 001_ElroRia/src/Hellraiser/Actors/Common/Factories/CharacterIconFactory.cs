@@ -8,6 +8,7 @@ using ElroRia.Hellraiser.UserInterfaces.Common.Components;
 using ElroRia.Hellraiser.UserInterfaces.Common.Helper;
 using UnityEngine;
 using ElroRia.Hellraiser.Balancing.Enums;
+using ElroRia.Hellraiser.Account.VOs;
 
 namespace ElroRia.Hellraiser.Actors.Common.Factories
 {
