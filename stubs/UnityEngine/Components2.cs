@@ -42,16 +42,13 @@ namespace UnityEngine
 			get { return Object.FindObjectsOfType<Camera>().FirstOrDefault(c => c.CompareTag("MainCamera")); }
 		}
 
-<<<<<<< HEAD
 		/// <summary>Every enabled camera of the scene.</summary>
 		public static Camera[] allCameras
 		{
 			get { return Object.FindObjectsOfType<Camera>().Where(c => c.enabled).ToArray(); }
 		}
-=======
 		/// <summary>The camera rendering at the moment; the stand-in renders nothing, so it stays null.</summary>
 		public static Camera current { get; internal set; }
->>>>>>> g3
 
 		public float fieldOfView { get; set; } = 60f;
 		public float nearClipPlane { get; set; } = 0.3f;

@@ -1,9 +1,5 @@
 using ElroRia.Hellraiser.Net.Generated;
 using ElroRia.Hellraiser.UserInterfaces.Common.Helper;
-<<<<<<< HEAD
-=======
-using ElroRia.UserInterface.Widgets;
->>>>>>> g3
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
@@ -11,23 +7,15 @@ using UnityEngine.UI;
 namespace ElroRia.Hellraiser.UserInterfaces.Common.Components
 {
     /// <summary>
-<<<<<<< HEAD
     /// The common parts of an icon tile: the picture, the class marker and its colour, the stars,
     /// the level, the fusion points and a selection frame. Subclasses fill them from their data.
     /// </summary>
     public abstract class BaseIconComponent : MonoBehaviour
-=======
-    /// The parts every item icon shares: the icon, its class marker and class icon, the stars, the
-    /// level and fusion point fields, and a selection frame.
-    /// </summary>
-    public class BaseIconComponent : Widget
->>>>>>> g3
     {
         [SerializeField]
         protected Image iconImage;
 
         [SerializeField]
-<<<<<<< HEAD
         protected Image classIconImage;
 
         [SerializeField]
@@ -35,15 +23,6 @@ namespace ElroRia.Hellraiser.UserInterfaces.Common.Components
 
         [SerializeField]
         protected Transform starsGrid;
-=======
-        protected Image classColorIcon;
-
-        [SerializeField]
-        protected Image classIconImage;
-
-        [SerializeField]
-        protected RectTransform starsGrid;
->>>>>>> g3
 
         [SerializeField]
         protected TextMeshProUGUI levelField;
@@ -57,26 +36,13 @@ namespace ElroRia.Hellraiser.UserInterfaces.Common.Components
         [SerializeField]
         protected ClassInformationSO classInformation;
 
-<<<<<<< HEAD
         /// <summary>
         /// Shows the level against its maximum; a negative level hides the field.
-=======
-        private bool isSelected;
-
-        public bool IsSelected => isSelected;
-
-        /// <summary>
-        /// A negative level hides the level field.
->>>>>>> g3
         /// </summary>
         public void SetLevel(int pLevel, int pMaxLevel)
         {
             levelField.gameObject.SetActive(pLevel >= 0);
-<<<<<<< HEAD
             levelField.text = pLevel + "/" + pMaxLevel;
-=======
-            levelField.text = global::Core.Localization.Localize.Number(pLevel) + "/" + global::Core.Localization.Localize.Number(pMaxLevel);
->>>>>>> g3
         }
 
         /// <summary>
@@ -89,10 +55,6 @@ namespace ElroRia.Hellraiser.UserInterfaces.Common.Components
 
         public void SetSelection(bool pIsSelected)
         {
-<<<<<<< HEAD
-=======
-            isSelected = pIsSelected;
->>>>>>> g3
             selectionFrame.gameObject.SetActive(pIsSelected);
         }
 
