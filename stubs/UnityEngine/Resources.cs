@@ -54,6 +54,17 @@ namespace UnityEngine
 			return null;
 		}
 
+		/// <summary>
+		/// An asset of a bundle: the file Resources/&lt;bundle&gt;/&lt;name&gt; (a name that carries its extension,
+		/// e.g. "shared.xml") as a TextAsset, else what Load gives for "&lt;bundle&gt;/&lt;name&gt;".
+		/// </summary>
+		internal static Object LoadFromBundle(string pBundle, string pName, Type pType)
+		{
+			string lFile = Path.Combine(Folder, pBundle, pName);
+			if (pType.IsAssignableFrom(typeof(TextAsset)) && File.Exists(lFile)) return new TextAsset(File.ReadAllBytes(lFile)) { name = Path.GetFileNameWithoutExtension(pName) };
+			return Load(pBundle + "/" + pName, pType);
+		}
+
 		public static T[] LoadAll<T>(string pPath) where T : Object
 		{
 			string lPrefix = pPath.TrimEnd('/') + "/";
@@ -91,12 +102,15 @@ namespace UnityEngine
 		}
 	}
 
-	/// <summary>Asset bundles are not built for this stand-in: a bundle holds its bytes and no assets.</summary>
+	/// <summary>
+	/// Asset bundles are not built for this stand-in: a bundle holds its bytes, and its assets are the
+	/// shipped files Resources/&lt;bundle name&gt;/&lt;asset name&gt; (see Resources.LoadFromBundle).
+	/// </summary>
 	public class AssetBundle : Object
 	{
 		internal byte[] Bytes;
 		public T[] LoadAllAssets<T>() where T : Object { return new T[0]; }
-		public T LoadAsset<T>(string pName) where T : Object { return null; }
+		public T LoadAsset<T>(string pName) where T : Object { return (T)Resources.LoadFromBundle(name ?? "", pName, typeof(T)); }
 		public void Unload(bool pUnloadAllLoadedObjects) { Bytes = null; }
 	}
 

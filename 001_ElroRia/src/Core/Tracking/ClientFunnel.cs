@@ -1,7 +1,6 @@
 using System;
 using System.Text;
 using ElroRia.Hellraiser.Tracking.CoreTrackingPartials;
-using DeviceType = UnityEngine.DeviceType;
 using Thrift.Protocol;
 
 namespace Elroria.Core.Tracking

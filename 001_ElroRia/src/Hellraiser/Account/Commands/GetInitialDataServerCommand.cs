@@ -5,7 +5,6 @@ using ElroRia.Hellraiser.AdventureMode.Models;
 using ElroRia.Hellraiser.Callbacks;
 using ElroRia.Hellraiser.Common.DataProviders;
 using ElroRia.Hellraiser.CollectionMap.Models;
-using ElroRia.Hellraiser.Coupons;
 using ElroRia.Hellraiser.Energy.Models;
 using ElroRia.Hellraiser.FeedbackBox.Model;
 using ElroRia.Hellraiser.Net.Generated;

@@ -1,5 +1,4 @@
 using strange.extensions.command.impl;
-using ElroRia.Hellraiser.Actors.Sell;
 using ElroRia.Hellraiser.Net;
 using ElroRia.Hellraiser.CharacterManagement.Net.Commands;
 using ElroRia.RockyCore.ProtobufNet.Commands;

@@ -1,5 +1,4 @@
 using strange.extensions.signal.impl;
-using ElroRia.Hellraiser.Actors.Sell;
 
 namespace ElroRia.Hellraiser.CharacterManagement.Commands
 {

@@ -1,7 +1,6 @@
 using Opencoding.CommandHandlerSystem;
 using ElroRia.Hellraiser.CharacterManagement.Commands;
 using ElroRia.Hellraiser.Callbacks;
-using ElroRia.Hellraiser.Net.Type;
 using ElroRia.Hellraiser.Net.Generated;
 using ElroRia.Hellraiser.Net.Config;
 using ElroRia.Hellraiser.CharacterManagement.Net.Commands;

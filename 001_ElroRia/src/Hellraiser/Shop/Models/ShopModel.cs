@@ -42,7 +42,7 @@ namespace ElroRia.Hellraiser.Shop.Models
         public RockyCore.UserInterface.Components.UIManager UiManager { get; set; }
 
         [Inject]
-        public Core.Payment.IPaymentService PaymentService { get; set; }
+        public global::Core.Payment.IPaymentService PaymentService { get; set; }
 
         public Signal OnShopProductsChanged = new Signal();
         public Signal OnPaymentProductsLoaded = new Signal();

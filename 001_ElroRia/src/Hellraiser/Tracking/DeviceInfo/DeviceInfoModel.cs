@@ -2,6 +2,7 @@ using System;
 using System.Net.NetworkInformation;
 using System.Text;
 using UnityEngine;
+using DeviceType = Elroria.Core.Tracking.DeviceType;
 
 namespace ElroRia.Hellraiser.Tracking.DeviceInfo
 {
@@ -38,7 +39,7 @@ namespace ElroRia.Hellraiser.Tracking.DeviceInfo
 
 		public void Init()
 		{
-			DeviceCategory = SystemInfo.deviceType;
+			DeviceCategory = (DeviceType) SystemInfo.deviceType;
 			UniqueId = SystemInfo.deviceUniqueIdentifier;
 			OS = SystemInfo.operatingSystem;
 			ProductModel = SystemInfo.deviceModel;

@@ -1,6 +1,6 @@
 namespace ElroRia.RockyCore.AccountHandling.Commands
 {
-    using ElroRia.Hellraiser.Common;
+    using DataProviders = ElroRia.Hellraiser.Common.DataProviders;
     using ElroRia.Hellraiser.Sound.Controller;
     using ElroRia.RockyCore.Preferences.Enums;
     using ElroRia.RockyCore.Preferences.Model;

@@ -3,6 +3,7 @@ using ElroRia.Hellraiser.Callbacks;
 using ElroRia.Hellraiser.Net.Generated;
 using GetAllianceMembers = ElroRia.Hellraiser.Net.Generated.Alliance.GetAllianceMembers;
 using ElroRia.Hellraiser.Net.VOs;
+using UUID = ElroRia.Hellraiser.Net.VOs.UUID;
 using ElroRia.RockyCore.MessageHandling.Signals;
 using ElroRia.RockyCore.ProtobufNet.Commands;
 using ElroRia.RockyCore.ProtobufNet.VOs;

@@ -308,7 +308,7 @@ namespace ElroRia.Hellraiser.FileLoading.Models.AssetBundles
 			return assetToReturn;
 		}
 
-		public T Get<T>(string objectNameOrPath, string assetBundleName) where T : UnityEngine.Object
+		public T Get<T>(string objectNameOrPath, string assetBundleName = null) where T : UnityEngine.Object
 		{
 			// The error message shows the caller's bundle name, not one substituted from the
 			// manifest.
