@@ -5,7 +5,6 @@ using ElroRia.Hellraiser.Advisor;
 using ElroRia.Hellraiser.Callbacks;
 using ElroRia.Hellraiser.Common.DataProviders;
 using ElroRia.Hellraiser.Core.Controllers;
-using ElroRia.Hellraiser.Core.Models;
 using ElroRia.Hellraiser.Net.Generated;
 using ElroRia.Hellraiser.Shop.Models;
 using ElroRia.Hellraiser.Tracking;
