@@ -7,6 +7,8 @@ namespace UnityEngine
 {
 	public enum SystemLanguage { English = 10, Dutch = 6, German = 15, Polish = 29, Portuguese = 30, Unknown = 42 }
 
+	public enum NetworkReachability { NotReachable = 0, ReachableViaLocalAreaNetwork = 2 }
+
 	public static class Application
 	{
 		public delegate void LogCallback(string condition, string stackTrace, LogType type);
@@ -21,6 +23,12 @@ namespace UnityEngine
 		public static SystemLanguage systemLanguage { get { return SystemLanguage.English; } }
 		public static string bundleIdentifier { get { return "local.client"; } }
 		public static int targetFrameRate { get; set; } = 30;
+
+		/// <summary>Whether this machine has a network interface up.</summary>
+		public static NetworkReachability internetReachability
+		{
+			get { return System.Net.NetworkInformation.NetworkInterface.GetIsNetworkAvailable() ? NetworkReachability.ReachableViaLocalAreaNetwork : NetworkReachability.NotReachable; }
+		}
 
 		/// <summary>The data folder that ships with the client; ELRORIA_STREAMING_ASSETS points elsewhere.</summary>
 		public static string streamingAssetsPath

@@ -11,6 +11,7 @@ using ElroRia.Hellraiser.Net.Enums;
 using ElroRia.Hellraiser.Net.Generated;
 using ElroRia.Hellraiser.SpecialOffers;
 using ElroRia.Hellraiser.Tracking;
+using ElroRia.Hellraiser.UserInterfaces.Common.BusyBlocker;
 using ElroRia.Hellraiser.UserInterfaces.Common.Enums.Generated;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs.ErrorDialog;
 using ElroRia.Hellraiser.Versions.Models;

@@ -66,7 +66,7 @@ using ElroRia.Hellraiser.Quests.Commands;
 using ElroRia.Hellraiser.Quests.Models;
 using ElroRia.Hellraiser.RewardSystem.Controllers;
 using ElroRia.Hellraiser.Shop.Models;
-using ElroRia.Hellraiser.Shop.Net;
+using ElroRia.Hellraiser.SpecialOffers.Net;
 using ElroRia.Hellraiser.Shop.Net.Commands;
 using ElroRia.Hellraiser.Shop.Net.Signals;
 using ElroRia.Hellraiser.SkillSystem;

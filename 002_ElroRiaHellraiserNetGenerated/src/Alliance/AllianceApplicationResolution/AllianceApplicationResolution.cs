@@ -1,0 +1,34 @@
+namespace ElroRia.Hellraiser.Net.Generated.Alliance.AllianceApplicationResolution
+{
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"Request")]
+  public class Request : global::ProtoBuf.IExtensible
+  {
+    private global::ProtoBuf.IExtension extensionObject;
+    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+      { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+  
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"Response")]
+  public class Response : global::ProtoBuf.IExtensible
+  {
+    private global::ElroRia.Hellraiser.Net.Generated.ErrorCodes _error;
+    [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"error", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public global::ElroRia.Hellraiser.Net.Generated.ErrorCodes error
+    {
+      get { return _error; }
+      set { _error = value; }
+    }
+    private global::ElroRia.Hellraiser.Net.Generated.Alliance.GetMyAllianceInfo.Response _myAlliance = null;
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"myAlliance", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue(null)]
+    public global::ElroRia.Hellraiser.Net.Generated.Alliance.GetMyAllianceInfo.Response myAlliance
+    {
+      get { return _myAlliance; }
+      set { _myAlliance = value; }
+    }
+    private global::ProtoBuf.IExtension extensionObject;
+    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+      { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+  
+}
