@@ -71,13 +71,13 @@ namespace ElroRia.Hellraiser.Initialization
 
                 // The tracking module is registered once per tracker type, so each key is removed
                 // on its own.
-                UnistallCoreModules<Core.Tracking.CoreTrackingModule>(ETrackerType.GGSBI);
-                UnistallCoreModules<Core.Tracking.CoreTrackingModule>(ETrackerType.GRAC);
+                UnistallCoreModules<global::Core.Tracking.CoreTrackingModule>(ETrackerType.GGSBI);
+                UnistallCoreModules<global::Core.Tracking.CoreTrackingModule>(ETrackerType.GRAC);
                 UnistallCoreModules<CoreNetworkModule>();
                 UnistallCoreModules<CoreNanigansModule>();
                 UnistallCoreModules<CoreAndroidNativeAPIModule>();
                 UnistallCoreModules<CorePaymentModule>();
-                UnistallCoreModules<Core.PushNotifications.CoreNotificationsModule>();
+                UnistallCoreModules<global::Core.PushNotifications.CoreNotificationsModule>();
             }
 
             // Outside the Initialized check, so the Modularity object is destroyed even when no
