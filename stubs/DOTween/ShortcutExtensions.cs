@@ -1,8 +1,9 @@
 // Stand-in for the tween library's shortcuts on the engine's components: tweens of a transform's
-// position, rotation and scale, and of a RectTransform's anchored position and size. Each tween has
-// its component as target, so DOKill and DOTween.Kill(target) reach it.
+// position, rotation and scale, of a RectTransform's anchored position and size, and of an Image's
+// fill. Each tween has its component as target, so DOKill and DOTween.Kill(target) reach it.
 using System;
 using UnityEngine;
+using UnityEngine.UI;
 
 namespace DG.Tweening
 {
@@ -109,6 +110,11 @@ namespace DG.Tweening
 			return Vector(pTarget, () => pTarget.sizeDelta, v => pTarget.sizeDelta = v, pEndValue, pDuration, pSnapping);
 		}
 
+		public static Tweener DOFillAmount(this Image pTarget, float pEndValue, float pDuration)
+		{
+			return Axis(pTarget, () => pTarget.fillAmount, f => pTarget.fillAmount = f, pEndValue, pDuration, false);
+		}
+
 		/// <summary>Kills the tweens that have this component as target; with pComplete they jump to their end first.</summary>
 		public static int DOKill(this Component pTarget, bool pComplete = false)
 		{
@@ -125,6 +131,12 @@ namespace DG.Tweening
 		{
 			Vector3 lStart = Vector3.zero;
 			return Start(pTarget, new Tweener(() => lStart = pGetter(), p => pSetter(Snap(lStart + (pEndValue - lStart) * p, pSnapping)), pDuration));
+		}
+
+		/// <summary>Tweens a slider's value.</summary>
+		public static Tweener DOValue(this UnityEngine.UI.Slider pTarget, float pEndValue, float pDuration, bool pSnapping = false)
+		{
+			return Axis(pTarget, () => pTarget.value, f => pTarget.value = f, pEndValue, pDuration, pSnapping);
 		}
 
 		private static Tweener Axis(object pTarget, Func<float> pGetter, Action<float> pSetter, float pEndValue, float pDuration, bool pSnapping)

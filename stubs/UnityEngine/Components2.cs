@@ -42,12 +42,19 @@ namespace UnityEngine
 			get { return Object.FindObjectsOfType<Camera>().FirstOrDefault(c => c.CompareTag("MainCamera")); }
 		}
 
+		/// <summary>Every enabled camera of the scene.</summary>
+		public static Camera[] allCameras
+		{
+			get { return Object.FindObjectsOfType<Camera>().Where(c => c.enabled).ToArray(); }
+		}
+
 		public float fieldOfView { get; set; } = 60f;
 		public float nearClipPlane { get; set; } = 0.3f;
 		public float farClipPlane { get; set; } = 1000f;
 		public int cullingMask { get; set; } = -1;
 		public float orthographicSize { get; set; } = 5f;
 		public bool orthographic { get; set; }
+		public RenderTexture targetTexture { get; set; }
 		public float aspect { get { return (float)Screen.width / Screen.height; } }
 
 		/// <summary>A plain projection: the camera looks along +z from its position, the screen centred on it.</summary>
