@@ -36,7 +36,7 @@ namespace ElroRia.UserInterface.Widgets
         /// <summary>
         /// Call after Awake; costComponent writes the cost into the value text.
         /// </summary>
-        public void Initialize(CostVO cost, Action<Currency> enoughCurrencyAction, RectTransform parentView, int trackingClickSource, string prefixCostText = null)
+        public void Initialize(CostVO cost, Action<Currency> enoughCurrencyAction, RectTransform parentView, int trackingClickSource = 0, string prefixCostText = null)
         {
             costComponent.Initialize(cost, enoughCurrencyAction, parentView, trackingClickSource, Text2TMP, prefixCostText);
         }

@@ -14,7 +14,7 @@ namespace ElroRia.Hellraiser.Helpers.Utils
 
         private static Dictionary<ECoroutineGroup, MonoBehaviour> groupsByType = new Dictionary<ECoroutineGroup, MonoBehaviour>();
 
-        public static void StartCoroutine(IEnumerator routine, ECoroutineGroup groupid)
+        public static void StartCoroutine(IEnumerator routine, ECoroutineGroup groupid = ECoroutineGroup.DEFAULT)
         {
             // Creates the group's container on first use. If no context view is found, none is
             // made and the lookup below throws KeyNotFoundException.

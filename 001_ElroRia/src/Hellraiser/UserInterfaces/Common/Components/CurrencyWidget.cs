@@ -40,7 +40,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Common.Components
             // UpdateCurrencyType still works because the model and factory are already stored.
             if (_currencyType == 0)
             {
-                SetParentActive(value: false);
+                SetParentActive(false);
                 return;
             }
             UpdateCurrencyType(_currencyType);

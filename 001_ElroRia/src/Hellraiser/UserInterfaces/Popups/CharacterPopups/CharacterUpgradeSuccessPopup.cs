@@ -199,9 +199,9 @@ namespace ElroRia.Hellraiser.UserInterfaces.Popups.CharacterPopups
 		private void UpdateButtonStates()
 		{
 			// Confirm is clickable only when the assignment differs from the saved one. The cost
-			// is in BLACKGEMS, from the widget.
+			// is in black gems (the first hard currency), from the widget.
 			confirmButton.interactable = _characterAssignPointsWidget.HasChanged;
-			Currency hcCost = new Currency(EItem.BLACKGEMS, _characterAssignPointsWidget.GetSkillPointReassignCost());
+			Currency hcCost = new Currency(CurrencyType.HC1, _characterAssignPointsWidget.GetSkillPointReassignCost());
 			confirmButton.UpdateCost(new CostVO(hcCost));
 		}
 	}

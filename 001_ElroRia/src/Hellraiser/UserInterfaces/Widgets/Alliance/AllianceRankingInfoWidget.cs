@@ -213,7 +213,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Widgets.Alliance
         /// </summary>
         public void SetSeason(ESeason seasonDisplaying)
         {
-            if (seasonDisplaying == ESeason.CURRENT)
+            if (seasonDisplaying == ESeason.CurrentSeason)
             {
                 TitleText.text = global::Core.Localization.Localize.Text("alliance_member_info_current_season");
                 PreviousSeasonLabel.text = global::Core.Localization.Localize.Text("alliance_member_info_previous_season");

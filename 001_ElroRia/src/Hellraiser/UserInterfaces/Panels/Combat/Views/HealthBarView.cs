@@ -146,9 +146,9 @@ namespace ElroRia.Hellraiser.UserInterfaces.Panels.Combat.Views
 		{
 			// Visible width at the container's depth for a perspective camera; width /
 			// Screen.width is world units per pixel, so lines are two pixels wide.
-			float dist = blacklineContainer.position.z - Camera.main.transform.position.z;
-			float height = 2f * dist * Mathf.Tan(Camera.main.fieldOfView * 0.5f * Mathf.Deg2Rad);
-			float width = height * Camera.main.aspect;
+			float dist = blacklineContainer.position.z - UnityEngine.Camera.main.transform.position.z;
+			float height = 2f * dist * Mathf.Tan(UnityEngine.Camera.main.fieldOfView * 0.5f * Mathf.Deg2Rad);
+			float width = height * UnityEngine.Camera.main.aspect;
 			
 			float pixelScale = width / Screen.width;
 
