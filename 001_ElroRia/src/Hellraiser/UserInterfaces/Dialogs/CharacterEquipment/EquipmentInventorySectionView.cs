@@ -8,13 +8,12 @@ using ElroRia.Hellraiser.Localization.Helpers;
 using ElroRia.Hellraiser.Quests.Helpers;
 using ElroRia.Hellraiser.Strange.Extensions;
 using ElroRia.Hellraiser.UserInterfaces.Common;
-using ElroRia.Hellraiser.UserInterfaces.Dialogs.CommonPopups;
+using ElroRia.Hellraiser.UserInterfaces.Common.Components.TabbedContent;
 using System;
 using System.Collections.Generic;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
-using ErrorType = global::ElroRia.Hellraiser.Equipment.ErrorType;
 
 namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.CharacterEquipment
 {
