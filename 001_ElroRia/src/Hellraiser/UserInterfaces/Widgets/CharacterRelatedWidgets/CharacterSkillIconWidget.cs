@@ -5,6 +5,7 @@ using ElroRia.Hellraiser.SkillSystem;
 using ElroRia.Hellraiser.SkillSystem.Enums;
 using ElroRia.Hellraiser.UserInterfaces.Common.Components;
 using ElroRia.Hellraiser.UserInterfaces.Common.Enums.Generated;
+using ElroRia.Hellraiser.UserInterfaces.Dialogs.SkillInformationDialog;
 using ElroRia.RockyCore.UserInterface.Components;
 using ElroRia.RockyCore.UserInterfaces.VOs;
 using ElroRia.UserInterface.Widgets;

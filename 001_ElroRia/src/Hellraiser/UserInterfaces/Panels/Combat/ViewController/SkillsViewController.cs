@@ -8,6 +8,7 @@ using ElroRia.Hellraiser.Combat.VOs;
 using ElroRia.Hellraiser.SkillSystem;
 using ElroRia.Hellraiser.SkillSystem.Enums;
 using ElroRia.Hellraiser.Strange.Extensions;
+using ElroRia.Hellraiser.UserInterfaces.Dialogs.SkillInformationDialog;
 using ElroRia.Hellraiser.UserInterfaces.Panels.Combat.Factories;
 using ElroRia.Hellraiser.UserInterfaces.Panels.Combat.VOs;
 using ElroRia.Hellraiser.UserInterfaces.Panels.Combat.Views;
