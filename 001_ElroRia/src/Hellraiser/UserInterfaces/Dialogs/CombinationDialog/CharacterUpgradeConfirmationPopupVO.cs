@@ -12,7 +12,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.CombinationDialog
     /// </summary>
     public class CharacterUpgradeConfirmationPopupVO : IViewPropertiesVO
     {
-        public CharacterUpgradeConfirmationPopupVO(Currency pPrice, ActorDataModel pActorToUpgarde, List<ActorDataModel> pActorsToSacrifice, Action pOnFinish, int pShopClickSourceTrackingID, string pMessage, string pTitleMessage, int pChance)
+        public CharacterUpgradeConfirmationPopupVO(Currency pPrice, ActorDataModel pActorToUpgarde, List<ActorDataModel> pActorsToSacrifice, Action pOnFinish, int pShopClickSourceTrackingID, string pMessage, string pTitleMessage, int pChance = 0)
         {
             Price = pPrice;
             OnFinish = pOnFinish;

@@ -7,6 +7,7 @@ using ElroRia.Hellraiser.Balancing.Enums;
 using ElroRia.Hellraiser.Balancing.VOs;
 using ElroRia.Hellraiser.BalancingData.Models;
 using ElroRia.Hellraiser.Callbacks;
+using ElroRia.Hellraiser.CharacterManagement.VOs;
 using ElroRia.Hellraiser.UserInterfaces.Common.Components;
 using ElroRia.Hellraiser.UserInterfaces.Common.Enums;
 using ElroRia.Hellraiser.UserInterfaces.Common.Enums.Generated;

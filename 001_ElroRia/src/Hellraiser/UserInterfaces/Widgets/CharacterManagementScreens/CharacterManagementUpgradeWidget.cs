@@ -8,6 +8,7 @@ using ElroRia.Hellraiser.Balancing.Enums;
 using ElroRia.Hellraiser.Balancing.VOs;
 using ElroRia.Hellraiser.BalancingData.Models;
 using ElroRia.Hellraiser.Callbacks;
+using ElroRia.Hellraiser.General.Errors;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs.CharacterManagementDialog;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs.CombinationDialog;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs.ErrorDialog;
@@ -313,12 +314,12 @@ namespace ElroRia.Hellraiser.UserInterfaces.Widgets.CharacterManagementScreens
 
             if (containsSelectedHeroInFormation)
             {
-                // This tests the main formation's head count, not whether the sacrifice belongs to
+                // This tests the head count of the main formation, formation 0, not whether the sacrifice belongs to
                 // the main formation.
-                bool containsLastHeroInFormation = HeroesInventoryModel.GetFormation((int)EFormationType.Main).heroesCount == 1;
+                bool containsLastHeroInFormation = HeroesInventoryModel.GetFormation(0).heroesCount == 1;
                 if (containsLastHeroInFormation)
                 {
-                    UiManager.Show(Hellraiser.UserInterfaces.Common.Enums.Generated.UiElementNames.ERROR_POPUP, new ErrorPopupVO(-(int)LocalizedErrorCodes.CANT_REMOVE_LAST_HERO, delegate { }));
+                    UiManager.Show(Hellraiser.UserInterfaces.Common.Enums.Generated.UiElementNames.ERROR_POPUP, new ErrorPopupVO(ClientErrorCodes.LAST_HERO_IN_FORMATION, delegate { }));
                     return;
                 }
             }
