@@ -14,6 +14,7 @@ using System.Collections.Generic;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
+using ElroRia.Hellraiser.UserInterfaces.Common.Components.TabbedContent;
 using ErrorType = global::ElroRia.Hellraiser.Equipment.ErrorType;
 
 namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.CharacterEquipment

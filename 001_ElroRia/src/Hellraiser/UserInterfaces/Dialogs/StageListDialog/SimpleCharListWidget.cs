@@ -6,6 +6,7 @@ using ElroRia.Hellraiser.Common.Factories;
 using ElroRia.Hellraiser.UserInterfaces.Common.Components;
 using ElroRia.UserInterface.Widgets;
 using UnityEngine;
+using ElroRia.Hellraiser.UserInterfaces.Common.Components.TabbedContent;
 
 namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.StageListDialog
 {

@@ -6,6 +6,7 @@ using UnityEngine.UI;
 using ElroRia.Hellraiser.Account.VOs;
 using ElroRia.UserInterface.Widgets;
 using ElroRia.Hellraiser.Account.Commands.Alliance;
+using ElroRia.Hellraiser.UserInterfaces.Common.Components.TabbedContent;
 
 namespace ElroRia.Hellraiser.UserInterfaces.Widgets.Alliance
 {
