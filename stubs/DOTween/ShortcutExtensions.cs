@@ -1,6 +1,7 @@
 // Stand-in for the tween library's shortcuts on the engine's components: tweens of a transform's
-// position, rotation and scale, and of a RectTransform's anchored position and size. Each tween has
-// its component as target, so DOKill and DOTween.Kill(target) reach it.
+// position, rotation and scale, of a RectTransform's anchored position and size, and of a sprite's
+// or material's colour. Each tween has its component as target, so DOKill and DOTween.Kill(target)
+// reach it.
 using System;
 using UnityEngine;
 
@@ -109,6 +110,17 @@ namespace DG.Tweening
 			return Vector(pTarget, () => pTarget.sizeDelta, v => pTarget.sizeDelta = v, pEndValue, pDuration, pSnapping);
 		}
 
+		public static Tweener DOColor(this SpriteRenderer pTarget, Color pEndValue, float pDuration)
+		{
+			return Tint(pTarget, () => pTarget.color, c => pTarget.color = c, pEndValue, pDuration);
+		}
+
+		/// <summary>Tweens the material's main colour, its "_Color" property.</summary>
+		public static Tweener DOColor(this Material pTarget, Color pEndValue, float pDuration)
+		{
+			return Tint(pTarget, () => pTarget.GetColor("_Color"), c => pTarget.SetColor("_Color", c), pEndValue, pDuration);
+		}
+
 		/// <summary>Kills the tweens that have this component as target; with pComplete they jump to their end first.</summary>
 		public static int DOKill(this Component pTarget, bool pComplete = false)
 		{
@@ -125,6 +137,12 @@ namespace DG.Tweening
 		{
 			Vector3 lStart = Vector3.zero;
 			return Start(pTarget, new Tweener(() => lStart = pGetter(), p => pSetter(Snap(lStart + (pEndValue - lStart) * p, pSnapping)), pDuration));
+		}
+
+		private static Tweener Tint(object pTarget, Func<Color> pGetter, Action<Color> pSetter, Color pEndValue, float pDuration)
+		{
+			Color lStart = Color.white;
+			return Start(pTarget, new Tweener(() => lStart = pGetter(), p => pSetter(new Color(lStart.r + (pEndValue.r - lStart.r) * p, lStart.g + (pEndValue.g - lStart.g) * p, lStart.b + (pEndValue.b - lStart.b) * p, lStart.a + (pEndValue.a - lStart.a) * p)), pDuration));
 		}
 
 		private static Tweener Axis(object pTarget, Func<float> pGetter, Action<float> pSetter, float pEndValue, float pDuration, bool pSnapping)

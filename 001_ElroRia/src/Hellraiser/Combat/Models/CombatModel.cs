@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using ElroRia.Hellraiser.Actors.Common.Controllers;
 using ElroRia.Hellraiser.Actors.Common.Enums;
+using ElroRia.Hellraiser.AdventureMode.Controllers;
 using ElroRia.Hellraiser.AdventureMode.VOs;
 using ElroRia.Hellraiser.Callbacks;
 using ElroRia.Hellraiser.Combat.Config;
@@ -139,7 +140,7 @@ namespace ElroRia.Hellraiser.Combat.Models
 
         /// <summary>
         /// Order of precedence: PvP, then the title fight until it is done, then tutorial stages 0
-        /// and 1 of world 0 on Difficulty_Normal_0 until the tutorial is done, and otherwise the
+        /// and 1 of world 0 on Normal difficulty until the tutorial is done, and otherwise the
         /// adventure stage's own behaviour.
         /// </summary>
         private CombatBehaviourConfiguration GetCombatBehaviourConfiguration()
@@ -161,7 +162,7 @@ namespace ElroRia.Hellraiser.Combat.Models
             // Tutorial 1
             if (!preferenceModel.GetBool(EPreferenceKey.IsCombatTutorialDone, false))
             {
-                if (stageAddress.Difficulty == EAdventureDifficulty.Difficulty_Normal_0)
+                if (stageAddress.Difficulty == EAdventureMapDifficulty.Normal)
                 {
                     if (stageAddress.WorldID == 0)
                     {

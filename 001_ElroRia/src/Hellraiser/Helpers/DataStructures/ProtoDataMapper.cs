@@ -12,7 +12,7 @@ namespace ElroRia.Hellraiser.Helpers.DataStructures
  /// </summary>
  public static class ProtoDataMapper
  {
-   public static EFactionType ConvertFactionType(FactionType pFactionType)
+   public static EFactionType ConvertFactionType(this FactionType pFactionType)
    {
      switch (pFactionType)
      {
@@ -27,7 +27,7 @@ namespace ElroRia.Hellraiser.Helpers.DataStructures
      return EFactionType.Invalid;
    }
 
-   public static EClassType ConvertClassType(ActorClassType pClassType)
+   public static EClassType ConvertClassType(this ActorClassType pClassType)
    {
      switch (pClassType)
      {
@@ -38,6 +38,26 @@ namespace ElroRia.Hellraiser.Helpers.DataStructures
        case ActorClassType.universal: return EClassType.Universal;
      }
      return EClassType.Invalid;
+   }
+
+   public static EAttackType ConvertAttackType(this AttackType pAttackType)
+   {
+     switch (pAttackType)
+     {
+       case AttackType.physical: return EAttackType.Physical;
+       case AttackType.magical: return EAttackType.Magical;
+     }
+     return EAttackType.Invalid;
+   }
+
+   public static ECategoryType ConvertCategoryType(this ActorCategoryType pCategoryType)
+   {
+     switch (pCategoryType)
+     {
+       case ActorCategoryType.infernal: return ECategoryType.Infernals;
+       case ActorCategoryType.spiritSkull: return ECategoryType.SpiritSkull;
+     }
+     return ECategoryType.Normal;
    }
 
    /// <summary>

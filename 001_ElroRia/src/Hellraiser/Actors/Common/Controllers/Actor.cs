@@ -14,6 +14,7 @@ using ElroRia.Hellraiser.Combat.Services;
 using ElroRia.Hellraiser.Equipment;
 using ElroRia.Hellraiser.FileLoading.Models.AssetBundles;
 using ElroRia.Hellraiser.Helpers.Config;
+using ElroRia.Hellraiser.Helpers.Extensions;
 using ElroRia.Hellraiser.Helpers.Factories;
 using ElroRia.Hellraiser.Helpers.Models;
 using ElroRia.Hellraiser.SkillSystem;

@@ -279,7 +279,7 @@ namespace ElroRia.Hellraiser.Actors.Common.Controllers
 		private void OnGainedXp(OnGainedXpVO pOnGainedXpVo)
 		{
 			// Only character XP triggers level-up feedback and stat updates here.
-			if (pOnGainedXpVo.Type != ELevelLikeThing.CHARACTER)
+			if (pOnGainedXpVo.Type != ELevelLikeThing.LEVEL)
 				return;
 
 			if (pOnGainedXpVo.OldLevel < pOnGainedXpVo.NewLevel)

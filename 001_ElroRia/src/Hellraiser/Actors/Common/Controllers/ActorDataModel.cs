@@ -410,6 +410,7 @@ namespace ElroRia.Hellraiser.Actors.Common.Controllers
 
 			LevelLikeThing lvl = LevelLikeThingies[pType];
 			OnGainedXpVO eventVO = new OnGainedXpVO();
+			eventVO.Type = pType;
 			eventVO.OldLevel = lvl.Level;
 
 			// Each pass subtracts the current threshold and refreshes, so the next pass uses the

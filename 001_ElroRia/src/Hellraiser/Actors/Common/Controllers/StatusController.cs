@@ -47,7 +47,7 @@ namespace ElroRia.Hellraiser.Actors.Common.Controllers
 			var statusBar = transform.FindChild("StatusBar");
 			// Faces the bar along the camera's forward so it reads flat on screen. Camera.main
 			// must exist by Start.
-			statusBar.rotation = Quaternion.LookRotation(Camera.main.transform.forward);
+			statusBar.rotation = Quaternion.LookRotation(UnityEngine.Camera.main.transform.forward);
 		}
 		
 

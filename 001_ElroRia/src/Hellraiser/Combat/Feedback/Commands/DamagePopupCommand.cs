@@ -167,7 +167,7 @@ namespace ElroRia.Hellraiser.Combat.Feedback.Commands
             feedbackLabel.transform.position = Data.Position + TEXT_OFFSET;
             // The label faces the camera at spawn. DamageFeedbackData keeps it facing the camera
             // after that.
-            feedbackLabel.transform.rotation = Quaternion.LookRotation(Camera.main.transform.forward);
+            feedbackLabel.transform.rotation = Quaternion.LookRotation(UnityEngine.Camera.main.transform.forward);
 
             // The component is added if the prefab lacks it, because TotalDamage is read from it
             // on every hit.

@@ -95,7 +95,7 @@ namespace ElroRia.Hellraiser.Combat.Feedback.Commands
             // position
             Vector3 position = GetPosition(TextPopupVO.ActorParent, TextPopupVO.EffectType);
             feedbackLabel.transform.position = position;
-            feedbackLabel.transform.rotation = Quaternion.LookRotation(Camera.main.transform.forward);
+            feedbackLabel.transform.rotation = Quaternion.LookRotation(UnityEngine.Camera.main.transform.forward);
 
             TextMeshPro textMesh = feedbackLabel.GetComponentInChildren<TextMeshPro>();
             Color vertColor = textMesh.color;
