@@ -1,6 +1,7 @@
 // Stand-in for the tween library's shortcuts on the engine's components: tweens of a transform's
-// position, rotation and scale, of a RectTransform's anchored position and size, and of an Image's
-// fill. Each tween has its component as target, so DOKill and DOTween.Kill(target) reach it.
+// position, rotation and scale, of a RectTransform's anchored position and size, of an Image's
+// fill, a slider's value, and a sprite's or material's colour. Each tween has its component as
+// target, so DOKill and DOTween.Kill(target) reach it.
 using System;
 using UnityEngine;
 using UnityEngine.UI;
@@ -115,6 +116,17 @@ namespace DG.Tweening
 			return Axis(pTarget, () => pTarget.fillAmount, f => pTarget.fillAmount = f, pEndValue, pDuration, false);
 		}
 
+		public static Tweener DOColor(this SpriteRenderer pTarget, Color pEndValue, float pDuration)
+		{
+			return Tint(pTarget, () => pTarget.color, c => pTarget.color = c, pEndValue, pDuration);
+		}
+
+		/// <summary>Tweens the material's main colour, its "_Color" property.</summary>
+		public static Tweener DOColor(this Material pTarget, Color pEndValue, float pDuration)
+		{
+			return Tint(pTarget, () => pTarget.GetColor("_Color"), c => pTarget.SetColor("_Color", c), pEndValue, pDuration);
+		}
+
 		/// <summary>Kills the tweens that have this component as target; with pComplete they jump to their end first.</summary>
 		public static int DOKill(this Component pTarget, bool pComplete = false)
 		{
@@ -137,6 +149,12 @@ namespace DG.Tweening
 		public static Tweener DOValue(this UnityEngine.UI.Slider pTarget, float pEndValue, float pDuration, bool pSnapping = false)
 		{
 			return Axis(pTarget, () => pTarget.value, f => pTarget.value = f, pEndValue, pDuration, pSnapping);
+		}
+
+		private static Tweener Tint(object pTarget, Func<Color> pGetter, Action<Color> pSetter, Color pEndValue, float pDuration)
+		{
+			Color lStart = Color.white;
+			return Start(pTarget, new Tweener(() => lStart = pGetter(), p => pSetter(new Color(lStart.r + (pEndValue.r - lStart.r) * p, lStart.g + (pEndValue.g - lStart.g) * p, lStart.b + (pEndValue.b - lStart.b) * p, lStart.a + (pEndValue.a - lStart.a) * p)), pDuration));
 		}
 
 		private static Tweener Axis(object pTarget, Func<float> pGetter, Action<float> pSetter, float pEndValue, float pDuration, bool pSnapping)
