@@ -1,8 +1,0 @@
-using ElroRia.RockyCore.MessageHandling.Signals;
-
-namespace ElroRia.Hellraiser.Account.Commands.Alliance
-{
-    public class GetAlliancePreviousSeasonLeaderboardServerSignal : ServerClientSignal
-    {
-    }
-}
