@@ -1,3 +1,4 @@
+using ElroRia.Hellraiser.OfflineMode.Config;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;

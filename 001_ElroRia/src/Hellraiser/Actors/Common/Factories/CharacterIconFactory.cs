@@ -1,4 +1,5 @@
 using System;
+using ElroRia.Hellraiser.Account.VOs;
 using ElroRia.Hellraiser.Actors.Common.Controllers;
 using ElroRia.Hellraiser.BalancingData.Models;
 using ElroRia.Hellraiser.Callbacks;
