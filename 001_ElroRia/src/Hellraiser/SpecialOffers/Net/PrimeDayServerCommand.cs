@@ -1,8 +1,8 @@
 using ElroRia.Hellraiser.Net.Generated;
-using ElroRia.Hellraiser.Net.Generated.Shop.PrimeDay;
 using ElroRia.RockyCore.MessageHandling.Signals;
 using ElroRia.RockyCore.ProtobufNet.Commands;
 using ElroRia.SimpleLogger;
+using PrimeDayResponse = ElroRia.Hellraiser.Net.Generated.Shop.PrimeDay.Response;
 
 namespace ElroRia.Hellraiser.SpecialOffers.Net
 {
@@ -11,9 +11,10 @@ namespace ElroRia.Hellraiser.SpecialOffers.Net
 	}
 
 	/// <summary>
-	/// A Prime Day pushed by the server: it is added to the running offers, or updates the running one.
+	/// A Prime Day pushed by the server: a new one is added to the running offers, a running one is
+	/// updated with its progress and obtained products.
 	/// </summary>
-	internal class PrimeDayServerCommand : ProtoNetCommand<Response>
+	internal class PrimeDayServerCommand : ProtoNetCommand<PrimeDayResponse>
 	{
 		[Inject]
 		public SpecialOffersModel SpecialOffersModel { get; set; }

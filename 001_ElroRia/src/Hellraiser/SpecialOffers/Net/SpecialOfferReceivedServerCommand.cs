@@ -1,8 +1,8 @@
 using ElroRia.Hellraiser.Net.Generated;
-using ElroRia.Hellraiser.Net.Generated.Shop.SpecialOffer;
 using ElroRia.RockyCore.MessageHandling.Signals;
 using ElroRia.RockyCore.ProtobufNet.Commands;
 using ElroRia.SimpleLogger;
+using SpecialOfferResponse = ElroRia.Hellraiser.Net.Generated.Shop.SpecialOffer.Response;
 
 namespace ElroRia.Hellraiser.SpecialOffers.Net
 {
@@ -11,9 +11,10 @@ namespace ElroRia.Hellraiser.SpecialOffers.Net
 	}
 
 	/// <summary>
-	/// A special offer pushed by the server: it is added to the running offers.
+	/// A special offer pushed by the server, added to the running offers like the one in the initial
+	/// data.
 	/// </summary>
-	internal class SpecialOfferReceivedServerCommand : ProtoNetCommand<Response>
+	internal class SpecialOfferReceivedServerCommand : ProtoNetCommand<SpecialOfferResponse>
 	{
 		[Inject]
 		public SpecialOffersModel SpecialOffersModel { get; set; }

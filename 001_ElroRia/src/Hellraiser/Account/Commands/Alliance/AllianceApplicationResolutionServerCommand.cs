@@ -1,7 +1,7 @@
 using ElroRia.Hellraiser.Account.VOs;
 using ElroRia.Hellraiser.Net.Generated;
-using ElroRia.Hellraiser.Net.Generated.AllianceCommon;
 using AllianceApplicationResolution = ElroRia.Hellraiser.Net.Generated.Alliance.AllianceApplicationResolution;
+using ElroRia.Hellraiser.Net.Generated.AllianceCommon;
 using ElroRia.RockyCore.AccountHandling.Models;
 using ElroRia.RockyCore.MessageHandling.Signals;
 using ElroRia.RockyCore.ProtobufNet.Commands;
@@ -9,40 +9,35 @@ using ElroRia.SimpleLogger;
 
 namespace ElroRia.Hellraiser.Account.Commands.Alliance
 {
-	public class AllianceApplicationResolutionServerSignal : ServerClientSignal
-	{
-	}
+    public class AllianceApplicationResolutionServerSignal : ServerClientSignal
+    {
+    }
 
-	/// <summary>
-	/// Pushed by the server when the player's application was resolved. The reply carries the
-	/// player's alliance state afterwards: as a member the alliance and the members are stored;
-	/// otherwise only the status.
-	/// </summary>
-	internal class AllianceApplicationResolutionServerCommand : ProtoNetCommand<AllianceApplicationResolution.Response>
-	{
-		[Inject]
-		public AccountDataModel AccountDataModel { get; set; }
+    /// <summary>
+    /// Pushed when the player's application is resolved: when accepted the player becomes a member
+    /// of the sent alliance with the sent role, otherwise the application is dropped.
+    /// </summary>
+    internal class AllianceApplicationResolutionServerCommand : ProtoNetCommand<AllianceApplicationResolution.Response>
+    {
+        [Inject] public AccountDataModel AccountDataModel { get; set; }
 
-		public override void Execute()
-		{
-			if (Msg.error != ErrorCodes.OK)
-			{
-				LoggerUtil.LogError(LoggerTags.Account, this + ": error " + Msg.error + "(" + (int)Msg.error + ") occured!");
-				return;
-			}
+        public override void Execute()
+        {
+            if (Msg.error != ErrorCodes.OK)
+            {
+                LoggerUtil.LogError(LoggerTags.Account, this + ": error " + Msg.error + "(" + (int)Msg.error + ") occured!");
+                return;
+            }
 
-			if (Msg.myAlliance != null)
-			{
-				if (Msg.myAlliance.status == AllianceMemberStatus.member)
-				{
-					AccountDataModel.AllianceModel.SetBasicData(AllianceBasicDataVO.FromServer(Msg.myAlliance.allianceInfo), Msg.myAlliance.roleId);
-					if (Msg.myAlliance.allianceMembers != null)
-					{
-						AccountDataModel.AllianceModel.UpdateMemberList(AllianceMemberVO.FromServer(Msg.myAlliance.allianceMembers.allianceMembers));
-					}
-				}
-				AccountDataModel.AllianceModel.UpdateStatus(Msg.myAlliance.status);
-			}
-		}
-	}
+            if (Msg.accepted)
+            {
+                AccountDataModel.AllianceModel.SetBasicData(AllianceBasicDataVO.FromServer(Msg.allianceInfo), Msg.roleId);
+                AccountDataModel.AllianceModel.UpdateStatus(AllianceMemberStatus.member);
+            }
+            else
+            {
+                AccountDataModel.AllianceModel.UpdateStatus(AllianceMemberStatus.none);
+            }
+        }
+    }
 }

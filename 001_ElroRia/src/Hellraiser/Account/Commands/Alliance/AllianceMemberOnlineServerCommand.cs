@@ -7,27 +7,26 @@ using ElroRia.SimpleLogger;
 
 namespace ElroRia.Hellraiser.Account.Commands.Alliance
 {
-	public class AllianceMemberOnlineServerSignal : ServerClientSignal
-	{
-	}
+    public class AllianceMemberOnlineServerSignal : ServerClientSignal
+    {
+    }
 
-	/// <summary>
-	/// Pushed by the server when a member of the player's alliance comes online or goes offline.
-	/// </summary>
-	internal class AllianceMemberOnlineServerCommand : ProtoNetCommand<AllianceMemberOnline.Response>
-	{
-		[Inject]
-		public AccountDataModel AccountDataModel { get; set; }
+    /// <summary>
+    /// Pushed when an alliance member comes online or goes offline; updates that member's flag.
+    /// </summary>
+    internal class AllianceMemberOnlineServerCommand : ProtoNetCommand<AllianceMemberOnline.Response>
+    {
+        [Inject] public AccountDataModel AccountDataModel { get; set; }
 
-		public override void Execute()
-		{
-			if (Msg.error != ErrorCodes.OK)
-			{
-				LoggerUtil.LogError(LoggerTags.Account, this + ": error " + Msg.error + "(" + (int)Msg.error + ") occured!");
-				return;
-			}
+        public override void Execute()
+        {
+            if (Msg.error != ErrorCodes.OK)
+            {
+                LoggerUtil.LogError(LoggerTags.Account, this + ": error " + Msg.error + "(" + (int)Msg.error + ") occured!");
+                return;
+            }
 
-			AccountDataModel.AllianceModel.UpdateMemberOnlineStatus(Msg.playerId, Msg.isOnline);
-		}
-	}
+            AccountDataModel.AllianceModel.UpdateMemberOnlineStatus(Msg.playerId, Msg.isOnline);
+        }
+    }
 }

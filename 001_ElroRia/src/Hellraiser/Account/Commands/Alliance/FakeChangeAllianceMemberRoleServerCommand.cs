@@ -1,29 +1,29 @@
-using ElroRia.Hellraiser.Net.Generated.Alliance.ChangeAllianceMemberRole;
+using ElroRia.Hellraiser.Net.Generated;
+using ChangeAllianceMemberRole = ElroRia.Hellraiser.Net.Generated.Alliance.ChangeAllianceMemberRole;
 using ElroRia.Hellraiser.OfflineMode.FakeServerResponses.Commands;
 using ElroRia.RockyCore.MessageHandling.Signals;
 
 namespace ElroRia.Hellraiser.Account.Commands.Alliance
 {
-	class FakeChangeAllianceMemberRoleServerCommandServerSignal : ServerClientSignal
-	{
-	}
+    internal class FakeChangeAllianceMemberRoleServerCommandServerSignal : ServerClientSignal
+    {
+    }
 
-	class FakeChangeAllianceMemberRoleServerCommandServerCommand : AFakeServerResponseCommand<Request, Response>
-	{
-		/// <summary>
-		/// Every role change is allowed offline.
-		/// </summary>
-		protected override Response CreateFakeResponse()
-		{
-			return new Response
-			{
-				error = Net.Generated.ErrorCodes.OK
-			};
-		}
+    internal class FakeChangeAllianceMemberRoleServerCommandServerCommand : AFakeServerResponseCommand<ChangeAllianceMemberRole.Request, ChangeAllianceMemberRole.Response>
+    {
+        /// <summary>
+        /// The second fake member gets role 1.
+        /// </summary>
+        protected override ChangeAllianceMemberRole.Response CreateFakeResponse()
+        {
+            return new ChangeAllianceMemberRole.Response
+            {
+                error = ErrorCodes.OK,
+                playerId = new UUID { leastSigBits = 2 },
+                roleId = 1
+            };
+        }
 
-		protected override Net.Generated.Commands OutCommandId
-		{
-			get { return Net.Generated.Commands.ChangeAllianceMemberRole; }
-		}
-	}
+        protected override Net.Generated.Commands OutCommandId { get { return Net.Generated.Commands.ChangeAllianceMemberRole; } }
+    }
 }

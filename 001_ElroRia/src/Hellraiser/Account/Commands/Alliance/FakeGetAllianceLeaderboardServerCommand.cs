@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using ElroRia.Hellraiser.Net.Generated;
 using AllianceRankingPage = ElroRia.Hellraiser.Net.Generated.Alliance.AllianceRankingPage;
 using ElroRia.Hellraiser.Net.Generated.AllianceCommon;
@@ -14,12 +13,14 @@ namespace ElroRia.Hellraiser.Account.Commands.Alliance
 
     internal class FakeGetAllianceLeaderboardServerCommand : AFakeServerResponseCommand<AllianceRankingPage.Request, AllianceRankingPage.Response>
     {
+        /// <summary>
+        /// Twenty top entries, ranks 0 to 19 with points falling by 100 per rank; the player's
+        /// alliance is the last of them.
+        /// </summary>
         protected override AllianceRankingPage.Response CreateFakeResponse()
         {
-            List<AllianceRankingEntry> entriesList = new List<AllianceRankingEntry>();
-            // Fifty top entries with ranks 0 to 49. Points fall by 100 per rank, from 5000 at rank
-            // 0 to 100 at rank 49.
-            for (int i = 0; i < 50; i++)
+            AllianceRankingPage.Response fakeResponse = new AllianceRankingPage.Response();
+            for (int i = 0; i < 20; i++)
             {
                 AllianceRankingEntry entry = new AllianceRankingEntry();
                 entry.crest = new AllianceCrest
@@ -28,38 +29,16 @@ namespace ElroRia.Hellraiser.Account.Commands.Alliance
                     foregroundColor = UnityEngine.Color.white.ConvertColor(),
                     backgroundColor = UnityEngine.Color.white.ConvertColor()
                 };
-                entry.allianceId = new UUID();
-                entry.name = "Aliance " + i;
+                entry.allianceId = new UUID { leastSigBits = i + 1 };
+                entry.name = "Alliance " + i;
                 entry.rank = i;
-                entry.points = (50 - i) * 100;
-                entriesList.Add(entry);
+                entry.points = (20 - i) * 100;
+                fakeResponse.entries.Add(entry);
             }
 
-            List<AllianceRankingEntry> playerScopeList = new List<AllianceRankingEntry>();
-            // Five player-scope entries named 50 to 54. They reuse ranks 0 to 4 and points 5000 to
-            // 4600, so they overlap the top entries' ranks and scores.
-            for (int i = 0; i < 5; i++)
-            {
-                AllianceRankingEntry entry = new AllianceRankingEntry();
-                entry.crest = new AllianceCrest
-                {
-                    icon = 1,
-                    foregroundColor = UnityEngine.Color.white.ConvertColor(),
-                    backgroundColor = UnityEngine.Color.white.ConvertColor()
-                };
-                entry.allianceId = new UUID();
-                entry.name = "Aliance " + (50 + i);
-                entry.rank = i;
-                entry.points = (50 - i) * 100;
-                playerScopeList.Add(entry);
-            }
-            
-            AllianceRankingPage.Response fakeResponse = new AllianceRankingPage.Response();
-            fakeResponse.entries.AddRange(entriesList);
-            fakeResponse.playerScopeEntries.AddRange(playerScopeList);
+            fakeResponse.playerScopeEntries.Add(fakeResponse.entries[19]);
             fakeResponse.error = ErrorCodes.OK;
-            // Set to 5 while 50 top entries are sent.
-            fakeResponse.topEntryAmount = 5;
+            fakeResponse.topEntryAmount = 20;
 
             return fakeResponse;
         }

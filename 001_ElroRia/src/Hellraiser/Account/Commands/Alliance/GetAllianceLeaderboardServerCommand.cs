@@ -33,9 +33,6 @@ namespace ElroRia.Hellraiser.Account.Commands.Alliance
             }
         }
 
-        /// <summary>
-        /// The request has no fields; the command id alone selects the current-season page.
-        /// </summary>
         public static ISendProtoNetMessageVO CreateRequest()
         {
             return new SendProtoNetMessageVO(Net.Generated.Commands.AllianceRankingPage, new AllianceRankingPage.Request());

@@ -8,27 +8,26 @@ using ElroRia.SimpleLogger;
 
 namespace ElroRia.Hellraiser.Account.Commands.Alliance
 {
-	public class MemberJoinedAllianceServerSignal : ServerClientSignal
-	{
-	}
+    public class MemberJoinedAllianceServerSignal : ServerClientSignal
+    {
+    }
 
-	/// <summary>
-	/// Pushed by the server when a player joins the player's alliance: the member is added.
-	/// </summary>
-	internal class MemberJoinedAllianceServerCommand : ProtoNetCommand<AllianceMemberJoined.Response>
-	{
-		[Inject]
-		public AccountDataModel AccountDataModel { get; set; }
+    /// <summary>
+    /// Pushed when a player joins the alliance; the member is added to the member list.
+    /// </summary>
+    internal class MemberJoinedAllianceServerCommand : ProtoNetCommand<AllianceMemberJoined.Response>
+    {
+        [Inject] public AccountDataModel AccountDataModel { get; set; }
 
-		public override void Execute()
-		{
-			if (Msg.error != ErrorCodes.OK)
-			{
-				LoggerUtil.LogError(LoggerTags.Account, this + ": error " + Msg.error + "(" + (int)Msg.error + ") occured!");
-				return;
-			}
+        public override void Execute()
+        {
+            if (Msg.error != ErrorCodes.OK)
+            {
+                LoggerUtil.LogError(LoggerTags.Account, this + ": error " + Msg.error + "(" + (int)Msg.error + ") occured!");
+                return;
+            }
 
-			AccountDataModel.AllianceModel.AddMember(AllianceMemberVO.FromServer(Msg.member));
-		}
-	}
+            AccountDataModel.AllianceModel.AddMember(AllianceMemberVO.FromServer(Msg.member));
+        }
+    }
 }
