@@ -45,7 +45,7 @@ namespace ElroRia.Hellraiser.Common.Factories
             this.equipmentIconPrefab = Resources.Load<EquipmentIconComponent>("Prefabs/UserInterface/Icons/EquipmentIcon");
         }
 
-        public CharacterIconWidget CreateCharacterIcon(ActorDataModel ActorDataModel, RectTransform parent, System.Action<ActorDataModel, CharacterIconWidget> callback)
+        public CharacterIconWidget CreateCharacterIcon(ActorDataModel ActorDataModel, RectTransform parent, System.Action<ActorDataModel, CharacterIconWidget> callback = null)
         {
             return CharacterIconFactory.CreateCharIcon(ActorDataModel, parent, callback);
         }

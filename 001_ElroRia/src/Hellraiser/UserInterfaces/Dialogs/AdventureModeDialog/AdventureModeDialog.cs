@@ -20,6 +20,7 @@ using ElroRia.Hellraiser.RewardSystem.VOs;
 using ElroRia.Hellraiser.AdventureMode.Net.Commands;
 using ElroRia.Hellraiser.AdventureMode.VOs;
 using ElroRia.Hellraiser.Net.Generated;
+using ElroRia.Hellraiser.UserInterfaces.Common.Components.TabbedContent;
 
 namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.AdventureModeDialog
 {

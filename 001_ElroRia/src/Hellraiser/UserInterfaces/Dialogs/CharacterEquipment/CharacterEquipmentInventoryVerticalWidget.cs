@@ -125,7 +125,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.CharacterEquipment
             equipmentSlotsView.Init(hero,this, unequipButton, OnRankUp, OnLevelUp);
 
             inventoryEquipmentItemWidget = GetWidgetInstance<InventoryEquipmentItemWidget>();
-            inventoryEquipmentItemWidget.SetInjections(rectTransform(), characterEquipmentDialog.CharacterManagementCallbacks,
+            inventoryEquipmentItemWidget.SetInjections(this.rectTransform(), characterEquipmentDialog.CharacterManagementCallbacks,
                 characterEquipmentDialog.EquipmentBalancingModel);
             inventoryEquipmentItemWidget.Init(OnRankUp, OnLevelUp);
 

@@ -61,7 +61,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.CharacterEquipment
             costCheckFlowComponent = confirmButton.gameObject.AddComponent<CostCheckFlowComponent>();
 
             CostVO cost = new CostVO(Properties.UnequipCost);
-            costCheckFlowComponent.Initialize(cost, OnEnoughCurrency, rectTransform(), 20, confirmButton.Text1TMP);
+            costCheckFlowComponent.Initialize(cost, OnEnoughCurrency, this.rectTransform(), 20, confirmButton.Text1TMP);
 
             TextMeshProUGUI buttonText = confirmButton.Text1TMP;
             buttonText.alignment = TextAlignmentOptions.Center;

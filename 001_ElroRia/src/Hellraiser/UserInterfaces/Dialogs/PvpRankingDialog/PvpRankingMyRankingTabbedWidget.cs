@@ -10,6 +10,7 @@ using ElroRia.RockyCore.UserInterface.Components;
 using System;
 using System.Collections.Generic;
 using TMPro;
+using ElroRia.Hellraiser.UserInterfaces.Common.Components.TabbedContent;
 using UnityEngine;
 
 namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.PvpRankingDialog

@@ -4,6 +4,7 @@ using ElroRia.Hellraiser.Actors.Common.Controllers;
 using ElroRia.Hellraiser.Common.DataProviders;
 using ElroRia.Hellraiser.Common.Factories;
 using ElroRia.Hellraiser.UserInterfaces.Common.Components;
+using ElroRia.Hellraiser.UserInterfaces.Common.Components.TabbedContent;
 using ElroRia.UserInterface.Widgets;
 using UnityEngine;
 
