@@ -1,5 +1,6 @@
 using ElroRia.Hellraiser.Net.Generated;
 using ElroRia.Hellraiser.UserInterfaces.Common.Helper;
+using ElroRia.UserInterface.Widgets;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
@@ -8,9 +9,10 @@ namespace ElroRia.Hellraiser.UserInterfaces.Common.Components
 {
     /// <summary>
     /// The common parts of an icon tile: the picture, the class marker and its colour, the stars,
-    /// the level, the fusion points and a selection frame. Subclasses fill them from their data.
+    /// the level, the fusion points and a selection frame. Subclasses fill them from their data; as
+    /// widgets, dialogs find them among their widget instances.
     /// </summary>
-    public abstract class BaseIconComponent : MonoBehaviour
+    public abstract class BaseIconComponent : Widget
     {
         [SerializeField]
         protected Image iconImage;
