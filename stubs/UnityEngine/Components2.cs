@@ -47,6 +47,7 @@ namespace UnityEngine
 		{
 			get { return Object.FindObjectsOfType<Camera>().Where(c => c.enabled).ToArray(); }
 		}
+
 		/// <summary>The camera rendering at the moment; the stand-in renders nothing, so it stays null.</summary>
 		public static Camera current { get; internal set; }
 

@@ -1,3 +1,4 @@
+using ElroRia.Hellraiser.Balancing.Enums;
 using ElroRia.Hellraiser.Net.Generated;
 using ElroRia.Hellraiser.UserInterfaces.Common.Helper;
 using ElroRia.UserInterface.Widgets;
@@ -8,23 +9,22 @@ using UnityEngine.UI;
 namespace ElroRia.Hellraiser.UserInterfaces.Common.Components
 {
     /// <summary>
-    /// The common parts of an icon tile: the picture, the class marker and its colour, the stars,
-    /// the level, the fusion points and a selection frame. Subclasses fill them from their data; as
-    /// widgets, dialogs find them among their widget instances.
+    /// The parts every icon tile shares: the icon, its class marker and class icon, the stars, the
+    /// level and fusion point fields, and a selection frame. Subclasses fill them from their data.
     /// </summary>
-    public abstract class BaseIconComponent : Widget
+    public class BaseIconComponent : Widget
     {
         [SerializeField]
         protected Image iconImage;
 
         [SerializeField]
-        protected Image classIconImage;
-
-        [SerializeField]
         protected Image classColorIcon;
 
         [SerializeField]
-        protected Transform starsGrid;
+        protected Image classIconImage;
+
+        [SerializeField]
+        protected RectTransform starsGrid;
 
         [SerializeField]
         protected TextMeshProUGUI levelField;
@@ -38,13 +38,17 @@ namespace ElroRia.Hellraiser.UserInterfaces.Common.Components
         [SerializeField]
         protected ClassInformationSO classInformation;
 
+        private bool isSelected;
+
+        public bool IsSelected => isSelected;
+
         /// <summary>
-        /// Shows the level against its maximum; a negative level hides the field.
+        /// A negative level hides the level field.
         /// </summary>
         public void SetLevel(int pLevel, int pMaxLevel)
         {
             levelField.gameObject.SetActive(pLevel >= 0);
-            levelField.text = pLevel + "/" + pMaxLevel;
+            levelField.text = global::Core.Localization.Localize.Number(pLevel) + "/" + global::Core.Localization.Localize.Number(pMaxLevel);
         }
 
         /// <summary>
@@ -55,8 +59,17 @@ namespace ElroRia.Hellraiser.UserInterfaces.Common.Components
             classColorIcon.color = classInformation.GetColor(pSlotType);
         }
 
-        public void SetSelection(bool pIsSelected)
+        /// <summary>
+        /// Tints the class marker with the class's colour.
+        /// </summary>
+        public void SetClassType(EClassType pClassType)
         {
+            classColorIcon.color = classInformation.GetColor(pClassType);
+        }
+
+        public virtual void SetSelection(bool pIsSelected)
+        {
+            isSelected = pIsSelected;
             selectionFrame.gameObject.SetActive(pIsSelected);
         }
 
