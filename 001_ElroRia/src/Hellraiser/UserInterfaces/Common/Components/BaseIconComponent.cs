@@ -1,6 +1,5 @@
 using ElroRia.Hellraiser.Net.Generated;
 using ElroRia.Hellraiser.UserInterfaces.Common.Helper;
-using ElroRia.UserInterface.Widgets;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
@@ -8,22 +7,22 @@ using UnityEngine.UI;
 namespace ElroRia.Hellraiser.UserInterfaces.Common.Components
 {
     /// <summary>
-    /// The parts every item icon shares: the icon, its class marker and class icon, the stars, the
-    /// level and fusion point fields, and a selection frame.
+    /// The common parts of an icon tile: the picture, the class marker and its colour, the stars,
+    /// the level, the fusion points and a selection frame. Subclasses fill them from their data.
     /// </summary>
-    public class BaseIconComponent : Widget
+    public abstract class BaseIconComponent : MonoBehaviour
     {
         [SerializeField]
         protected Image iconImage;
 
         [SerializeField]
-        protected Image classColorIcon;
-
-        [SerializeField]
         protected Image classIconImage;
 
         [SerializeField]
-        protected RectTransform starsGrid;
+        protected Image classColorIcon;
+
+        [SerializeField]
+        protected Transform starsGrid;
 
         [SerializeField]
         protected TextMeshProUGUI levelField;
@@ -37,17 +36,13 @@ namespace ElroRia.Hellraiser.UserInterfaces.Common.Components
         [SerializeField]
         protected ClassInformationSO classInformation;
 
-        private bool isSelected;
-
-        public bool IsSelected => isSelected;
-
         /// <summary>
-        /// A negative level hides the level field.
+        /// Shows the level against its maximum; a negative level hides the field.
         /// </summary>
         public void SetLevel(int pLevel, int pMaxLevel)
         {
             levelField.gameObject.SetActive(pLevel >= 0);
-            levelField.text = global::Core.Localization.Localize.Number(pLevel) + "/" + global::Core.Localization.Localize.Number(pMaxLevel);
+            levelField.text = pLevel + "/" + pMaxLevel;
         }
 
         /// <summary>
@@ -60,7 +55,6 @@ namespace ElroRia.Hellraiser.UserInterfaces.Common.Components
 
         public void SetSelection(bool pIsSelected)
         {
-            isSelected = pIsSelected;
             selectionFrame.gameObject.SetActive(pIsSelected);
         }
 
