@@ -22,6 +22,16 @@ namespace ElroRia.SimpleLogger
 			}
 		}
 
+		public static void LogError(LoggerTags pTags, string pFormat, params object[] pArgs)
+		{
+			LogError(pTags, pArgs.Length > 0 ? string.Format(pFormat, pArgs) : pFormat);
+		}
+
+		public static void LogError(LoggerTags pTags, LoggerSubTag pSubTag, string pMessage)
+		{
+			LogError(pTags, pSubTag == LoggerSubTag.NONE ? pMessage : "[" + pSubTag + "] " + pMessage);
+		}
+
 		public static void LogError(LoggerTags pTags, int pErrorCode, string pMessage)
 		{
 			Debug.LogError(Format(pTags, "(" + pErrorCode + ") " + pMessage));

@@ -84,9 +84,9 @@ namespace Core.Localization
 			return DebugModeActive ? lText + DebugSign : lText;
 		}
 
-		public static string Number(double pValue, int pDecimals = 0)
+		public static string Number(double pValue, int numberOfDecimals = 0)
 		{
-			return _formatter.Number(pValue, pDecimals);
+			return _formatter.Number(pValue, numberOfDecimals);
 		}
 
 		/// <summary>

@@ -21,6 +21,7 @@ using ElroRia.RockyCore.ProtobufNet.Commands;
 using ElroRia.RockyCore.ProtobufNet.Utils;
 using ElroRia.RockyCore.ProtobufNet.VOs;
 using ElroRia.RockyCore.RestService.Utils;
+using DateTimeHelper = ElroRia.RockyCore.RestService.Utils.DateTimeHelper;
 using ElroRia.SimpleLogger;
 using strange.extensions.command.impl;
 using System;

@@ -5,6 +5,7 @@ using ElroRia.RockyCore.UserInterfaces.VOs;
 using PvpSeasonEvent = ElroRia.Hellraiser.Net.Generated.Pvp.PvpSeasonEvent;
 using ElroRia.Hellraiser.SpecialOffers;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs;
+using PvpRankingDialog = ElroRia.Hellraiser.UserInterfaces.Dialogs.PvpRankingDialog;
 using ElroRia.Hellraiser.UserInterfaces.Common.Enums.Generated;
 
 namespace ElroRia.Hellraiser.Account.Models

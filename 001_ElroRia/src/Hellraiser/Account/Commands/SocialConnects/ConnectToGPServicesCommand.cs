@@ -1,4 +1,5 @@
 using System;
+using ElroRia.CardGame;
 using ElroRia.Hellraiser.Callbacks;
 using ElroRia.Hellraiser.Helpers.Config;
 using ElroRia.Hellraiser.UserInterfaces.Common.BusyBlocker;

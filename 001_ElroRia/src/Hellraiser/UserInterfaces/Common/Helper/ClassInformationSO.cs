@@ -306,7 +306,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Common.Helper
         /// <summary>
         /// IconFactory is resolved through Things on each call.
         /// </summary>
-        public static Sprite GetIconSprite(Currency pCurrency)
+        public static Sprite GetIconSprite(this Currency pCurrency)
         {
             IconFactory iconFactory = Things.Get<IconFactory>();
             return iconFactory.GetCurrencySprite(pCurrency.Id);
