@@ -13,7 +13,7 @@ namespace ElroRia.Hellraiser.Helpers.Models
    /// <param name="prefab">Reference to the prefab which should be pooled</param>
    /// <param name="externalParent">if true, it creates its own game object to parent these in, if false these are allowed to parent on any object the user wants</param>
    /// <param name="worldPosStays">if you want to -> suspend the pool and reactivate it without the currently spawned objects adjusting their position</param>
-   void CreatePool(GameObject prefab, bool externalParent, bool worldPosStays = false);
+   void CreatePool(GameObject prefab, bool externalParent = false, bool worldPosStays = false);
 
    /// <summary>
    /// Checks if pool is available and functional

@@ -20,7 +20,7 @@ namespace ElroRia.Hellraiser.Helpers.Models
 
 		private readonly Dictionary<string, Pool> pools = new Dictionary<string, Pool>();
 
-		public void CreatePool(GameObject prefab, bool externalParent, bool worldPosStays = false)
+		public void CreatePool(GameObject prefab, bool externalParent = false, bool worldPosStays = false)
 		{
 			if (pools.ContainsKey(prefab.name))
 				return;
