@@ -19,7 +19,7 @@ namespace UnityEngine
 		private static readonly string[] s_extensions = { ".txt", ".json", ".xml", ".bytes", ".csv" };
 		private static readonly Dictionary<string, Object> s_registered = new Dictionary<string, Object>();
 
-		private static string Folder
+		internal static string Folder
 		{
 			get { return Environment.GetEnvironmentVariable("ELRORIA_RESOURCES") ?? Path.Combine(AppContext.BaseDirectory, "Resources"); }
 		}
@@ -112,6 +112,13 @@ namespace UnityEngine
 		public T[] LoadAllAssets<T>() where T : Object { return new T[0]; }
 		public T LoadAsset<T>(string pName) where T : Object { return (T)Resources.LoadFromBundle(name ?? "", pName, typeof(T)); }
 		public void Unload(bool pUnloadAllLoadedObjects) { Bytes = null; }
+		/// <summary>The shipped files of the bundle's folder, by file name.</summary>
+		public string[] GetAllAssetNames()
+		{
+			string lFolder = Path.Combine(Resources.Folder, name ?? "");
+			return Directory.Exists(lFolder) ? Directory.GetFiles(lFolder).Select(Path.GetFileName).ToArray() : new string[0];
+		}
+		public bool Contains(string pName) { return Resources.LoadFromBundle(name ?? "", pName, typeof(Object)) != null; }
 	}
 
 	/// <summary>No bundles are built, so the manifest lists none.</summary>

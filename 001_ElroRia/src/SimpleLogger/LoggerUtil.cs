@@ -12,8 +12,9 @@ namespace ElroRia.SimpleLogger
 		public static event Action<LoggerTags, string> OnError;
 		public static event Action<LoggerTags, string, int> OnErrorWithCode;
 
-		public static void LogError(LoggerTags pTags, string pMessage)
+		public static void LogError(LoggerTags pTags, string pFormat, params object[] pArgs)
 		{
+			string pMessage = pArgs.Length > 0 ? string.Format(pFormat, pArgs) : pFormat;
 			Debug.LogError(Format(pTags, pMessage));
 
 			if (OnError != null)
@@ -22,8 +23,9 @@ namespace ElroRia.SimpleLogger
 			}
 		}
 
-		public static void LogError(LoggerTags pTags, int pErrorCode, string pMessage)
+		public static void LogError(LoggerTags pTags, int pErrorCode, string pFormat, params object[] pArgs)
 		{
+			string pMessage = pArgs.Length > 0 ? string.Format(pFormat, pArgs) : pFormat;
 			Debug.LogError(Format(pTags, "(" + pErrorCode + ") " + pMessage));
 
 			if (OnErrorWithCode != null)

@@ -15,6 +15,7 @@ using ElroRia.Hellraiser.Helpers.Models;
 using ElroRia.Hellraiser.Helpers.Utils;
 using ElroRia.Hellraiser.Levels.Common.Constants;
 using ElroRia.Hellraiser.Levels.Transition.Commands;
+using ElroRia.Hellraiser.Sound.Controller;
 using ElroRia.Hellraiser.Tracking.Enums;
 using ElroRia.RockyCore.Preferences.Model;
 using ElroRia.RockyCore.ResourceHandling;
@@ -82,7 +83,7 @@ namespace ElroRia.Hellraiser.Initialization
 
             // Outside the Initialized check, so the Modularity object is destroyed even when no
             // modules were set up.
-            DestroyImmediate(Core.Modularity.Instance);
+            DestroyImmediate(global::Core.Modularity.Instance);
             // Runs after all teardown, so assets held only by the destroyed objects can be freed.
             Resources.UnloadUnusedAssets();
         }

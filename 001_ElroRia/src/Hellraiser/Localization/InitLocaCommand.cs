@@ -1,5 +1,6 @@
 using ElroRia.Hellraiser.Callbacks;
 using ElroRia.Hellraiser.Common.DataProviders;
+using DataProviders = ElroRia.Hellraiser.Common.DataProviders;
 using ElroRia.Hellraiser.FileLoading.Models.AssetBundles;
 using ElroRia.Hellraiser.Localization.Constants;
 using ElroRia.Hellraiser.Localization.Models;
@@ -139,7 +140,7 @@ namespace ElroRia.Hellraiser.Localization
 
 			// The gem sprite name comes from CurrencyHelper at load time instead of being written
 			// out here.
-			string gemsIcon = UserInterfaces.Common.Helper.CurrencyHelper.GetInlineIconName(Currencies.EPremiumCurrencyType.Gem);
+			string gemsIcon = UserInterfaces.Common.Helper.CurrencyHelper.GetInlineIconName((int)Account.VOs.Currency.EType.RED_GEM);
 			string gemsString = string.Format("<sprite name={0}>", gemsIcon);
 			replacements.Add("{CURRENCY_ICON_2}", gemsString);
 			

@@ -4,6 +4,7 @@ using Core.Localization;
 using UnityEngine;
 using ElroRia.Hellraiser.Callbacks;
 using ElroRia.Hellraiser.Common.DataProviders;
+using DataProviders = ElroRia.Hellraiser.Common.DataProviders;
 using ElroRia.Hellraiser.Localization.Constants;
 using ElroRia.Hellraiser.Localization.Helpers;
 using ElroRia.Hellraiser.Localization.Models;

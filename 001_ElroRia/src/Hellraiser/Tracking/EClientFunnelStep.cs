@@ -4,7 +4,7 @@ namespace ElroRia.Hellraiser.Tracking
 {
     /// <summary>
     /// Every step has an explicit number, so inserting or reordering entries changes no existing
-    /// value. A new step should take the next free number after 44.
+    /// value. A new step should take the next free number after 46.
     /// </summary>
     public enum EClientFunnelStep
     {
@@ -74,6 +74,10 @@ namespace ElroRia.Hellraiser.Tracking
         APP_GOES_FOREGROUND             = 41,
         SERVER_RECONNECT                = 42,
         SERVER_RECONNECT_SUCCESS        = 43,
-        SERVER_RECONNECT_ERROR          = 44
+        SERVER_RECONNECT_ERROR          = 44,
+        /// <summary> The server accepted the zone after the first connect                                              </summary>
+        ZONE_SELECTED                   = 45,
+        /// <summary> The server accepted the zone after a reconnect                                                    </summary>
+        ZONE_RECONNECT_SELECTED         = 46
     }
 }

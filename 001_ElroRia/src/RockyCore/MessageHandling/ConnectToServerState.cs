@@ -19,7 +19,7 @@ namespace ElroRia.RockyCore.MessageHandling {
 
 		public override void OnEnter () {
 			// WasLoggedInBefore splits tracking into reconnect and first-connect funnel steps.
-			var step = context.ConnectionModel.WasLoggedInBefore ? EClientFunnelStep.RECONNECT_TO_SERVER : EClientFunnelStep.CONNECT_TO_SERVER;
+			var step = context.ConnectionModel.WasLoggedInBefore ? EClientFunnelStep.SERVER_RECONNECT : EClientFunnelStep.SERVER_CONNECT;
 			ElroRia.Hellraiser.Common.DataProviders.Things.Get<TrackingManager>().TrackClientFunnel(step);
 
 			// Subscribed before connecting so an early connect callback still arrives. OnExit

@@ -15,6 +15,7 @@ using ElroRia.Hellraiser.AdventureMode.Models;
 using ElroRia.Hellraiser.Callbacks;
 using ElroRia.Hellraiser.Cheat.Commands;
 using ElroRia.Hellraiser.Common;
+using DataProviders = ElroRia.Hellraiser.Common.DataProviders;
 using ElroRia.Hellraiser.Equipment;
 using ElroRia.Hellraiser.FPSCounter;
 using ElroRia.Hellraiser.FileLoading.Models;
@@ -296,7 +297,7 @@ namespace ElroRia.Hellraiser.Console.Commands
             {
                 if (characterlist[i].CollectorID == character && characterlist[i].Stars == int.Parse(starLvl))
                 {
-                    UIManager.Show(ElroRia.Hellraiser.UserInterfaces.Common.Enums.Generated.UiElementNames.GACHA_RESULT_DIALOG, new GachaResultPropertiesVO(characterlist[i]),null);
+                    UIManager.Show(ElroRia.Hellraiser.UserInterfaces.Common.Enums.Generated.UiElementNames.GACHA_RESULT_DIALOG, new GachaResultPropertiesVO(characterlist[i], false, ESummonDialog.None),null);
                     return;
                 }
             }

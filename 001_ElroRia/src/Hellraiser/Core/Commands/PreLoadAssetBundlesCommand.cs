@@ -4,6 +4,7 @@ using ElroRia.Hellraiser.Callbacks;
 using ElroRia.Hellraiser.Common.DataProviders;
 using ElroRia.Hellraiser.FileLoading.Constants;
 using ElroRia.Hellraiser.FileLoading.Models.AssetBundles;
+using ElroRia.Hellraiser.Sound.Controller;
 using ElroRia.Hellraiser.Tracking;
 using ElroRia.Hellraiser.Tracking.Enums;
 using ElroRia.Hellraiser.UserInterfaces.Common.Enums.Generated;

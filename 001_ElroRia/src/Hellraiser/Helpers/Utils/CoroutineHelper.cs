@@ -42,7 +42,7 @@ namespace ElroRia.Hellraiser.Helpers.Utils
             groupsByType[groupid].StartCoroutine(routineName);
         }
 
-        public static void StopCoroutine(IEnumerator routine, ECoroutineGroup groupid)
+        public static void StopCoroutine(IEnumerator routine, ECoroutineGroup groupid = ECoroutineGroup.DEFAULT)
         {
             MonoBehaviour container;
 

@@ -102,7 +102,7 @@ namespace ElroRia.Hellraiser.InfernalBot.Actions
         // Listeners are attached only when the fusion request is actually dispatched.
         CharacterManagementCallbacks.FusionSuccessCallback.AddListener( FusionSuccessCallback );
         CharacterManagementCallbacks.FusionFailCallback.AddListener( FusionFailCallback );
-        DoHeroFusionPreServerSignal.Dispatch( new FusionVO( _upgradedHero.ServerID, new List<int> { _sacrificedHero.ServerID }, new Account.VOs.Currency( 0, 0 ) ) );
+        DoHeroFusionPreServerSignal.Dispatch( new FusionVO( _upgradedHero.ServerID, new List<int> { _sacrificedHero.ServerID }, new Hellraiser.Account.VOs.Currency( 0, 0 ) ) );
         return true;
       }
       else

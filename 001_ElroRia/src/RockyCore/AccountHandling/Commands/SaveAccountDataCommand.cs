@@ -1,6 +1,7 @@
 namespace ElroRia.RockyCore.AccountHandling.Commands
 {
     using ElroRia.Hellraiser.Common;
+    using DataProviders = ElroRia.Hellraiser.Common.DataProviders;
     using ElroRia.RockyCore.AccountHandling.Models;
     using ElroRia.RockyCore.AccountHandling.VOs;
     using ElroRia.RockyCore.Preferences.Enums;

@@ -10,7 +10,7 @@ namespace ElroRia.RockyCore.AccountHandling.VOs
     [Serializable]
     public class AccountDataVO
     {
-        public AccountDataVO(string mail, string password, string name, long accountHash, bool pIsDefaultAccount, bool hasUserSetMail = false)
+        public AccountDataVO(string mail, string password, string name, long accountHash, bool pIsDefaultAccount = false, bool hasUserSetMail = false, bool isFacebookAccount = false)
         {
             this.Mail = mail;
             this.Password = password;
@@ -18,6 +18,7 @@ namespace ElroRia.RockyCore.AccountHandling.VOs
             this.AccountHash = accountHash;
             this.IsDefaultAccount = pIsDefaultAccount;
             this.HasUserSetMail = hasUserSetMail;
+            this.IsFacebookAccount = isFacebookAccount;
             this.IsValid = true;
         }
 
@@ -40,6 +41,8 @@ namespace ElroRia.RockyCore.AccountHandling.VOs
         public bool IsDefaultAccount { get; private set; }
 
         public bool HasUserSetMail { get; private set; }
+
+        public bool IsFacebookAccount { get; private set; }
 
         public long AccountHash { get; private set; }
 

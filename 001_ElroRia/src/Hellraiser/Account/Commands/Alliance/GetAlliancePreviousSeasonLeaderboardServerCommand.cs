@@ -2,11 +2,16 @@ using ElroRia.Hellraiser.Callbacks;
 using ElroRia.Hellraiser.Net.Generated;
 using AllianceRankingPrevSeasonPage = ElroRia.Hellraiser.Net.Generated.Alliance.AllianceRankingPrevSeasonPage;
 using ElroRia.Hellraiser.Net.VOs;
+using ElroRia.RockyCore.MessageHandling.Signals;
 using ElroRia.RockyCore.ProtobufNet.Commands;
 using ElroRia.RockyCore.ProtobufNet.VOs;
 
 namespace ElroRia.Hellraiser.Account.Commands.Alliance
 {
+    public class GetAlliancePreviousSeasonLeaderboardServerSignal : ServerClientSignal
+    {
+    }
+
     /// <summary>
     /// Turns the previous-season alliance ranking reply into a success callback with the page data,
     /// or a failure callback carrying the error code.

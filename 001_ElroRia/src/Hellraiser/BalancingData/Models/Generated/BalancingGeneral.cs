@@ -52,8 +52,18 @@ namespace ElroRia.Hellraiser.BalancingData.Models.Generated
         private BalancingIntConstant upgradeInstantReductionPercentField;
         private BalancingIntConstant upgradeInstantMinPercentField;
         private BalancingIntConstant skillPointReassignCostField;
+        private BalancingIntConstant recommendedAllianceAmountField;
+        private BalancingIntConstant allianceIconCountField;
+        private BalancingCostConstant createAllianceCostField;
+        private BalancingIntConstant allianceChatMinMessageLengthField;
+        private BalancingIntConstant allianceChatMaxMessageLengthField;
 
         public BalancingConstants() {
+            this.allianceChatMaxMessageLengthField = new BalancingIntConstant();
+            this.allianceChatMinMessageLengthField = new BalancingIntConstant();
+            this.createAllianceCostField = new BalancingCostConstant();
+            this.allianceIconCountField = new BalancingIntConstant();
+            this.recommendedAllianceAmountField = new BalancingIntConstant();
             this.skillPointReassignCostField = new BalancingIntConstant();
             this.upgradeInstantMinPercentField = new BalancingIntConstant();
             this.upgradeInstantReductionPercentField = new BalancingIntConstant();
@@ -273,6 +283,51 @@ namespace ElroRia.Hellraiser.BalancingData.Models.Generated
             }
             set {
                 this.skillPointReassignCostField = value;
+            }
+        }
+
+        public BalancingIntConstant RecommendedAllianceAmount {
+            get {
+                return this.recommendedAllianceAmountField;
+            }
+            set {
+                this.recommendedAllianceAmountField = value;
+            }
+        }
+
+        public BalancingIntConstant AllianceIconCount {
+            get {
+                return this.allianceIconCountField;
+            }
+            set {
+                this.allianceIconCountField = value;
+            }
+        }
+
+        public BalancingCostConstant CreateAllianceCost {
+            get {
+                return this.createAllianceCostField;
+            }
+            set {
+                this.createAllianceCostField = value;
+            }
+        }
+
+        public BalancingIntConstant AllianceChatMinMessageLength {
+            get {
+                return this.allianceChatMinMessageLengthField;
+            }
+            set {
+                this.allianceChatMinMessageLengthField = value;
+            }
+        }
+
+        public BalancingIntConstant AllianceChatMaxMessageLength {
+            get {
+                return this.allianceChatMaxMessageLengthField;
+            }
+            set {
+                this.allianceChatMaxMessageLengthField = value;
             }
         }
     }

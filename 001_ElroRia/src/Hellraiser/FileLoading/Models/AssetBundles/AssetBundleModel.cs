@@ -57,7 +57,7 @@ namespace ElroRia.Hellraiser.FileLoading.Models.AssetBundles
 		/// loaded. Paths already requested reuse their existing promise instead of being queued
 		/// again.
 		/// </summary>
-		public MultiPromise DownloadAssets(string[] assetBundleNames)
+		public MultiPromise DownloadAssets(params string[] assetBundleNames)
 		{
 			if( !FileDataModel.AreVersionsLoaded || !FileDataModel.ArePlatformManifestLoaded)
 			{
