@@ -12,9 +12,8 @@ namespace ElroRia.SimpleLogger
 		public static event Action<LoggerTags, string> OnError;
 		public static event Action<LoggerTags, string, int> OnErrorWithCode;
 
-		public static void LogError(LoggerTags pTags, string pFormat, params object[] pArgs)
+		public static void LogError(LoggerTags pTags, string pMessage)
 		{
-			string pMessage = pArgs.Length > 0 ? string.Format(pFormat, pArgs) : pFormat;
 			Debug.LogError(Format(pTags, pMessage));
 
 			if (OnError != null)
@@ -23,9 +22,23 @@ namespace ElroRia.SimpleLogger
 			}
 		}
 
+		public static void LogError(LoggerTags pTags, string pFormat, params object[] pArgs)
+		{
+			LogError(pTags, pArgs.Length > 0 ? string.Format(pFormat, pArgs) : pFormat);
+		}
+
+		public static void LogError(LoggerTags pTags, LoggerSubTag pSubTag, string pMessage)
+		{
+			LogError(pTags, pSubTag == LoggerSubTag.NONE ? pMessage : "[" + pSubTag + "] " + pMessage);
+		}
+
 		public static void LogError(LoggerTags pTags, int pErrorCode, string pFormat, params object[] pArgs)
 		{
-			string pMessage = pArgs.Length > 0 ? string.Format(pFormat, pArgs) : pFormat;
+			LogError(pTags, pErrorCode, pArgs.Length > 0 ? string.Format(pFormat, pArgs) : pFormat);
+		}
+
+		public static void LogError(LoggerTags pTags, int pErrorCode, string pMessage)
+		{
 			Debug.LogError(Format(pTags, "(" + pErrorCode + ") " + pMessage));
 
 			if (OnErrorWithCode != null)

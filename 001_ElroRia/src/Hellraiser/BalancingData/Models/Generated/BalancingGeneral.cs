@@ -59,11 +59,11 @@ namespace ElroRia.Hellraiser.BalancingData.Models.Generated
         private BalancingIntConstant allianceChatMaxMessageLengthField;
 
         public BalancingConstants() {
-            this.allianceChatMaxMessageLengthField = new BalancingIntConstant();
-            this.allianceChatMinMessageLengthField = new BalancingIntConstant();
-            this.createAllianceCostField = new BalancingCostConstant();
-            this.allianceIconCountField = new BalancingIntConstant();
             this.recommendedAllianceAmountField = new BalancingIntConstant();
+            this.allianceIconCountField = new BalancingIntConstant();
+            this.createAllianceCostField = new BalancingCostConstant();
+            this.allianceChatMinMessageLengthField = new BalancingIntConstant();
+            this.allianceChatMaxMessageLengthField = new BalancingIntConstant();
             this.skillPointReassignCostField = new BalancingIntConstant();
             this.upgradeInstantMinPercentField = new BalancingIntConstant();
             this.upgradeInstantReductionPercentField = new BalancingIntConstant();
