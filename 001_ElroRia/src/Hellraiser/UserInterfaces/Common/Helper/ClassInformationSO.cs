@@ -275,6 +275,11 @@ namespace ElroRia.Hellraiser.UserInterfaces.Common.Helper
             
             return GetInlineIconName(curr.Id);
         }
+
+        public static string GetInlineIconName(CurrencyType currencyType)
+        {
+            return GetInlineIconName((int)currencyType);
+        }
         
         /// <summary>
         /// The inline icon names in LocalizationItems.json

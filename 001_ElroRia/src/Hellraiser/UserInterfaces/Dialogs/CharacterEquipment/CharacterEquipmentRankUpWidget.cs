@@ -241,7 +241,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.CharacterEquipment
         {
             gameObject.SetActive(active);
             // The help panel follows whichever view is active.
-            characterEquipmentDialog.BarDisplayInformation.HelpPanelToOpen = active ? EHelpPanel.EQUIPMENT_RANK_UP : EHelpPanel.EQUIPMENT_SHOP;
+            characterEquipmentDialog.BarDisplayInformation.HelpPanelToOpen = active ? EHelpPanel.Relics_Upgrade : EHelpPanel.Relics_Relics;
         }
 
         private void UpdateControls()

@@ -13,6 +13,7 @@ using ElroRia.UserInterface.Widgets;
 using strange.extensions.mediation.api;
 using System;
 using TMPro;
+using UnityEngine;
 using UnityEngine.Events;
 
 namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.CharacterEquipment

@@ -7,6 +7,7 @@ using ElroRia.Hellraiser.BalancingData.Models;
 using ElroRia.Hellraiser.Callbacks;
 using ElroRia.Hellraiser.CharacterManagement.Commands;
 using ElroRia.Hellraiser.Common.DataProviders;
+using DataProviders = ElroRia.Hellraiser.Common.DataProviders;
 using ElroRia.Hellraiser.Equipment.Commands;
 using ElroRia.Hellraiser.FileLoading.Models.AssetBundles;
 using ElroRia.Hellraiser.Helpers.Factories;
@@ -129,7 +130,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.CharacterManagementDialog
       // The main widget is the bottom of the stack. Close never pops it and instead finishes the
       // dialog.
       this.ShowContent((ICharactermanagementContent) this._mainWidget);
-      DataProviders.Things.Get<AdviserManager>().Trigger(EAdvisorTrigger.CharacterManagement, (object) null, (object) null);
+      DataProviders.Things.Get<AdviserManager>().Trigger(EAdvisorTrigger.CharacterManagement, (Action) null, (Action) null);
       this.TrackReady();
     }
 

@@ -7,7 +7,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.CharacterManagementDialog
   /// </summary>
   public class CharacterManagementDialogVO : BaseCharacterManagementPropertiesVO
   {
-    public CharacterManagementDialogVO(Action onCloseCallback)
+    public CharacterManagementDialogVO(Action onCloseCallback = null)
       : base(onCloseCallback)
     {
     }

@@ -9,6 +9,7 @@ using ElroRia.Hellraiser.Balancing.Enums;
 using ElroRia.Hellraiser.BalancingData.Models;
 using ElroRia.Hellraiser.Callbacks;
 using ElroRia.Hellraiser.CharacterManagement.Commands;
+using ElroRia.Hellraiser.CharacterManagement.VOs;
 using ElroRia.Hellraiser.Rating;
 using ElroRia.Hellraiser.UserInterfaces.Common.Components;
 using ElroRia.Hellraiser.UserInterfaces.Common.Enums;

@@ -5,7 +5,9 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.CollectionMapDialog
     using Balancing.Enums;
     using BalancingData.Models;
     using Callbacks;
+    using CollectionMap.Commands;
     using CollectionMap.Models;
+    using CollectionMap.VOs;
     using Common;
     using Common.Components.TabbedContent;
     using Common.Enums.Generated;

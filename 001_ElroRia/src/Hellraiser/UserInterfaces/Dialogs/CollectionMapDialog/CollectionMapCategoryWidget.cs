@@ -161,7 +161,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.CollectionMapDialog
                 Array values = Enum.GetValues(typeof(EClassType));
                 foreach (EClassType value in values)
                 {
-                    if (value != EClassType.None && !usedInfernalsClassType.Contains(value))
+                    if (value != EClassType.Invalid && !usedInfernalsClassType.Contains(value))
                     {
                         classType = value;
                     }

@@ -2,6 +2,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.CollectionMapDialog
 {
     using ElroRia.Hellraiser.Actors.Common.Controllers;
     using ElroRia.Hellraiser.Balancing.Enums;
+    using ElroRia.Hellraiser.CollectionMap.VOs;
     using ElroRia.Hellraiser.Quests.Models;
     using ElroRia.Hellraiser.UserInterfaces.Common.Components;
     using ElroRia.Hellraiser.UserInterfaces.Common.Helper;

@@ -6,6 +6,7 @@ using ElroRia.Hellraiser.Account.VOs;
 using ElroRia.Hellraiser.Actors.Common.Controllers;
 using ElroRia.Hellraiser.BalancingData.Models;
 using ElroRia.Hellraiser.Callbacks;
+using ElroRia.Hellraiser.CollectionMap.Commands;
 using ElroRia.Hellraiser.CollectionMap.Models;
 using ElroRia.Hellraiser.CollectionMap.VOs;
 using ElroRia.Hellraiser.Helpers.Utils;

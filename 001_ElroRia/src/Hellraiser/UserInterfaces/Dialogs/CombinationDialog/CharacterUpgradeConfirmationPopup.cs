@@ -2,7 +2,6 @@ using ElroRia.Hellraiser.Account.VOs;
 using ElroRia.Hellraiser.UserInterfaces.Common;
 using ElroRia.Hellraiser.UserInterfaces.Common.Components;
 using ElroRia.Hellraiser.Shop.Components;
-using Localization = Core.Localization.Localize;
 using UnityEngine;
 using ElroRia.UserInterface.Widgets;
 using UnityEngine.UI;
@@ -13,6 +12,7 @@ using System.Collections.Generic;
 using System.Collections;
 using ElroRia.Hellraiser.Actors.Common.Enums;
 using ElroRia.Hellraiser.CharacterManagement.Commands;
+using ElroRia.Hellraiser.CharacterManagement.VOs;
 using ElroRia.Hellraiser.Shop.VOs;
 using ElroRia.Hellraiser.UserInterfaces.Common.Helper;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs.ErrorDialog;
@@ -27,6 +27,8 @@ using ElroRia.Hellraiser.UserInterfaces.Dialogs.FusionDialogs;
 
 namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.CombinationDialog
 {
+    using Localization = global::Core.Localization.Localize;
+
     /// <summary>
     /// Confirmation dialog for FusionMerging Chars.
     /// </summary>

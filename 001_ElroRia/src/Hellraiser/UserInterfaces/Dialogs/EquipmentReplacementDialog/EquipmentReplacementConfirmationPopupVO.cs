@@ -30,7 +30,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.EquipmentReplacementDialog
             Currency swapCost, 
             Action onReplaceCallback,
             Action<Currency> onSwapCallBack,
-            Action onCloseCallback)
+            Action onCloseCallback = null)
         {
             OnReplaceCallback = onReplaceCallback;
             OnCloseCallback = onCloseCallback;

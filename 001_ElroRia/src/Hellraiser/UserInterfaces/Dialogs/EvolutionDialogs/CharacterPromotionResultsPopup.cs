@@ -1,4 +1,5 @@
 using ElroRia.Hellraiser.Common.DataProviders;
+using DataProviders = ElroRia.Hellraiser.Common.DataProviders;
 using ElroRia.Hellraiser.UserInterfaces.Common.Components;
 using ElroRia.RockyCore.UserInterfaces.Views;
 using ElroRia.UserInterface.Widgets;

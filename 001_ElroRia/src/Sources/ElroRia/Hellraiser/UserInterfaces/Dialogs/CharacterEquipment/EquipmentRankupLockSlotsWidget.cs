@@ -84,12 +84,12 @@ namespace Sources.ElroRia.Hellraiser.UserInterfaces.Dialogs.CharacterEquipment
             }
         }
 
-        public void Show(bool fastShow)
+        public void Show(bool fastShow = false)
         {
             ShowPanel(fastShow);
         }
 
-        public void Hide(bool fastHide)
+        public void Hide(bool fastHide = false)
         {
             HidePanel();
         }
