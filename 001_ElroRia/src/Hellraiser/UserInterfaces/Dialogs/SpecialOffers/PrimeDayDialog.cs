@@ -212,7 +212,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.SpecialOffers
 				if (actorIDs.Count > 0)
 				{
 					_showingActorDataModel = ActorsBalancingModel.GetBlueprint(actorIDs[0]);
-					rewardViews.characterPreview.SetPreview(_showingActorDataModel);
+					rewardViews.characterPreview.Set3DPreview(_showingActorDataModel);
 					rewardViews.characterPreview.gameObject.SetActive(true);
 				}
 			}
