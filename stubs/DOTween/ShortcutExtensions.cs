@@ -1,6 +1,6 @@
 // Stand-in for the tween library's shortcuts on the engine's components: tweens of a transform's
 // position, rotation and scale, of a RectTransform's anchored position and size, of an Image's
-// fill, a slider's value, and a sprite's or material's colour. Each tween has its component as
+// fill, a slider's value, and a graphic's, sprite's or material's colour. Each tween has its component as
 // target, so DOKill and DOTween.Kill(target) reach it.
 using System;
 using UnityEngine;
@@ -114,6 +114,11 @@ namespace DG.Tweening
 		public static Tweener DOFillAmount(this Image pTarget, float pEndValue, float pDuration)
 		{
 			return Axis(pTarget, () => pTarget.fillAmount, f => pTarget.fillAmount = f, pEndValue, pDuration, false);
+		}
+
+		public static Tweener DOColor(this Graphic pTarget, Color pEndValue, float pDuration)
+		{
+			return Tint(pTarget, () => pTarget.color, c => pTarget.color = c, pEndValue, pDuration);
 		}
 
 		public static Tweener DOColor(this SpriteRenderer pTarget, Color pEndValue, float pDuration)

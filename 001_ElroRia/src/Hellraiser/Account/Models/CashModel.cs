@@ -22,7 +22,7 @@ namespace ElroRia.Hellraiser.Account.Models
         private readonly HashSet<int> markedGachaTickets = new HashSet<int>();
         private List<BalancingResourceConversion> resourceConversions = new List<BalancingResourceConversion>();
 
-        public List<int> FamilyCurrencyIds { get; private set; }
+        public static List<int> FamilyCurrencyIds { get; private set; }
 
         public CashModel()
         {

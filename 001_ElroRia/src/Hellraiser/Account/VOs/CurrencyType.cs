@@ -8,10 +8,13 @@ namespace ElroRia.Hellraiser.Account.VOs
     {
         SC_CURR = 1,
         SoftCurrency = SC_CURR,
+        CHIPS = SC_CURR,
         SC_HARD_1 = 2,
         HC1 = SC_HARD_1,
+        GEMS = SC_HARD_1,
         SC_HARD_2 = 3,
         HC2 = SC_HARD_2,
+        POINTS = SC_HARD_2,
         SC_PAID_TOKEN = 4,
         SC_FREE_TOKEN = 5,
         SC_ARENA_TOKEN = 6,

@@ -185,7 +185,7 @@ namespace ElroRia.Hellraiser.Common.Factories
             return iconGO;
         }
 
-        public GameObject CreateEnergyIcon(Transform iconAnchor, bool centerAndFitToBounds)
+        public GameObject CreateEnergyIcon(Transform iconAnchor, bool centerAndFitToBounds = false)
         {
             GameObject iconGO = new GameObject("EnergyIcon");
             // Adding a Unity UI Image swaps the Transform for a RectTransform. The RectTransform

@@ -74,7 +74,7 @@ namespace ElroRia.Hellraiser.Shop.Components
         /// This can be called more than once. Any static text is dropped, and pCostText, when
         /// given, replaces the serialized costTxt.
         /// </summary>
-        public void Initialize(CostVO cost, Action<Currency> enoughCurrencyAction, RectTransform parentView, int trackingClickSource, TextMeshProUGUI pCostText = null, String pPrefixCostText = null)
+        public void Initialize(CostVO cost, Action<Currency> enoughCurrencyAction, RectTransform parentView, int trackingClickSource = 0, TextMeshProUGUI pCostText = null, String pPrefixCostText = null)
         {
             // This has to run before UpdateCostTextAndIcon, which reads the models and the icon
             // factory fetched here.

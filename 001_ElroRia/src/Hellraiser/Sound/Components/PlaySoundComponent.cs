@@ -73,7 +73,7 @@ namespace ElroRia.Hellraiser.Sound.Components
 		/// <summary>
 		/// With pUseOnEnable, the registration is repeated on every enable.
 		/// </summary>
-		public void AddActorEventListening(EAnimState pAnimState, string pEventNameToAdd, float pTime, bool pUseOnEnable = false)
+		public void AddActorEventListening(EAnimState pAnimState, string pEventNameToAdd, float pTime = 0f, bool pUseOnEnable = false)
 		{
 			listeningEventName = pEventNameToAdd;
 			animState = pAnimState;

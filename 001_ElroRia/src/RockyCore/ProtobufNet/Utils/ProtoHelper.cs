@@ -48,7 +48,7 @@ namespace ElroRia.RockyCore.ProtobufNet.Utils
 		/// <summary>
 		/// Scales 0..255 channels to Unity's 0..1 floats, e.g. 128 becomes about 0.502.
 		/// </summary>
-		public static Color ConvertColor(ProtoColor pNetColor)
+		public static Color ConvertColor(this ProtoColor pNetColor)
 		{
 			return new Color(pNetColor.r / 255f, pNetColor.g / 255f, pNetColor.b / 255f, pNetColor.a / 255f);
 		}

@@ -2,6 +2,7 @@ using ElroRia.Hellraiser.Account.VOs;
 using ElroRia.Hellraiser.Account.Commands;
 using ElroRia.Hellraiser.Account.Commands.Alliance;
 using ElroRia.Hellraiser.Callbacks;
+using ElroRia.Hellraiser.CollectionMap.Commands;
 using ElroRia.Hellraiser.Common.DataProviders;
 using ElroRia.Hellraiser.Leaderboard.Commands;
 using ElroRia.Hellraiser.Net.Generated;
@@ -85,7 +86,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.LeaderboardDialog
             _leaderboardAllianceTabbedWidget = tabs.GetWidgetInstance<LeaderboardAllianceTabbedWidget>();
             // The season is fixed here: Previous only for AlliancePreviousSeason, Current for
             // every other tab value. Both alliance cases below then turn on the same tab.
-            _leaderboardAllianceTabbedWidget.Initialize(OnAllianceLeaderboardEntryClick, AccountCallbacks, SendProtoNetMessageSignal, AccountDataModel.AllianceModel, SpecialOffersModel, UiManager, allianceRankingHintNotTriggered, Properties.TabToOpen == ELeadboardTab.AlliancePreviousSeason ? ESeason.Previous : ESeason.Current);
+            _leaderboardAllianceTabbedWidget.Initialize(OnAllianceLeaderboardEntryClick, AccountCallbacks, SendProtoNetMessageSignal, AccountDataModel.AllianceModel, SpecialOffersModel, UiManager, allianceRankingHintNotTriggered, Properties.TabToOpen == ELeadboardTab.AlliancePreviousSeason ? ESeason.PreviousSeason : ESeason.CurrentSeason);
             _leaderboardAllianceTabbedWidget.OnGetFocus += SetHelpBookClanRanking;
 
             // Only the infamy case requests its data here; the alliance cases only set isOn. A

@@ -29,6 +29,7 @@ using UnityEngine.Events;
 using UnityEngine.UI;
 using WebGL.Plugins.UI;
 using Debug = UnityEngine.Debug;
+using DataProviders = ElroRia.Hellraiser.Common.DataProviders;
 
 namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.OptionsDialog
 {

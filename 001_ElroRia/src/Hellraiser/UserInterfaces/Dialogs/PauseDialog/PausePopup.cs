@@ -15,6 +15,7 @@ using ElroRia.RockyCore.UserInterfaces.Views;
 using ElroRia.RockyCore.UserInterfaces.VOs;
 using ElroRia.SimpleLogger;
 using ElroRia.UserInterface.Widgets;
+using DataProviders = ElroRia.Hellraiser.Common.DataProviders;
 
 namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.PauseDialog
 {

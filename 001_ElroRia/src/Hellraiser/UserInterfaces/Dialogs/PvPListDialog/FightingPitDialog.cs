@@ -5,6 +5,7 @@ using Core.Localization;
 using DG.Tweening;
 using ElroRia.Hellraiser.Account.Models;
 using ElroRia.Hellraiser.Account.VOs;
+using ECurrencyType = ElroRia.Hellraiser.Account.VOs.CurrencyType;
 using ElroRia.Hellraiser.Actors.Common.Controllers;
 using ElroRia.Hellraiser.AdventureMode.Models;
 using ElroRia.Hellraiser.BalancingData.Models;

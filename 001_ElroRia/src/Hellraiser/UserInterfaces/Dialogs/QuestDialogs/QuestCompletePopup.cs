@@ -1,5 +1,6 @@
 using Core.Localization;
 using ElroRia.Hellraiser.BalancingData.Models;
+using ElroRia.Hellraiser.BalancingData.Models.Generated;
 using ElroRia.Hellraiser.Quests.Helpers;
 using ElroRia.Hellraiser.Quests.Models;
 using ElroRia.Hellraiser.UserInterfaces.Common.Components;

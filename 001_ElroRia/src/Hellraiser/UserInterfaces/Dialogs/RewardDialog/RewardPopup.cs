@@ -4,6 +4,7 @@ using Core.Localization;
 using DG.Tweening;
 using DG.Tweening.Core;
 using ElroRia.Hellraiser.Account.Models;
+using ElroRia.Hellraiser.Account.VOs;
 using ElroRia.Hellraiser.Actors.Common.Controllers;
 using ElroRia.Hellraiser.BalancingData.Models;
 using ElroRia.Hellraiser.Common;

@@ -10,7 +10,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.RewardDialog
     /// </summary>
     public class RewardPopupVO : IViewPropertiesVO
     {
-        public RewardPopupVO(RewardViewVO reward, Action onCloseCallback)
+        public RewardPopupVO(RewardViewVO reward, Action onCloseCallback = null)
         {
             RewardViewVo = reward;
             OnCloseCallback = onCloseCallback;

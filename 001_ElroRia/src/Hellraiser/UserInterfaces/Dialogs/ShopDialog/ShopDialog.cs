@@ -13,6 +13,7 @@ using System.Collections.Generic;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
+using DataProviders = ElroRia.Hellraiser.Common.DataProviders;
 
 namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.ShopDialog
 {

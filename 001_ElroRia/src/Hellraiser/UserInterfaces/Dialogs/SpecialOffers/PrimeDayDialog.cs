@@ -10,6 +10,7 @@ using ElroRia.Hellraiser.BalancingData.Models.Generated;
 using ElroRia.Hellraiser.Common.DataProviders;
 using ElroRia.Hellraiser.Common.Factories;
 using ElroRia.Hellraiser.Gacha.Models;
+using ElroRia.Hellraiser.Helpers.Extensions;
 using ElroRia.Hellraiser.Localization.Components;
 using ElroRia.Hellraiser.Localization.Helpers;
 using ElroRia.Hellraiser.Localization.Models;

@@ -67,7 +67,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Widgets.Settings
 
 		private EmailLoginState currentState;
 
-		public void Initialize(UIManager pUIManager, AccountDataModel pAccountData, AccountCallbacks pAccountCallbacks, SendProtoNetMessageSignal pSendServerMessageSignal, Action<string, string> pOnRequestCreateAction, Action<string, string> pOnRequestLoginAction, bool pEnableFacebookLogin)
+		public void Initialize(UIManager pUIManager, AccountDataModel pAccountData, AccountCallbacks pAccountCallbacks, SendProtoNetMessageSignal pSendServerMessageSignal, Action<string, string> pOnRequestCreateAction, Action<string, string> pOnRequestLoginAction, bool pEnableFacebookLogin = true)
 		{
 			uiManager = pUIManager;
 

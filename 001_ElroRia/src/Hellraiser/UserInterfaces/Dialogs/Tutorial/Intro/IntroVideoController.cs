@@ -8,6 +8,7 @@ using ElroRia.Hellraiser.Levels.Common.Models;
 using ElroRia.Hellraiser.Strange.Extensions;
 using ElroRia.Hellraiser.Tracking.Commands;
 using ElroRia.Hellraiser.Tracking;
+using ElroRia.Hellraiser.Sound.Controller;
 using ElroRia.RockyCore.AccountHandling.Models;
 using ElroRia.RockyCore.UserInterface.Components;
 using Sources.ElroRia.Hellraiser.BattleOfTitans.Commands;

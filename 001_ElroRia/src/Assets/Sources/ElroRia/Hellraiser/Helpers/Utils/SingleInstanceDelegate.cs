@@ -42,7 +42,7 @@ namespace Assets.Sources.ElroRia.Hellraiser.Helpers.Utils
         /// The delegate runs right after subscribing, so it sees the current state without waiting
         /// for the next dispatch.
         /// </summary>
-        public void SetDelegateAndCallImmediately(Action<TParamType> del, TParamType instantCallParam)
+        public void SetDelegateAndCallImmediately(Action<TParamType> del, TParamType instantCallParam = default(TParamType))
         {
             SetDelegate(del);
             del(instantCallParam);
