@@ -14,7 +14,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.RewardDialog
         /// title key is localized for the header. The close callback may be null, and it is checked
         /// before use.
         /// </summary>
-        public MultipleRewardPopupVO(ConsolidatedRewardVO consolidatedRewards, string titleLocaKey, Action onCloseCallback)
+        public MultipleRewardPopupVO(ConsolidatedRewardVO consolidatedRewards, string titleLocaKey, Action onCloseCallback = null)
         {
             this.ConsolidatedRewards = consolidatedRewards;
             this.OnCloseCallback = onCloseCallback;
