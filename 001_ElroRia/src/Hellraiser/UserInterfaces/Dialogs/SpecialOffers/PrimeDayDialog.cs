@@ -10,6 +10,7 @@ using ElroRia.Hellraiser.BalancingData.Models.Generated;
 using ElroRia.Hellraiser.Common.DataProviders;
 using ElroRia.Hellraiser.Common.Factories;
 using ElroRia.Hellraiser.Gacha.Models;
+using ElroRia.Hellraiser.Helpers.Extensions;
 using ElroRia.Hellraiser.Localization.Components;
 using ElroRia.Hellraiser.Localization.Helpers;
 using ElroRia.Hellraiser.Localization.Models;
@@ -212,7 +213,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.SpecialOffers
 				if (actorIDs.Count > 0)
 				{
 					_showingActorDataModel = ActorsBalancingModel.GetBlueprint(actorIDs[0]);
-					rewardViews.characterPreview.SetPreview(_showingActorDataModel);
+					rewardViews.characterPreview.Set3DPreview(_showingActorDataModel);
 					rewardViews.characterPreview.gameObject.SetActive(true);
 				}
 			}
