@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using ElroRia.Hellraiser.Actors.Common.Controllers;
 using ElroRia.Hellraiser.Combat.Enums;
 using ElroRia.Hellraiser.Combat.VOs;
 using ElroRia.Hellraiser.SkillSystem;

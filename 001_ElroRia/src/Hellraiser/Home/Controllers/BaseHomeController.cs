@@ -15,6 +15,7 @@ using ElroRia.Hellraiser.UserInterfaces.Common.Enums.Generated;
 using ElroRia.SimpleLogger;
 using UnityEngine;
 using ElroRia.Hellraiser.Strange.Extensions;
+using Promise = ElroRia.Hellraiser.Strange.Extensions.Promise;
 using ElroRia.RockyCore.UserInterfaces.Views;
 using ElroRia.Hellraiser.Actors.Common.Enums;
 

@@ -164,7 +164,7 @@ namespace ElroRia.Hellraiser.Home.Controllers
             // closes. The server save happens only in OnBattleOfTitansOver.
             if (!accountPreferenceModel.GetBool(EPreferenceKey.IsBattleOfTitansDone))
             {
-                adviserManager.Trigger(EAdvisorTrigger.Camp, closeCallback : OnBattleOfTitansOver);
+                adviserManager.Trigger(EAdvisorTrigger.Camp, OnExitCallback : OnBattleOfTitansOver);
                 accountPreferenceModel.SetBool(EPreferenceKey.IsBattleOfTitansDone, true);
             }
 
@@ -174,7 +174,7 @@ namespace ElroRia.Hellraiser.Home.Controllers
             {
                 if(AccountDataModel.AccountDataVo.IsDefaultAccount)
                 {
-                    adviserManager.Trigger(EAdvisorTrigger.PvP, closeCallback : PromptEnterPlayerName);
+                    adviserManager.Trigger(EAdvisorTrigger.PvP, OnExitCallback : PromptEnterPlayerName);
                 }
             }
         }

@@ -236,7 +236,7 @@ namespace ElroRia.Hellraiser.Actors.Common.Controllers {
             // vfxData may be null, in which case no passive effects are added.
             if( vfxData != null ) {
                 for( int i = 0; i < vfxData.Count; i++ ) {
-                    VFXLoadingInfo vfxLoadingInfo = EffectsManagerComponent.FindEffectVO( vfxData[i].vfxName );
+                    EffectVO vfxLoadingInfo = EffectsManagerComponent.FindEffectVO( vfxData[i].vfxName );
                     // A passive effect is registered and played only when no effect of that name
                     // is already known, so a repeated name plays once.
                     if( vfxLoadingInfo == null ) {

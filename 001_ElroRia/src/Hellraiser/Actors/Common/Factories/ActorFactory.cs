@@ -53,7 +53,7 @@ namespace ElroRia.Hellraiser.Actors.Common.Factories
             // and id.
             var go = Create(position, combatUnitParent, ActorDataModel, EActorPrefabType.Combat).GetComponent<Actor>();
 
-            go.Init(pSlotTypeId.Type, ActorDataModel, pSlotTypeId.SlotID, SkillDatabase, isIdle: false, allowAnims: true);
+            go.Init(pSlotTypeId.Type, ActorDataModel, pSlotTypeId.SlotID, SkillDatabase, pIsPreview: false, pDeflate: true);
 
             return go;
         }
@@ -72,12 +72,12 @@ namespace ElroRia.Hellraiser.Actors.Common.Factories
                 var actor = go.GetComponent<Actor>();
                 // Preview heroes idle without animations, while home screen heroes idle with
                 // animations.
-                actor.Init(ElroRia.Hellraiser.Actors.Common.Enums.EActorType.Hero, ActorDataModel, slotID, SkillDatabase, isIdle : true, allowAnims : false);
+                actor.Init(ElroRia.Hellraiser.Actors.Common.Enums.EActorType.Hero, ActorDataModel, slotID, SkillDatabase, pIsPreview: true, pDeflate: false);
             }
             else if (actorPrefabType == EActorPrefabType.Homescreen)
             {
                 var actor = go.GetComponent<Actor>();
-                actor.Init(ElroRia.Hellraiser.Actors.Common.Enums.EActorType.Hero, ActorDataModel, slotID, SkillDatabase, isIdle: true, allowAnims: true);
+                actor.Init(ElroRia.Hellraiser.Actors.Common.Enums.EActorType.Hero, ActorDataModel, slotID, SkillDatabase, pIsPreview: true, pDeflate: true);
             }
 
             return go;

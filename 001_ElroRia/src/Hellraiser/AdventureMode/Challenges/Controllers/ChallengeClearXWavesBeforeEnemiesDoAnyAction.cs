@@ -24,7 +24,7 @@ namespace ElroRia.Hellraiser.AdventureMode.Challenges.Controllers
             {
                 // Only these three assignments count as an enemy action; skills under any other
                 // assignment are ignored.
-                if (arg4 == ESkillAssignment.Skill0 ||
+                if (arg4 == ESkillAssignment.NormalAttack ||
                     arg4 == ESkillAssignment.Skill1 ||
                     arg4 == ESkillAssignment.Skill2)
                 {

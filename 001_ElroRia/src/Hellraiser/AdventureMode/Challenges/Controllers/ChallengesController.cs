@@ -44,24 +44,24 @@ namespace ElroRia.Hellraiser.AdventureMode.Challenges.Controllers {
 		        // neither results nor stars.
 		        switch (challenge.Type)
 		        {
-		            case Net.Generated.AdventureMode.AdventureModeCommon.AdventureModeChallengeType.DEFEAT_ALL_ENEMEIS:
+		            case ElroRia.Hellraiser.Net.Generated.AdventureMode.AdventureModeCommon.AdventureModeChallengeType.defeatAllEnemies:
 		                // The components live on this controller's GameObject, so destroying it
 		                // runs each challenge's OnDestroy and unsubscribes it.
 		                challengeComponent = gameObject.AddComponent<ChallengeDefeatAllEnemies>();
 		                break;
-		            case Net.Generated.AdventureMode.AdventureModeCommon.AdventureModeChallengeType.COMPLETE_THE_STAGE_IN_X_SEC:
+		            case ElroRia.Hellraiser.Net.Generated.AdventureMode.AdventureModeCommon.AdventureModeChallengeType.defeatStageFasterThanXTime:
 		                challengeComponent = gameObject.AddComponent<ChallangeDefeatStageFasterThanXTime>();
 		                break;
-		            case Net.Generated.AdventureMode.AdventureModeCommon.AdventureModeChallengeType.DONT_LOSE_ANY_HERO:
+		            case ElroRia.Hellraiser.Net.Generated.AdventureMode.AdventureModeCommon.AdventureModeChallengeType.dontLoseMoreThanXHeroes:
 		                challengeComponent = gameObject.AddComponent<ChallengeDontLoseXHeroes>();
 		                break;
-		            case Net.Generated.AdventureMode.AdventureModeCommon.AdventureModeChallengeType.WIN_IN_ONE_TURN_X_ENEMIES:
+		            case ElroRia.Hellraiser.Net.Generated.AdventureMode.AdventureModeCommon.AdventureModeChallengeType.performXOneHitKills:
 		                challengeComponent = gameObject.AddComponent<ChallengeOneHitKillXEnemies>();
 		                break;
-		            case Net.Generated.AdventureMode.AdventureModeCommon.AdventureModeChallengeType.CLEAR_AREA_X_TIMES_BEFORE_HP_OFF_LESS_THAN_Y:
+		            case ElroRia.Hellraiser.Net.Generated.AdventureMode.AdventureModeCommon.AdventureModeChallengeType.clearXWavesWithoutTakingDamage:
 		                challengeComponent = gameObject.AddComponent<ChallengeClearXWavesWithoutTakingDamage>();
 		                break;
-		            case Net.Generated.AdventureMode.AdventureModeCommon.AdventureModeChallengeType.CLEAR_THE_AREA_X_TIMES_BEFORE_ENEMIES_ACT:
+		            case ElroRia.Hellraiser.Net.Generated.AdventureMode.AdventureModeCommon.AdventureModeChallengeType.clearXWavesBeforeEnemiesDoAnyAction:
 		                challengeComponent = gameObject.AddComponent<ChallengeClearXWavesBeforeEnemiesDoAnyAction>();
 		                break;
 		        }

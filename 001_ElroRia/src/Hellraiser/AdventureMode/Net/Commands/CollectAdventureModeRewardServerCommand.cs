@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using ElroRia.Hellraiser.AdventureMode.Controllers;
 using ElroRia.Hellraiser.AdventureMode.Models;
 using ElroRia.Hellraiser.AdventureMode.VOs;
 using ElroRia.Hellraiser.Callbacks;
