@@ -32,6 +32,11 @@ namespace ElroRia.SimpleLogger
 			LogError(pTags, pSubTag == LoggerSubTag.NONE ? pMessage : "[" + pSubTag + "] " + pMessage);
 		}
 
+		public static void LogError(LoggerTags pTags, int pErrorCode, string pFormat, params object[] pArgs)
+		{
+			LogError(pTags, pErrorCode, pArgs.Length > 0 ? string.Format(pFormat, pArgs) : pFormat);
+		}
+
 		public static void LogError(LoggerTags pTags, int pErrorCode, string pMessage)
 		{
 			Debug.LogError(Format(pTags, "(" + pErrorCode + ") " + pMessage));

@@ -6,7 +6,7 @@ using ElroRia.Hellraiser.SkillSystem.Enums;
 namespace ElroRia.Hellraiser.AdventureMode.Challenges.Controllers
 {
     /// <summary>
-    /// Counts waves in which no enemy used Skill0, Skill1 or Skill2.
+    /// Counts waves in which no enemy used NormalAttack, Skill1 or Skill2.
     /// </summary>
     public class ChallengeClearXWavesBeforeEnemiesDoAnyAction : BaseChallenge
     {
