@@ -257,7 +257,7 @@ namespace Sources.ElroRia.Hellraiser.UserInterfaces.Dialogs.CharacterEquipment {
                 // Every value is shown with a "+" and Mathf.Abs, so a negative sum still shows as
                 // positive. Percent-type values are stored as whole percents, so 12.5 is passed on
                 // as 0.125.
-                if (balancingAbility.valueType == global::ElroRia.Hellraiser.BalancingData.Models.Generated.BalancingEquipmentValueType.absolute) {
+                if (balancingAbility.valueType == global::ElroRia.Hellraiser.BalancingData.Models.Generated.EquipmentStatType.absolute) {
                     nameValueText.valueField.text = "+" + Localize.Number(Mathf.Abs(keyValuePair.Value), 2);
                 }
                 else {

@@ -88,7 +88,7 @@ namespace Sources.ElroRia.Hellraiser.UserInterfaces.Dialogs.CharacterEquipment {
                     pItemVO.Stars, 
                     pItemVO.GetItemLevel
                     );
-                if (balancingAbilityStat.valueType == BalancingEquipmentValueType.absolute) {
+                if (balancingAbilityStat.valueType == EquipmentStatType.absolute) {
                     nameValueText.valueField.text = Core.Localization.Localize.Number(statValue,0);
                 } else {
                     nameValueText.valueField.text = Core.Localization.Localize.Percentage(statValue / 100f, 2);
@@ -159,7 +159,7 @@ namespace Sources.ElroRia.Hellraiser.UserInterfaces.Dialogs.CharacterEquipment {
                         pItemVO.GetItemLevel
                         );
                     
-                    if (balancingAbilityStat.valueType == BalancingEquipmentValueType.absolute) {
+                    if (balancingAbilityStat.valueType == EquipmentStatType.absolute) {
                         nameValueText.valueField.text = Core.Localization.Localize.Number(Mathf.Abs(statValue), 2);
                     } else {
                         nameValueText.valueField.text = Core.Localization.Localize.Percentage(Mathf.Abs(statValue) / 100f, 2);

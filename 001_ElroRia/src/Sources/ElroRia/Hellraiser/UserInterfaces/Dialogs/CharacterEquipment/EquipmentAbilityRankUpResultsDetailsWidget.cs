@@ -67,7 +67,7 @@ namespace Sources.ElroRia.Hellraiser.UserInterfaces.Dialogs.CharacterEquipment
 				initialState.color = PrimaryStatColor;
 				finalState.color = PrimaryStatColor;
 
-				if (balancingAbilityStat.valueType == BalancingEquipmentValueType.absolute) {
+				if (balancingAbilityStat.valueType == EquipmentStatType.absolute) {
 					initialState.text = "" + Core.Localization.Localize.Number(statValue, 2);
 					finalState.text = "" + Core.Localization.Localize.Number(statValue, 2);
 				} else {
@@ -124,7 +124,7 @@ namespace Sources.ElroRia.Hellraiser.UserInterfaces.Dialogs.CharacterEquipment
 						arrow.color = SecondaryBaseValueColor;
 					}
 
-					if (balancingAbilityStat.valueType == BalancingEquipmentValueType.absolute) {
+					if (balancingAbilityStat.valueType == EquipmentStatType.absolute) {
 						initialState.text = "" + Core.Localization.Localize.Number(Mathf.Abs(initialValue), 2);
 						finalState.text = "" + Core.Localization.Localize.Number(Mathf.Abs(finalValue), 2);
 					} else {

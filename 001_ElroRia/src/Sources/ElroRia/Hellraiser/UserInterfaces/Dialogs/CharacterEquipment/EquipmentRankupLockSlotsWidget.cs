@@ -62,7 +62,7 @@ namespace Sources.ElroRia.Hellraiser.UserInterfaces.Dialogs.CharacterEquipment
         {
             if (showPrice)
             {
-                string inlineIconName = CurrencyHelper.GetInlineIconName(global::ElroRia.Hellraiser.Account.VOs.CurrencyType.HC2);
+                string inlineIconName = CurrencyHelper.GetInlineIconName((int)global::ElroRia.Hellraiser.Account.VOs.CurrencyType.HC2);
                 // A TextMesh Pro sprite tag, so the HC2 icon appears inline just before the price.
                 string hc2Sprite = $"<sprite name={inlineIconName}>";
                 LockRemainingButton.text = Localize.Text("equipment_rankup_lockall_button", new System.Collections.Hashtable{{ "{COST}", hc2Sprite + Localize.Number(price) }});
