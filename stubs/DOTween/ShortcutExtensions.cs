@@ -126,11 +126,6 @@ namespace DG.Tweening
 			return Tint(pTarget, () => pTarget.color, c => pTarget.color = c, pEndValue, pDuration);
 		}
 
-		public static Tweener DOColor(this Graphic pTarget, Color pEndValue, float pDuration)
-		{
-			return Tint(pTarget, () => pTarget.color, c => pTarget.color = c, pEndValue, pDuration);
-		}
-
 		/// <summary>Tweens the material's main colour, its "_Color" property.</summary>
 		public static Tweener DOColor(this Material pTarget, Color pEndValue, float pDuration)
 		{
