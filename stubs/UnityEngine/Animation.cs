@@ -77,5 +77,30 @@ namespace UnityEngine
 		public void Stop() { isPlaying = false; }
 		public void Rewind() { }
 		public AnimationClip GetClip(string pName) { return clip != null && clip.name == pName ? clip : null; }
+
+		private readonly System.Collections.Generic.Dictionary<string, AnimationState> _states = new System.Collections.Generic.Dictionary<string, AnimationState>();
+
+		/// <summary>The state of a named clip; it holds its play position and speed.</summary>
+		public AnimationState this[string pName]
+		{
+			get
+			{
+				if (!_states.TryGetValue(pName, out AnimationState lState))
+				{
+					lState = new AnimationState { name = pName, length = GetClip(pName) != null ? GetClip(pName).length : 0f };
+					_states[pName] = lState;
+				}
+				return lState;
+			}
+		}
+	}
+
+	public class AnimationState
+	{
+		public string name { get; set; }
+		public float length { get; internal set; }
+		public float time { get; set; }
+		public float normalizedTime { get { return length > 0f ? time / length : 0f; } set { time = value * length; } }
+		public float speed { get; set; } = 1f;
 	}
 }
