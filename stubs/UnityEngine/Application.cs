@@ -16,7 +16,16 @@ namespace UnityEngine
 
 		public static event LogCallback logMessageReceived;
 
-		internal static void RaiseLog(string pCondition, string pStack, LogType pType) { logMessageReceived?.Invoke(pCondition, pStack, pType); }
+		internal static void RaiseLog(string pCondition, string pStack, LogType pType)
+		{
+			if (logMessageReceived == null) return;
+			// As in the engine, a failing log handler does not reach the code that logged.
+			foreach (LogCallback lHandler in logMessageReceived.GetInvocationList())
+			{
+				try { lHandler(pCondition, pStack, pType); }
+				catch (Exception lEx) { Console.Error.WriteLine("[log handler failed] " + lEx.GetType().Name + ": " + lEx.Message); }
+			}
+		}
 
 		public static bool isPlaying { get { return true; } }
 		public static bool isEditor { get { return false; } }

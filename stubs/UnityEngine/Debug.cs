@@ -34,7 +34,7 @@ namespace UnityEngine
 		{
 			string lText = pMessage == null ? "Null" : pMessage.ToString();
 			TextWriter lOut = pType == LogType.Log ? Console.Out : Console.Error;
-			lOut.WriteLine((pType == LogType.Log ? "" : "[" + pType + "] ") + lText);
+			lOut.WriteLine((pType == LogType.Log ? "" : "[" + pType + "] ") + lText + (pType == LogType.Exception && pStack != null ? "\n" + pStack : ""));
 			Application.RaiseLog(lText, pStack ?? Environment.StackTrace, pType);
 		}
 	}

@@ -7,7 +7,10 @@ namespace UnityEngine.UI
 	public abstract class Graphic : UIBehaviour
 	{
 		public virtual Color color { get; set; } = Color.white;
-		public virtual Material material { get; set; }
+		private Material _material;
+
+		/// <summary>As in the engine, a graphic without its own material uses a default one.</summary>
+		public virtual Material material { get { return _material ?? (_material = new Material()); } set { _material = value; } }
 		public bool raycastTarget { get; set; } = true;
 		public RectTransform rectTransform { get { return (RectTransform)transform; } }
 	}
