@@ -1,4 +1,3 @@
-using Core.Utils;
 using ElroRia.Hellraiser.Account.Models;
 using ElroRia.Hellraiser.Account.VOs;
 using ElroRia.Hellraiser.AdventureMode.Models;
@@ -21,7 +20,6 @@ using ElroRia.RockyCore.ProtobufNet.Commands;
 using ElroRia.RockyCore.ProtobufNet.Utils;
 using ElroRia.RockyCore.ProtobufNet.VOs;
 using ElroRia.RockyCore.RestService.Utils;
-using DateTimeHelper = ElroRia.RockyCore.RestService.Utils.DateTimeHelper;
 using ElroRia.SimpleLogger;
 using strange.extensions.command.impl;
 using System;
