@@ -22,7 +22,7 @@ namespace GameServer
 			{
 				lPort = int.Parse(lVariable);
 			}
-			string lAssetUrl = new Uri(Directory.GetCurrentDirectory() + Path.DirectorySeparatorChar).AbsoluteUri;
+			string lAssetUrl = new Uri(Path.Combine(AppContext.BaseDirectory, "assets") + Path.DirectorySeparatorChar).AbsoluteUri;
 			for (int i = 0; i + 1 < pArgs.Length; i += 2)
 			{
 				if (pArgs[i] == "--port")

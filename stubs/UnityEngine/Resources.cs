@@ -1,7 +1,8 @@
 // Stand-in for the game engine's Resources, asset bundles, downloads (WWW) and JsonUtility.
 // Resources convention: a data file that ships with the client lies under
 // <AppContext.BaseDirectory>/Resources/<path>.<ext> (ELRORIA_RESOURCES points elsewhere) and loads as a
-// TextAsset, for the extensions .txt, .json, .xml, .bytes, .csv. Prefabs and scriptable objects have no
+// TextAsset, for the extensions .txt, .json, .xml, .bytes, .csv; a scriptable object (settings asset) is
+// read from <path>.json, its public fields by name. Prefabs have no
 // files here: code (the start example, a test) registers an object for a path with Resources.Register.
 // A path with neither gives null, as the engine does.
 using System;
@@ -37,6 +38,12 @@ namespace UnityEngine
 		private static Object Load(string pPath, Type pType)
 		{
 			if (s_registered.TryGetValue(pPath, out Object lAsset)) return Fit(lAsset, pType);
+			if (typeof(ScriptableObject).IsAssignableFrom(pType) && File.Exists(Path.Combine(Folder, pPath + ".json")))
+			{
+				Object lObject = (Object)JsonSerializer.Deserialize(File.ReadAllText(Path.Combine(Folder, pPath + ".json")), pType, JsonUtility.Options);
+				lObject.name = Path.GetFileName(pPath);
+				return lObject;
+			}
 			if (!pType.IsAssignableFrom(typeof(TextAsset))) return null;
 			foreach (string lExtension in s_extensions)
 			{
@@ -109,7 +116,22 @@ namespace UnityEngine
 	public class AssetBundle : Object
 	{
 		internal byte[] Bytes;
-		public T[] LoadAllAssets<T>() where T : Object { return new T[0]; }
+		/// <summary>
+		/// A platform's main bundle holds the manifest: its text starts with "AssetBundleManifest" and
+		/// each further line names a bundle, "name: dependency, dependency".
+		/// </summary>
+		public T[] LoadAllAssets<T>() where T : Object
+		{
+			string lText = Bytes == null ? "" : System.Text.Encoding.UTF8.GetString(Bytes);
+			if (typeof(T) != typeof(AssetBundleManifest) || !lText.StartsWith("AssetBundleManifest", StringComparison.Ordinal)) return new T[0];
+			AssetBundleManifest lManifest = new AssetBundleManifest();
+			foreach (string lLine in lText.Split('\n').Skip(1).Where(l => l.Trim().Length > 0))
+			{
+				string[] lParts = lLine.Split(':');
+				lManifest.Dependencies[lParts[0].Trim()] = lParts.Length > 1 ? lParts[1].Split(',').Select(d => d.Trim()).Where(d => d.Length > 0).ToArray() : new string[0];
+			}
+			return new T[] { (T)(Object)lManifest };
+		}
 		public T LoadAsset<T>(string pName) where T : Object { return (T)Resources.LoadFromBundle(name ?? "", pName, typeof(T)); }
 		public void Unload(bool pUnloadAllLoadedObjects) { Bytes = null; }
 		/// <summary>The shipped files of the bundle's folder, by file name.</summary>
@@ -121,11 +143,12 @@ namespace UnityEngine
 		public bool Contains(string pName) { return Resources.LoadFromBundle(name ?? "", pName, typeof(Object)) != null; }
 	}
 
-	/// <summary>No bundles are built, so the manifest lists none.</summary>
+	/// <summary>The bundles of a main bundle's manifest text (see AssetBundle.LoadAllAssets) and their dependencies.</summary>
 	public class AssetBundleManifest : Object
 	{
-		public string[] GetAllAssetBundles() { return new string[0]; }
-		public string[] GetAllDependencies(string pAssetBundleName) { return new string[0]; }
+		internal readonly Dictionary<string, string[]> Dependencies = new Dictionary<string, string[]>();
+		public string[] GetAllAssetBundles() { return Dependencies.Keys.ToArray(); }
+		public string[] GetAllDependencies(string pAssetBundleName) { string[] lDependencies; return Dependencies.TryGetValue(pAssetBundleName, out lDependencies) ? lDependencies : new string[0]; }
 	}
 
 	/// <summary>A download: a local path (or file:// url) is read at once, an http(s) url in the background.</summary>
@@ -166,7 +189,7 @@ namespace UnityEngine
 	/// <summary>Reads the public fields of an object from JSON.</summary>
 	public static class JsonUtility
 	{
-		private static readonly JsonSerializerOptions s_options = new JsonSerializerOptions { IncludeFields = true };
-		public static T FromJson<T>(string pJson) { return JsonSerializer.Deserialize<T>(pJson, s_options); }
+		internal static readonly JsonSerializerOptions Options = new JsonSerializerOptions { IncludeFields = true };
+		public static T FromJson<T>(string pJson) { return JsonSerializer.Deserialize<T>(pJson, Options); }
 	}
 }

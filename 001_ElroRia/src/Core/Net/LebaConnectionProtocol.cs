@@ -89,9 +89,15 @@ namespace Core.Net
 			}
 		}
 
+		/// <summary>
+		/// While a connect is under way the connection finishes it itself; polling starts after.
+		/// </summary>
 		public void Update()
 		{
-			_connection.PollConnection();
+			if (Status != NetworkStatus.CONNECTING)
+			{
+				_connection.PollConnection();
+			}
 			CheckStatus();
 
 			if (Status != NetworkStatus.CONNECTED)
