@@ -8,7 +8,7 @@ using ElroRia.Hellraiser.Net.Generated.CombatCommon;
 
 namespace GameServer
 {
-	public class Account
+	public partial class Account
 	{
 		/// <summary>The soft currency; the client's gold cheat adds to currency 1.</summary>
 		public const int SOFT_CURRENCY_ID = 1;

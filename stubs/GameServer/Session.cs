@@ -30,7 +30,7 @@ using VersionCheck = ElroRia.Hellraiser.Net.Generated.Handshake.VersionCheck;
 
 namespace GameServer
 {
-	public class Session
+	public partial class Session
 	{
 		private static readonly string SERVER_VERSION = typeof(Session).Assembly.GetName().Version.ToString();
 
@@ -135,6 +135,11 @@ namespace GameServer
 				case Commands.Cheat:
 					return DoCheat(Read<Cheat.Request>(pPayload).cheat ?? string.Empty);
 				default:
+					object lAnswer = AnswerAccount(pCommand, pPayload) ?? AnswerCombat(pCommand, pPayload) ?? AnswerModes(pCommand, pPayload) ?? AnswerOwned(pCommand, pPayload);
+					if (lAnswer != null)
+					{
+						return lAnswer;
+					}
 					Log("not handled: " + pCommand);
 					return new ErrorReply { error = ErrorCodes.GENERAL_ERROR };
 			}

@@ -1,0 +1,64 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Threading;
+using ElroRia.Hellraiser.Core.Config;
+using ElroRia.Hellraiser.Net.Enums;
+using ElroRia.RockyCore.MessageHandling.Signals;
+using ElroRia.Start;
+using strange.extensions.context.impl;
+using UnityEngine;
+
+namespace ElroRia.Tests
+{
+	/// <summary>
+	/// Starts the program as start/ does: the server stand-in (in this process, on a free port that the
+	/// client's local server setting names), a fresh data folder, the Init scene's root objects, then
+	/// the engine's frames until the client has connected, logged in and received its data.
+	/// </summary>
+	public static class GameStart
+	{
+		private static GameServer.Server s_server;
+
+		public static MVCSContext Context { get; private set; }
+
+		public static MVCSContext Online()
+		{
+			EngineLoop.Reset();
+			if (s_server == null)
+			{
+				s_server = new GameServer.Server { AssetFileServerUrl = new Uri(Path.Combine(AppContext.BaseDirectory, "assets") + Path.DirectorySeparatorChar).AbsoluteUri };
+				s_server.Start(0);
+			}
+			Environment.SetEnvironmentVariable("ELRORIA_LOCAL_SERVER_PORT", s_server.Port.ToString());
+			Environment.SetEnvironmentVariable("ELRORIA_DATA", Directory.CreateTempSubdirectory("elroria").FullName);
+			Servers.DEFAULT_SERVER_ID = Servers.LOCAL_SERVER;
+			InitScene.Build(false);
+			Context = (MVCSContext)UnityEngine.Object.FindObjectOfType<HellraiserContextView>().context;
+			bool lConnected = false;
+			Get<ServerConnectionCallbacks>().OnConnectionComplete += () => lConnected = true;
+			RunUntil(() => lConnected);
+			return Context;
+		}
+
+		public static T Get<T>()
+		{
+			return Context.injectionBinder.GetInstance<T>();
+		}
+
+		/// <summary>Runs frames until pDone holds; fails after pSeconds.</summary>
+		public static void RunUntil(Func<bool> pDone, int pSeconds = 15)
+		{
+			Stopwatch lWatch = Stopwatch.StartNew();
+			while (!pDone())
+			{
+				if (lWatch.Elapsed.TotalSeconds > pSeconds)
+				{
+					throw new TimeoutException("The client did not get there in " + pSeconds + " s.");
+				}
+				EngineLoop.RunFrame();
+				Thread.Sleep(1);
+			}
+		}
+	}
+}
