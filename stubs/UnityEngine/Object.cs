@@ -159,12 +159,31 @@ namespace UnityEngine
 						IList lNewList = (IList)Activator.CreateInstance(lField.FieldType);
 						foreach (object lItem in lGenericList)
 						{
-							lNewList.Add(lItem is Object lObj && pMap.TryGetValue(lObj, out Object lObjMapped) ? lObjMapped : lItem);
+							lNewList.Add(lItem is Object lObj && pMap.TryGetValue(lObj, out Object lObjMapped) ? lObjMapped : CopySerializable(lItem, pMap));
 						}
 						lField.SetValue(pComponent, lNewList);
 					}
 				}
 			}
+		}
+
+		/// <summary>
+		/// A value of one of the program's [Serializable] classes is the copy's own, as the engine
+		/// serializes it with the object; its references to copied objects are remapped.
+		/// </summary>
+		private static object CopySerializable(object pValue, Dictionary<Object, Object> pMap)
+		{
+			Type lType = pValue == null ? null : pValue.GetType();
+			if (lType == null || !lType.IsClass || lType.Assembly == typeof(object).Assembly || (lType.Attributes & TypeAttributes.Serializable) == 0) return pValue;
+			object lCopy = typeof(object).GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(pValue, null);
+			for (; lType != null; lType = lType.BaseType)
+			{
+				foreach (FieldInfo lField in lType.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+				{
+					if (lField.GetValue(lCopy) is Object lRef && pMap.TryGetValue(lRef, out Object lMapped)) lField.SetValue(lCopy, lMapped);
+				}
+			}
+			return lCopy;
 		}
 
 		// ---- destruction ----

@@ -1,6 +1,7 @@
 // Stand-in for the IoC framework's view and mediator (strange.extensions.mediation.impl). A view, when
-// it wakes, registers with the context of the nearest ContextView above it (else the first context):
-// the context injects it and gives it its mediators. When it is destroyed its mediators are removed.
+// it wakes, registers with the context of the nearest ContextView above it; one with no ContextView
+// above it registers at its Start with the first context: the context injects it and gives it its
+// mediators. When it is destroyed its mediators are removed.
 using strange.extensions.context.api;
 using strange.extensions.context.impl;
 using UnityEngine;
@@ -15,13 +16,13 @@ namespace strange.extensions.mediation.impl
 		protected virtual void Awake()
 		{
 			_context = null;
-			RegisterWithContext();
+			RegisterWithContext(false);
 		}
 
-		/// <summary>A view that woke before any context existed registers here.</summary>
+		/// <summary>A view with no ContextView above it, or that woke before any context existed, registers here.</summary>
 		protected virtual void Start()
 		{
-			if (_context == null) RegisterWithContext();
+			if (_context == null) RegisterWithContext(true);
 		}
 
 		protected virtual void OnDestroy()
@@ -30,9 +31,9 @@ namespace strange.extensions.mediation.impl
 			_context = null;
 		}
 
-		private void RegisterWithContext()
+		private void RegisterWithContext(bool pFinalTry)
 		{
-			IContext lContext = Context.firstContext;
+			IContext lContext = pFinalTry ? Context.firstContext : null;
 			for (Transform lParent = transform; lParent != null; lParent = lParent.parent)
 			{
 				ContextView lContextView = lParent.GetComponent<ContextView>();

@@ -86,8 +86,8 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.ShopDialog
             // The pools are keyed by the prefab names stored above. UpdateCategories and
             // UpdateItemViews fetch by these names, and ClearCategories returns by the tab prefab
             // name.
-            PoolModel.CreatePool(itemPrefab, preInitialize: true, permanent: false);
-            PoolModel.CreatePool(categoryItemPrefab, preInitialize: true, permanent: false);
+            PoolModel.CreatePool(itemPrefab, externalParent: false);
+            PoolModel.CreatePool(categoryItemPrefab, externalParent: false);
 
             GeneralCallbacks.BuyShopItemSuccessCallback.AddListener(OnShopPurchaseComplete);
             GeneralCallbacks.BuyShopItemFailureCallback.AddListener(OnShopPurchaseFailure);

@@ -1,0 +1,60 @@
+using System.Collections.Generic;
+using ElroRia.Hellraiser.Quests.Commands;
+using ElroRia.Hellraiser.UserInterfaces.Common.Enums.Generated;
+using ElroRia.Hellraiser.UserInterfaces.Dialogs.ErrorDialog;
+using ElroRia.Hellraiser.UserInterfaces.Dialogs.SkillInformationDialog;
+using ElroRia.RockyCore.UserInterface.Components;
+using ElroRia.RockyCore.UserInterfaces.Views;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+namespace ElroRia.Tests
+{
+	/// <summary>The user interface: the UIManager's views by name, the dialogs' buttons, the bars and lists.</summary>
+	[Collection("Engine")]
+	public class UiJobTests
+	{
+		[Fact]
+		public void UIManagerStacksDialogsAndPopoversByNameAndClosesTheTopOne()
+		{
+			GameStart.Online();
+			UIManager lUi = GameStart.Get<UIManager>();
+			ViewWidgets.Register(UiElementNames.COMBAT_SKILL_TOOLTIP_POPOVER.path, UiElementNames.COMBAT_SKILL_TOOLTIP_POPOVER.name, typeof(SkillTooltipPopover));
+			int lOpen = lUi.DialogsAndPoupsCount;
+			AViewController lFirst = lUi.Show(UiElementNames.ADVENTURE_MODE_DUMMY_DIALOG);
+			AViewController lSecond = lUi.Show(UiElementNames.ADVENTURE_MODE_DUMMY_DIALOG);
+			Assert.False(lFirst.IsVisible);
+			Assert.Same(lSecond, lUi.GetTopView());
+			SkillTooltipPopover lPopover = lUi.ShowPopover<SkillTooltipPopover>(UiElementNames.COMBAT_SKILL_TOOLTIP_POPOVER, Vector3.zero);
+			Assert.Equal(lOpen + 2, lUi.DialogsAndPoupsCount);
+
+			// The popovers' close button covers the screen while one is open.
+			Button lPopoverClose = GameObject.Find("PopoverCloseButton").GetComponent<Button>();
+			lPopoverClose.onClick.Invoke();
+			Assert.False(lPopoverClose.gameObject.activeSelf);
+			lUi.Close(UiElementNames.ADVENTURE_MODE_DUMMY_DIALOG);
+			GameStart.RunUntil(() => !lSecond && !lPopover);
+			Assert.True(lFirst.IsVisible);
+			Assert.Same(lFirst, lUi.GetTopView());
+		}
+
+		[Fact]
+		public void ARequestShowsTheBusyBlockerAndAnErrorReplyTheErrorPopupThatOkCloses()
+		{
+			GameStart.Online();
+			UIManager lUi = GameStart.Get<UIManager>();
+			ViewWidgets.Register(UiElementNames.ERROR_POPUP.path, UiElementNames.ERROR_POPUP.name, typeof(ErrorPopup));
+			int lOpen = lUi.DialogsAndPoupsCount;
+			GameStart.Get<FinishQuestPreServerSignal>().Dispatch(new List<string> { "no_such_quest" });
+			Assert.True(lUi.IsVisible(UiElementNames.BUSY_BLOCKER));
+
+			GameStart.RunUntil(() => lUi.GetUIView(UiElementNames.ERROR_POPUP) != null && lUi.GetUIView(UiElementNames.ERROR_POPUP).IsInitialized);
+			Assert.False(lUi.IsVisible(UiElementNames.BUSY_BLOCKER));
+			ErrorPopup lPopup = lUi.GetUIView<ErrorPopup>(UiElementNames.ERROR_POPUP);
+			lPopup.GetButtonByContainerName("OkButton").onClick.Invoke();
+			GameStart.RunUntil(() => !lPopup);
+			Assert.Equal(lOpen, lUi.DialogsAndPoupsCount);
+		}
+	}
+}

@@ -1,0 +1,65 @@
+using System;
+using System.Collections.Generic;
+using ElroRia.Hellraiser.UserInterfaces.Common;
+using ElroRia.Hellraiser.UserInterfaces.Dialogs.ErrorDialog;
+using ElroRia.Start;
+using ElroRia.UserInterface.Widgets;
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace ElroRia.Tests
+{
+	/// <summary>
+	/// The engine's part for a view's widgets: a prefab also carries its widget holders (each a named
+	/// container and the widget prefab placed in it), which start/ViewPrefabs leaves empty. Build gives
+	/// the view's plainest prefab (ViewPrefabs.Build) with the holders that its code looks up by
+	/// container name or widget type, as listed in Holders; Register makes it what the client loads
+	/// for the path.
+	/// </summary>
+	public static class ViewWidgets
+	{
+		/// <summary>The holders of a view or widget class: container name and widget class.</summary>
+		public static readonly Dictionary<Type, (string Container, Type Widget)[]> Holders = new Dictionary<Type, (string, Type)[]>
+		{
+			{ typeof(HeaderWidget), new[] { ("CloseButton", typeof(UIButton)), ("BackButton", typeof(UIButton)), ("HelpButton", typeof(UIButton)) } },
+			{ typeof(ErrorPopup), new[] { ("Header", typeof(HeaderWidget)), ("OkButton", typeof(UIButton)), ("CancelButton", typeof(UIButton)) } },
+		};
+
+		public static void Register(string pPath, string pName, Type pView)
+		{
+			Resources.Register(pPath, Build(pName, pView));
+		}
+
+		public static GameObject Build(string pName, Type pType)
+		{
+			GameObject lPrefab = ViewPrefabs.Build(pName, pType);
+			if (typeof(UIToggle).IsAssignableFrom(pType))
+			{
+				lPrefab.AddComponent<Toggle>();
+			}
+			else if (typeof(UIButton).IsAssignableFrom(pType))
+			{
+				lPrefab.AddComponent<Button>();
+			}
+			(string Container, Type Widget)[] lHolders;
+			if (Holders.TryGetValue(pType, out lHolders))
+			{
+				Component lView = lPrefab.GetComponent(pType);
+				foreach ((string Container, Type Widget) lHolder in lHolders)
+				{
+					GameObject lContainer = new GameObject(lHolder.Container);
+					lContainer.transform.SetParent(lPrefab.transform, false);
+					GameObject lWidget = Build(lHolder.Widget.Name, lHolder.Widget);
+					Resources.Register("ViewWidgets/" + pName + "/" + lHolder.Container, lWidget);
+					bool lIsButton = typeof(UIButton).IsAssignableFrom(lHolder.Widget);
+					WidgetHolder lEntry = lIsButton ? new ButtonWidgetHolder() : new WidgetHolder();
+					lEntry.WidgetPrefab = (UIWidgetPrefab)lWidget.GetComponent(lHolder.Widget);
+					lEntry.Container = (RectTransform)lContainer.transform;
+					object lList = lView.GetType().GetField(lIsButton ? "ButtonWidgetHolders" : "WidgetHolders").GetValue(lView);
+					lList.GetType().GetMethod("Add").Invoke(lList, new object[] { lEntry });
+				}
+			}
+			return lPrefab;
+		}
+	}
+}
