@@ -15,7 +15,14 @@ namespace UnityEngine
 		internal bool Enabled_;
 		internal bool Started;
 
-		internal void Attach(GameObject pGameObject) { _gameObject = pGameObject; name = pGameObject.name; }
+		internal void Attach(GameObject pGameObject) { _gameObject = pGameObject; }
+
+		/// <summary>A component's name is its object's name, as in the engine.</summary>
+		public override string name
+		{
+			get { return _gameObject != null ? _gameObject.name : base.name; }
+			set { if (_gameObject != null) _gameObject.name = value; else base.name = value; }
+		}
 
 		internal void ResetForCopy(GameObject pGameObject)
 		{

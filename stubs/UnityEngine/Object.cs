@@ -16,7 +16,7 @@ namespace UnityEngine
 		private readonly int _instanceId = s_nextId++;
 		internal bool _destroyed;
 
-		public string name { get; set; }
+		public virtual string name { get; set; }
 		public HideFlags hideFlags { get; set; }
 
 		public int GetInstanceID() { return _instanceId; }

@@ -3,8 +3,17 @@ using ElroRia.Hellraiser.Quests.Commands;
 using ElroRia.Hellraiser.UserInterfaces.Common.Enums.Generated;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs.ErrorDialog;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs.SkillInformationDialog;
+using ElroRia.RockyCore.ProtobufNet.Commands;
 using ElroRia.RockyCore.UserInterface.Components;
 using ElroRia.RockyCore.UserInterfaces.Views;
+using Core.Localization;
+using ElroRia.Hellraiser.Account.Commands;
+using ElroRia.Hellraiser.Account.Models;
+using ElroRia.Hellraiser.Account.VOs;
+using ElroRia.Hellraiser.Energy.Models;
+using ElroRia.Hellraiser.Home.Controllers;
+using ElroRia.Hellraiser.UserInterfaces.Panels.Home;
+using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -55,6 +64,32 @@ namespace ElroRia.Tests
 			lPopup.GetButtonByContainerName("OkButton").onClick.Invoke();
 			GameStart.RunUntil(() => !lPopup);
 			Assert.Equal(lOpen, lUi.DialogsAndPoupsCount);
+		}
+
+		[Fact]
+		public void TheStatusBarShowsTheCurrencyAndEnergyOfTheModels()
+		{
+			GameStart.Online();
+			UIManager lUi = GameStart.Get<UIManager>();
+			ViewWidgets.Register(UiElementNames.MAIN_STATUS_BAR_PANEL_OLD_STYLE.path, UiElementNames.MAIN_STATUS_BAR_PANEL_OLD_STYLE.name, typeof(MainStatusBarPanel));
+			AViewController lBar = lUi.Show(UiElementNames.MAIN_STATUS_BAR_PANEL_OLD_STYLE, new MainStatusBarPanelVO(null));
+			GameStart.RunUntil(() => lBar.IsInitialized);
+			lUi.ShowCurrencies(new List<int> { (int)CurrencyType.SoftCurrency, -1 });
+			CashModel lCash = GameStart.Get<CashModel>();
+			long lGold = lCash.GetAmount((int)CurrencyType.SoftCurrency);
+			Assert.Equal(Localize.Number(lGold), Text(lBar, "SoftCurrencyContainer/CurrencyWidget/_txtCurrencyTMP"));
+			Assert.Contains(GameStart.Get<EnergyModel>().AdventureModeEnergyVo.Amount.ToString(), Text(lBar, "Energy/EnergyWidget/txtEnergy"));
+
+			// The cheat's reply carries no currencies: the client's currency request brings the new amount.
+			Opencoding.CommandHandlerSystem.CommandHandlers.Execute("cheat_gold");
+			GameStart.Get<SendProtoNetMessageSignal>().Dispatch(GetCurrenciesServerCommand.CreateRequest());
+			GameStart.RunUntil(() => lCash.GetAmount((int)CurrencyType.SoftCurrency) > lGold);
+			Assert.Equal(Localize.Number(lCash.GetAmount((int)CurrencyType.SoftCurrency)), Text(lBar, "SoftCurrencyContainer/CurrencyWidget/_txtCurrencyTMP"));
+		}
+
+		private static string Text(Component pView, string pPath)
+		{
+			return pView.transform.Find(pPath).GetComponent<TextMeshProUGUI>().text;
 		}
 	}
 }

@@ -2,6 +2,10 @@ using System;
 using System.Collections.Generic;
 using ElroRia.Hellraiser.UserInterfaces.Common;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs.ErrorDialog;
+using ElroRia.Hellraiser.UserInterfaces.Common.Components;
+using ElroRia.Hellraiser.UserInterfaces.Dialogs.CollectionMapDialog;
+using ElroRia.Hellraiser.UserInterfaces.Panels.Home;
+using ElroRia.Hellraiser.UserInterfaces.Widgets.Alliance;
 using ElroRia.Start;
 using ElroRia.UserInterface.Widgets;
 using UnityEngine;
@@ -23,6 +27,8 @@ namespace ElroRia.Tests
 		{
 			{ typeof(HeaderWidget), new[] { ("CloseButton", typeof(UIButton)), ("BackButton", typeof(UIButton)), ("HelpButton", typeof(UIButton)) } },
 			{ typeof(ErrorPopup), new[] { ("Header", typeof(HeaderWidget)), ("OkButton", typeof(UIButton)), ("CancelButton", typeof(UIButton)) } },
+			{ typeof(MainStatusBarPanel), new[] { ("AllianceChat", typeof(AllianceChatNotificationWidget)), ("PlayerProgression", typeof(PlayerProgressionWidget)), ("PlayerXPBar", typeof(PlayerXPBarWidget)), ("Energy", typeof(EnergyWidget)), ("SoftCurrencyContainer", typeof(CurrencyWidget)), ("HardCurrencyContainer", typeof(CurrencyWidget)), ("OmensContainer", typeof(CurrencyWidget)), ("CloseButton", typeof(UIButton)), ("HelpButton", typeof(UIButton)), ("PatchNotesButtonContainer", typeof(UIButton)), ("SettingsButton", typeof(UIButton)) } },
+			{ typeof(PlayerProgressionWidget), new[] { ("InvisibleButton", typeof(UIButton)) } },
 		};
 
 		public static void Register(string pPath, string pName, Type pView)
