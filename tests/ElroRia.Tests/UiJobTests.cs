@@ -3,6 +3,10 @@ using ElroRia.Hellraiser.Quests.Commands;
 using ElroRia.Hellraiser.UserInterfaces.Common.Enums.Generated;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs.ErrorDialog;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs.SkillInformationDialog;
+using ElroRia.Hellraiser.UserInterfaces.Dialogs.OptionsDialog;
+using ElroRia.Hellraiser.UserInterfaces.Widgets.Settings;
+using ElroRia.RockyCore.AccountHandling.Models;
+using ElroRia.RockyCore.MessageHandling.Models;
 using ElroRia.RockyCore.ProtobufNet.Commands;
 using ElroRia.RockyCore.UserInterface.Components;
 using ElroRia.RockyCore.UserInterfaces.Views;
@@ -16,6 +20,7 @@ using ElroRia.Hellraiser.UserInterfaces.Panels.Home;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
+using ElroRia.UserInterface.Widgets;
 using Xunit;
 
 namespace ElroRia.Tests
@@ -85,6 +90,31 @@ namespace ElroRia.Tests
 			GameStart.Get<SendProtoNetMessageSignal>().Dispatch(GetCurrenciesServerCommand.CreateRequest());
 			GameStart.RunUntil(() => lCash.GetAmount((int)CurrencyType.SoftCurrency) > lGold);
 			Assert.Equal(Localize.Number(lCash.GetAmount((int)CurrencyType.SoftCurrency)), Text(lBar, "SoftCurrencyContainer/CurrencyWidget/_txtCurrencyTMP"));
+		}
+
+		[Fact]
+		public void TheLoginPopupRefusesAnEmptyMailAndRegistersAValidOne()
+		{
+			GameStart.Online();
+			UIManager lUi = GameStart.Get<UIManager>();
+			ViewWidgets.Register(UiElementNames.WEB_LOGIN_POPUP.path, UiElementNames.WEB_LOGIN_POPUP.name, typeof(LoginPopup));
+			bool lCreated = false;
+			AViewController lPopup = lUi.Show(UiElementNames.WEB_LOGIN_POPUP, new LoginPopupVO(() => lCreated = true, null));
+			GameStart.RunUntil(() => lPopup.IsInitialized);
+			EmailLoginWidget lLogin = lPopup.GetWidgetInstance<EmailLoginWidget>();
+			List<ValidationInputFieldWidget> lFields = lLogin.GetAllWidgetInstances<ValidationInputFieldWidget>();
+			UIButton lCreate = lLogin.GetButtonByContainerName("ActionButton");
+
+			lFields[1].text = "secret";
+			lCreate.onClick.Invoke();
+			Assert.True(lFields[0].transform.Find("_errorFrame").gameObject.activeSelf);
+			Assert.False(GameStart.Get<SentMessagesModel>().HasEnqueuedMessages);
+
+			lFields[0].text = "new.player@example.com";
+			lCreate.onClick.Invoke();
+			GameStart.RunUntil(() => lCreated);
+			Assert.False(lPopup);
+			Assert.Equal("new.player@example.com", GameStart.Get<AccountDataModel>().AccountDataVo.Mail);
 		}
 
 		private static string Text(Component pView, string pPath)

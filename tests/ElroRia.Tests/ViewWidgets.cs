@@ -6,7 +6,11 @@ using ElroRia.Hellraiser.UserInterfaces.Common.Components;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs.CollectionMapDialog;
 using ElroRia.Hellraiser.UserInterfaces.Panels.Home;
 using ElroRia.Hellraiser.UserInterfaces.Widgets.Alliance;
+using ElroRia.Hellraiser.UserInterfaces.Dialogs.OptionsDialog;
+using ElroRia.Hellraiser.UserInterfaces.Widgets.Settings;
 using ElroRia.Start;
+using TMPro;
+using WebGL.Plugins.UI;
 using ElroRia.UserInterface.Widgets;
 using UnityEngine;
 using UnityEngine.UI;
@@ -29,6 +33,15 @@ namespace ElroRia.Tests
 			{ typeof(ErrorPopup), new[] { ("Header", typeof(HeaderWidget)), ("OkButton", typeof(UIButton)), ("CancelButton", typeof(UIButton)) } },
 			{ typeof(MainStatusBarPanel), new[] { ("AllianceChat", typeof(AllianceChatNotificationWidget)), ("PlayerProgression", typeof(PlayerProgressionWidget)), ("PlayerXPBar", typeof(PlayerXPBarWidget)), ("Energy", typeof(EnergyWidget)), ("SoftCurrencyContainer", typeof(CurrencyWidget)), ("HardCurrencyContainer", typeof(CurrencyWidget)), ("OmensContainer", typeof(CurrencyWidget)), ("CloseButton", typeof(UIButton)), ("HelpButton", typeof(UIButton)), ("PatchNotesButtonContainer", typeof(UIButton)), ("SettingsButton", typeof(UIButton)) } },
 			{ typeof(PlayerProgressionWidget), new[] { ("InvisibleButton", typeof(UIButton)) } },
+			{ typeof(LoginPopup), new[] { ("EmailLogin", typeof(EmailLoginWidget)), ("LanguageSelection", typeof(LanguageSelectionWidget)) } },
+			{ typeof(EmailLoginWidget), new[] { ("EmailField", typeof(ValidationInputFieldWidget)), ("PasswordField", typeof(ValidationInputFieldWidget)), ("ActionButton", typeof(UIButton)), ("BadActionButton", typeof(UIButton)), ("TextButton", typeof(UIButton)), ("ActionButtonBlueHighlight", typeof(UIButton)), ("FacebookConnectButton", typeof(UIButton)), ("ForgotPasswordButton", typeof(UIButton)) } },
+			{ typeof(ValidationInputFieldWidget), new[] { ("VisibilityToggle", typeof(UIToggle)) } },
+		};
+
+		/// <summary>A component that the widget in a container carries besides its own.</summary>
+		private static readonly Dictionary<string, Type> s_extras = new Dictionary<string, Type>
+		{
+			{ "FacebookConnectButton", typeof(OpenInNewTabButton) },
 		};
 
 		public static void Register(string pPath, string pName, Type pView)
@@ -47,6 +60,11 @@ namespace ElroRia.Tests
 			{
 				lPrefab.AddComponent<Button>();
 			}
+			foreach (TMP_InputField lInput in lPrefab.GetComponentsInChildren<TMP_InputField>(true))
+			{
+				lInput.placeholder = new GameObject("Placeholder", typeof(TextMeshProUGUI)).GetComponent<TextMeshProUGUI>();
+				lInput.placeholder.transform.SetParent(lInput.transform, false);
+			}
 			(string Container, Type Widget)[] lHolders;
 			if (Holders.TryGetValue(pType, out lHolders))
 			{
@@ -56,6 +74,11 @@ namespace ElroRia.Tests
 					GameObject lContainer = new GameObject(lHolder.Container);
 					lContainer.transform.SetParent(lPrefab.transform, false);
 					GameObject lWidget = Build(lHolder.Widget.Name, lHolder.Widget);
+					Type lExtra;
+					if (s_extras.TryGetValue(lHolder.Container, out lExtra))
+					{
+						lWidget.AddComponent(lExtra);
+					}
 					Resources.Register("ViewWidgets/" + pName + "/" + lHolder.Container, lWidget);
 					bool lIsButton = typeof(UIButton).IsAssignableFrom(lHolder.Widget);
 					WidgetHolder lEntry = lIsButton ? new ButtonWidgetHolder() : new WidgetHolder();
