@@ -5,7 +5,11 @@ using ElroRia.Hellraiser.UserInterfaces.Dialogs.ErrorDialog;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs.SkillInformationDialog;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs.OptionsDialog;
 using ElroRia.Hellraiser.UserInterfaces.Widgets.Settings;
+using ElroRia.Hellraiser.Common.DataProviders;
+using ElroRia.Hellraiser.UserInterfaces.Common.Components.TabbedContent;
 using ElroRia.RockyCore.AccountHandling.Models;
+using ElroRia.RockyCore.Preferences.Enums;
+using ElroRia.RockyCore.Preferences.Model;
 using ElroRia.RockyCore.MessageHandling.Models;
 using ElroRia.RockyCore.ProtobufNet.Commands;
 using ElroRia.RockyCore.UserInterface.Components;
@@ -115,6 +119,28 @@ namespace ElroRia.Tests
 			GameStart.RunUntil(() => lCreated);
 			Assert.False(lPopup);
 			Assert.Equal("new.player@example.com", GameStart.Get<AccountDataModel>().AccountDataVo.Mail);
+		}
+
+		[Fact]
+		public void TheSettingsPopupOpensOnTheGameTabWhoseMusicToggleSetsThePreferenceAndSwitchesTabs()
+		{
+			GameStart.Online();
+			UIManager lUi = GameStart.Get<UIManager>();
+			ViewWidgets.Register(UiElementNames.SETTINGS_POPUP.path, UiElementNames.SETTINGS_POPUP.name, typeof(SettingsPopup));
+			AViewController lPopup = lUi.Show(UiElementNames.SETTINGS_POPUP);
+			GameStart.RunUntil(() => lPopup.IsInitialized);
+			TabbedContentWidgetController lTabs = lPopup.GetWidgetInstance<TabbedContentWidgetController>();
+			GameSettingsWidget lGame = lTabs.GetWidgetInstance<GameSettingsWidget>();
+			Assert.Same(lGame, lTabs.CurrentlyDisplayedContent);
+
+			UIToggle lMusic = lGame.GetToggleByContainerName("MusicToggle");
+			lMusic.isOn = !lMusic.isOn;
+			Assert.Equal(0f, Things.Get<IAccountPreferenceModel>().GetFloat(EPreferenceKey.MusicVolume, 1));
+
+			AccountSettingsWidget lAccount = lTabs.GetWidgetInstance<AccountSettingsWidget>();
+			lAccount.MyButtonInstance.isOn = true;
+			Assert.Same(lAccount, lTabs.CurrentlyDisplayedContent);
+			Assert.False(lGame.gameObject.activeSelf);
 		}
 
 		private static string Text(Component pView, string pPath)

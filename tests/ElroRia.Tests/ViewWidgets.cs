@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using ElroRia.Hellraiser.UserInterfaces.Common;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs.ErrorDialog;
 using ElroRia.Hellraiser.UserInterfaces.Common.Components;
+using ElroRia.Hellraiser.UserInterfaces.Common.Components.TabbedContent;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs.CollectionMapDialog;
 using ElroRia.Hellraiser.UserInterfaces.Panels.Home;
 using ElroRia.Hellraiser.UserInterfaces.Widgets.Alliance;
@@ -35,6 +36,13 @@ namespace ElroRia.Tests
 			{ typeof(PlayerProgressionWidget), new[] { ("InvisibleButton", typeof(UIButton)) } },
 			{ typeof(LoginPopup), new[] { ("EmailLogin", typeof(EmailLoginWidget)), ("LanguageSelection", typeof(LanguageSelectionWidget)) } },
 			{ typeof(EmailLoginWidget), new[] { ("EmailField", typeof(ValidationInputFieldWidget)), ("PasswordField", typeof(ValidationInputFieldWidget)), ("ActionButton", typeof(UIButton)), ("BadActionButton", typeof(UIButton)), ("TextButton", typeof(UIButton)), ("ActionButtonBlueHighlight", typeof(UIButton)), ("FacebookConnectButton", typeof(UIButton)), ("ForgotPasswordButton", typeof(UIButton)) } },
+			{ typeof(SettingsPopup), new[] { ("Header", typeof(HeaderWidget)), ("Tabs", typeof(TabbedContentWidgetController)) } },
+			{ typeof(TabbedContentWidgetController), new[] { ("GameTab", typeof(GameSettingsWidget)), ("AccountTab", typeof(AccountSettingsWidget)), ("SupportTab", typeof(SupportSettingsWidget)) } },
+			{ typeof(GameSettingsWidget), new[] { ("MusicToggle", typeof(UIToggle)), ("SFXToggle", typeof(UIToggle)), ("NotificationsToggle", typeof(UIToggle)), ("GraphicQualityButton", typeof(UIButton)), ("LanguageButton", typeof(UIButton)), ("DownloadButton", typeof(UIButton)) } },
+			{ typeof(AccountSettingsWidget), new[] { ("FacebookLogin", typeof(FacebookLoginWidget)), ("EmailLogin", typeof(EmailLoginWidget)), ("SocialConnect", typeof(SocialConnectWidget)) } },
+			{ typeof(FacebookLoginWidget), new[] { ("ConnectButton", typeof(UIButton)), ("FacebookConnected", typeof(UIButton)) } },
+			{ typeof(SocialConnectWidget), new[] { ("SocialConnectButton", typeof(UIButton)) } },
+			{ typeof(SupportSettingsWidget), new[] { ("CustomerSupportButton", typeof(UIButton)), ("FeedbackButton", typeof(UIButton)), ("HelpBookButton", typeof(UIButton)), ("PrivacyPoliceButton", typeof(UIButton)), ("TermsOfUseButton", typeof(UIButton)) } },
 			{ typeof(ValidationInputFieldWidget), new[] { ("VisibilityToggle", typeof(UIToggle)) } },
 		};
 
@@ -42,6 +50,7 @@ namespace ElroRia.Tests
 		private static readonly Dictionary<string, Type> s_extras = new Dictionary<string, Type>
 		{
 			{ "FacebookConnectButton", typeof(OpenInNewTabButton) },
+			{ "ConnectButton", typeof(OpenInNewTabButton) },
 		};
 
 		public static void Register(string pPath, string pName, Type pView)
@@ -79,7 +88,9 @@ namespace ElroRia.Tests
 					{
 						lWidget.AddComponent(lExtra);
 					}
+					// A widget prefab is an active asset: its copies wake as they are made, wherever they go.
 					Resources.Register("ViewWidgets/" + pName + "/" + lHolder.Container, lWidget);
+					lWidget.SetActive(true);
 					bool lIsButton = typeof(UIButton).IsAssignableFrom(lHolder.Widget);
 					WidgetHolder lEntry = lIsButton ? new ButtonWidgetHolder() : new WidgetHolder();
 					lEntry.WidgetPrefab = (UIWidgetPrefab)lWidget.GetComponent(lHolder.Widget);
