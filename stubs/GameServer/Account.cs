@@ -35,6 +35,7 @@ namespace GameServer
 		public readonly Dictionary<string, string> Properties = new Dictionary<string, string>();
 		public readonly List<Hero> Heroes = new List<Hero>();
 		public readonly HeroFormation[] Formations = { new HeroFormation(), new HeroFormation(), new HeroFormation() };
+		public readonly ElroRia.Hellraiser.Net.Generated.AdventureMode.AdventureModeCommon.AdventureModeData Adventure = Campaign.Create();
 
 		public void AddCurrency(int pId, int pAmount)
 		{

@@ -243,7 +243,7 @@ namespace GameServer
 				energy = GetEnergy(),
 				heroesInventory = lHeroes,
 				equipmentInventory = new EquipmentInventoryData { cap = Account.EQUIPMENT_CAP },
-				adventureMode = new AdventureModeData(),
+				adventureMode = _account.Adventure,
 				activeQuests = new GetActiveQuests.Response { error = ErrorCodes.OK },
 				collectionMap = new CollectionMap.Response { error = ErrorCodes.OK, entries = new CollectionMapEntries() },
 				currentServerTimeInSeconds = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds()

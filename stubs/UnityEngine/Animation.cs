@@ -63,9 +63,19 @@ namespace UnityEngine
 		public void StopPlayback() { }
 		public void SetTime(double pTime) { _state.Time = (float)pTime; }
 
-		/// <summary>There is no animator controller asset here, so it holds no state machine behaviours.</summary>
-		public T GetBehaviour<T>() where T : StateMachineBehaviour { return null; }
-		public T[] GetBehaviours<T>() where T : StateMachineBehaviour { return new T[0]; }
+		private readonly System.Collections.Generic.Dictionary<System.Type, StateMachineBehaviour> _behaviours = new System.Collections.Generic.Dictionary<System.Type, StateMachineBehaviour>();
+
+		/// <summary>There is no animator controller asset here: its controller holds one behaviour of each type asked for.</summary>
+		public T GetBehaviour<T>() where T : StateMachineBehaviour
+		{
+			if (!_behaviours.TryGetValue(typeof(T), out StateMachineBehaviour lBehaviour))
+			{
+				lBehaviour = ScriptableObject.CreateInstance<T>();
+				_behaviours[typeof(T)] = lBehaviour;
+			}
+			return (T)lBehaviour;
+		}
+		public T[] GetBehaviours<T>() where T : StateMachineBehaviour { return new[] { GetBehaviour<T>() }; }
 	}
 
 	public class Animation : Behaviour

@@ -40,9 +40,11 @@ namespace UnityEngine
 	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
 	public sealed class RequireComponent : Attribute
 	{
-		public RequireComponent(Type pType) { }
-		public RequireComponent(Type pType, Type pType2) { }
-		public RequireComponent(Type pType, Type pType2, Type pType3) { }
+		/// <summary>The components that AddComponent adds first when the object lacks them.</summary>
+		public readonly Type[] Types;
+		public RequireComponent(Type pType) { Types = new[] { pType }; }
+		public RequireComponent(Type pType, Type pType2) { Types = new[] { pType, pType2 }; }
+		public RequireComponent(Type pType, Type pType2, Type pType3) { Types = new[] { pType, pType2, pType3 }; }
 	}
 
 	[AttributeUsage(AttributeTargets.Class)]

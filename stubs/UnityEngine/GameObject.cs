@@ -95,6 +95,13 @@ namespace UnityEngine
 		public Component AddComponent(Type pType)
 		{
 			if (pType == typeof(Transform) || pType == typeof(RectTransform)) return _transform;
+			foreach (RequireComponent lRequired in pType.GetCustomAttributes(typeof(RequireComponent), true))
+			{
+				foreach (Type lType in lRequired.Types)
+				{
+					if (GetComponent(lType) == null) AddComponent(lType);
+				}
+			}
 			Component lComp = (Component)Activator.CreateInstance(pType, true);
 			lComp.Attach(this);
 			Components.Add(lComp);

@@ -129,42 +129,69 @@ namespace UnityEngine
 			return lCopy;
 		}
 
+		/// <summary>
+		/// As the engine does for a copy: a field that the engine serializes (public or [SerializeField],
+		/// not [NonSerialized]) gets a copy of the original's value, with lists, arrays and serializable
+		/// plain objects copied deeply and references into the copied hierarchy pointing at the copies;
+		/// any other field of a game class starts as in a new instance. Engine classes keep their state.
+		/// </summary>
 		private static void RemapFields(Component pComponent, Dictionary<Object, Object> pMap)
 		{
+			object lFresh = null;
 			for (Type lType = pComponent.GetType(); lType != null && lType != typeof(Component); lType = lType.BaseType)
 			{
+				bool lGameClass = lType.Assembly != typeof(Object).Assembly;
 				foreach (FieldInfo lField in lType.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
-					object lValue = lField.GetValue(pComponent);
-					if (lValue is Object lRef && pMap.TryGetValue(lRef, out Object lMapped))
+					if (lGameClass && !IsSerialized(lField))
 					{
-						lField.SetValue(pComponent, lMapped);
+						if (lFresh == null) lFresh = Activator.CreateInstance(pComponent.GetType(), true);
+						lField.SetValue(pComponent, lField.GetValue(lFresh));
+						continue;
 					}
-					else if (lValue is UnityEngine.Events.UnityEventBase)
-					{
-						// Listeners added at run time stay with the original, as the engine does.
-						lField.SetValue(pComponent, Activator.CreateInstance(lValue.GetType()));
-					}
-					else if (lValue is IList lList && !(lValue is string) && lField.FieldType.IsArray)
-					{
-						Array lArray = (Array)((Array)lValue).Clone();
-						for (int i = 0; i < lArray.Length; i++)
-						{
-							if (lArray.GetValue(i) is Object lItem && pMap.TryGetValue(lItem, out Object lItemMapped)) lArray.SetValue(lItemMapped, i);
-						}
-						lField.SetValue(pComponent, lArray);
-					}
-					else if (lValue is IList lGenericList && lField.FieldType.IsGenericType && lField.FieldType.GetGenericTypeDefinition() == typeof(List<>))
-					{
-						IList lNewList = (IList)Activator.CreateInstance(lField.FieldType);
-						foreach (object lItem in lGenericList)
-						{
-							lNewList.Add(lItem is Object lObj && pMap.TryGetValue(lObj, out Object lObjMapped) ? lObjMapped : lItem);
-						}
-						lField.SetValue(pComponent, lNewList);
-					}
+					lField.SetValue(pComponent, CopyValue(lField.GetValue(pComponent), pMap));
 				}
 			}
+		}
+
+		private static bool IsSerialized(FieldInfo pField)
+		{
+			return !pField.IsNotSerialized && (pField.IsPublic || pField.GetCustomAttribute<SerializeField>() != null);
+		}
+
+		private static readonly MethodInfo s_memberwiseClone = typeof(object).GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic);
+
+		private static object CopyValue(object pValue, Dictionary<Object, Object> pMap)
+		{
+			if (pValue is Object lRef) return pMap.TryGetValue(lRef, out Object lMapped) ? lMapped : lRef;
+			// Listeners added at run time stay with the original, as the engine does.
+			if (pValue is UnityEngine.Events.UnityEventBase) return Activator.CreateInstance(pValue.GetType());
+			if (pValue is Array lArray)
+			{
+				Array lNewArray = (Array)lArray.Clone();
+				for (int i = 0; i < lNewArray.Length; i++) lNewArray.SetValue(CopyValue(lNewArray.GetValue(i), pMap), i);
+				return lNewArray;
+			}
+			Type lType = pValue == null ? null : pValue.GetType();
+			if (lType != null && lType.IsGenericType && lType.GetGenericTypeDefinition() == typeof(List<>))
+			{
+				IList lNewList = (IList)Activator.CreateInstance(lType);
+				foreach (object lItem in (IList)pValue) lNewList.Add(CopyValue(lItem, pMap));
+				return lNewList;
+			}
+			if (lType != null && lType.IsClass && lType != typeof(string) && lType.GetCustomAttribute<SerializableAttribute>() != null && lType.Assembly != typeof(object).Assembly)
+			{
+				object lCopy = s_memberwiseClone.Invoke(pValue, null);
+				for (Type lT = lType; lT != null && lT != typeof(object); lT = lT.BaseType)
+				{
+					foreach (FieldInfo lField in lT.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+					{
+						lField.SetValue(lCopy, CopyValue(lField.GetValue(lCopy), pMap));
+					}
+				}
+				return lCopy;
+			}
+			return pValue;
 		}
 
 		// ---- destruction ----

@@ -19,6 +19,8 @@ namespace UnityEngine
 	{
 		private static readonly string[] s_extensions = { ".txt", ".json", ".xml", ".bytes", ".csv" };
 		private static readonly Dictionary<string, Object> s_registered = new Dictionary<string, Object>();
+		/// <summary>Art that a bundle gives as a blank placeholder when no file or registration stands for it.</summary>
+		private static readonly Type[] s_art = { typeof(AudioClip), typeof(AnimationClip), typeof(Material), typeof(Sprite) };
 
 		internal static string Folder
 		{
@@ -69,7 +71,13 @@ namespace UnityEngine
 		{
 			string lFile = Path.Combine(Folder, pBundle, pName);
 			if (pType.IsAssignableFrom(typeof(TextAsset)) && File.Exists(lFile)) return new TextAsset(File.ReadAllBytes(lFile)) { name = Path.GetFileNameWithoutExtension(pName) };
-			return Load(pBundle + "/" + pName, pType);
+			Object lAsset = Load(pBundle + "/" + pName, pType);
+			if (lAsset == null && Array.IndexOf(s_art, pType) >= 0)
+			{
+				lAsset = (Object)Activator.CreateInstance(pType, true);
+				lAsset.name = pName;
+			}
+			return lAsset;
 		}
 
 		public static T[] LoadAll<T>(string pPath) where T : Object

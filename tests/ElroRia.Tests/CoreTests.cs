@@ -81,8 +81,8 @@ namespace ElroRia.Tests
 		}
 
 		/// <summary>
-		/// Connects on the first poll and hands back what was sent, five bytes per receive, as an
-		/// echoing server would.
+		/// Connects at once and hands back what was sent, five bytes per receive, as an echoing
+		/// server would.
 		/// </summary>
 		private class LoopbackConnection : ISocketConnection
 		{
@@ -96,14 +96,11 @@ namespace ElroRia.Tests
 
 			public int SentBytes { get; private set; }
 
-			public void Connect(string protocol, string host, int port) { Status = NetworkStatus.CONNECTING; }
+			public void Connect(string protocol, string host, int port) { Status = NetworkStatus.CONNECTED; }
 
 			public void Disconnect(bool terminateWithoutMercy = false) { Status = NetworkStatus.DISCONNECTED; }
 
-			public void PollConnection()
-			{
-				if (Status == NetworkStatus.CONNECTING) Status = NetworkStatus.CONNECTED;
-			}
+			public void PollConnection() { }
 
 			public void Send(StateObject sendState)
 			{

@@ -1,6 +1,8 @@
 // Stand-in for the IoC framework's view and mediator (strange.extensions.mediation.impl). A view, when
-// it wakes, registers with the context of the nearest ContextView above it (else the first context):
-// the context injects it and gives it its mediators. When it is destroyed its mediators are removed.
+// it wakes, registers with the context of the nearest ContextView above it; one with no ContextView
+// above it (a view instantiated at the root, a scene's controller) registers with the first context
+// at its Start. The context injects it and gives it its mediators. When it is destroyed its mediators
+// are removed.
 using strange.extensions.context.api;
 using strange.extensions.context.impl;
 using UnityEngine;
@@ -15,13 +17,13 @@ namespace strange.extensions.mediation.impl
 		protected virtual void Awake()
 		{
 			_context = null;
-			RegisterWithContext();
+			RegisterWithContext(false);
 		}
 
-		/// <summary>A view that woke before any context existed registers here.</summary>
+		/// <summary>A view with no context above it, or that woke before any context existed, registers here.</summary>
 		protected virtual void Start()
 		{
-			if (_context == null) RegisterWithContext();
+			if (_context == null) RegisterWithContext(true);
 		}
 
 		protected virtual void OnDestroy()
@@ -30,9 +32,9 @@ namespace strange.extensions.mediation.impl
 			_context = null;
 		}
 
-		private void RegisterWithContext()
+		private void RegisterWithContext(bool pFirstContext)
 		{
-			IContext lContext = Context.firstContext;
+			IContext lContext = pFirstContext ? Context.firstContext : null;
 			for (Transform lParent = transform; lParent != null; lParent = lParent.parent)
 			{
 				ContextView lContextView = lParent.GetComponent<ContextView>();
