@@ -1,4 +1,8 @@
 using System;
+using System.Collections.Generic;
+using System.Reflection;
+using ElroRia.Hellraiser.Common.DataProviders;
+using ElroRia.Hellraiser.Helpers.Utils;
 using System.Diagnostics;
 using System.IO;
 using System.Threading;
@@ -25,6 +29,7 @@ namespace ElroRia.Tests
 		public static MVCSContext Online()
 		{
 			EngineLoop.Reset();
+			FreshProcess();
 			if (s_server == null)
 			{
 				s_server = new GameServer.Server { AssetFileServerUrl = new Uri(Path.Combine(AppContext.BaseDirectory, "assets") + Path.DirectorySeparatorChar).AbsoluteUri };
@@ -39,6 +44,18 @@ namespace ElroRia.Tests
 			Get<ServerConnectionCallbacks>().OnConnectionComplete += () => lConnected = true;
 			RunUntil(() => lConnected);
 			return Context;
+		}
+
+		/// <summary>The client's process-wide state starts empty, as in a new process.</summary>
+		private static void FreshProcess()
+		{
+			Reset(typeof(CoroutineHelper), "groupsByType", new Dictionary<ECoroutineGroup, MonoBehaviour>());
+			Reset(typeof(Things), "store", new ExtendedDataProvider());
+		}
+
+		private static void Reset(Type pType, string pField, object pValue)
+		{
+			pType.GetField(pField, BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, pValue);
 		}
 
 		public static T Get<T>()
