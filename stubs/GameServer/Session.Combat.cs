@@ -1,18 +1,199 @@
-// Stand-in for the game server: the replies for battles (start and end of a stage's or an opponent's battle), from the request and the account's
-// state. Null for a command that this part does not answer.
+// Stand-in for the game server: the replies for battles (start and end of a stage's battle), from the request and the account's
+// state. Null for a command that this part does not answer. A stage's waves, energy cost and loot come from the balancing file
+// that the client ships (Resources/balancing/shared.xml: AdventureModeStages, LootGachas, LootGachaContainers).
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Xml.Linq;
 using ElroRia.Hellraiser.Net.Generated;
+using ElroRia.Hellraiser.Net.Generated.CombatCommon;
+using EndCombat = ElroRia.Hellraiser.Net.Generated.Combat.EndCombat;
+using StartAdventureModeCombat = ElroRia.Hellraiser.Net.Generated.Combat.StartAdventureModeCombat;
 
 namespace GameServer
 {
 	public partial class Session
 	{
+		private static readonly XNamespace BALANCING = "http://www.elroria.com/hellraiser";
+		private static XElement s_balancing;
+		private static readonly Random s_random = new Random();
+
 		private object AnswerCombat(Commands pCommand, byte[] pPayload)
 		{
 			switch (pCommand)
 			{
+				case Commands.StartAdventureModeCombat:
+					return StartStageCombat(Read<StartAdventureModeCombat.Request>(pPayload));
+				case Commands.EndCombat:
+					return EndStageCombat(Read<EndCombat.Request>(pPayload));
 				default:
 					return null;
 			}
+		}
+
+		private static XElement Balancing
+		{
+			get
+			{
+				if (s_balancing == null)
+				{
+					s_balancing = XDocument.Load(Path.Combine(AppContext.BaseDirectory, "Resources", "balancing", "shared.xml")).Root;
+				}
+				return s_balancing;
+			}
+		}
+
+		private static int Attribute(XElement pElement, string pName)
+		{
+			XAttribute lAttribute = pElement.Attribute(pName);
+			return lAttribute == null ? 0 : int.Parse(lAttribute.Value);
+		}
+
+		/// <summary>The stages of one difficulty in the order they are played: by world, then by index.</summary>
+		private static List<XElement> StagesOf(int pDifficulty)
+		{
+			return Balancing.Elements(BALANCING + "AdventureModeStages").Elements(BALANCING + "Stage")
+				.Where(s => Attribute(s, "difficulty") == pDifficulty)
+				.OrderBy(s => Attribute(s, "world")).ThenBy(s => Attribute(s, "index")).ToList();
+		}
+
+		/// <summary>
+		/// An unknown stage, or one whose previous stage (same difficulty) has no stars yet, is
+		/// STAGE_NOT_UNLOCKED; too little energy is NOT_ENOUGH_ADVENTURE_MODE_ENERGY. Otherwise the
+		/// stage's energy cost is spent and the battle opens with the stage's waves.
+		/// </summary>
+		private StartAdventureModeCombat.Response StartStageCombat(StartAdventureModeCombat.Request pRequest)
+		{
+			List<XElement> lStages = StagesOf(pRequest.difficulty);
+			int lIndex = lStages.FindIndex(s => Attribute(s, "world") == pRequest.worldId && Attribute(s, "index") == pRequest.stageId);
+			if (lIndex < 0 || (lIndex > 0 && _account.GetStageStars(pRequest.difficulty, Attribute(lStages[lIndex - 1], "world"), Attribute(lStages[lIndex - 1], "index")) == 0))
+			{
+				return new StartAdventureModeCombat.Response { error = ErrorCodes.STAGE_NOT_UNLOCKED };
+			}
+
+			XElement lStage = lStages[lIndex];
+			int lPassedSeconds;
+			int lCost = Attribute(lStage, "energyCost");
+			if (_account.GetEnergy(DateTime.UtcNow, out lPassedSeconds) < lCost)
+			{
+				return new StartAdventureModeCombat.Response { error = ErrorCodes.NOT_ENOUGH_ADVENTURE_MODE_ENERGY };
+			}
+			_account.AddEnergy(DateTime.UtcNow, -lCost);
+
+			_account.CurrentCombat = new OpenCombat
+			{
+				CombatId = Guid.NewGuid(),
+				RandomSeed = s_random.Next(),
+				Difficulty = pRequest.difficulty,
+				WorldId = pRequest.worldId,
+				StageId = pRequest.stageId
+			};
+			byte[] lId = _account.CurrentCombat.CombatId.ToByteArray();
+			CombatData lCombat = new CombatData
+			{
+				combatId = new UUID { mostSigBits = BitConverter.ToInt64(lId, 0), leastSigBits = BitConverter.ToInt64(lId, 8) },
+				randomSeed = _account.CurrentCombat.RandomSeed
+			};
+			foreach (XElement lWave in lStage.Elements(BALANCING + "Wave").OrderBy(w => Attribute(w, "index")))
+			{
+				EnemyFormation lFormation = new EnemyFormation
+				{
+					formationType = (FormationType)Enum.Parse(typeof(FormationType), (string)lWave.Attribute("formationType")),
+					actorXp = Attribute(lWave, "actorXp")
+				};
+				foreach (XElement lEnemy in lStage.Elements(BALANCING + "Enemy").Where(e => Attribute(e, "wave") == Attribute(lWave, "index")))
+				{
+					CombatEnemy lCombatEnemy = new CombatEnemy { definitionId = Attribute(lEnemy, "actorId"), level = Attribute(lEnemy, "level") };
+					switch (Attribute(lEnemy, "slotIndex"))
+					{
+						case 0: lFormation.enemy1 = lCombatEnemy; break;
+						case 1: lFormation.enemy2 = lCombatEnemy; break;
+						case 2: lFormation.enemy3 = lCombatEnemy; break;
+						case 3: lFormation.enemy4 = lCombatEnemy; break;
+						default: lFormation.enemy5 = lCombatEnemy; break;
+					}
+				}
+				lCombat.waves.Add(lFormation);
+			}
+			Log("combat " + _account.CurrentCombat.CombatId + " on stage " + Account.StageKey(pRequest.difficulty, pRequest.worldId, pRequest.stageId) + ", energy -" + lCost);
+			return new StartAdventureModeCombat.Response { error = ErrorCodes.OK, combat = lCombat };
+		}
+
+		/// <summary>
+		/// Closes the open battle: stars above 0 are a win (an abort sends -1, a loss 0). A win keeps
+		/// the best star rating of the stage, takes the heroes' levels and XP as the client reports
+		/// them, and rolls the loot of the stage's enemies, plus its first-time loot on the first win.
+		/// Without an open battle the reply is COMBAT_WAS_NEVER_STARTED.
+		/// </summary>
+		private EndCombat.Response EndStageCombat(EndCombat.Request pRequest)
+		{
+			OpenCombat lCombat = _account.CurrentCombat;
+			if (lCombat == null)
+			{
+				return new EndCombat.Response { error = ErrorCodes.COMBAT_WAS_NEVER_STARTED };
+			}
+			_account.CurrentCombat = null;
+
+			ObtainedProducts lProducts = new ObtainedProducts();
+			if (pRequest.stars > 0)
+			{
+				XElement lStage = StagesOf(lCombat.Difficulty).First(s => Attribute(s, "world") == lCombat.WorldId && Attribute(s, "index") == lCombat.StageId);
+				int lOldStars = _account.GetStageStars(lCombat.Difficulty, lCombat.WorldId, lCombat.StageId);
+				_account.StageStars[Account.StageKey(lCombat.Difficulty, lCombat.WorldId, lCombat.StageId)] = Math.Max(lOldStars, Math.Min(pRequest.stars, 3));
+
+				foreach (XpState lState in pRequest.heroXpStates)
+				{
+					Hero lHero = _account.Heroes.Find(h => h.id != null && lState.heroId != null && h.id.id == lState.heroId.id);
+					if (lHero != null)
+					{
+						lHero.level = lState.level;
+						lHero.xp = lState.xp;
+					}
+				}
+
+				List<int> lGachas = lStage.Elements(BALANCING + "Enemy").Select(e => Attribute(e, "lootGacha")).Where(g => g > 0).ToList();
+				if (lOldStars == 0 && Attribute(lStage, "firstTimeLoot") > 0)
+				{
+					lGachas.Add(Attribute(lStage, "firstTimeLoot"));
+				}
+				foreach (int lGacha in lGachas)
+				{
+					ObtainedProduct lProduct = RollLoot(lGacha);
+					if (lProduct != null)
+					{
+						_account.AddCurrency(lProduct.currencyId, lProduct.amount);
+						lProducts.obtainedProducts.Add(lProduct);
+					}
+				}
+			}
+			Log("combat " + lCombat.CombatId + " ended with " + pRequest.stars + " stars, " + lProducts.obtainedProducts.Count + " loot");
+			return new EndCombat.Response { error = ErrorCodes.OK, obtainedProducts = lProducts };
+		}
+
+		/// <summary>One roll of a loot gacha: a container by the elements' chances, then an amount of the container's currency by its elements' chances.</summary>
+		private static ObtainedProduct RollLoot(int pGachaId)
+		{
+			XElement lGacha = Balancing.Elements(BALANCING + "LootGachas").Elements(BALANCING + "LootGacha").FirstOrDefault(g => Attribute(g, "id") == pGachaId);
+			XElement lPick = lGacha == null ? null : Pick(lGacha.Elements(BALANCING + "LootGachaElement"));
+			XElement lContainer = lPick == null ? null : Balancing.Elements(BALANCING + "LootGachaContainers").Elements(BALANCING + "LootGachaContainer").FirstOrDefault(c => Attribute(c, "id") == Attribute(lPick, "containerId"));
+			XElement lAmount = lContainer == null || (string)lContainer.Attribute("lootType") != "currency" ? null : Pick(lContainer.Elements(BALANCING + "LootGachaContainerElement"));
+			return lAmount == null ? null : new ObtainedProduct { currencyId = Attribute(lContainer, "currencyId"), amount = Attribute(lAmount, "value") };
+		}
+
+		private static XElement Pick(IEnumerable<XElement> pElements)
+		{
+			List<XElement> lElements = pElements.ToList();
+			int lRoll = s_random.Next(Math.Max(1, lElements.Sum(e => Attribute(e, "chance"))));
+			foreach (XElement lElement in lElements)
+			{
+				lRoll -= Attribute(lElement, "chance");
+				if (lRoll < 0)
+				{
+					return lElement;
+				}
+			}
+			return null;
 		}
 	}
 }

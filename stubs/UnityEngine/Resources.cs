@@ -10,7 +10,9 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net.Http;
+using System.Reflection;
 using System.Text.Json;
+using System.Text.Json.Serialization.Metadata;
 using System.Threading.Tasks;
 
 namespace UnityEngine
@@ -186,10 +188,26 @@ namespace UnityEngine
 		public void Dispose() { }
 	}
 
-	/// <summary>Reads the public fields of an object from JSON.</summary>
+	/// <summary>Reads the public fields of an object, and the private ones marked [SerializeField], from JSON.</summary>
 	public static class JsonUtility
 	{
-		internal static readonly JsonSerializerOptions Options = new JsonSerializerOptions { IncludeFields = true };
+		internal static readonly JsonSerializerOptions Options = new JsonSerializerOptions { IncludeFields = true, TypeInfoResolver = new DefaultJsonTypeInfoResolver { Modifiers = { AddSerializedFields } } };
+
+		private static void AddSerializedFields(JsonTypeInfo pInfo)
+		{
+			if (pInfo.Kind != JsonTypeInfoKind.Object) return;
+			for (Type lType = pInfo.Type; lType != null; lType = lType.BaseType)
+			{
+				foreach (FieldInfo lField in lType.GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.DeclaredOnly).Where(f => f.GetCustomAttribute<SerializeField>() != null))
+				{
+					JsonPropertyInfo lProperty = pInfo.CreateJsonPropertyInfo(lField.FieldType, lField.Name);
+					lProperty.Get = lField.GetValue;
+					lProperty.Set = lField.SetValue;
+					pInfo.Properties.Add(lProperty);
+				}
+			}
+		}
+
 		public static T FromJson<T>(string pJson) { return JsonSerializer.Deserialize<T>(pJson, Options); }
 	}
 }

@@ -4,14 +4,17 @@ namespace ElroRia.Hellraiser.FileLoading.Constants
 	{
 		/// <summary>
 		/// The shared bundles downloaded before the game starts: texts, UI sounds and the
-		/// characters' shared parts and settings.
+		/// characters' shared parts, settings and skills, and the combat behaviours that the combat
+		/// model takes at start (InitCombatModelCommand).
 		/// </summary>
 		public static readonly string[] PRE_LOAD_BUNDLES =
 		{
 			"loca_shared",
 			"sfx_ui",
 			"character_shared",
-			"characters_configs"
+			"characters_configs",
+			"skills",
+			"combat_behaviours"
 		};
 	}
 }

@@ -1,0 +1,99 @@
+using System.Collections.Generic;
+using ElroRia.Hellraiser.Account.VOs;
+using ElroRia.Hellraiser.Actors.Common.Enums;
+using ElroRia.Hellraiser.AdventureMode.Controllers;
+using ElroRia.Hellraiser.AdventureMode.VOs;
+using ElroRia.Hellraiser.Callbacks;
+using ElroRia.Hellraiser.Combat.Commands;
+using ElroRia.Hellraiser.Combat.Enums;
+using ElroRia.Hellraiser.Combat.Models;
+using ElroRia.Hellraiser.Combat.Services;
+using ElroRia.Hellraiser.Combat.VOs;
+using ElroRia.Hellraiser.Common.DataProviders;
+using ElroRia.Hellraiser.Levels.Common.Models;
+using ElroRia.Hellraiser.Net.Generated;
+using ElroRia.Hellraiser.SagaMap.Commands;
+using ElroRia.Hellraiser.Sound.Controller;
+using ElroRia.RockyCore.Preferences.Enums;
+using ElroRia.RockyCore.Preferences.Model;
+using UnityEngine;
+using Xunit;
+
+namespace ElroRia.Tests
+{
+	public class CombatJobTests
+	{
+		private static CombatModel StartStage(int pStageId)
+		{
+			CombatModel lCombat = GameStart.Get<CombatModel>();
+			GameStart.Get<StartAdventureModeStageSignal>().Dispatch(new StageAddress(EAdventureMapDifficulty.Normal, 0, pStageId), new Currency(0, 0));
+			GameStart.RunUntil(() => lCombat.CombatVO != null);
+			return lCombat;
+		}
+
+		/// <summary>
+		/// A stage's battle starts from its balancing data: the server opens a combat with the
+		/// stage's waves, the client's combat model takes them and the combat level is loaded.
+		/// </summary>
+		[Fact]
+		public void StageBattleStartsWithTheStagesWavesAndLoadsTheCombatLevel()
+		{
+			GameStart.Online();
+			CombatModel lCombat = StartStage(0);
+
+			Assert.Equal(ECombatMode.PVE, lCombat.Mode);
+			Assert.NotNull(lCombat.BattleId);
+			Assert.Equal(1, lCombat.waveCount);
+			Assert.Equal("imp", lCombat.CombatVO.WavesVO[0].Formation.GetHero(1).CollectorID);
+			Assert.Equal("010101", lCombat.combatBehaviourConfiguration.StageVisualID);
+			Assert.Contains("stages/010101", GameStart.Get<LevelTransitionModel>().GetBundlesToLoad());
+		}
+
+		/// <summary>
+		/// The end of a battle is sent and answered; a second end finds no open battle, and the
+		/// client's answer callback carries the server's refusal.
+		/// </summary>
+		[Fact]
+		public void BattleEndIsSentAndASecondEndIsRefused()
+		{
+			GameStart.Online();
+			CombatModel lCombat = StartStage(0);
+			// No hero was spawned into the battle, so it ends as a loss.
+			lCombat.AddHeroes(new CombatWave(EFormationType.FullBack, EActorType.Hero, new List<SlotVO>()));
+			List<ErrorCodes> lAnswers = new List<ErrorCodes>();
+			GameStart.Get<CombatCallbacks>().EndCombatServerAnswerCallback.AddListener((pVictory, pError) => lAnswers.Add(pError));
+
+			GameStart.Get<EndCombatPreServerSignal>().Dispatch();
+			GameStart.RunUntil(() => lAnswers.Count == 1);
+			GameStart.Get<EndCombatPreServerSignal>().Dispatch();
+			GameStart.RunUntil(() => lAnswers.Count == 2);
+
+			Assert.Equal(new[] { ErrorCodes.OK, ErrorCodes.COMBAT_WAS_NEVER_STARTED }, lAnswers);
+			Assert.False(lCombat.IsVictory);
+			Assert.Null(lCombat.CombatRewards);
+		}
+
+		/// <summary>
+		/// Double time from the combat panel's signal: kept in the preferences, the engine's time
+		/// scale and the sound manager's base follow it, and a pause holds time until it is lifted.
+		/// </summary>
+		[Fact]
+		public void DoubleTimeSpeedsCombatAndSoundAndPauseHoldsIt()
+		{
+			GameStart.Online();
+			ICombatTimeService lService = GameStart.Get<ICombatTimeService>();
+
+			GameStart.Get<SwitchDoubleTimeSignal>().Dispatch(true);
+			Assert.True(Things.Get<IAccountPreferenceModel>().GetBool(EPreferenceKey.DoubleTimeEnabled));
+			Assert.Equal(1.5f, Time.timeScale);
+			Assert.Equal(1.5f, SoundManager.Instance.CombatBaseTimeScale);
+
+			lService.SetPaused(true);
+			lService.SetTimeScaleMultiplier(2f);
+			Assert.Equal(0f, Time.timeScale);
+			lService.SetPaused(false);
+			Assert.Equal(3f, Time.timeScale);
+			lService.ResetTimeScale();
+		}
+	}
+}
