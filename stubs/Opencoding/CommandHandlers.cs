@@ -91,7 +91,8 @@ namespace Opencoding.CommandHandlerSystem
 				{
 					CommandHandlerAttribute lAttribute = lMethod.GetCustomAttribute<CommandHandlerAttribute>();
 					if (lAttribute == null) continue;
-					if (s_handlers.Any(h => h.Method == lMethod && ReferenceEquals(h.Target, pTarget))) continue;
+					// A method registered again (a new game start's handler object) replaces the earlier registration.
+					s_handlers.RemoveAll(h => h.Method == lMethod);
 					s_handlers.Add(new Handler { Name = lAttribute.Name ?? lMethod.Name, Method = lMethod, Target = pTarget });
 				}
 			}

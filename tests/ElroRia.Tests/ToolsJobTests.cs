@@ -1,0 +1,215 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Core.Localization;
+using ElroRia.Hellraiser.Account.Commands;
+using ElroRia.Hellraiser.Account.Models;
+using ElroRia.Hellraiser.Account.VOs;
+using ElroRia.Hellraiser.Callbacks;
+using ElroRia.Hellraiser.Core.Config;
+using ElroRia.Hellraiser.FileLoading.Commands;
+using ElroRia.Hellraiser.FileLoading.Enums;
+using ElroRia.Hellraiser.FileLoading.Models.AssetBundles;
+using ElroRia.Hellraiser.FileLoading.VOs;
+using ElroRia.Hellraiser.FPSCounter;
+using ElroRia.Hellraiser.Initialization;
+using ElroRia.Hellraiser.Localization.Models;
+using ElroRia.Hellraiser.Tracking;
+using ElroRia.RockyCore.AccountHandling.Models;
+using ElroRia.RockyCore.MessageHandling.Signals;
+using ElroRia.RockyCore.Preferences.Enums;
+using ElroRia.RockyCore.Preferences.Model;
+using ElroRia.RockyCore.ProtobufNet.Commands;
+using ElroRia.Start;
+using Opencoding.CommandHandlerSystem;
+using strange.extensions.context.impl;
+using TrackingServer;
+using UnityEngine;
+using UnityEngine.Events;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+using Xunit;
+using DataProviders = ElroRia.Hellraiser.Common.DataProviders;
+
+namespace ElroRia.Tests
+{
+	/// <summary>The tools around the running game: console, preferences, restart, FPS counter, localization, file loading, tracking.</summary>
+	[Collection("Engine")]
+	public class ToolsJobTests
+	{
+		private readonly List<string> _log = new List<string>();
+
+		private void Log(string pCondition, string pStackTrace, LogType pType)
+		{
+			_log.Add(pCondition);
+		}
+
+		/// <summary>Types pLine at the console and returns what it logged.</summary>
+		/// <summary>A start after an earlier one in this process: the client's own reset (StartController) first.</summary>
+		private static MVCSContext Online()
+		{
+			new GameObject("Start").AddComponent<StartController>();
+			return GameStart.Online();
+		}
+
+		private string Type(string pLine)
+		{
+			_log.Clear();
+			Application.logMessageReceived += Log;
+			try
+			{
+				CommandHandlers.Execute(pLine);
+			}
+			finally
+			{
+				Application.logMessageReceived -= Log;
+			}
+			return string.Join("\n", _log);
+		}
+
+		[Fact]
+		public void ConsoleCommandsShowTheGamesStateAndAnswerAnUnknownCommand()
+		{
+			Online();
+			AccountDataModel lAccount = GameStart.Get<AccountDataModel>();
+
+			Assert.Contains("Balancing Shared: 1.0.0", Type("version"));
+			Assert.Contains("Player ID: " + lAccount.PlayerId, Type("ids").Replace("<b>P</b>", "P"));
+			Assert.Contains("Account_LoadDetails " + lAccount.AccountDataVo.Mail, Type("Account_ShowDetails"));
+			Assert.Contains("status = none", Type("alliance_state"));
+			Assert.Contains("You were exceptionized", Type("throw"));
+			Assert.Equal("Cache was cleared", Type("cache_clear"));
+			Type("memory");
+			Assert.NotNull(GameObject.Find("MemoryTrackHelper"));
+			Assert.Equal("Unknown command: no_such_command", Type("no_such_command"));
+
+			Assert.Equal("Account data deleted.", Type("clear"));
+			Assert.False(DataProviders.Things.Get<IAccountPreferenceModel>().HasKey(EPreferenceKey.AccountEmail));
+		}
+
+		[Fact]
+		public void ConsoleCheatsAreAnsweredByTheServerAndAnUnknownCheatFails()
+		{
+			Online();
+			GeneralCallbacks lCallbacks = GameStart.Get<GeneralCallbacks>();
+			CashModel lCash = GameStart.Get<CashModel>();
+			long lGold = lCash.GetAmount((int)CurrencyType.SC_CURR);
+			int lSucceeded = 0;
+			string lFailure = null;
+			lCallbacks.CheatSuccessCallback.AddListener(() => lSucceeded++);
+			lCallbacks.CheatFailCallback.AddListener(pError => lFailure = pError);
+
+			Type("cheat_gold");
+			GameStart.RunUntil(() => lSucceeded == 1);
+			Type("cheat_energy");
+			GameStart.RunUntil(() => lSucceeded == 2);
+			GameStart.Get<SendProtoNetMessageSignal>().Dispatch(GetCurrenciesServerCommand.CreateRequest());
+			GameStart.RunUntil(() => lCash.GetAmount((int)CurrencyType.SC_CURR) == lGold + 10000);
+
+			Type("cheat NoSuchCheat");
+			GameStart.RunUntil(() => lFailure != null);
+			Assert.StartsWith("INVALID_PARAMETER", lFailure);
+		}
+
+		[Fact]
+		public void PreferenceTypedAtTheConsoleOutlivesTheStartControllersRestart()
+		{
+			Online();
+			long lPlayer = GameStart.Get<AccountDataModel>().PlayerId;
+			Assert.Equal("'AccountLanguage' set to 'de-DE'", Type("Prefs_SetString AccountLanguage de-DE"));
+			// A key that the preferences don't know fits no handler.
+			Assert.StartsWith("Wrong arguments for Prefs_SetString", Type("Prefs_SetString NoSuchKey x"));
+
+			// The reset scene's controller tears the game down and loads the Init scene, whose root objects the engine builds.
+			UnityAction<Scene, LoadSceneMode> lBuildInit = (pScene, pMode) => { if (pScene.name == "Init") InitScene.Build(false); };
+			SceneManager.sceneLoaded += lBuildInit;
+			try
+			{
+				new GameObject("Start").AddComponent<StartController>();
+				HellraiserContextView lView = null;
+				GameStart.RunUntil(() => (lView = UnityEngine.Object.FindObjectOfType<HellraiserContextView>()) != null && lView.context != GameStart.Context);
+				// The new start logs in with the account that the preferences kept.
+				AccountDataModel lAccount = ((MVCSContext)lView.context).injectionBinder.GetInstance<AccountDataModel>();
+				GameStart.RunUntil(() => lAccount.PlayerId == lPlayer);
+				Assert.Equal("'AccountLanguage' = 'de-DE'", Type("Prefs_GetString AccountLanguage"));
+			}
+			finally
+			{
+				SceneManager.sceneLoaded -= lBuildInit;
+			}
+		}
+
+		[Fact]
+		public void FpsCommandShowsTheMeasuredFramesPerSecond()
+		{
+			Online();
+			// The scene's stats overlay: the controller with its inactive counter below it.
+			GameObject lDebug = new GameObject("StatsDebug");
+			GameObject lOverlay = new GameObject("Stats");
+			lOverlay.transform.SetParent(lDebug.transform, false);
+			lOverlay.SetActive(false);
+			StatsComponent lStats = lOverlay.AddComponent<StatsComponent>();
+			lStats.FpsCounterText = lOverlay.AddComponent<Text>();
+			lStats.TotalMemoryText = lOverlay.AddComponent<Text>();
+			lStats.FreeMemoryText = lOverlay.AddComponent<Text>();
+			lStats.UsedMemoryText = lOverlay.AddComponent<Text>();
+			lDebug.AddComponent<StatsDebugController>();
+
+			Type("fps");
+			for (int i = 0; i < 10; i++) EngineLoop.RunFrame();
+
+			Assert.True(lOverlay.activeSelf);
+			// The engine stand-in's frames last 1/30 s each.
+			Assert.Equal(30f.ToString("F2"), lStats.FpsCounterText.text);
+		}
+
+		[Fact]
+		public void LanguageSwitchLoadsTheOtherTranslationBundleAndAnUnsupportedOneIsIgnored()
+		{
+			Online();
+			LocaModel lLoca = GameStart.Get<LocaModel>();
+			int lUpdated = 0;
+			GameStart.Get<GeneralCallbacks>().LanguageUpdatedCallback.AddListener(() => lUpdated++);
+			Assert.Equal("Yes", Localize.Text("general_yes_button"));
+
+			lLoca.ChangeLanguage("xx-XX");
+			Assert.Equal("en-US", lLoca.CurrentLanguage);
+
+			lLoca.ChangeLanguage("de-DE");
+			GameStart.RunUntil(() => lUpdated == 1);
+			Assert.Equal("Ja", Localize.Text("general_yes_button"));
+			Assert.Equal("de-DE", DataProviders.Things.Get<TrackingModel>().CurrentLanguage);
+		}
+
+		[Fact]
+		public void MissingFileAndBundleAreReportedAndAShippedBundleLoads()
+		{
+			Online();
+			AssetBundleModel lBundles = GameStart.Get<AssetBundleModel>();
+			Exception lFileError = null;
+			Exception lBundleError = null;
+			bool lLoaded = false;
+
+			FileRequestVO lRequest = new FileRequestVO("/no/such/file", "/no/such/file", null, EFileDownloadPriority.High, 0, false);
+			GameStart.Get<FileRequestSignal>().Dispatch(lRequest, pResponse => { }, pResponse => { }, (pResponse, pError) => lFileError = pError);
+			lBundles.DownloadAssets("no_such_bundle").Fail(pError => lBundleError = pError);
+			lBundles.DownloadAssets("loca_de-DE").Then(() => lLoaded = true);
+			GameStart.RunUntil(() => lFileError != null && lBundleError != null && lLoaded);
+
+			Assert.Contains("Can't load asset bundle with url: /no/such/file", lFileError.Message);
+			Assert.Equal("Could not find file version", lBundleError.Message);
+			Assert.NotNull(lBundles.Get<TextAsset>("de-DE", "loca_de-DE"));
+		}
+
+		[Fact]
+		public void StartFunnelStepsReachTheTrackingServerInOrder()
+		{
+			int lFirst = TrackingInbox.Received.Count;
+			Online();
+
+			List<string> lSteps = TrackingInbox.Received.Skip(lFirst).Select(p => p.Value).OfType<Elroria.Core.Tracking.ClientFunnel>().Select(e => e.Gamestate_name).ToList();
+			string[] lExpected = { "CLIENT_START", "SERVER_CONNECT", "ZONE_SELECTED", "LOCALIZATION_LOADING_END", "BALANCING_LOADING_END", "REGISTER_DEFAULT_ACCOUNT", "PLAYER_LOGGED_IN" };
+			Assert.Equal(lExpected, lSteps.Where(lExpected.Contains).Distinct());
+		}
+	}
+}
