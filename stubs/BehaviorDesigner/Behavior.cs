@@ -1,7 +1,8 @@
 // Stand-in for the behaviour-tree runtime's trees: a Behavior component runs the tasks of the
 // external behaviour assigned to it, one tick each engine frame, until the root task ends.
 // Tree assets are editor files that don't exist here: an ExternalBehavior is built in code
-// (RootTask, Variables), and loading one that isn't there gives null as in the engine.
+// (RootTask, Variables) or shipped in its plainest form, a settings asset <path>.json whose
+// RootTask is a task object (see TaskJsonConverter); loading one that isn't there gives null.
 using System;
 using System.Collections.Generic;
 using BehaviorDesigner.Runtime.Tasks;
@@ -9,7 +10,7 @@ using UnityEngine;
 
 namespace BehaviorDesigner.Runtime
 {
-	public class ExternalBehavior : UnityEngine.Object
+	public class ExternalBehavior : ScriptableObject
 	{
 		public Task RootTask;
 		public List<SharedVariable> Variables = new List<SharedVariable>();

@@ -28,6 +28,7 @@ namespace BehaviorDesigner.Runtime.Tasks
 		public string Description { get; private set; }
 	}
 
+	[System.Text.Json.Serialization.JsonConverter(typeof(TaskJsonConverter))]
 	public abstract class Task
 	{
 		private bool _running;

@@ -84,6 +84,13 @@ namespace UnityEngine
 					lFound.Add((T)(Object)new TextAsset(File.ReadAllBytes(lFile)) { name = Path.GetFileNameWithoutExtension(lFile) });
 				}
 			}
+			else if (typeof(ScriptableObject).IsAssignableFrom(typeof(T)) && Directory.Exists(lFolder))
+			{
+				foreach (string lFile in Directory.GetFiles(lFolder, "*.json").OrderBy(f => f, StringComparer.Ordinal))
+				{
+					lFound.Add(Load<T>(lPrefix + Path.GetFileNameWithoutExtension(lFile)));
+				}
+			}
 			return lFound.ToArray();
 		}
 

@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
+using BehaviorDesigner.Runtime;
 using Core.Localization;
 using ElroRia.Hellraiser.Account.Commands;
 using ElroRia.Hellraiser.Account.Models;
@@ -12,7 +14,11 @@ using ElroRia.Hellraiser.FileLoading.Enums;
 using ElroRia.Hellraiser.FileLoading.Models.AssetBundles;
 using ElroRia.Hellraiser.FileLoading.VOs;
 using ElroRia.Hellraiser.FPSCounter;
+using ElroRia.Hellraiser.InfernalBot;
+using ElroRia.Hellraiser.InfernalBot.Commands;
 using ElroRia.Hellraiser.Initialization;
+using ElroRia.Hellraiser.UserInterfaces.Common.Enums.Generated;
+using ElroRia.Hellraiser.UserInterfaces.Dialogs.InfernalBot;
 using ElroRia.Hellraiser.Localization.Models;
 using ElroRia.Hellraiser.Tracking;
 using ElroRia.RockyCore.AccountHandling.Models;
@@ -35,7 +41,7 @@ namespace ElroRia.Tests
 {
 	/// <summary>The tools around the running game: console, preferences, restart, FPS counter, localization, file loading, tracking.</summary>
 	[Collection("Engine")]
-	public class ToolsJobTests
+	public class ToolsJobTests : IDisposable
 	{
 		private readonly List<string> _log = new List<string>();
 
@@ -44,7 +50,32 @@ namespace ElroRia.Tests
 			_log.Add(pCondition);
 		}
 
-		/// <summary>Types pLine at the console and returns what it logged.</summary>
+		/// <summary>
+		/// The reset scene's controller tears the game down and loads the Init scene, whose root objects the engine
+		/// builds; returns the new context as soon as its view has woken, before it connects.
+		/// </summary>
+		private static MVCSContext Restart(Action pAfterInitScene = null)
+		{
+			UnityAction<Scene, LoadSceneMode> lBuildInit = (pScene, pMode) =>
+			{
+				if (pScene.name != "Init") return;
+				InitScene.Build(false);
+				if (pAfterInitScene != null) pAfterInitScene();
+			};
+			SceneManager.sceneLoaded += lBuildInit;
+			try
+			{
+				new GameObject("Start").AddComponent<StartController>();
+				HellraiserContextView lView = null;
+				GameStart.RunUntil(() => (lView = UnityEngine.Object.FindObjectOfType<HellraiserContextView>()) != null && lView.context != GameStart.Context);
+				return (MVCSContext)lView.context;
+			}
+			finally
+			{
+				SceneManager.sceneLoaded -= lBuildInit;
+			}
+		}
+
 		/// <summary>A start after an earlier one in this process: the client's own reset (StartController) first.</summary>
 		private static MVCSContext Online()
 		{
@@ -52,6 +83,14 @@ namespace ElroRia.Tests
 			return GameStart.Online();
 		}
 
+		/// <summary>The game that a test started is torn down by the same reset, so that a later start begins afresh.</summary>
+		public void Dispose()
+		{
+			new GameObject("Start").AddComponent<StartController>();
+			EngineLoop.Reset();
+		}
+
+		/// <summary>Types pLine at the console and returns what it logged.</summary>
 		private string Type(string pLine)
 		{
 			_log.Clear();
@@ -120,23 +159,10 @@ namespace ElroRia.Tests
 			// A key that the preferences don't know fits no handler.
 			Assert.StartsWith("Wrong arguments for Prefs_SetString", Type("Prefs_SetString NoSuchKey x"));
 
-			// The reset scene's controller tears the game down and loads the Init scene, whose root objects the engine builds.
-			UnityAction<Scene, LoadSceneMode> lBuildInit = (pScene, pMode) => { if (pScene.name == "Init") InitScene.Build(false); };
-			SceneManager.sceneLoaded += lBuildInit;
-			try
-			{
-				new GameObject("Start").AddComponent<StartController>();
-				HellraiserContextView lView = null;
-				GameStart.RunUntil(() => (lView = UnityEngine.Object.FindObjectOfType<HellraiserContextView>()) != null && lView.context != GameStart.Context);
-				// The new start logs in with the account that the preferences kept.
-				AccountDataModel lAccount = ((MVCSContext)lView.context).injectionBinder.GetInstance<AccountDataModel>();
-				GameStart.RunUntil(() => lAccount.PlayerId == lPlayer);
-				Assert.Equal("'AccountLanguage' = 'de-DE'", Type("Prefs_GetString AccountLanguage"));
-			}
-			finally
-			{
-				SceneManager.sceneLoaded -= lBuildInit;
-			}
+			// The new start logs in with the account that the preferences kept.
+			AccountDataModel lAccount = Restart().injectionBinder.GetInstance<AccountDataModel>();
+			GameStart.RunUntil(() => lAccount.PlayerId == lPlayer);
+			Assert.Equal("'AccountLanguage' = 'de-DE'", Type("Prefs_GetString AccountLanguage"));
 		}
 
 		[Fact]
@@ -210,6 +236,41 @@ namespace ElroRia.Tests
 			List<string> lSteps = TrackingInbox.Received.Skip(lFirst).Select(p => p.Value).OfType<Elroria.Core.Tracking.ClientFunnel>().Select(e => e.Gamestate_name).ToList();
 			string[] lExpected = { "CLIENT_START", "SERVER_CONNECT", "ZONE_SELECTED", "LOCALIZATION_LOADING_END", "BALANCING_LOADING_END", "REGISTER_DEFAULT_ACCOUNT", "PLAYER_LOGGED_IN" };
 			Assert.Equal(lExpected, lSteps.Where(lExpected.Contains).Distinct());
+		}
+	
+		/// <summary>What the bot's start binds: its setup, then its start once Home is loaded.</summary>
+		public class StartBotSignal : strange.extensions.signal.impl.Signal { }
+
+		[Fact]
+		public void BotRegistersFromItsPopupReachesHomeAndRunsItsAutotest()
+		{
+			Online();
+			// The engine's part: the bot controller's prefab, and the popup's title and toggle prefabs with their labels.
+			GameObject lBotPrefab = new GameObject("InfernalBotController");
+			BehaviorTree lTree = lBotPrefab.AddComponent<BehaviorTree>();
+			typeof(BotController).GetField("_behaviourTree", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(lBotPrefab.AddComponent<BotController>(), lTree);
+			Resources.Register("InfernalBot/InfernalBotController", lBotPrefab);
+			BotLogger.CurrentLog = string.Empty;
+
+			MVCSContext lContext = Restart(() =>
+			{
+				GameObject lPopup = Resources.Load<GameObject>(UiElementNames.BOT_INIT_POPUP.path);
+				foreach (string lPart in new[] { "testTypePrefab", "togglePrefab" })
+				{
+					new GameObject("Label", typeof(Text)).transform.SetParent(lPopup.transform.Find(lPart), false);
+				}
+			});
+			lContext.injectionBinder.Bind<StartBotSignal>().ToSingleton();
+			lContext.commandBinder.Bind<StartBotSignal>().InSequence().To<BotSetupCommand>().To<BotStartCommand>();
+			lContext.injectionBinder.GetInstance<StartBotSignal>().Dispatch();
+
+			BotInitPopup lPopupView = null;
+			GameStart.RunUntil(() => (lPopupView = UnityEngine.Object.FindObjectOfType<BotInitPopup>()) != null);
+			Assert.Equal("Autotest", lPopupView.previousTestName);
+			lPopupView.transform.Find("randomButton").GetComponent<Button>().onClick.Invoke();
+
+			GameStart.RunUntil(() => BotLogger.CurrentLog.Contains("Autotest done"), 30);
+			Assert.Contains("CheckResource :: Success", BotLogger.CurrentLog);
 		}
 	}
 }
