@@ -1,7 +1,8 @@
 // Stand-in for the IoC framework's view and mediator (strange.extensions.mediation.impl). A view, when
 // it wakes, registers with the context of the nearest ContextView above it; one with no ContextView
-// above it registers at its Start with the first context: the context injects it and gives it its
-// mediators. When it is destroyed its mediators are removed.
+// above it (a view instantiated at the root, a scene's controller) registers with the first context
+// at its Start. The context injects it and gives it its mediators. When it is destroyed its mediators
+// are removed.
 using strange.extensions.context.api;
 using strange.extensions.context.impl;
 using UnityEngine;
@@ -19,7 +20,7 @@ namespace strange.extensions.mediation.impl
 			RegisterWithContext(false);
 		}
 
-		/// <summary>A view with no ContextView above it, or that woke before any context existed, registers here.</summary>
+		/// <summary>A view with no context above it, or that woke before any context existed, registers here.</summary>
 		protected virtual void Start()
 		{
 			if (_context == null) RegisterWithContext(true);
@@ -31,9 +32,9 @@ namespace strange.extensions.mediation.impl
 			_context = null;
 		}
 
-		private void RegisterWithContext(bool pFinalTry)
+		private void RegisterWithContext(bool pFirstContext)
 		{
-			IContext lContext = pFinalTry ? Context.firstContext : null;
+			IContext lContext = pFirstContext ? Context.firstContext : null;
 			for (Transform lParent = transform; lParent != null; lParent = lParent.parent)
 			{
 				ContextView lContextView = lParent.GetComponent<ContextView>();
