@@ -103,6 +103,7 @@ namespace UnityEngine
 				}
 			}
 			Component lComp = (Component)Activator.CreateInstance(pType, true);
+			Object.FillSerializableClasses(lComp);
 			lComp.Attach(this);
 			Components.Add(lComp);
 			if (activeInHierarchy) lComp.Wake();

@@ -154,6 +154,26 @@ namespace UnityEngine
 			}
 		}
 
+		/// <summary>
+		/// As the engine's serializer does for a new component: a serialized field of a game class's
+		/// own [Serializable] class type is never null, it starts as that class's new instance.
+		/// </summary>
+		internal static void FillSerializableClasses(Component pComponent)
+		{
+			for (Type lType = pComponent.GetType(); lType != null && lType.Assembly != typeof(Object).Assembly; lType = lType.BaseType)
+			{
+				foreach (FieldInfo lField in lType.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+				{
+					Type lFieldType = lField.FieldType;
+					if (IsSerialized(lField) && lField.GetValue(pComponent) == null && lFieldType.IsClass && !lFieldType.IsAbstract && lFieldType.Assembly != typeof(object).Assembly
+						&& !typeof(Object).IsAssignableFrom(lFieldType) && (lFieldType.Attributes & TypeAttributes.Serializable) != 0 && lFieldType.GetConstructor(Type.EmptyTypes) != null)
+					{
+						lField.SetValue(pComponent, Activator.CreateInstance(lFieldType));
+					}
+				}
+			}
+		}
+
 		private static bool IsSerialized(FieldInfo pField)
 		{
 			return !pField.IsNotSerialized && (pField.IsPublic || pField.GetCustomAttribute<SerializeField>() != null);

@@ -22,6 +22,7 @@ using ElroRia.Hellraiser.Energy.Models;
 using ElroRia.Hellraiser.Home.Controllers;
 using ElroRia.Hellraiser.UserInterfaces.Panels.Home;
 using TMPro;
+using ElroRia.Start;
 using UnityEngine;
 using UnityEngine.UI;
 using ElroRia.UserInterface.Widgets;
@@ -38,7 +39,8 @@ namespace ElroRia.Tests
 		{
 			GameStart.Online();
 			UIManager lUi = GameStart.Get<UIManager>();
-			ViewWidgets.Register(UiElementNames.COMBAT_SKILL_TOOLTIP_POPOVER.path, UiElementNames.COMBAT_SKILL_TOOLTIP_POPOVER.name, typeof(SkillTooltipPopover));
+			// The popover's prefab is named apart from its class.
+			Resources.Register(UiElementNames.COMBAT_SKILL_TOOLTIP_POPOVER.path, ViewPrefabs.Build(UiElementNames.COMBAT_SKILL_TOOLTIP_POPOVER.name, typeof(SkillTooltipPopover)));
 			int lOpen = lUi.DialogsAndPoupsCount;
 			AViewController lFirst = lUi.Show(UiElementNames.ADVENTURE_MODE_DUMMY_DIALOG);
 			AViewController lSecond = lUi.Show(UiElementNames.ADVENTURE_MODE_DUMMY_DIALOG);
@@ -62,7 +64,6 @@ namespace ElroRia.Tests
 		{
 			GameStart.Online();
 			UIManager lUi = GameStart.Get<UIManager>();
-			ViewWidgets.Register(UiElementNames.ERROR_POPUP.path, UiElementNames.ERROR_POPUP.name, typeof(ErrorPopup));
 			int lOpen = lUi.DialogsAndPoupsCount;
 			GameStart.Get<FinishQuestPreServerSignal>().Dispatch(new List<string> { "no_such_quest" });
 			Assert.True(lUi.IsVisible(UiElementNames.BUSY_BLOCKER));
@@ -80,14 +81,13 @@ namespace ElroRia.Tests
 		{
 			GameStart.Online();
 			UIManager lUi = GameStart.Get<UIManager>();
-			ViewWidgets.Register(UiElementNames.MAIN_STATUS_BAR_PANEL_OLD_STYLE.path, UiElementNames.MAIN_STATUS_BAR_PANEL_OLD_STYLE.name, typeof(MainStatusBarPanel));
 			AViewController lBar = lUi.Show(UiElementNames.MAIN_STATUS_BAR_PANEL_OLD_STYLE, new MainStatusBarPanelVO(null));
 			GameStart.RunUntil(() => lBar.IsInitialized);
 			lUi.ShowCurrencies(new List<int> { (int)CurrencyType.SoftCurrency, -1 });
 			CashModel lCash = GameStart.Get<CashModel>();
 			long lGold = lCash.GetAmount((int)CurrencyType.SoftCurrency);
 			Assert.Equal(Localize.Number(lGold), Text(lBar, "SoftCurrencyContainer/CurrencyWidget/_txtCurrencyTMP"));
-			Assert.Contains(GameStart.Get<EnergyModel>().AdventureModeEnergyVo.Amount.ToString(), Text(lBar, "Energy/EnergyWidget/txtEnergy"));
+			Assert.Contains(GameStart.Get<EnergyModel>().AdventureModeEnergyVo.Amount.ToString(), Text(lBar, "EnergyWidget/EnergyWidget/txtEnergy"));
 
 			// The cheat's reply carries no currencies: the client's currency request brings the new amount.
 			Opencoding.CommandHandlerSystem.CommandHandlers.Execute("cheat_gold");
@@ -101,7 +101,9 @@ namespace ElroRia.Tests
 		{
 			GameStart.Online();
 			UIManager lUi = GameStart.Get<UIManager>();
-			ViewWidgets.Register(UiElementNames.WEB_LOGIN_POPUP.path, UiElementNames.WEB_LOGIN_POPUP.name, typeof(LoginPopup));
+			// The web login prefab carries the login popup's class under another name.
+			Resources.Register(UiElementNames.WEB_LOGIN_POPUP.path, ViewPrefabs.Build(UiElementNames.WEB_LOGIN_POPUP.name, typeof(LoginPopup)));
+			ButtonPrefabsAsInTheEngine();
 			bool lCreated = false;
 			AViewController lPopup = lUi.Show(UiElementNames.WEB_LOGIN_POPUP, new LoginPopupVO(() => lCreated = true, null));
 			GameStart.RunUntil(() => lPopup.IsInitialized);
@@ -126,7 +128,7 @@ namespace ElroRia.Tests
 		{
 			GameStart.Online();
 			UIManager lUi = GameStart.Get<UIManager>();
-			ViewWidgets.Register(UiElementNames.SETTINGS_POPUP.path, UiElementNames.SETTINGS_POPUP.name, typeof(SettingsPopup));
+			ButtonPrefabsAsInTheEngine();
 			AViewController lPopup = lUi.Show(UiElementNames.SETTINGS_POPUP);
 			GameStart.RunUntil(() => lPopup.IsInitialized);
 			TabbedContentWidgetController lTabs = lPopup.GetWidgetInstance<TabbedContentWidgetController>();
@@ -141,6 +143,20 @@ namespace ElroRia.Tests
 			lAccount.MyButtonInstance.isOn = true;
 			Assert.Same(lAccount, lTabs.CurrentlyDisplayedContent);
 			Assert.False(lGame.gameObject.activeSelf);
+		}
+
+		/// <summary>
+		/// The button and toggle prefabs as the engine has them, where start/ViewPrefabs differs: active assets, whose
+		/// copies wake as they are made (a button in a tab that starts hidden still has its control),
+		/// and, for the Facebook buttons, carrying the web plug-in's new-tab button, which the shipped
+		/// parts (widget classes by container) cannot name.
+		/// </summary>
+		private static void ButtonPrefabsAsInTheEngine()
+		{
+			GameObject lButton = Resources.Load<GameObject>("Prefabs/UserInterface/Widgets/UIButton");
+			lButton.AddComponent<WebGL.Plugins.UI.OpenInNewTabButton>();
+			lButton.SetActive(true);
+			Resources.Load<GameObject>("Prefabs/UserInterface/Widgets/UIToggle").SetActive(true);
 		}
 
 		private static string Text(Component pView, string pPath)

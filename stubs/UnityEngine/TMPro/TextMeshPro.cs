@@ -84,7 +84,10 @@ namespace TMPro
 		public int characterLimit { get; set; }
 		public ContentType contentType { get; set; }
 		public InputType inputType { get; set; }
-		public Graphic placeholder { get; set; }
+		/// <summary>The input field's placeholder text, a part of its prefab.</summary>
+		[SerializeField]
+		private TextMeshProUGUI m_Placeholder;
+		public Graphic placeholder { get { return m_Placeholder; } set { m_Placeholder = (TextMeshProUGUI)value; } }
 
 		/// <summary>Cut to characterLimit; a change raises onValueChanged.</summary>
 		public string text
