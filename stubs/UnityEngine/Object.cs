@@ -155,8 +155,9 @@ namespace UnityEngine
 		}
 
 		/// <summary>
-		/// As the engine's serializer does for a new component: a serialized field of a game class's
-		/// own [Serializable] class type is never null, it starts as that class's new instance.
+		/// As the engine's serializer does for a new component: a serialized array or list is never
+		/// null (it starts empty), nor is a serialized field of a game class's own [Serializable] class
+		/// type (it starts as that class's new instance).
 		/// </summary>
 		internal static void FillSerializableClasses(Component pComponent)
 		{
@@ -165,7 +166,19 @@ namespace UnityEngine
 				foreach (FieldInfo lField in lType.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
 					Type lFieldType = lField.FieldType;
-					if (IsSerialized(lField) && lField.GetValue(pComponent) == null && lFieldType.IsClass && !lFieldType.IsAbstract && lFieldType.Assembly != typeof(object).Assembly
+					if (!IsSerialized(lField) || lField.GetValue(pComponent) != null)
+					{
+						continue;
+					}
+					if (lFieldType.IsArray)
+					{
+						lField.SetValue(pComponent, Array.CreateInstance(lFieldType.GetElementType(), 0));
+					}
+					else if (lFieldType.IsGenericType && lFieldType.GetGenericTypeDefinition() == typeof(List<>))
+					{
+						lField.SetValue(pComponent, Activator.CreateInstance(lFieldType));
+					}
+					else if (lFieldType.IsClass && !lFieldType.IsAbstract && lFieldType.Assembly != typeof(object).Assembly
 						&& !typeof(Object).IsAssignableFrom(lFieldType) && (lFieldType.Attributes & TypeAttributes.Serializable) != 0 && lFieldType.GetConstructor(Type.EmptyTypes) != null)
 					{
 						lField.SetValue(pComponent, Activator.CreateInstance(lFieldType));
