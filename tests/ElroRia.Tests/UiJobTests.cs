@@ -6,6 +6,8 @@ using ElroRia.Hellraiser.UserInterfaces.Dialogs.SkillInformationDialog;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs.OptionsDialog;
 using ElroRia.Hellraiser.UserInterfaces.Widgets.Settings;
 using ElroRia.Hellraiser.Common.DataProviders;
+using ElroRia.Hellraiser.Localization.Helpers;
+using ElroRia.Hellraiser.Localization.Models;
 using ElroRia.Hellraiser.UserInterfaces.Common.Components.TabbedContent;
 using ElroRia.RockyCore.AccountHandling.Models;
 using ElroRia.RockyCore.Preferences.Enums;
@@ -145,6 +147,26 @@ namespace ElroRia.Tests
 			lAccount.MyButtonInstance.isOn = true;
 			Assert.Same(lAccount, lTabs.CurrentlyDisplayedContent);
 			Assert.False(lGame.gameObject.activeSelf);
+		}
+
+		[Fact]
+		public void TheGameTabsLanguageButtonListsEachLanguageOfTheLocaInItsPopup()
+		{
+			GameStart.Online();
+			UIManager lUi = GameStart.Get<UIManager>();
+			ButtonPrefabsAsInTheEngine();
+			// The list's item prefab is a language entry, which the shipped parts (holders only) do not give.
+			ViewPrefabs.Fill(Resources.Load<GameObject>(UiElementNames.LANGUAGE_SELECTION_POPUP.path).transform.Find("languageEntryPrefab").gameObject.AddComponent<LanguageEntryView>());
+			AViewController lSettings = lUi.Show(UiElementNames.SETTINGS_POPUP);
+			GameStart.RunUntil(() => lSettings.IsInitialized);
+			lSettings.GetWidgetInstance<TabbedContentWidgetController>().GetWidgetInstance<GameSettingsWidget>().GetButtonByContainerName("LanguageButton").onClick.Invoke();
+
+			AViewController lPopup = lUi.GetUIView(UiElementNames.LANGUAGE_SELECTION_POPUP);
+			GameStart.RunUntil(() => lPopup.IsInitialized);
+			string[] lLanguages = GameStart.Get<LocaModel>().GetAvailableLanguages();
+			LanguageEntryView[] lEntries = lPopup.transform.Find("languagesGrid").GetComponentsInChildren<LanguageEntryView>();
+			Assert.Equal(lLanguages.Length, lEntries.Length);
+			Assert.Equal(Localize.Text(LanguageCodeConverters.ISOToTextID(lLanguages[1])), lEntries[1].transform.Find("languageField").GetComponent<TextMeshProUGUI>().text);
 		}
 
 		[Fact]
