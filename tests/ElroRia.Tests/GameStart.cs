@@ -1,8 +1,5 @@
 using System;
-using System.Collections.Generic;
-using System.Reflection;
-using ElroRia.Hellraiser.Common.DataProviders;
-using ElroRia.Hellraiser.Helpers.Utils;
+using ElroRia.Hellraiser.Initialization;
 using System.Diagnostics;
 using System.IO;
 using System.Threading;
@@ -11,14 +8,17 @@ using ElroRia.Hellraiser.Net.Enums;
 using ElroRia.RockyCore.MessageHandling.Signals;
 using ElroRia.Start;
 using strange.extensions.context.impl;
+using ElroRia.Hellraiser.Levels.Common.Constants;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 
 namespace ElroRia.Tests
 {
 	/// <summary>
 	/// Starts the program as start/ does: the server stand-in (in this process, on a free port that the
 	/// client's local server setting names), a fresh data folder, the Init scene's root objects, then
-	/// the engine's frames until the client has connected, logged in and received its data.
+	/// the engine's frames until the client has connected, logged in, received its data and loaded the
+	/// scene it goes on to.
 	/// </summary>
 	public static class GameStart
 	{
@@ -28,8 +28,12 @@ namespace ElroRia.Tests
 
 		public static MVCSContext Online()
 		{
+			if (Context != null)
+			{
+				// The client's own reset tears the earlier game down, as before a new start.
+				new GameObject("Start").AddComponent<StartController>();
+			}
 			EngineLoop.Reset();
-			FreshProcess();
 			if (s_server == null)
 			{
 				s_server = new GameServer.Server { AssetFileServerUrl = new Uri(Path.Combine(AppContext.BaseDirectory, "assets") + Path.DirectorySeparatorChar).AbsoluteUri };
@@ -43,19 +47,9 @@ namespace ElroRia.Tests
 			bool lConnected = false;
 			Get<ServerConnectionCallbacks>().OnConnectionComplete += () => lConnected = true;
 			RunUntil(() => lConnected);
+			// The scene that the start goes on to (the intro for a new player) has loaded.
+			RunUntil(() => SceneManager.GetActiveScene().name != SceneConstants.INIT);
 			return Context;
-		}
-
-		/// <summary>The client's process-wide state starts empty, as in a new process.</summary>
-		private static void FreshProcess()
-		{
-			Reset(typeof(CoroutineHelper), "groupsByType", new Dictionary<ECoroutineGroup, MonoBehaviour>());
-			Reset(typeof(Things), "store", new ExtendedDataProvider());
-		}
-
-		private static void Reset(Type pType, string pField, object pValue)
-		{
-			pType.GetField(pField, BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, pValue);
 		}
 
 		public static T Get<T>()
