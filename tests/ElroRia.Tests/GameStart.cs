@@ -15,7 +15,7 @@ using UnityEngine.SceneManagement;
 namespace ElroRia.Tests
 {
 	/// <summary>
-	/// Starts the program as start/ does: the server stand-in (in this process, on a free port that the
+	/// Starts the program as start/ does: a new server stand-in (in this process, on a free port that the
 	/// client's local server setting names), a fresh data folder, the Init scene's root objects, then
 	/// the engine's frames until the client has connected, logged in, received its data and loaded the
 	/// scene it goes on to.
@@ -34,11 +34,13 @@ namespace ElroRia.Tests
 				new GameObject("Start").AddComponent<StartController>();
 			}
 			EngineLoop.Reset();
-			if (s_server == null)
+			// A new server each time: no account of an earlier test is known.
+			if (s_server != null)
 			{
-				s_server = new GameServer.Server { AssetFileServerUrl = new Uri(Path.Combine(AppContext.BaseDirectory, "assets") + Path.DirectorySeparatorChar).AbsoluteUri };
-				s_server.Start(0);
+				s_server.Stop();
 			}
+			s_server = new GameServer.Server { AssetFileServerUrl = new Uri(Path.Combine(AppContext.BaseDirectory, "assets") + Path.DirectorySeparatorChar).AbsoluteUri };
+			s_server.Start(0);
 			Environment.SetEnvironmentVariable("ELRORIA_LOCAL_SERVER_PORT", s_server.Port.ToString());
 			Environment.SetEnvironmentVariable("ELRORIA_DATA", Directory.CreateTempSubdirectory("elroria").FullName);
 			Servers.DEFAULT_SERVER_ID = Servers.LOCAL_SERVER;
