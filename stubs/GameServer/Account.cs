@@ -77,6 +77,8 @@ namespace GameServer
 	{
 		private readonly Dictionary<string, Account> _byMail = new Dictionary<string, Account>(StringComparer.OrdinalIgnoreCase);
 
+		public IEnumerable<Account> All { get { return _byMail.Values; } }
+
 		public Account Find(string pMail)
 		{
 			Account lAccount;

@@ -133,7 +133,7 @@ namespace GameServer
 				case Commands.PlayerLevel:
 					return new PlayerLevel.Response { error = ErrorCodes.OK, level = _account.Level, xp = _account.Xp };
 				case Commands.Cheat:
-					return DoCheat(Read<Cheat.Request>(pPayload).cheat ?? string.Empty);
+					return DoModesCheat(Read<Cheat.Request>(pPayload).cheat ?? string.Empty) ?? DoCheat(Read<Cheat.Request>(pPayload).cheat ?? string.Empty);
 				default:
 					object lAnswer = AnswerAccount(pCommand, pPayload) ?? AnswerCombat(pCommand, pPayload) ?? AnswerModes(pCommand, pPayload) ?? AnswerOwned(pCommand, pPayload);
 					if (lAnswer != null)
@@ -243,7 +243,7 @@ namespace GameServer
 				energy = GetEnergy(),
 				heroesInventory = lHeroes,
 				equipmentInventory = new EquipmentInventoryData { cap = Account.EQUIPMENT_CAP },
-				adventureMode = new AdventureModeData(),
+				adventureMode = _account.GetAdventureModeData(),
 				activeQuests = new GetActiveQuests.Response { error = ErrorCodes.OK },
 				collectionMap = new CollectionMap.Response { error = ErrorCodes.OK, entries = new CollectionMapEntries() },
 				currentServerTimeInSeconds = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds()
