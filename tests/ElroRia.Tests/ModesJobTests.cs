@@ -38,8 +38,10 @@ namespace ElroRia.Tests
 	[Collection("Engine")]
 	public class ModesJobTests
 	{
+		/// <summary>The previous test's program is torn down before the client's registries are emptied for the next start.</summary>
 		public ModesJobTests()
 		{
+			UnityEngine.EngineLoop.Reset();
 			Things.UnbindAll();
 			CoroutineHelper.Clear();
 		}
