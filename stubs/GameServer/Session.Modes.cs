@@ -17,6 +17,7 @@ using GetMyRanking = ElroRia.Hellraiser.Net.Generated.Pvp.GetMyRanking;
 using GetPlayersFormation = ElroRia.Hellraiser.Net.Generated.Account.GetPlayersFormation;
 using GetPvPTop = ElroRia.Hellraiser.Net.Generated.Pvp.GetPvPTop;
 using GetPvpOpponents = ElroRia.Hellraiser.Net.Generated.Pvp.GetPvpOpponents;
+using PvpSeasonEvent = ElroRia.Hellraiser.Net.Generated.Pvp.PvpSeasonEvent;
 using LeaderBoardPage = ElroRia.Hellraiser.Net.Generated.LeaderBoard.LeaderBoardPage;
 using RefreshPvpOpponents = ElroRia.Hellraiser.Net.Generated.Pvp.RefreshPvpOpponents;
 using SetHeroFormation = ElroRia.Hellraiser.Net.Generated.HeroManagement.SetHeroFormation;
@@ -298,6 +299,20 @@ namespace GameServer
 				seasonTotalTimeS = Account.PVP_SEASON_SECONDS,
 				seasonTimeLeftS = Account.PVP_SEASON_SECONDS - lElapsed % Account.PVP_SEASON_SECONDS,
 				dailyResetTimeLeftS = Account.PVP_DAY_SECONDS - lElapsed % Account.PVP_DAY_SECONDS
+			};
+		}
+
+		/// <summary>The running season as an event; its display counts down the season's last day.</summary>
+		private PvpSeasonEvent.Response GetPvpSeasonEvent()
+		{
+			int lElapsed = (int)(DateTime.UtcNow - Account.PvpSeasonStart).TotalSeconds;
+			return new PvpSeasonEvent.Response
+			{
+				error = ErrorCodes.OK,
+				eventId = Account.PVP_SEASON_EVENT_ID + lElapsed / Account.PVP_SEASON_SECONDS,
+				remainingTime = Account.PVP_SEASON_SECONDS - lElapsed % Account.PVP_SEASON_SECONDS,
+				duration = Account.PVP_SEASON_SECONDS,
+				eventParams = "{\"countdownSeconds\":" + Account.PVP_DAY_SECONDS + "}"
 			};
 		}
 

@@ -244,6 +244,7 @@ namespace GameServer
 				heroesInventory = lHeroes,
 				equipmentInventory = new EquipmentInventoryData { cap = Account.EQUIPMENT_CAP },
 				adventureMode = _account.GetAdventureModeData(),
+				pvpSeasonEvent = GetPvpSeasonEvent(),
 				activeQuests = new GetActiveQuests.Response { error = ErrorCodes.OK },
 				collectionMap = new CollectionMap.Response { error = ErrorCodes.OK, entries = new CollectionMapEntries() },
 				currentServerTimeInSeconds = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds()

@@ -3,6 +3,7 @@ using System.Linq;
 using ElroRia.Hellraiser.Account.Models;
 using ElroRia.Hellraiser.Actors.Common.Controllers;
 using ElroRia.Hellraiser.Account.VOs;
+using ElroRia.Hellraiser.AdventureMode.Challenges.Controllers;
 using ElroRia.Hellraiser.AdventureMode.Controllers;
 using ElroRia.Hellraiser.AdventureMode.Models;
 using ElroRia.Hellraiser.AdventureMode.Net.Commands;
@@ -28,6 +29,7 @@ using ElroRia.Hellraiser.RewardSystem.VOs;
 using ElroRia.Hellraiser.SagaMap.Commands;
 using ElroRia.Hellraiser.TeamConfiguration.Commands;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs.PvPListDialog;
+using ElroRia.Hellraiser.SpecialOffers;
 using ElroRia.RockyCore.AccountHandling.Models;
 using ElroRia.RockyCore.ProtobufNet.Commands;
 using Xunit;
@@ -47,7 +49,7 @@ namespace ElroRia.Tests
 		}
 
 		[Fact]
-		public void StartingAStageSpendsItsEnergyAndAnUnknownStageIsRefused()
+		public void StartingAStageSpendsItsEnergyAndBringsItsChallengesAndAnUnknownStageIsRefused()
 		{
 			GameStart.Online();
 			CombatModel lCombat = GameStart.Get<CombatModel>();
@@ -58,6 +60,8 @@ namespace ElroRia.Tests
 			GameStart.RunUntil(() => lCombat.CombatVO != null);
 			Assert.Equal(ECombatMode.PVE, lCombat.Mode);
 			Assert.Equal(new StageAddress(EAdventureMapDifficulty.Normal, 0, 0), lCombat.CombatVO.StageAddress);
+			ChallengesController lChallenges = new UnityEngine.GameObject("Challenges").AddComponent<ChallengesController>();
+			Assert.Equal(3, lChallenges.GetChallangeResults().Count(pState => pState.DisplayState == EChallengeDisplayState.Incompleted));
 
 			GameStart.Get<RequestEnergyPreServerSignal>().Dispatch();
 			GameStart.RunUntil(() => lEnergy.Amount < lEnergyBefore);
@@ -148,7 +152,7 @@ namespace ElroRia.Tests
 		}
 
 		[Fact]
-		public void PvPStatusDivisionsAndRankingsComeFromTheServer()
+		public void PvPSeasonStatusDivisionsAndRankingsComeFromTheServer()
 		{
 			GameStart.Online();
 			PvPCallbacks lCallbacks = GameStart.Get<PvPCallbacks>();
@@ -165,6 +169,8 @@ namespace ElroRia.Tests
 			GameStart.Get<PvpRankingGetMyPvpStatusPreServerSignal>().Dispatch();
 			GameStart.Get<PvpRankingUpdateDivisionValuesPreServerSignal>().Dispatch();
 			GameStart.RunUntil(() => lStatus && lDivisions);
+			Assert.Equal(1, lRanking.SeasonId);
+			Assert.Contains(GameStart.Get<SpecialOffersModel>().Offers, pOffer => pOffer is PvPSeason);
 			Assert.Equal(1000, lRanking.EloRanking);
 			Assert.Equal(1, lRanking.SubRankId);
 			Assert.Equal(1050, GameStart.Get<DivisionBalancingModel>().GetSubDivisionDefinitionByID(2).MinELO);
