@@ -235,7 +235,7 @@ namespace GameServer
 			};
 			lHeroes.heroes.AddRange(_account.Heroes);
 
-			return new InitialData.Response
+			InitialData.Response lResponse = new InitialData.Response
 			{
 				error = ErrorCodes.OK,
 				playerLevel = new PlayerLevel.Response { error = ErrorCodes.OK, level = _account.Level, xp = _account.Xp },
@@ -248,6 +248,8 @@ namespace GameServer
 				collectionMap = new CollectionMap.Response { error = ErrorCodes.OK, entries = new CollectionMapEntries() },
 				currentServerTimeInSeconds = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds()
 			};
+			FillOwned(lResponse);
+			return lResponse;
 		}
 
 		private GetCurrencies.Response GetCurrencyList()
