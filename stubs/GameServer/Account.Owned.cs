@@ -15,7 +15,7 @@ namespace GameServer
 		public const int GACHA_TICKET_CURRENCY_ID = 30;
 		public const int START_HC1 = 100;
 		public const int START_FAMILY_CURRENCY = 1000;
-		public const int CHAOS_MERGE_SECONDS = 3600;
+		public const int CHAOS_MERGE_SECONDS = 600;
 		public const int MAX_EQUIPMENT_LEVEL = 30;
 
 		/// <summary>A hero definition: stars, the family currency its fusion and evolution cost, its selling price, collection entry and what it evolves into.</summary>

@@ -2,8 +2,10 @@
 // state. Null for a command that this part does not answer.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using ElroRia.Hellraiser.Net.Generated;
 using ElroRia.Hellraiser.Net.Generated.ShopCommon;
+using ProtoBuf.Meta;
 using AssignUpgradePoints = ElroRia.Hellraiser.Net.Generated.HeroManagement.AssignUpgradePoints;
 using CollectDoneHero = ElroRia.Hellraiser.Net.Generated.HeroManagement.CollectDoneHero;
 using CollectionMap = ElroRia.Hellraiser.Net.Generated.CollectionMap.CollectionMap;
@@ -48,7 +50,48 @@ namespace GameServer
 		private const int REASSIGN_POINTS_COST = 10;
 		private const int PRIME_TIME_SECONDS = 86400;
 
+		private readonly List<Frame> _ownedPushes = new List<Frame>();
+
+		/// <summary>
+		/// Answers the request; when that changed the account's currencies or the stats its quests
+		/// count, the server pushes the new currencies and quest states after the reply.
+		/// </summary>
 		private object AnswerOwned(Commands pCommand, byte[] pPayload)
+		{
+			Dictionary<int, int> lCurrencies = new Dictionary<int, int>(_account.Currencies);
+			Dictionary<string, int> lStats = new Dictionary<string, int>(_account.Stats);
+			object lReply = AnswerOwnedRequest(pCommand, pPayload);
+			if (lReply != null && (lCurrencies.Count != _account.Currencies.Count || !new HashSet<KeyValuePair<int, int>>(lCurrencies).SetEquals(_account.Currencies)))
+			{
+				Push(Commands.GetCurrencies, GetCurrencyList());
+			}
+			if (lReply != null && !new HashSet<KeyValuePair<string, int>>(lStats).SetEquals(_account.Stats))
+			{
+				QuestStateChanged.Response lQuests = new QuestStateChanged.Response { error = ErrorCodes.OK };
+				lQuests.activeQuests.AddRange(_account.GetActiveQuests());
+				Push(Commands.QuestStateChanged, lQuests);
+			}
+			return lReply;
+		}
+
+		private void Push(Commands pCommand, object pMessage)
+		{
+			using (MemoryStream lStream = new MemoryStream())
+			{
+				RuntimeTypeModel.Default.Serialize(lStream, pMessage);
+				_ownedPushes.Add(new Frame((int)pCommand, lStream.ToArray()));
+			}
+			Log("<- " + pCommand + " (" + (int)pCommand + "), pushed");
+		}
+
+		/// <summary>The pushes that follow the reply just sent.</summary>
+		private void AddOwnedPushes(List<Frame> pFrames)
+		{
+			pFrames.AddRange(_ownedPushes);
+			_ownedPushes.Clear();
+		}
+
+		private object AnswerOwnedRequest(Commands pCommand, byte[] pPayload)
 		{
 			switch (pCommand)
 			{
@@ -222,7 +265,7 @@ namespace GameServer
 
 		/// <summary>
 		/// Two heroes of the same stars merge, for stars times 1000 gold, into a pending hero of one
-		/// star more that is ready after an hour.
+		/// star more that is ready after ten minutes.
 		/// </summary>
 		private HeroCombination.Response Combine(HeroCombination.Request pRequest)
 		{
@@ -250,8 +293,8 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// A pending hero becomes a hero of its stars; before it is ready the player pays the expected
-		/// hard currency to skip the wait.
+		/// A pending hero becomes a hero of its stars; before it is ready the player pays hard
+		/// currency to skip the wait: 1 + minutes left ^ 1.2154, rounded up.
 		/// </summary>
 		private CollectDoneHero.Response CollectCombined(CollectDoneHero.Request pRequest)
 		{
@@ -260,7 +303,12 @@ namespace GameServer
 			{
 				return new CollectDoneHero.Response { error = ErrorCodes.INVALID_HERO_ID };
 			}
-			if (lPending.remainingSeconds > 0 && (pRequest.expectedHc1Compensation <= 0 || !Spend(Account.HC1_CURRENCY_ID, pRequest.expectedHc1Compensation)))
+			int lSkipCost = lPending.remainingSeconds > 0 ? (int)Math.Ceiling(1 + Math.Pow(lPending.remainingSeconds / 60, 1.2154245)) : 0;
+			if (pRequest.expectedHc1Compensation < lSkipCost)
+			{
+				return new CollectDoneHero.Response { error = ErrorCodes.RESOURCE_COMPENSATION_MISMATCH };
+			}
+			if (!Spend(Account.HC1_CURRENCY_ID, lSkipCost))
 			{
 				return new CollectDoneHero.Response { error = ErrorCodes.COMMON_NOT_ENOUGH_RESOURCES };
 			}

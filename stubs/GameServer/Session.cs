@@ -82,6 +82,7 @@ namespace GameServer
 				object lError = lReply.GetType().GetProperty("error") != null ? lReply.GetType().GetProperty("error").GetValue(lReply) : null;
 				Log("<- " + lCommand + " (" + pRequest.CommandId + ")" + (lError != null ? ": " + lError : string.Empty));
 			}
+			AddOwnedPushes(lFrames);
 			return lFrames;
 		}
 

@@ -1,13 +1,38 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using ElroRia.Hellraiser.Account.Models;
-using ElroRia.Hellraiser.Account.VOs;
 using ElroRia.Hellraiser.Actors.Common.Controllers;
 using ElroRia.Hellraiser.BalancingData.Models;
 using ElroRia.Hellraiser.Callbacks;
 using ElroRia.Hellraiser.CharacterManagement.Commands;
 using ElroRia.Hellraiser.CharacterManagement.VOs;
+using ElroRia.Hellraiser.Common.DataProviders;
+using ElroRia.Hellraiser.Account.Commands;
+using ElroRia.Hellraiser.CharacterManagement.Net.Commands;
+using ElroRia.Hellraiser.CollectionMap.Commands;
+using ElroRia.Hellraiser.CollectionMap.Models;
+using ElroRia.Hellraiser.Equipment;
+using ElroRia.Hellraiser.Equipment.Commands;
+using ElroRia.Hellraiser.Equipment.VOs;
+using ElroRia.Hellraiser.Gacha.Commands;
+using ElroRia.Hellraiser.Helpers.Utils;
+using ElroRia.Hellraiser.Net.Generated;
+using ElroRia.Hellraiser.Net.Generated.CollectionMapCommon;
+using ElroRia.Hellraiser.Quests.Models;
+using ElroRia.Hellraiser.RewardSystem.VOs;
+using ElroRia.Hellraiser.Shop.Models;
+using ElroRia.Hellraiser.Shop.Net.Commands;
+using ElroRia.Hellraiser.SpecialOffers;
+using ElroRia.RockyCore.AccountHandling.Models;
+using ElroRia.RockyCore.ProtobufNet.Commands;
+using ElroRia.RockyCore.ProtobufNet.VOs;
+using ElroRia.RockyCore.UserInterface.Components;
+using ElroRia.Hellraiser.UserInterfaces.Common.Enums.Generated;
+using ElroRia.Hellraiser.UserInterfaces.Dialogs.ErrorDialog;
+using UnityEngine;
 using Xunit;
+using Currency = ElroRia.Hellraiser.Account.VOs.Currency;
 
 namespace ElroRia.Tests
 {
@@ -18,10 +43,27 @@ namespace ElroRia.Tests
 	[Collection("Engine")]
 	public class OwnedJobTests
 	{
+		/// <summary>
+		/// Clears the last test's program as the client's own StartController does before a new start,
+		/// and stops the last server stand-in: the client registers one guest mail per process, so a
+		/// fresh account needs a fresh server.
+		/// </summary>
+		public OwnedJobTests()
+		{
+			EngineLoop.Reset();
+			Things.UnbindAll();
+			CoroutineHelper.Clear();
+			FieldInfo lServer = typeof(GameStart).GetField("s_server", BindingFlags.NonPublic | BindingFlags.Static);
+			((GameServer.Server)lServer.GetValue(null))?.Stop();
+			lServer.SetValue(null, null);
+		}
+
 		private static List<ActorDataModel> Heroes(int pDefinitionId)
 		{
 			return GameStart.Get<HeroesInventoryModel>().GetHeroes().Where(pHero => pHero.DefinitionID == pDefinitionId).ToList();
 		}
+
+		private const int START_FAMILY_CURRENCY = 1000;
 
 		[Fact]
 		public void StartLoadsTheBalancingAndTheHeroAndEquipmentInventories()
@@ -48,6 +90,276 @@ namespace ElroRia.Tests
 			Assert.Equal(lKnights[1].ServerID, lFused.ServerID);
 			Assert.Equal(2, Heroes(1001).Count);
 			Assert.Null(GameStart.Get<HeroesInventoryModel>().GetHero(lKnights[2].ServerID));
+		}
+		private static CharacterManagementCallbacks Callbacks { get { return GameStart.Get<CharacterManagementCallbacks>(); } }
+
+		private static void Send(ISendProtoNetMessageVO pRequest)
+		{
+			GameStart.Get<SendProtoNetMessageSignal>().Dispatch(pRequest);
+		}
+
+		private static EquipmentItemVO Item(int pDefinitionId)
+		{
+			return GameStart.Get<EquipmentInventoryModel>().AvailableItems.First(pItem => pItem.GetItem.definitionId == pDefinitionId);
+		}
+
+		[Fact]
+		public void EvolutionTurnsTheHeroIntoItsNextFormAndTakesTheMaterial()
+		{
+			GameStart.Online();
+			List<ActorDataModel> lKnights = Heroes(1001);
+			ActorDataModel lEvolved = null;
+			Callbacks.EvolutionSuccessCallback.AddListener((pHero, pPoints) => lEvolved = pHero);
+
+			GameStart.Get<DoEvolutionPreServerSignal>().Dispatch(new EvolutionVO(lKnights[0].ServerID, new List<ActorDataModel> { lKnights[1] }, new Currency(2, 0)));
+			GameStart.RunUntil(() => lEvolved != null);
+
+			Assert.Equal(1002, lEvolved.DefinitionID);
+			Assert.Single(Heroes(1001));
+			GameStart.RunUntil(() => GameStart.Get<CashModel>().GetAmount(11) == START_FAMILY_CURRENCY - 50);
+		}
+
+		[Fact]
+		public void ChaosMergeMakesAPendingHeroThatIsCollectedForTheSkipPrice()
+		{
+			GameStart.Online();
+			List<ActorDataModel> lKnights = Heroes(1001);
+			ChaosMergeDataModel lPending = null;
+			ActorDataModel lCollected = null;
+			Callbacks.ChaosMergeSuccessCallback.AddListener(pPending => lPending = pPending);
+			Callbacks.ChaosMergeCollectionSuccessCallback.AddListener((pHero, pPoints) => lCollected = pHero);
+
+			GameStart.Get<DoChaosMergePreServerSignal>().Dispatch(new CombinationVO(lKnights[1].ServerID, lKnights[2].ServerID, new Currency(2, 0)));
+			GameStart.RunUntil(() => lPending != null);
+			Assert.Single(Heroes(1001));
+			Send(CollectChaosMergeServerCommand.CreateRequest(lPending.Id, (int)lPending.SkipPrice.Amount));
+			GameStart.RunUntil(() => lCollected != null);
+
+			Assert.Equal(2, lCollected.Stars);
+			Assert.Empty(GameStart.Get<HeroesInventoryModel>().GetChaosMergeHeros());
+			Assert.Equal(0, GameStart.Get<CashModel>().GetAmount(1));
+		}
+
+		[Fact]
+		public void SellingAHeroRemovesItAndAnUnknownIdIsRefused()
+		{
+			GameStart.Online();
+			int lImp = Heroes(2001)[0].ServerID;
+			bool lSold = false;
+			int lError = 0;
+			Callbacks.SellHeroSuccessCallback.AddListener(() => lSold = true);
+			Callbacks.SellHeroFailureCallback.AddListener(pError => lError = pError);
+
+			GameStart.Get<HeroSellPreServerSignal>().Dispatch(new[] { 999 });
+			GameStart.RunUntil(() => lError != 0);
+			GameStart.Get<HeroSellPreServerSignal>().Dispatch(new[] { lImp });
+			GameStart.RunUntil(() => lSold);
+
+			Assert.Equal((int)ErrorCodes.INVALID_HERO_ID, lError);
+			Assert.Empty(Heroes(2001));
+			GameStart.RunUntil(() => GameStart.Get<CashModel>().GetAmount(1) == 1100);
+		}
+
+		[Fact]
+		public void UpgradePointsAreAssignedUpToTheHerosFusionPoints()
+		{
+			GameStart.Online();
+			ActorDataModel lKnight = Heroes(1001).First(pHero => pHero.GetUnspentPoints() == 2);
+			ActorDataModel lAssigned = null;
+			int lError = 0;
+			Callbacks.HeroUpgradePointsAssignedSuccessCallback.AddListener(pHero => lAssigned = pHero);
+			Callbacks.HeroUpgradePointsAssignedFailureCallback.AddListener(pError => lError = pError);
+
+			Send(HeroAssignUpgradePointsServerCommand.CreateRequest(lKnight.ServerID, 2, 1, 0, 0, 0));
+			GameStart.RunUntil(() => lError != 0);
+			Send(HeroAssignUpgradePointsServerCommand.CreateRequest(lKnight.ServerID, 1, 1, 0, 0, 0));
+			GameStart.RunUntil(() => lAssigned != null);
+
+			Assert.Equal((int)ErrorCodes.VALUE_TOO_HIGH, lError);
+			Assert.Same(lKnight, lAssigned);
+		}
+
+		[Fact]
+		public void EquipSwapAndUnequipMoveItemsBetweenTheInventoryAndTheHerosSlots()
+		{
+			GameStart.Online();
+			ActorDataModel lKnight = Heroes(1001)[0];
+			EquipmentItemVO lFirst = Item(5001);
+			bool lEquipped = false;
+			EquipmentItemVO lSwappedOut = null;
+			EquipmentItemVO lUnequipped = null;
+			Callbacks.HeroEquipItemSuccessCallback.AddListener(pItem => lEquipped = true);
+			Callbacks.HeroSwapItemSuccessCallback.AddListener((pOld, pNew, pError) => lSwappedOut = pOld);
+			Callbacks.HeroUnequipedItemSuccessCallback.AddListener(pItem => lUnequipped = pItem);
+
+			GameStart.Get<HeroEquipItemPreServerSignal>().Dispatch(lKnight, lFirst.GetItem, 0);
+			GameStart.RunUntil(() => lEquipped);
+			Assert.Same(lFirst, lKnight.EquipmentSlots[0].EquipmentItem);
+			EquipmentItemVO lSecond = Item(5001);
+			GameStart.Get<HeroSwapItemPreServerSignal>().Dispatch(new RelicSwapServerVO(lKnight, lSecond.GetItem, 0, new Currency(2, 0)));
+			GameStart.RunUntil(() => lSwappedOut != null);
+			Assert.Same(lSecond, lKnight.EquipmentSlots[0].EquipmentItem);
+			GameStart.Get<HeroUnequipItemPreServerSignal>().Dispatch(new RelicUnequipServerVO(lKnight, 0, new Currency(2, 0)));
+			GameStart.RunUntil(() => lUnequipped != null);
+
+			Assert.Same(lFirst, lSwappedOut);
+			Assert.Same(lSecond, lUnequipped);
+			Assert.Null(lKnight.EquipmentSlots[0].EquipmentItem);
+			Assert.Equal(3, GameStart.Get<EquipmentInventoryModel>().AvailableItems.Count);
+		}
+
+		[Fact]
+		public void AnItemIsLevelledRankedUpIdentifiedAndSold()
+		{
+			GameStart.Online();
+			EquipmentItemVO lSword = Item(5001);
+			EquipmentItemVO lSacrifice = GameStart.Get<EquipmentInventoryModel>().AvailableItems.First(pItem => pItem.GetItem.definitionId == 5001 && pItem != lSword);
+			int lShield = Item(5002).GetItem.id;
+			LevelUpEquipItemVO lLevelled = null;
+			RankUpEquipItemVO lRanked = null;
+			IdentifyEquipItemVO lIdentified = null;
+			bool lSold = false;
+			Callbacks.UpgradeEquipmentSuccessCallback.AddListener(pVO => lLevelled = pVO);
+			Callbacks.RankUpEquipmentSuccessCallback.AddListener(pVO => lRanked = pVO);
+			Callbacks.IdentifyEquipmentSuccessCallback.AddListener(pVO => lIdentified = pVO);
+			Callbacks.SellEquipmentSuccessCallback.AddListener(() => lSold = true);
+
+			GameStart.Get<UpgradeEquipmentPreServerSignal>().Dispatch(new UpgradeEquipmentVO(lSword.GetItem.id, new Currency(2, 0)));
+			GameStart.RunUntil(() => lLevelled != null);
+			Send(RankUpEquipmentServerCommand.CreateRequest(lSword.GetItem.id, 0, new List<EquipmentSacrifice> { new EquipmentSacrifice { equipmentItemId = lSacrifice.GetItem.id } }));
+			GameStart.RunUntil(() => lRanked != null);
+			Send(IdentifyEquipmentServerCommand.CreateRequest(lSword.GetItem.id, new Currency(2, 10)));
+			GameStart.RunUntil(() => lIdentified != null);
+			GameStart.Get<SellEquipmentPreServerSignal>().Dispatch(new[] { lShield });
+			GameStart.RunUntil(() => lSold);
+
+			Assert.Equal(2, lSword.GetItem.level);
+			Assert.Equal(2, lSword.GetItem.abilities[0].currentlevel);
+			Assert.True(lSword.GetItem.abilities[1].isVisible);
+			Assert.Equal(new[] { lSword }, GameStart.Get<EquipmentInventoryModel>().AvailableItems);
+		}
+
+		[Fact]
+		public void RedeemingAGachaTicketGivesAHeroAndTakesTheTicket()
+		{
+			GameStart.Online();
+			ActorDataModel lHero = null;
+			int lError = 0;
+			Callbacks.GachaSuccessCallback.AddListener((pHero, pItem) => lHero = pHero);
+			Callbacks.GachaFailCallback.AddListener(pError => lError = pError);
+
+			GameStart.Get<RequestRedeemGachaTicketPreServerSignal>().Dispatch(new RedeemGachaTicketVO(1, new Currency(2, 0)));
+			GameStart.RunUntil(() => lHero != null);
+			GameStart.Get<RequestRedeemGachaTicketPreServerSignal>().Dispatch(new RedeemGachaTicketVO(1, new Currency(2, 0)));
+			GameStart.RunUntil(() => lError != 0);
+
+			Assert.Same(lHero, GameStart.Get<HeroesInventoryModel>().GetHero(lHero.ServerID));
+			Assert.Equal(0, GameStart.Get<CashModel>().GetAmount(30));
+			Assert.Equal((int)ErrorCodes.NOT_ENOUGH_TICKET_UNITS, lError);
+		}
+
+		[Fact]
+		public void ShopItemsAreListedAndBoughtWithSoftAndHardCurrencyUntilTooLittleIsLeft()
+		{
+			GameStart.Online();
+			ShopModel lShop = GameStart.Get<ShopModel>();
+			List<RewardViewVO> lBought = new List<RewardViewVO>();
+			int lError = 0;
+			GameStart.Get<GeneralCallbacks>().BuyShopItemSuccessCallback.AddListener(pReward => lBought.Add(pReward));
+			GameStart.Get<GeneralCallbacks>().BuyShopItemFailureCallback.AddListener(pError => lError = pError);
+
+			lShop.RequestShopItems();
+			GameStart.RunUntil(() => lShop.orderedCategoryIds.Count == 1);
+			Assert.Equal(3, lShop.GetCategoryItems(lShop.orderedCategoryIds[0]).Count);
+			Send(BuyShopItemServerCommand.CreateRequest("gold_500", new Currency(2, 0)));
+			Send(BuyShopItemServerCommand.CreateRequest("relic_sword", new Currency(2, 0)));
+			GameStart.RunUntil(() => lBought.Count == 2);
+			GameStart.RunUntil(() => GameStart.Get<CashModel>().GetAmount(1) == 1200 && GameStart.Get<CashModel>().GetAmount(2) == 95);
+			Assert.Equal(500, lBought[0].currency[1]);
+			Assert.Equal(4, GameStart.Get<EquipmentInventoryModel>().AvailableItems.Count);
+			for (int i = 0; i < 7; i++)
+			{
+				Send(BuyShopItemServerCommand.CreateRequest("relic_sword", new Currency(2, 0)));
+			}
+			GameStart.RunUntil(() => lError != 0);
+
+			Assert.Equal((int)ErrorCodes.NOT_ENOUGH_CURRENCY_SOFT, lError);
+			GameStart.RunUntil(() => GameStart.Get<CashModel>().GetAmount(1) == 0);
+		}
+
+		[Fact]
+		public void ARealMoneyPackageIsAnsweredUnpaidAndGrantsNothing()
+		{
+			GameStart.Online();
+			ShopModel lShop = GameStart.Get<ShopModel>();
+			string lFailure = null;
+			GameStart.Get<global::Core.Payment.IPaymentService>().OnPurchaseFailed += pError => lFailure = pError.ToString();
+			long lHardCurrency = GameStart.Get<CashModel>().GetAmount(2);
+
+			lShop.RequestPurchaseProduct(new global::ElroRia.Hellraiser.Shop.VOs.PaymentPackageVO { ProductIdentifier = "hc1_100" });
+			GameStart.RunUntil(() => lFailure != null);
+
+			Assert.Equal(lHardCurrency, GameStart.Get<CashModel>().GetAmount(2));
+		}
+
+		[Fact]
+		public void PrimeTimeAndPrimeDayRunFromTheInitialData()
+		{
+			GameStart.Online();
+			SpecialOffersModel lOffers = GameStart.Get<SpecialOffersModel>();
+
+			GameStart.RunUntil(() => lOffers.CurrentOffer != null && lOffers.Offers.OfType<PrimeDay>().Any());
+
+			Assert.Equal(20, lOffers.CurrentOffer.BonusPremium);
+			Assert.Equal(500, lOffers.Offers.OfType<PrimeDay>().Single().RequiredHCAmount);
+		}
+
+		[Fact]
+		public void AQuestCompletedBySellingIsFinishedForItsGoldRewardAndAnUnfinishedOneIsRefused()
+		{
+			GameStart.Online();
+			ActiveQuestManager lQuests = GameStart.Get<ActiveQuestManager>();
+			ActiveQuestVO lCompleted = null;
+			List<string> lFinished = null;
+			lQuests.onQuestCompleted.AddListener(pQuest => lCompleted = pQuest);
+			GameStart.Get<AccountCallbacks>().OnFinishQuestCallback.AddListener((pProducts, pIds) => lFinished = pIds);
+
+			lQuests.FinishQuest(lQuests.GetCurrentActiveQuests().Single(pQuest => pQuest.Id == "quest.first_fight"));
+			GameStart.RunUntil(() => GameStart.Get<UIManager>().GetUIView<ErrorPopup>(UiElementNames.ERROR_POPUP) != null);
+			GameStart.Get<HeroSellPreServerSignal>().Dispatch(new[] { Heroes(2001)[0].ServerID });
+			GameStart.RunUntil(() => lCompleted != null);
+			Assert.Equal("quest.first_sale", lCompleted.Id);
+			lQuests.FinishQuest(lCompleted);
+			GameStart.RunUntil(() => lFinished != null);
+
+			Assert.DoesNotContain(lQuests.GetCurrentActiveQuests(), pQuest => pQuest.Id == "quest.first_sale");
+			GameStart.RunUntil(() => GameStart.Get<CashModel>().GetAmount(1) == 1200);
+		}
+
+		[Fact]
+		public void TheCollectionMapIsSeenVisitedAndItsStarsRead()
+		{
+			GameStart.Online();
+			CollectionMapModel lMap = GameStart.Get<CollectionMapModel>();
+			CollectionMapCallbacks lCallbacks = GameStart.Get<CollectionMapCallbacks>();
+			List<int> lStars = null;
+			bool lVisited = false;
+			ErrorCodes lVisitError = ErrorCodes.OK;
+			lCallbacks.GetCollectorsIDInfoSuccessCallback.AddListener(pStars => lStars = pStars);
+			lCallbacks.GetCollectionMapVisitorSuccess.AddListener(() => lVisited = true);
+			lCallbacks.GetCollectionMapVisitorFail.AddListener(pError => lVisitError = pError);
+			Assert.True(lMap.MyCollectionVO.Collection["imp"].IsNew);
+
+			Send(CollectionMapEntrySeenServerCommand.CreateRequest(new[] { "imp" }));
+			Send(GetCollectorsIDInfoServerCommand.CreateRequest("knight"));
+			Send(GetVisitorCollectionMapServerCommand.CreateRequest(GameStart.Get<AccountDataModel>().ID));
+			Send(GetVisitorCollectionMapServerCommand.CreateRequest(new global::ElroRia.Hellraiser.Net.VOs.UUID(1, 2)));
+			GameStart.RunUntil(() => lStars != null && lVisited && lVisitError != ErrorCodes.OK);
+
+			Assert.False(lMap.MyCollectionVO.Collection["imp"].IsNew);
+			Assert.Equal(new[] { 1 }, lStars);
+			Assert.Equal(CollectionMapEntryState.OWNED, lMap.VisitorCollectionVO.Collection["knight"].State);
+			Assert.Equal(ErrorCodes.PLAYER_NOT_FOUND, lVisitError);
 		}
 	}
 }
