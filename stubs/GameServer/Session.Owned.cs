@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Text;
 using ElroRia.Hellraiser.Net.Generated;
 using ElroRia.Hellraiser.Net.Generated.ShopCommon;
 using ProtoBuf.Meta;
@@ -49,6 +50,9 @@ namespace GameServer
 		private const int RELIC_IDENTIFY_COST_PER_STAR = 10;
 		private const int REASSIGN_POINTS_COST = 10;
 		private const int PRIME_TIME_SECONDS = 86400;
+
+		/// <summary>The real-money packages, as the client's package list parser reads them; the store answers their purchase.</summary>
+		private const string PAYMENT_PACKAGES = "[{\"id\":\"hc1_100\",\"hardCurrency\":\"100\",\"custom\":[{\"id\":\"hc1\",\"amount\":\"100\"}]}]";
 
 		private readonly List<Frame> _ownedPushes = new List<Frame>();
 
@@ -128,6 +132,8 @@ namespace GameServer
 					return RedeemTicket(Read<RedeemGachaTickets.Request>(pPayload));
 				case Commands.ShopItems:
 					return GetShop();
+				case Commands.GameCorePaymentPackageList:
+					return Encoding.UTF8.GetBytes(PAYMENT_PACKAGES);
 				case Commands.ShopBuyItem:
 					return Buy(Read<ShopBuyItem.Request>(pPayload));
 				case Commands.QuestStateChanged:
@@ -160,7 +166,7 @@ namespace GameServer
 			pResponse.pendingHeroes.AddRange(_account.GetPendingHeroes(DateTime.UtcNow));
 			pResponse.activeQuests.activeQuests.AddRange(_account.GetActiveQuests());
 			pResponse.collectionMap.entries = _account.GetCollectionMap();
-			pResponse.specialOffer = new SpecialOffer.Response { error = ErrorCodes.OK, eventId = 1, bonusPremium = 20, bonusStandard = 10, duration = PRIME_TIME_SECONDS, remainingTime = PRIME_TIME_SECONDS };
+			pResponse.specialOffer = new SpecialOffer.Response { error = ErrorCodes.OK, eventId = 2, bonusPremium = 20, bonusStandard = 10, duration = PRIME_TIME_SECONDS, remainingTime = PRIME_TIME_SECONDS };
 			pResponse.primeDay = new PrimeDay.Response { error = ErrorCodes.OK, primeDayId = 1, globalEventId = 1, duration = PRIME_TIME_SECONDS, remainingTime = PRIME_TIME_SECONDS, remainingUsageAmount = 3 };
 		}
 

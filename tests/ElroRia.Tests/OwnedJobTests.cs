@@ -271,17 +271,21 @@ namespace ElroRia.Tests
 			lShop.RequestShopItems();
 			GameStart.RunUntil(() => lShop.orderedCategoryIds.Count == 1);
 			Assert.Equal(3, lShop.GetCategoryItems(lShop.orderedCategoryIds[0]).Count);
-			Send(BuyShopItemServerCommand.CreateRequest("gold_500", new Currency(2, 0)));
-			Send(BuyShopItemServerCommand.CreateRequest("relic_sword", new Currency(2, 0)));
-			GameStart.RunUntil(() => lBought.Count == 2);
+			foreach (string lItem in new[] { "gold_500", "relic_sword" })
+			{
+				int lCount = lBought.Count;
+				Send(BuyShopItemServerCommand.CreateRequest(lItem, new Currency(2, 0)));
+				GameStart.RunUntil(() => lBought.Count > lCount);
+			}
 			GameStart.RunUntil(() => GameStart.Get<CashModel>().GetAmount(1) == 1200 && GameStart.Get<CashModel>().GetAmount(2) == 95);
 			Assert.Equal(500, lBought[0].currency[1]);
 			Assert.Equal(4, GameStart.Get<EquipmentInventoryModel>().AvailableItems.Count);
-			for (int i = 0; i < 7; i++)
+			while (lError == 0)
 			{
+				int lCount = lBought.Count;
 				Send(BuyShopItemServerCommand.CreateRequest("relic_sword", new Currency(2, 0)));
+				GameStart.RunUntil(() => lBought.Count > lCount || lError != 0);
 			}
-			GameStart.RunUntil(() => lError != 0);
 
 			Assert.Equal((int)ErrorCodes.NOT_ENOUGH_CURRENCY_SOFT, lError);
 			GameStart.RunUntil(() => GameStart.Get<CashModel>().GetAmount(1) == 0);
@@ -296,7 +300,9 @@ namespace ElroRia.Tests
 			GameStart.Get<global::Core.Payment.IPaymentService>().OnPurchaseFailed += pError => lFailure = pError.ToString();
 			long lHardCurrency = GameStart.Get<CashModel>().GetAmount(2);
 
-			lShop.RequestPurchaseProduct(new global::ElroRia.Hellraiser.Shop.VOs.PaymentPackageVO { ProductIdentifier = "hc1_100" });
+			lShop.RequestShopItems();
+			GameStart.RunUntil(() => lShop.GetCategoryItems(ShopModel.CORE_ITEMS_CATEGORY_ID).Count > 0);
+			lShop.RequestPurchaseProduct(lShop.GetCategoryItems(ShopModel.CORE_ITEMS_CATEGORY_ID)[0]);
 			GameStart.RunUntil(() => lFailure != null);
 
 			Assert.Equal(lHardCurrency, GameStart.Get<CashModel>().GetAmount(2));
@@ -324,15 +330,15 @@ namespace ElroRia.Tests
 			lQuests.onQuestCompleted.AddListener(pQuest => lCompleted = pQuest);
 			GameStart.Get<AccountCallbacks>().OnFinishQuestCallback.AddListener((pProducts, pIds) => lFinished = pIds);
 
-			lQuests.FinishQuest(lQuests.GetCurrentActiveQuests().Single(pQuest => pQuest.Id == "quest.first_fight"));
-			GameStart.RunUntil(() => GameStart.Get<UIManager>().GetUIView<ErrorPopup>(UiElementNames.ERROR_POPUP) != null);
 			GameStart.Get<HeroSellPreServerSignal>().Dispatch(new[] { Heroes(2001)[0].ServerID });
 			GameStart.RunUntil(() => lCompleted != null);
 			Assert.Equal("quest.first_sale", lCompleted.Id);
 			lQuests.FinishQuest(lCompleted);
 			GameStart.RunUntil(() => lFinished != null);
-
 			Assert.DoesNotContain(lQuests.GetCurrentActiveQuests(), pQuest => pQuest.Id == "quest.first_sale");
+			lQuests.FinishQuest(lQuests.GetCurrentActiveQuests().Single(pQuest => pQuest.Id == "quest.first_fight"));
+
+			GameStart.RunUntil(() => GameStart.Get<UIManager>().GetUIView<ErrorPopup>(UiElementNames.ERROR_POPUP) != null);
 			GameStart.RunUntil(() => GameStart.Get<CashModel>().GetAmount(1) == 1200);
 		}
 
@@ -353,8 +359,9 @@ namespace ElroRia.Tests
 			Send(CollectionMapEntrySeenServerCommand.CreateRequest(new[] { "imp" }));
 			Send(GetCollectorsIDInfoServerCommand.CreateRequest("knight"));
 			Send(GetVisitorCollectionMapServerCommand.CreateRequest(GameStart.Get<AccountDataModel>().ID));
+			GameStart.RunUntil(() => lStars != null && lVisited);
 			Send(GetVisitorCollectionMapServerCommand.CreateRequest(new global::ElroRia.Hellraiser.Net.VOs.UUID(1, 2)));
-			GameStart.RunUntil(() => lStars != null && lVisited && lVisitError != ErrorCodes.OK);
+			GameStart.RunUntil(() => lVisitError != ErrorCodes.OK);
 
 			Assert.False(lMap.MyCollectionVO.Collection["imp"].IsNew);
 			Assert.Equal(new[] { 1 }, lStars);
