@@ -10,7 +10,9 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net.Http;
+using System.Reflection;
 using System.Text.Json;
+using System.Text.Json.Serialization.Metadata;
 using System.Threading.Tasks;
 
 namespace UnityEngine
@@ -19,6 +21,8 @@ namespace UnityEngine
 	{
 		private static readonly string[] s_extensions = { ".txt", ".json", ".xml", ".bytes", ".csv" };
 		private static readonly Dictionary<string, Object> s_registered = new Dictionary<string, Object>();
+		/// <summary>Art that a bundle gives as a blank placeholder when no file or registration stands for it.</summary>
+		private static readonly Type[] s_art = { typeof(AudioClip), typeof(AnimationClip), typeof(Material), typeof(Sprite) };
 
 		internal static string Folder
 		{
@@ -69,7 +73,13 @@ namespace UnityEngine
 		{
 			string lFile = Path.Combine(Folder, pBundle, pName);
 			if (pType.IsAssignableFrom(typeof(TextAsset)) && File.Exists(lFile)) return new TextAsset(File.ReadAllBytes(lFile)) { name = Path.GetFileNameWithoutExtension(pName) };
-			return Load(pBundle + "/" + pName, pType);
+			Object lAsset = Load(pBundle + "/" + pName, pType);
+			if (lAsset == null && Array.IndexOf(s_art, pType) >= 0)
+			{
+				lAsset = (Object)Activator.CreateInstance(pType, true);
+				lAsset.name = pName;
+			}
+			return lAsset;
 		}
 
 		public static T[] LoadAll<T>(string pPath) where T : Object
@@ -82,6 +92,13 @@ namespace UnityEngine
 				foreach (string lFile in Directory.GetFiles(lFolder).Where(f => s_extensions.Contains(Path.GetExtension(f))).OrderBy(f => f, StringComparer.Ordinal))
 				{
 					lFound.Add((T)(Object)new TextAsset(File.ReadAllBytes(lFile)) { name = Path.GetFileNameWithoutExtension(lFile) });
+				}
+			}
+			else if (typeof(ScriptableObject).IsAssignableFrom(typeof(T)) && Directory.Exists(lFolder))
+			{
+				foreach (string lFile in Directory.GetFiles(lFolder, "*.json").OrderBy(f => f, StringComparer.Ordinal))
+				{
+					lFound.Add(Load<T>(lPrefix + Path.GetFileNameWithoutExtension(lFile)));
 				}
 			}
 			return lFound.ToArray();
@@ -186,10 +203,26 @@ namespace UnityEngine
 		public void Dispose() { }
 	}
 
-	/// <summary>Reads the public fields of an object from JSON.</summary>
+	/// <summary>Reads the public fields of an object, and the private ones marked [SerializeField], from JSON.</summary>
 	public static class JsonUtility
 	{
-		internal static readonly JsonSerializerOptions Options = new JsonSerializerOptions { IncludeFields = true };
+		internal static readonly JsonSerializerOptions Options = new JsonSerializerOptions { IncludeFields = true, TypeInfoResolver = new DefaultJsonTypeInfoResolver { Modifiers = { AddSerializedFields } } };
+
+		private static void AddSerializedFields(JsonTypeInfo pInfo)
+		{
+			if (pInfo.Kind != JsonTypeInfoKind.Object) return;
+			for (Type lType = pInfo.Type; lType != null; lType = lType.BaseType)
+			{
+				foreach (FieldInfo lField in lType.GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.DeclaredOnly).Where(f => f.GetCustomAttribute<SerializeField>() != null))
+				{
+					JsonPropertyInfo lProperty = pInfo.CreateJsonPropertyInfo(lField.FieldType, lField.Name);
+					lProperty.Get = lField.GetValue;
+					lProperty.Set = lField.SetValue;
+					pInfo.Properties.Add(lProperty);
+				}
+			}
+		}
+
 		public static T FromJson<T>(string pJson) { return JsonSerializer.Deserialize<T>(pJson, Options); }
 	}
 }
