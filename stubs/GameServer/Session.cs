@@ -82,6 +82,7 @@ namespace GameServer
 				object lError = lReply.GetType().GetProperty("error") != null ? lReply.GetType().GetProperty("error").GetValue(lReply) : null;
 				Log("<- " + lCommand + " (" + pRequest.CommandId + ")" + (lError != null ? ": " + lError : string.Empty));
 			}
+			AddOwnedPushes(lFrames);
 			return lFrames;
 		}
 
@@ -235,7 +236,7 @@ namespace GameServer
 			};
 			lHeroes.heroes.AddRange(_account.Heroes);
 
-			return new InitialData.Response
+			InitialData.Response lResponse = new InitialData.Response
 			{
 				error = ErrorCodes.OK,
 				playerLevel = new PlayerLevel.Response { error = ErrorCodes.OK, level = _account.Level, xp = _account.Xp },
@@ -249,6 +250,8 @@ namespace GameServer
 				collectionMap = new CollectionMap.Response { error = ErrorCodes.OK, entries = new CollectionMapEntries() },
 				currentServerTimeInSeconds = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds()
 			};
+			FillOwned(lResponse);
+			return lResponse;
 		}
 
 		private GetCurrencies.Response GetCurrencyList()
