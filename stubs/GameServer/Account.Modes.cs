@@ -73,7 +73,7 @@ namespace GameServer
 			}
 		}
 
-		public Account()
+		private void StartModes()
 		{
 			HeroFormation lFormation = Formations[0];
 			lFormation.formationType = FormationType.balancedFront;

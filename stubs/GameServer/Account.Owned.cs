@@ -97,7 +97,7 @@ namespace GameServer
 		public readonly HashSet<string> SeenEntries = new HashSet<string>();
 
 		/// <summary>A fresh account: three knights (the first with two fusion points), an imp, a sword, a second sword and a shield, family currencies, some hard currency, one gacha ticket and the quests that need nothing before them.</summary>
-		public Account()
+		private void StartOwned()
 		{
 			lock (s_all)
 			{

@@ -36,6 +36,13 @@ namespace GameServer
 		public readonly List<Hero> Heroes = new List<Hero>();
 		public readonly HeroFormation[] Formations = { new HeroFormation(), new HeroFormation(), new HeroFormation() };
 
+		/// <summary>A new account's starting state, from each part.</summary>
+		public Account()
+		{
+			StartModes();
+			StartOwned();
+		}
+
 		public void AddCurrency(int pId, int pAmount)
 		{
 			int lAmount;

@@ -140,7 +140,7 @@ namespace GameServer
 			{
 				XElement lStage = StagesOf(lCombat.Difficulty).First(s => Attribute(s, "world") == lCombat.WorldId && Attribute(s, "index") == lCombat.StageId);
 				int lOldStars = _account.GetStageStars(lCombat.Difficulty, lCombat.WorldId, lCombat.StageId);
-				_account.StageStars[Account.StageKey(lCombat.Difficulty, lCombat.WorldId, lCombat.StageId)] = Math.Max(lOldStars, Math.Min(pRequest.stars, 3));
+				_account.SetStageStars(lCombat.Difficulty, lCombat.WorldId, lCombat.StageId, pRequest.stars);
 
 				foreach (XpState lState in pRequest.heroXpStates)
 				{
