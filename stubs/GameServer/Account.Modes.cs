@@ -45,7 +45,6 @@ namespace GameServer
 		private readonly Dictionary<(int, int, int), int> _stageStars = new Dictionary<(int, int, int), int>();
 		private readonly HashSet<(int, int, int)> _collectedWorldRewards = new HashSet<(int, int, int)>();
 		private readonly Random _random = new Random();
-		private int _nextHeroId = 1;
 		private int _nextOpponent = 1;
 
 		/// <summary>The stage of the last started battle (difficulty, world, stage); null when none runs.</summary>
@@ -79,8 +78,11 @@ namespace GameServer
 			lFormation.formationType = FormationType.balancedFront;
 			foreach (int lDefinitionId in START_HERO_DEFINITION_IDS)
 			{
-				Hero lHero = new Hero { id = new HeroId { id = _nextHeroId++ }, definitionId = lDefinitionId, level = 1, hp = 100, attack = 10, defense = 10, initiative = 10 };
-				Heroes.Add(lHero);
+				Hero lHero = Heroes.Find(h => h.definitionId == lDefinitionId);
+				lHero.hp = 100;
+				lHero.attack = 10;
+				lHero.defense = 10;
+				lHero.initiative = 10;
 				if (lFormation.hero1 == null)
 				{
 					lFormation.hero1 = lHero;

@@ -39,8 +39,8 @@ namespace GameServer
 		/// <summary>A new account's starting state, from each part.</summary>
 		public Account()
 		{
-			StartModes();
 			StartOwned();
+			StartModes();
 		}
 
 		public void AddCurrency(int pId, int pAmount)
