@@ -1,3 +1,4 @@
+using Assets.Sources.ElroRia.Hellraiser.PvP.Models;
 using Core.Net;
 using Core.Payment;
 using Core.PushNotifications;
@@ -7,6 +8,7 @@ using ElroRia.Hellraiser.Account.Commands.Alliance;
 using ElroRia.Hellraiser.Account.Commands.SocialConnects;
 using ElroRia.Hellraiser.Account.Models;
 using ElroRia.Hellraiser.Actors.Common.Factories;
+using ElroRia.Hellraiser.AdventureMode.Challenges.Controllers;
 using ElroRia.Hellraiser.AdventureMode.Commands;
 using ElroRia.Hellraiser.AdventureMode.Models;
 using ElroRia.Hellraiser.AdventureMode.Net.Commands;
@@ -198,6 +200,7 @@ namespace ElroRia.Hellraiser.OfflineMode.Commands
 			injectionBinder.Bind<PlayerXPHelper>().ToSingleton();
 			injectionBinder.Bind<AccountCallbacks>().ToSingleton();
 			injectionBinder.Bind<CollectionMapCallbacks>().ToSingleton();
+			Things.Bind<FacebookModel>(new FacebookModel());
 
 			//Saving and Loading
 			injectionBinder.Bind<AccountDataModel>().ToSingleton().CrossContext();
@@ -225,9 +228,11 @@ namespace ElroRia.Hellraiser.OfflineMode.Commands
 			injectionBinder.Bind<EquipmentBalancingModel>().ToSingleton();
 			injectionBinder.Bind<LootGatchaBalancingModel>().ToSingleton();
 			injectionBinder.Bind<PvpStageBalancingModel>().ToSingleton();
+			injectionBinder.Bind<DivisionBalancingModel>().ToSingleton();
 
 			//Reward System
 			injectionBinder.Bind<RewardController>().ToSingleton();
+			injectionBinder.Bind<CharacterIconFactory>().To<CharacterIconFactory>().ToSingleton();
 
 			//Adventure Mode
 			injectionBinder.Bind<AdventureModeModel>().ToSingleton();
@@ -247,9 +252,11 @@ namespace ElroRia.Hellraiser.OfflineMode.Commands
 			// here makes every injector and dispatcher share one instance.
 			injectionBinder.Bind<SwitchDoubleTimeSignal>().ToSingleton();
 			injectionBinder.Bind<ICombatTimeService>().To<CombatTimeService>().ToSingleton();
+			injectionBinder.Bind<ChallengesCallbacks>().ToSingleton();
 
 			//PvP
 			injectionBinder.Bind<PvPCallbacks>().ToSingleton();
+			injectionBinder.Bind<PvPFightingPitModel>().ToSingleton();
 
 			//Character Management
 			injectionBinder.Bind<CharacterManagementCallbacks>().ToSingleton();
@@ -359,6 +366,7 @@ namespace ElroRia.Hellraiser.OfflineMode.Commands
 			commandBinder.Bind<ServerResponseSignal>().To<ServerResponseCommand>();
 			commandBinder.Bind<SelectZoneSignal>().To<SelectZoneCommand>();
 			commandBinder.Bind<SendPingMessageSignal>().To<SendPingMessageCommand>();
+			commandBinder.Bind<InitializeServerDependantSystemsSignal>().To<InitializeServerDependantSystemsCommand>();
 			commandBinder.Bind<InitializeServerConnectionSignal>().To<InitializeServerConnectionCommand>();
 			commandBinder.Bind<ReinitGameSignal>().To<ReinitGameCommand>();
 			commandBinder.Bind<SendProtoNetMessageSignal>().To<SendProtoNetMessageCommand>();
@@ -382,7 +390,10 @@ namespace ElroRia.Hellraiser.OfflineMode.Commands
 			commandBinder.Bind<ConnectToGPServicesSignal>().To<ConnectToGPServicesCommand>();
 			commandBinder.Bind<ConnectToGameCenterSignal>().To<ConnectToGameCenterCommand>();
 			commandBinder.Bind<RetrieveGameCenterPlayerDataSignal>().To<RetrieveGameCenterPlayerDataCommand>();
+			commandBinder.Bind<ConnectToFacebookSignal>().To<ConnectToFacebookCommand>();
 			commandBinder.Bind<SetAccountCredentialsPreServerSignal>().To<SetAccountCredentialsPreServerCommand>();
+			commandBinder.Bind<LoginWithFacebookSignal>().To<LoginWithFacebookCommand>();
+			commandBinder.Bind<SoftResetFacebookConnectionSignal>().To<SoftResetFacebookConnectionCommand>();
 
 			//Saving Loading
 			commandBinder.Bind<SaveAccountDataSignal>().To<SaveAccountDataCommand>();
@@ -579,9 +590,14 @@ namespace ElroRia.Hellraiser.OfflineMode.Commands
 			Things.Bind<VersionsModel>(injectionBinder.GetInstance<VersionsModel>());
 			Things.Bind<FileDataModel>(injectionBinder.GetInstance<FileDataModel>());
 			Things.Bind<ConnectionModel>(injectionBinder.GetInstance<ConnectionModel>());
+			Things.Bind<CharacterIconFactory>(injectionBinder.GetInstance<CharacterIconFactory>());
+			Things.Bind<ChallengesCallbacks>(injectionBinder.GetInstance<ChallengesCallbacks>());
 			Things.Bind<LoadingTransitionAnimationController>(injectionBinder.GetInstance<LoadingTransitionAnimationController>());
+			Things.Bind<SkillDatabase>(injectionBinder.GetInstance<SkillDatabase>());
 			Things.Bind<EquipmentBalancingModel>(injectionBinder.GetInstance<EquipmentBalancingModel>());
 			Things.Bind<LootGatchaBalancingModel>(injectionBinder.GetInstance<LootGatchaBalancingModel>());
+			Things.Bind<FusionsBalancingModel>(injectionBinder.GetInstance<FusionsBalancingModel>());
+			Things.Bind<EquipmentInventoryModel>(injectionBinder.GetInstance<EquipmentInventoryModel>());
 			// The payment, tracking and notification stubs are new objects placed only in Things.
 			// injectionBinder gets no binding for these interfaces here.
 			Things.Bind<IPaymentService>(new FakePayments());
