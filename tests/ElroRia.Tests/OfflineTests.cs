@@ -1,11 +1,13 @@
 using System.Collections.Generic;
 using System.IO;
 using Core.Net;
+using ElroRia.Hellraiser.Core.Controllers;
 using ElroRia.Hellraiser.Net.VOs;
 using ElroRia.Hellraiser.OfflineMode.FakeServerResponses;
 using ElroRia.Hellraiser.OfflineMode.Services;
 using ElroRia.RockyCore.MessageHandling.Models;
 using ElroRia.RockyCore.MessageHandling.Signals;
+using ElroRia.RockyCore.ProtobufNet.Commands;
 using ElroRia.RockyCore.Strange.Extensions.Context;
 using strange.extensions.context.impl;
 using UnityEngine;
@@ -28,6 +30,8 @@ namespace ElroRia.Tests
 				injectionBinder.Bind<ISocketService>().ToValue(new FakeServerConnectionService());
 				injectionBinder.Bind<ServerCommandModel>().ToSingleton().ToName("responses");
 				injectionBinder.Bind<ServerResponseSignal>().ToSingleton();
+				injectionBinder.Bind<TimeCallbacks>().ToSingleton();
+				injectionBinder.Bind<SendPingMessageSignal>().ToSingleton();
 				injectionBinder.Bind<FakeSendCombatResultSignal>().ToSingleton();
 				commandBinder.Bind<FakeSendCombatResultSignal>().To<FakeSendCombatResultCommand>();
 				injectionBinder.GetInstance<ServerCommandModel>("responses").RegisterSignal(injectionBinder.GetInstance<FakeSendCombatResultSignal>(), (int)NetCommands.EndCombat);
@@ -35,7 +39,7 @@ namespace ElroRia.Tests
 		}
 
 		[Fact]
-		public void SentCombatResultIsAnsweredByItsFakeReplyOnceConnected()
+		public void SentCombatResultIsAnsweredByItsFakeReplyOnceConnectedOnTheNextFrame()
 		{
 			EngineLoop.Reset();
 			ContextView lView = new GameObject("OfflineInit").AddComponent<ContextView>();
@@ -55,6 +59,8 @@ namespace ElroRia.Tests
 			lService.Connect("ws", "localhost", 0);
 			lService.Send(lRequest);
 			lService.Send(new BinaryServerCommand((int)NetCommands.Ping, new byte[0]));
+			Assert.Empty(lReceived);
+			lService.OnFrameUpdate(0f);
 
 			BinaryServerCommand lReply = Assert.Single(lReceived);
 			Assert.Equal((int)NetCommands.EndCombat, lReply.CommandID);

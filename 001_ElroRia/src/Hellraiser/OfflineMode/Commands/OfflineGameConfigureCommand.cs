@@ -296,6 +296,7 @@ namespace ElroRia.Hellraiser.OfflineMode.Commands
 			MapFakeNetworkCommand<FakeRegisterAccountSignal, FakeRequestLoginDataCommand>(Commands.Register, model);
 			MapFakeNetworkCommand<FakeVersionCheckSignal, FakeVersionCheckCommand>(Commands.VersionCheck, model);
 			MapFakeNetworkCommand<FakeRedeemGachaSignal, FakeRedeemGachaCommand>(Commands.RedeemGachaTickets, model);
+			MapFakeNetworkCommand<FakeCheatServerSignal, FakeCheatServerCommand>(Commands.Cheat, model);
 
 			//Offline Preferences
 			MapFakeNetworkCommand<FakeGetPropertiesServerSignal, FakeGetPropertiesServerCommand>(Commands.GetProperties, model);

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Core.Net;
+using ElroRia.Hellraiser.Core.Controllers;
 using ElroRia.RockyCore.MessageHandling.Models;
 using ElroRia.RockyCore.MessageHandling.Signals;
 using ElroRia.RockyCore.MessageHandling.VOs;
@@ -9,10 +10,11 @@ using ElroRia.SimpleLogger;
 namespace ElroRia.Hellraiser.OfflineMode.Services
 {
 	/// <summary>
-	/// The offline connection. It never opens a socket: each sent command goes to the fake reply
-	/// registered under its id on the "responses" ServerCommandModel, and each reply comes back as a
-	/// received message, through OnMessageReceivedHandler and the ServerResponseSignal that routes
-	/// server replies to their commands.
+	/// The offline connection. It never opens a socket: each sent command goes, on the next frame
+	/// update as a socket's replies do, to the fake reply registered under its id on the "responses"
+	/// ServerCommandModel, and each reply comes back as a received message, through
+	/// OnMessageReceivedHandler and the ServerResponseSignal that routes server replies to their
+	/// commands.
 	/// </summary>
 	public class FakeServerConnectionService : ISocketService
 	{
@@ -32,9 +34,26 @@ namespace ElroRia.Hellraiser.OfflineMode.Services
 		[Inject]
 		public ServerResponseSignal ServerResponseSignal { get; set; }
 
+		[Inject]
+		public TimeCallbacks TimeCallbacks { get; set; }
+
+		/// <summary>
+		/// The commands sent since the last frame update, in the order they were sent.
+		/// </summary>
+		private readonly Queue<BinaryServerCommand> sentCommands = new Queue<BinaryServerCommand>();
+
 		public FakeServerConnectionService()
 		{
-			OnFrameUpdate = pDeltaTime => { };
+			OnFrameUpdate = FrameUpdate;
+		}
+
+		/// <summary>
+		/// No network module updates this connection, so the frame ticks drive it.
+		/// </summary>
+		[PostConstruct]
+		public void ListenToFrames()
+		{
+			TimeCallbacks.UpdateEveryFrameCallback.AddListener(OnFrameUpdate);
 		}
 
 		/// <summary>
@@ -59,8 +78,8 @@ namespace ElroRia.Hellraiser.OfflineMode.Services
 		}
 
 		/// <summary>
-		/// Hands the command to its fake reply. A zone selection has none: the connection itself
-		/// acknowledges it under the same id. Commands sent while disconnected are reported unsent.
+		/// Queues the command for the next frame update. Commands sent while disconnected are
+		/// reported unsent.
 		/// </summary>
 		public void Send(BinaryServerCommand cmd)
 		{
@@ -73,6 +92,26 @@ namespace ElroRia.Hellraiser.OfflineMode.Services
 				return;
 			}
 
+			sentCommands.Enqueue(cmd);
+		}
+
+		/// <summary>
+		/// Answers the commands sent before this frame; those their replies send wait for the next.
+		/// </summary>
+		private void FrameUpdate(float pDeltaTime)
+		{
+			for (int i = sentCommands.Count; i > 0; i--)
+			{
+				Answer(sentCommands.Dequeue());
+			}
+		}
+
+		/// <summary>
+		/// Hands the command to its fake reply. A zone selection has none: the connection itself
+		/// acknowledges it under the same id.
+		/// </summary>
+		private void Answer(BinaryServerCommand cmd)
+		{
 			if (FakeResponses.HasSignal(cmd.CommandID))
 			{
 				FakeResponses.GetSignal(cmd.CommandID).Dispatch(new ServerMessageVO(cmd.CommandID, cmd.Payload));
