@@ -35,7 +35,13 @@ namespace GameServer
 		public readonly Dictionary<string, string> Properties = new Dictionary<string, string>();
 		public readonly List<Hero> Heroes = new List<Hero>();
 		public readonly HeroFormation[] Formations = { new HeroFormation(), new HeroFormation(), new HeroFormation() };
-		public readonly ElroRia.Hellraiser.Net.Generated.AdventureMode.AdventureModeCommon.AdventureModeData Adventure = Campaign.Create();
+
+		/// <summary>A new account's starting state, from each part.</summary>
+		public Account()
+		{
+			StartOwned();
+			StartModes();
+		}
 
 		public void AddCurrency(int pId, int pAmount)
 		{
@@ -77,6 +83,8 @@ namespace GameServer
 	public class AccountStore
 	{
 		private readonly Dictionary<string, Account> _byMail = new Dictionary<string, Account>(StringComparer.OrdinalIgnoreCase);
+
+		public IEnumerable<Account> All { get { return _byMail.Values; } }
 
 		public Account Find(string pMail)
 		{

@@ -82,6 +82,7 @@ namespace GameServer
 				object lError = lReply.GetType().GetProperty("error") != null ? lReply.GetType().GetProperty("error").GetValue(lReply) : null;
 				Log("<- " + lCommand + " (" + pRequest.CommandId + ")" + (lError != null ? ": " + lError : string.Empty));
 			}
+			AddOwnedPushes(lFrames);
 			return lFrames;
 		}
 
@@ -133,7 +134,7 @@ namespace GameServer
 				case Commands.PlayerLevel:
 					return new PlayerLevel.Response { error = ErrorCodes.OK, level = _account.Level, xp = _account.Xp };
 				case Commands.Cheat:
-					return DoCheat(Read<Cheat.Request>(pPayload).cheat ?? string.Empty);
+					return DoModesCheat(Read<Cheat.Request>(pPayload).cheat ?? string.Empty) ?? DoCheat(Read<Cheat.Request>(pPayload).cheat ?? string.Empty);
 				default:
 					object lAnswer = AnswerAccount(pCommand, pPayload) ?? AnswerCombat(pCommand, pPayload) ?? AnswerModes(pCommand, pPayload) ?? AnswerOwned(pCommand, pPayload);
 					if (lAnswer != null)
@@ -235,7 +236,7 @@ namespace GameServer
 			};
 			lHeroes.heroes.AddRange(_account.Heroes);
 
-			return new InitialData.Response
+			InitialData.Response lResponse = new InitialData.Response
 			{
 				error = ErrorCodes.OK,
 				playerLevel = new PlayerLevel.Response { error = ErrorCodes.OK, level = _account.Level, xp = _account.Xp },
@@ -243,11 +244,14 @@ namespace GameServer
 				energy = GetEnergy(),
 				heroesInventory = lHeroes,
 				equipmentInventory = new EquipmentInventoryData { cap = Account.EQUIPMENT_CAP },
-				adventureMode = _account.Adventure,
+				adventureMode = _account.GetAdventureModeData(),
+				pvpSeasonEvent = GetPvpSeasonEvent(),
 				activeQuests = new GetActiveQuests.Response { error = ErrorCodes.OK },
 				collectionMap = new CollectionMap.Response { error = ErrorCodes.OK, entries = new CollectionMapEntries() },
 				currentServerTimeInSeconds = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds()
 			};
+			FillOwned(lResponse);
+			return lResponse;
 		}
 
 		private GetCurrencies.Response GetCurrencyList()
