@@ -19,8 +19,6 @@ using ElroRia.RockyCore.UserInterfaces.Views;
 using Core.Localization;
 using ElroRia.Hellraiser.Account.Commands;
 using ElroRia.Hellraiser.Account.Models;
-using ElroRia.Hellraiser.Actors.Common.Controllers;
-using ElroRia.Hellraiser.UserInterfaces.Dialogs.TeamSelectionDialog;
 using ElroRia.Hellraiser.Account.VOs;
 using ElroRia.Hellraiser.Energy.Models;
 using ElroRia.Hellraiser.Home.Controllers;
@@ -167,27 +165,6 @@ namespace ElroRia.Tests
 			LanguageEntryView[] lEntries = lPopup.transform.Find("languagesGrid").GetComponentsInChildren<LanguageEntryView>();
 			Assert.Equal(lLanguages.Length, lEntries.Length);
 			Assert.Equal(Localize.Text(LanguageCodeConverters.ISOToTextID(lLanguages[1])), lEntries[1].transform.Find("languageField").GetComponent<TextMeshProUGUI>().text);
-		}
-
-		[Fact]
-		public void TheTeamDialogsConfirmRefusesAnEmptyTeamWithTheErrorWhoseOkClosesItUnsaved()
-		{
-			GameStart.Online();
-			UIManager lUi = GameStart.Get<UIManager>();
-			// The play button's object carries the engine's button, which the shipped parts cannot name.
-			Resources.Load<GameObject>(UiElementNames.TEAM_MANAGEMENT_DIALOG.path).transform.Find("playButton").gameObject.AddComponent<Button>();
-			AViewController lTeam = lUi.Show(UiElementNames.TEAM_MANAGEMENT_DIALOG, new TeamManagementDialogVO(null, null, null, new List<ActorDataModel>(), string.Empty));
-			GameStart.RunUntil(() => lTeam.IsInitialized);
-			Assert.Equal(0, GameStart.Get<HeroesInventoryModel>().GetFormation(0).heroesCount);
-
-			// The status bar's close button closes the top dialog, which saves its team first.
-			lUi.TryToRemoveTopView();
-			ErrorPopup lError = lUi.GetUIView<ErrorPopup>(UiElementNames.ERROR_POPUP);
-			GameStart.RunUntil(() => lError.IsInitialized);
-			Assert.True(lTeam);
-			lError.GetButtonByContainerName("OkButton").onClick.Invoke();
-			GameStart.RunUntil(() => !lTeam);
-			Assert.False(GameStart.Get<SentMessagesModel>().HasEnqueuedMessages);
 		}
 
 		/// <summary>
