@@ -1,15 +1,24 @@
 // The engine's part for the scenes that the client loads by name: there are no scene files, so
 // when a scene has loaded, its root object is built with the scene's controller (the component the
 // scene file would carry) and its serialized parts, as ViewPrefabs builds a view. A camera animation
-// gets a blank clip of a few seconds (no art).
+// gets a blank clip of a few seconds (no art). The combat scene also holds the combat root with its
+// camera rig, and its behaviour tree component knows the scene's combat controller.
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using BehaviorDesigner.Runtime;
+using ElroRia.Hellraiser.Camera.Controllers;
+using ElroRia.Hellraiser.Camera.VOs;
+using ElroRia.Hellraiser.Helpers.Config;
+using ElroRia.Hellraiser.Levels.Common.Components;
 using ElroRia.Hellraiser.Combat.Controllers;
 using ElroRia.Hellraiser.Home.Controllers;
 using ElroRia.Hellraiser.Levels.Common.Constants;
+using ElroRia.Hellraiser.UserInterfaces.Common.Enums.Generated;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs.Tutorial.Intro;
+using ElroRia.Hellraiser.UserInterfaces.Panels.Combat.ViewController;
+using ElroRia.RockyCore.UserInterfaces.Views;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 
@@ -18,6 +27,7 @@ namespace ElroRia.Start
 	public static class Scenes
 	{
 		private const float ANIMATION_SECONDS = 3f;
+		private const int COMBAT_PANEL_WAVES = 5;
 
 		private static readonly Dictionary<string, Type> s_controllers = new Dictionary<string, Type>
 		{
@@ -32,6 +42,29 @@ namespace ElroRia.Start
 		public static void Listen()
 		{
 			SceneManager.sceneLoaded += (pScene, pMode) => Build(pScene.name);
+			CompleteCombatPanel();
+		}
+
+		/// <summary>
+		/// The combat panel's prefab holds its skills view, on the panel's object ahead of the panel so
+		/// that it is injected before the panel initializes it, and a marker for each of up to five waves.
+		/// </summary>
+		private static void CompleteCombatPanel()
+		{
+			Type lPanelType = Resources.Load<GameObject>(UiElementNames.COMBAT_PANEL.path).GetComponent<AViewController>().GetType();
+			GameObject lPanel = new GameObject(UiElementNames.COMBAT_PANEL.name);
+			lPanel.SetActive(false);
+			lPanel.AddComponent<SkillsViewController>();
+			AViewController lView = (AViewController)lPanel.AddComponent(lPanelType);
+			ViewPrefabs.Fill(lView);
+			ProgressStage[] lStages = new ProgressStage[COMBAT_PANEL_WAVES];
+			for (int i = 0; i < lStages.Length; i++)
+			{
+				lStages[i] = ViewPrefabs.Build("ProgressStage", typeof(ProgressStage)).GetComponent<ProgressStage>();
+				lStages[i].transform.SetParent(lPanel.transform, false);
+			}
+			lPanelType.GetField("levelProgressStages", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(lView, lStages);
+			Resources.Register(UiElementNames.COMBAT_PANEL.path, lPanel);
 		}
 
 		private static void Build(string pScene)
@@ -41,12 +74,34 @@ namespace ElroRia.Start
 			{
 				return;
 			}
+			if (lController == typeof(NewCombatController))
+			{
+				BuildCombatRoot();
+			}
 			GameObject lRoot = ViewPrefabs.Build(pScene, lController);
+			NewCombatController lCombat = lRoot.GetComponent<NewCombatController>();
+			if (lCombat != null)
+			{
+				lRoot.GetComponentInChildren<BehaviorTree>(true).SetVariable("CombatController", (SharedCombatController)lCombat);
+			}
 			foreach (Animation lAnimation in lRoot.GetComponentsInChildren<Animation>(true).Where(a => a.clip == null))
 			{
 				lAnimation.clip = new AnimationClip { name = lAnimation.name, length = ANIMATION_SECONDS };
 			}
 			lRoot.SetActive(true);
+		}
+
+		/// <summary>The combat root that actors and stages go under, with the camera rig and its camera.</summary>
+		private static void BuildCombatRoot()
+		{
+			GameObject lRoot = new GameObject("CombatRoot");
+			GameObject lCamera = ViewPrefabs.Build("CombatCamera", typeof(CombatCamera));
+			lCamera.transform.SetParent(lRoot.transform, false);
+			lCamera.AddComponent<Camera>();
+			CameraSettingsScriptable lSettings = ScriptableObject.CreateInstance<CameraSettingsScriptable>();
+			lSettings.defaultSettings = new CameraSettingsVO();
+			typeof(BaseCamera).GetField("settings", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(lCamera.GetComponent<CombatCamera>(), lSettings);
+			lCamera.SetActive(true);
 		}
 	}
 }

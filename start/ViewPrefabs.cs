@@ -172,6 +172,11 @@ namespace ElroRia.Start
 				lPrefab = (UIWidgetPrefab)AddPart(lObject, lType);
 				s_widgets[lType] = lPrefab;
 				Fill(lPrefab);
+				// The components that it requires (a button's sound) get their parts too.
+				foreach (MonoBehaviour lRequired in lObject.GetComponents<MonoBehaviour>().Where(c => c != lPrefab))
+				{
+					Fill(lRequired);
+				}
 			}
 			return lPrefab;
 		}

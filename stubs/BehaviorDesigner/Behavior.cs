@@ -28,6 +28,8 @@ namespace BehaviorDesigner.Runtime
 	public class Behavior : MonoBehaviour
 	{
 		private ExternalBehavior _externalBehavior;
+		/// <summary>The component's own variables (a scene's reference); they stand before the behaviour's of the same name.</summary>
+		private readonly List<SharedVariable> _variables = new List<SharedVariable>();
 		private bool _tasksAwoken;
 		private bool _running;
 
@@ -52,7 +54,15 @@ namespace BehaviorDesigner.Runtime
 
 		public SharedVariable GetVariable(string pName)
 		{
-			return _externalBehavior == null ? null : _externalBehavior.GetVariable(pName);
+			SharedVariable lOwn = _variables.Find(v => v.Name == pName);
+			return lOwn ?? (_externalBehavior == null ? null : _externalBehavior.GetVariable(pName));
+		}
+
+		public void SetVariable(string pName, SharedVariable pVariable)
+		{
+			pVariable.Name = pName;
+			_variables.RemoveAll(v => v.Name == pName);
+			_variables.Add(pVariable);
 		}
 
 		/// <summary>Starts the tree: each task gets its owner and OnAwake once, then the root ticks every frame.</summary>

@@ -5,6 +5,7 @@ using System;
 namespace BehaviorDesigner.Runtime
 {
 	[Serializable]
+	[System.Text.Json.Serialization.JsonConverter(typeof(Tasks.SharedVariableJsonConverter))]
 	public abstract class SharedVariable
 	{
 		public string Name { get; set; }

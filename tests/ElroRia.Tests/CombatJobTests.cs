@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.Linq;
 using ElroRia.Hellraiser.Account.VOs;
 using ElroRia.Hellraiser.Actors.Common.Enums;
 using ElroRia.Hellraiser.AdventureMode.Controllers;
@@ -10,14 +12,18 @@ using ElroRia.Hellraiser.Combat.Models;
 using ElroRia.Hellraiser.Combat.Services;
 using ElroRia.Hellraiser.Combat.VOs;
 using ElroRia.Hellraiser.Common.DataProviders;
+using ElroRia.Hellraiser.Home.Controllers;
 using ElroRia.Hellraiser.Levels.Common.Models;
 using ElroRia.Hellraiser.Net.Generated;
 using ElroRia.Hellraiser.SagaMap.Commands;
 using ElroRia.Hellraiser.Sound.Controller;
 using ElroRia.RockyCore.Preferences.Enums;
 using ElroRia.RockyCore.Preferences.Model;
+using ElroRia.RockyCore.UserInterfaces.Views;
 using UnityEngine;
+using ElroRia.UserInterface.Widgets;
 using Xunit;
+using Object = UnityEngine.Object;
 
 namespace ElroRia.Tests
 {
@@ -29,6 +35,27 @@ namespace ElroRia.Tests
 			GameStart.Get<StartAdventureModeStageSignal>().Dispatch(new StageAddress(EAdventureMapDifficulty.Normal, 0, pStageId), new Currency(0, 0));
 			GameStart.RunUntil(() => lCombat.CombatVO != null);
 			return lCombat;
+		}
+
+		/// <summary>
+		/// A new player's first battle runs its shipped tree on the combat scene: the HUD comes with
+		/// the skip panel, and its skip button leaves the battle for Home.
+		/// </summary>
+		[Fact]
+		public void ANewPlayersFirstBattleEndsInHome()
+		{
+			GameStart.Online();
+			bool lHomeLoaded = false;
+			GameStart.Get<GeneralCallbacks>().HomeLoaded.AddListener(() => lHomeLoaded = true);
+			// The battle's skip panel (the intro before it has its own), once the panel is initialized.
+			CombatModel lCombat = GameStart.Get<CombatModel>();
+			Func<UIButton> lSkipButton = () => !lCombat.HasCombatStarted ? null : Object.FindObjectsOfType<AViewController>().Where(v => v.GetType().Name == "SkipPanel" && v.IsInitialized).Select(v => v.GetButtonByContainerName("SkipButton")).FirstOrDefault();
+			GameStart.RunUntil(() => lSkipButton() != null, 30);
+
+			lSkipButton().onClick.Invoke();
+			GameStart.RunUntil(() => lHomeLoaded && Object.FindObjectOfType<HomeController>() != null, 30);
+
+			Assert.True(lCombat.HasCombatEnded);
 		}
 
 		/// <summary>
