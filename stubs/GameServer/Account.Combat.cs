@@ -1,8 +1,5 @@
 // Stand-in for the game server: the account's battle state, the combat that is open (started and
 // not yet ended).
-using System;
-using System.Collections.Generic;
-
 namespace GameServer
 {
 	public partial class Account
@@ -16,11 +13,9 @@ namespace GameServer
 		}
 	}
 
-	/// <summary>A started battle: its id and seed, and the stage it is fought on.</summary>
+	/// <summary>A started battle: the stage it is fought on.</summary>
 	public class OpenCombat
 	{
-		public Guid CombatId;
-		public int RandomSeed;
 		public int Difficulty;
 		public int WorldId;
 		public int StageId;

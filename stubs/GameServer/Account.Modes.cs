@@ -1,5 +1,5 @@
 // Stand-in for the game server: an account's state in the modes entered from Home: the adventure map (its stages' stars,
-// the collected world rewards, the stage being played), the PvP fighting pit (tier, opponents, ELO) and the season.
+// the collected world rewards), the PvP fighting pit (tier, opponents, ELO) and the season.
 // A fresh account starts with the whole map locked but the first stage, two heroes in its first formation, an ELO of
 // PVP_START_ELO and the fighting pit's first tier.
 using System;
@@ -35,7 +35,7 @@ namespace GameServer
 		public const int PVP_TIER_REWARD_SOFT_CURRENCY = 100;
 		public const int PVP_SEASON_SECONDS = 7 * 24 * 3600;
 		public const int PVP_DAY_SECONDS = 24 * 3600;
-		public const int PVP_SEASON_EVENT_ID = 1;
+		public const int PVP_SEASON_EVENT_ID = 3;
 
 		/// <summary>Sub-division id and the ELO it needs, best first.</summary>
 		public static readonly int[][] PVP_SUB_DIVISIONS = { new[] { 3, 1150 }, new[] { 2, 1050 }, new[] { 1, 0 } };
@@ -46,9 +46,6 @@ namespace GameServer
 		private readonly HashSet<(int, int, int)> _collectedWorldRewards = new HashSet<(int, int, int)>();
 		private readonly Random _random = new Random();
 		private int _nextOpponent = 1;
-
-		/// <summary>The stage of the last started battle (difficulty, world, stage); null when none runs.</summary>
-		public (int, int, int)? PlayedStage;
 
 		public int PvpElo = PVP_START_ELO;
 		public int PvpRankChange;
@@ -79,10 +76,6 @@ namespace GameServer
 			foreach (int lDefinitionId in START_HERO_DEFINITION_IDS)
 			{
 				Hero lHero = Heroes.Find(h => h.definitionId == lDefinitionId);
-				lHero.hp = 100;
-				lHero.attack = 10;
-				lHero.defense = 10;
-				lHero.initiative = 10;
 				if (lFormation.hero1 == null)
 				{
 					lFormation.hero1 = lHero;

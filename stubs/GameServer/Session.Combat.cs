@@ -50,52 +50,41 @@ namespace GameServer
 			return lAttribute == null ? 0 : int.Parse(lAttribute.Value);
 		}
 
-		/// <summary>The stages of one difficulty in the order they are played: by world, then by index.</summary>
-		private static List<XElement> StagesOf(int pDifficulty)
+		/// <summary>The balancing's stage at the given address; null when the balancing doesn't list it.</summary>
+		private static XElement FindStage(int pDifficulty, int pWorld, int pStage)
 		{
 			return Balancing.Elements(BALANCING + "AdventureModeStages").Elements(BALANCING + "Stage")
-				.Where(s => Attribute(s, "difficulty") == pDifficulty)
-				.OrderBy(s => Attribute(s, "world")).ThenBy(s => Attribute(s, "index")).ToList();
+				.FirstOrDefault(s => Attribute(s, "difficulty") == pDifficulty && Attribute(s, "world") == pWorld && Attribute(s, "index") == pStage);
 		}
 
 		/// <summary>
-		/// An unknown stage, or one whose previous stage (same difficulty) has no stars yet, is
-		/// STAGE_NOT_UNLOCKED; too little energy is NOT_ENOUGH_ADVENTURE_MODE_ENERGY. Otherwise the
-		/// stage's energy cost is spent and the battle opens with the stage's waves.
+		/// A stage that is not on the map is INVALID_PARAMETER, a locked one STAGE_NOT_UNLOCKED, too
+		/// little energy NOT_ENOUGH_ADVENTURE_MODE_ENERGY. Otherwise the stage's energy cost is spent
+		/// and the battle opens with the stage's waves from the balancing, or, for a stage that the
+		/// balancing doesn't list, with the map's own enemies of the stage and its enter price.
 		/// </summary>
 		private StartAdventureModeCombat.Response StartStageCombat(StartAdventureModeCombat.Request pRequest)
 		{
-			List<XElement> lStages = StagesOf(pRequest.difficulty);
-			int lIndex = lStages.FindIndex(s => Attribute(s, "world") == pRequest.worldId && Attribute(s, "index") == pRequest.stageId);
-			if (lIndex < 0 || (lIndex > 0 && _account.GetStageStars(pRequest.difficulty, Attribute(lStages[lIndex - 1], "world"), Attribute(lStages[lIndex - 1], "index")) == 0))
+			if (!Account.StageExists(pRequest.difficulty, pRequest.worldId, pRequest.stageId))
+			{
+				return new StartAdventureModeCombat.Response { error = ErrorCodes.INVALID_PARAMETER };
+			}
+			if (!_account.IsStageUnlocked(pRequest.difficulty, pRequest.worldId, pRequest.stageId))
 			{
 				return new StartAdventureModeCombat.Response { error = ErrorCodes.STAGE_NOT_UNLOCKED };
 			}
 
-			XElement lStage = lStages[lIndex];
+			XElement lStage = FindStage(pRequest.difficulty, pRequest.worldId, pRequest.stageId);
 			int lPassedSeconds;
-			int lCost = Attribute(lStage, "energyCost");
+			int lCost = lStage != null ? Attribute(lStage, "energyCost") : _account.GetStage(pRequest.difficulty, pRequest.worldId, pRequest.stageId).enterPrice;
 			if (_account.GetEnergy(DateTime.UtcNow, out lPassedSeconds) < lCost)
 			{
 				return new StartAdventureModeCombat.Response { error = ErrorCodes.NOT_ENOUGH_ADVENTURE_MODE_ENERGY };
 			}
 			_account.AddEnergy(DateTime.UtcNow, -lCost);
 
-			_account.CurrentCombat = new OpenCombat
-			{
-				CombatId = Guid.NewGuid(),
-				RandomSeed = s_random.Next(),
-				Difficulty = pRequest.difficulty,
-				WorldId = pRequest.worldId,
-				StageId = pRequest.stageId
-			};
-			byte[] lId = _account.CurrentCombat.CombatId.ToByteArray();
-			CombatData lCombat = new CombatData
-			{
-				combatId = new UUID { mostSigBits = BitConverter.ToInt64(lId, 0), leastSigBits = BitConverter.ToInt64(lId, 8) },
-				randomSeed = _account.CurrentCombat.RandomSeed
-			};
-			foreach (XElement lWave in lStage.Elements(BALANCING + "Wave").OrderBy(w => Attribute(w, "index")))
+			CombatData lCombat = lStage == null ? _account.NewStageCombat(pRequest.difficulty, pRequest.worldId, pRequest.stageId) : _account.NewCombat();
+			foreach (XElement lWave in lStage == null ? Enumerable.Empty<XElement>() : lStage.Elements(BALANCING + "Wave").OrderBy(w => Attribute(w, "index")))
 			{
 				EnemyFormation lFormation = new EnemyFormation
 				{
@@ -116,7 +105,13 @@ namespace GameServer
 				}
 				lCombat.waves.Add(lFormation);
 			}
-			Log("combat " + _account.CurrentCombat.CombatId + " on stage " + Account.StageKey(pRequest.difficulty, pRequest.worldId, pRequest.stageId) + ", energy -" + lCost);
+			_account.CurrentCombat = new OpenCombat
+			{
+				Difficulty = pRequest.difficulty,
+				WorldId = pRequest.worldId,
+				StageId = pRequest.stageId
+			};
+			Log("combat on stage " + Account.StageKey(pRequest.difficulty, pRequest.worldId, pRequest.stageId) + ", energy -" + lCost);
 			return new StartAdventureModeCombat.Response { error = ErrorCodes.OK, combat = lCombat };
 		}
 
@@ -138,7 +133,7 @@ namespace GameServer
 			ObtainedProducts lProducts = new ObtainedProducts();
 			if (pRequest.stars > 0)
 			{
-				XElement lStage = StagesOf(lCombat.Difficulty).First(s => Attribute(s, "world") == lCombat.WorldId && Attribute(s, "index") == lCombat.StageId);
+				XElement lStage = FindStage(lCombat.Difficulty, lCombat.WorldId, lCombat.StageId);
 				int lOldStars = _account.GetStageStars(lCombat.Difficulty, lCombat.WorldId, lCombat.StageId);
 				_account.SetStageStars(lCombat.Difficulty, lCombat.WorldId, lCombat.StageId, pRequest.stars);
 
@@ -152,8 +147,8 @@ namespace GameServer
 					}
 				}
 
-				List<int> lGachas = lStage.Elements(BALANCING + "Enemy").Select(e => Attribute(e, "lootGacha")).Where(g => g > 0).ToList();
-				if (lOldStars == 0 && Attribute(lStage, "firstTimeLoot") > 0)
+				List<int> lGachas = lStage == null ? new List<int>() : lStage.Elements(BALANCING + "Enemy").Select(e => Attribute(e, "lootGacha")).Where(g => g > 0).ToList();
+				if (lOldStars == 0 && lStage != null && Attribute(lStage, "firstTimeLoot") > 0)
 				{
 					lGachas.Add(Attribute(lStage, "firstTimeLoot"));
 				}
@@ -167,7 +162,7 @@ namespace GameServer
 					}
 				}
 			}
-			Log("combat " + lCombat.CombatId + " ended with " + pRequest.stars + " stars, " + lProducts.obtainedProducts.Count + " loot");
+			Log("combat on stage " + Account.StageKey(lCombat.Difficulty, lCombat.WorldId, lCombat.StageId) + " ended with " + pRequest.stars + " stars, " + lProducts.obtainedProducts.Count + " loot");
 			return new EndCombat.Response { error = ErrorCodes.OK, obtainedProducts = lProducts };
 		}
 

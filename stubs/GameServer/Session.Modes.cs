@@ -21,7 +21,6 @@ using PvpSeasonEvent = ElroRia.Hellraiser.Net.Generated.Pvp.PvpSeasonEvent;
 using LeaderBoardPage = ElroRia.Hellraiser.Net.Generated.LeaderBoard.LeaderBoardPage;
 using RefreshPvpOpponents = ElroRia.Hellraiser.Net.Generated.Pvp.RefreshPvpOpponents;
 using SetHeroFormation = ElroRia.Hellraiser.Net.Generated.HeroManagement.SetHeroFormation;
-using StartAdventureModeCombat = ElroRia.Hellraiser.Net.Generated.Combat.StartAdventureModeCombat;
 using StartPvpCombat = ElroRia.Hellraiser.Net.Generated.Combat.StartPvpCombat;
 
 namespace GameServer
@@ -38,8 +37,6 @@ namespace GameServer
 		{
 			switch (pCommand)
 			{
-				case Commands.StartAdventureModeCombat:
-					return StartStage(Read<StartAdventureModeCombat.Request>(pPayload));
 				case Commands.CollectStarReward:
 					return CollectWorldReward(Read<CollectStarReward.Request>(pPayload));
 				case Commands.SetHeroFormation:
@@ -107,32 +104,6 @@ namespace GameServer
 			}
 			_account.UnlockStagesUntil(lDifficulty, lWorld, lStage);
 			return new Cheat.Response { error = ErrorCodes.OK, output = pCheat };
-		}
-
-		/// <summary>
-		/// An unknown stage is INVALID_PARAMETER, a locked one STAGE_NOT_UNLOCKED, too little energy
-		/// NOT_ENOUGH_ADVENTURE_MODE_ENERGY; else the entry price is spent and the battle against the stage's enemies begins.
-		/// </summary>
-		private StartAdventureModeCombat.Response StartStage(StartAdventureModeCombat.Request pRequest)
-		{
-			if (!Account.StageExists(pRequest.difficulty, pRequest.worldId, pRequest.stageId))
-			{
-				return new StartAdventureModeCombat.Response { error = ErrorCodes.INVALID_PARAMETER };
-			}
-			if (!_account.IsStageUnlocked(pRequest.difficulty, pRequest.worldId, pRequest.stageId))
-			{
-				return new StartAdventureModeCombat.Response { error = ErrorCodes.STAGE_NOT_UNLOCKED };
-			}
-			int lPassedSeconds;
-			if (_account.GetEnergy(DateTime.UtcNow, out lPassedSeconds) < Account.STAGE_ENTER_PRICE)
-			{
-				return new StartAdventureModeCombat.Response { error = ErrorCodes.NOT_ENOUGH_ADVENTURE_MODE_ENERGY };
-			}
-
-			_account.AddEnergy(DateTime.UtcNow, -Account.STAGE_ENTER_PRICE);
-			_account.PlayedStage = (pRequest.difficulty, pRequest.worldId, pRequest.stageId);
-			Log("stage " + pRequest.difficulty + "/" + pRequest.worldId + "/" + pRequest.stageId + " started");
-			return new StartAdventureModeCombat.Response { error = ErrorCodes.OK, combat = _account.NewStageCombat(pRequest.difficulty, pRequest.worldId, pRequest.stageId) };
 		}
 
 		/// <summary>
@@ -344,7 +315,7 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// The power ranking: each account scored by its heroes' summed health, attack and defense. The top entries, then the
+		/// The power ranking: each account scored by its heroes' summed levels and assigned upgrade points. The top entries, then the
 		/// player's own with PLAYER_SCOPE neighbours on each side.
 		/// </summary>
 		private LeaderBoardPage.Response GetLeaderboard()
@@ -364,7 +335,7 @@ namespace GameServer
 
 		private static int GetPower(Account pAccount)
 		{
-			return pAccount.Heroes.Sum(pHero => pHero.hp + pHero.attack + pHero.defense);
+			return pAccount.Heroes.Sum(pHero => pHero.level + pHero.hp + pHero.attack + pHero.defense + pHero.initiative);
 		}
 
 		private static List<T> AroundPlayer<T>(List<T> pRows, Func<T, bool> pIsPlayer)

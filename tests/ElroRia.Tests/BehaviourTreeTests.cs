@@ -16,7 +16,7 @@ namespace ElroRia.Tests
 		[Fact]
 		public void BotTaskRunsInATreeOnTheFramesToItsEnd()
 		{
-			EngineLoop.Reset();
+			GameStart.Reset();
 			Things.Bind<IInjector>(new InjectionBinder().injector);
 			BotLogger.CurrentLog = string.Empty;
 			bool lEnded = false;

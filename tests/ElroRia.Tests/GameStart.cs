@@ -28,12 +28,7 @@ namespace ElroRia.Tests
 
 		public static MVCSContext Online()
 		{
-			if (Context != null)
-			{
-				// The client's own reset tears the earlier game down, as before a new start.
-				new GameObject("Start").AddComponent<StartController>();
-			}
-			EngineLoop.Reset();
+			Reset();
 			// A new server each time: no account of an earlier test is known.
 			if (s_server != null)
 			{
@@ -52,6 +47,16 @@ namespace ElroRia.Tests
 			// The scene that the start goes on to (the intro for a new player) has loaded.
 			RunUntil(() => SceneManager.GetActiveScene().name != SceneConstants.INIT);
 			return Context;
+		}
+
+		/// <summary>
+		/// The client's own reset tears an earlier game down (its context, registries and modules), as
+		/// before a new start; then the engine drops every object.
+		/// </summary>
+		public static void Reset()
+		{
+			new GameObject("Start").AddComponent<StartController>();
+			EngineLoop.Reset();
 		}
 
 		public static T Get<T>()

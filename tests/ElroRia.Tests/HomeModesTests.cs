@@ -14,7 +14,7 @@ namespace ElroRia.Tests
 	{
 		public HomeModesTests()
 		{
-			Things.UnbindAll();
+			GameStart.Reset();
 		}
 
 		[Fact]

@@ -40,14 +40,6 @@ namespace ElroRia.Tests
 	[Collection("Engine")]
 	public class ModesJobTests
 	{
-		/// <summary>The previous test's program is torn down before the client's registries are emptied for the next start.</summary>
-		public ModesJobTests()
-		{
-			UnityEngine.EngineLoop.Reset();
-			Things.UnbindAll();
-			CoroutineHelper.Clear();
-		}
-
 		[Fact]
 		public void StartingAStageSpendsItsEnergyAndBringsItsChallengesAndAnUnknownStageIsRefused()
 		{
@@ -61,6 +53,7 @@ namespace ElroRia.Tests
 			Assert.Equal(ECombatMode.PVE, lCombat.Mode);
 			Assert.Equal(new StageAddress(EAdventureMapDifficulty.Normal, 0, 0), lCombat.CombatVO.StageAddress);
 			ChallengesController lChallenges = new UnityEngine.GameObject("Challenges").AddComponent<ChallengesController>();
+			GameStart.RunUntil(() => Things.Has<ChallengesController>());
 			Assert.Equal(3, lChallenges.GetChallangeResults().Count(pState => pState.DisplayState == EChallengeDisplayState.Incompleted));
 
 			GameStart.Get<RequestEnergyPreServerSignal>().Dispatch();
@@ -169,7 +162,7 @@ namespace ElroRia.Tests
 			GameStart.Get<PvpRankingGetMyPvpStatusPreServerSignal>().Dispatch();
 			GameStart.Get<PvpRankingUpdateDivisionValuesPreServerSignal>().Dispatch();
 			GameStart.RunUntil(() => lStatus && lDivisions);
-			Assert.Equal(1, lRanking.SeasonId);
+			Assert.Equal(3, lRanking.SeasonId);
 			Assert.Contains(GameStart.Get<SpecialOffersModel>().Offers, pOffer => pOffer is PvPSeason);
 			Assert.Equal(1000, lRanking.EloRanking);
 			Assert.Equal(1, lRanking.SubRankId);

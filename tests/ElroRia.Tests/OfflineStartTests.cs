@@ -1,9 +1,6 @@
 using System;
 using System.IO;
-using System.Reflection;
 using ElroRia.Hellraiser.Callbacks;
-using ElroRia.Hellraiser.Common.DataProviders;
-using ElroRia.Hellraiser.Helpers.Utils;
 using ElroRia.Hellraiser.OfflineMode.Config;
 using ElroRia.Hellraiser.Versions.Models;
 using ElroRia.RockyCore.AccountHandling.Models;
@@ -25,10 +22,7 @@ namespace ElroRia.Tests
 		/// <summary>As GameStart.Online(), with the offline context view and the asset files as the client's streaming assets.</summary>
 		private static void Offline()
 		{
-			EngineLoop.Reset();
-			// A new start of the program begins with no coroutine containers and an empty store.
-			CoroutineHelper.Clear();
-			typeof(Things).GetField("store", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, new ExtendedDataProvider());
+			GameStart.Reset();
 			Environment.SetEnvironmentVariable("ELRORIA_DATA", Directory.CreateTempSubdirectory("elroria").FullName);
 			Environment.SetEnvironmentVariable("ELRORIA_STREAMING_ASSETS", Path.Combine(AppContext.BaseDirectory, "assets"));
 			InitScene.Build(true);

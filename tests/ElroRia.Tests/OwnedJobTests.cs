@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using ElroRia.Hellraiser.Account.Models;
 using ElroRia.Hellraiser.Actors.Common.Controllers;
 using ElroRia.Hellraiser.BalancingData.Models;
@@ -43,21 +42,6 @@ namespace ElroRia.Tests
 	[Collection("Engine")]
 	public class OwnedJobTests
 	{
-		/// <summary>
-		/// Clears the last test's program as the client's own StartController does before a new start,
-		/// and stops the last server stand-in: the client registers one guest mail per process, so a
-		/// fresh account needs a fresh server.
-		/// </summary>
-		public OwnedJobTests()
-		{
-			EngineLoop.Reset();
-			Things.UnbindAll();
-			CoroutineHelper.Clear();
-			FieldInfo lServer = typeof(GameStart).GetField("s_server", BindingFlags.NonPublic | BindingFlags.Static);
-			((GameServer.Server)lServer.GetValue(null))?.Stop();
-			lServer.SetValue(null, null);
-		}
-
 		private static List<ActorDataModel> Heroes(int pDefinitionId)
 		{
 			return GameStart.Get<HeroesInventoryModel>().GetHeroes().Where(pHero => pHero.DefinitionID == pDefinitionId).ToList();
