@@ -117,6 +117,7 @@ namespace UnityEngine
 			s_destroyQueue.Clear();
 			lock (s_mainThread) s_mainThread.Clear();
 			PendingScene = null;
+			SceneManagement.SceneManager.Reset();
 			QuitRequested = false;
 			PlayerPrefs.Forget();
 		}

@@ -141,7 +141,7 @@ namespace ElroRia.Tests
 			Assert.StartsWith("INVALID_PARAMETER", lFailure);
 		}
 
-		[Fact(Skip = "being mended after the start reached Home")]
+		[Fact]
 		public void PreferenceTypedAtTheConsoleOutlivesTheStartControllersRestart()
 		{
 			Online();
@@ -156,7 +156,7 @@ namespace ElroRia.Tests
 			Assert.Equal("'AccountLanguage' = 'de-DE'", Type("Prefs_GetString AccountLanguage"));
 		}
 
-		[Fact(Skip = "being mended after the start reached Home")]
+		[Fact]
 		public void FpsCommandShowsTheMeasuredFramesPerSecond()
 		{
 			Online();
@@ -232,7 +232,7 @@ namespace ElroRia.Tests
 		/// <summary>What the bot's start binds: its setup, then its start once Home is loaded.</summary>
 		public class StartBotSignal : strange.extensions.signal.impl.Signal { }
 
-		[Fact(Skip = "being mended after the start reached Home")]
+		[Fact]
 		public void BotRegistersFromItsPopupReachesHomeAndRunsItsAutotest()
 		{
 			Online();

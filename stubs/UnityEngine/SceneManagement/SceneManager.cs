@@ -21,6 +21,13 @@ namespace UnityEngine.SceneManagement
 
 		public static Scene GetActiveScene() { return s_active; }
 
+		/// <summary>A new start of the program is in the first scene, with no one listening for loads.</summary>
+		internal static void Reset()
+		{
+			s_active = new Scene { name = "Init" };
+			sceneLoaded = null;
+		}
+
 		public static void LoadScene(string pName) { LoadScene(pName, LoadSceneMode.Single); }
 
 		public static void LoadScene(string pName, LoadSceneMode pMode)
