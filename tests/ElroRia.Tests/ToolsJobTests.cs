@@ -256,7 +256,8 @@ namespace ElroRia.Tests
 			lContext.injectionBinder.GetInstance<StartBotSignal>().Dispatch();
 
 			BotInitPopup lPopupView = null;
-			GameStart.RunUntil(() => (lPopupView = UnityEngine.Object.FindObjectOfType<BotInitPopup>()) != null);
+			// The popup is clicked once the context has injected it.
+			GameStart.RunUntil(() => (lPopupView = UnityEngine.Object.FindObjectOfType<BotInitPopup>()) != null && lPopupView.UiManager != null);
 			Assert.Equal("Autotest", lPopupView.previousTestName);
 			lPopupView.transform.Find("randomButton").GetComponent<Button>().onClick.Invoke();
 
