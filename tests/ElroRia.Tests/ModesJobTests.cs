@@ -15,7 +15,6 @@ using ElroRia.Hellraiser.Combat.Models;
 using ElroRia.Hellraiser.Combat.VOs;
 using ElroRia.Hellraiser.Common.DataProviders;
 using ElroRia.Hellraiser.Energy.Commands;
-using ElroRia.Hellraiser.Helpers.Utils;
 using ElroRia.Hellraiser.Energy.Models;
 using ElroRia.Hellraiser.Energy.VOs;
 using ElroRia.Hellraiser.Leaderboard.Commands;

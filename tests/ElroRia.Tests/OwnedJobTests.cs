@@ -15,7 +15,6 @@ using ElroRia.Hellraiser.Equipment;
 using ElroRia.Hellraiser.Equipment.Commands;
 using ElroRia.Hellraiser.Equipment.VOs;
 using ElroRia.Hellraiser.Gacha.Commands;
-using ElroRia.Hellraiser.Helpers.Utils;
 using ElroRia.Hellraiser.Net.Generated;
 using ElroRia.Hellraiser.Net.Generated.CollectionMapCommon;
 using ElroRia.Hellraiser.Quests.Models;
