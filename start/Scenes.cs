@@ -8,6 +8,7 @@ using System.Linq;
 using System.Reflection;
 using ElroRia.Hellraiser.Combat.Controllers;
 using ElroRia.Hellraiser.Home.Controllers;
+using ElroRia.Hellraiser.Initialization;
 using ElroRia.Hellraiser.Levels.Common.Constants;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs.Tutorial.Intro;
 using UnityEngine;
@@ -28,14 +29,28 @@ namespace ElroRia.Start
 			{ SceneConstants.INTRO_CINEMATIC, typeof(IntroVideoController) }
 		};
 
-		/// <summary>Listens before the client does, so a scene's objects exist when the client hears of it.</summary>
-		public static void Listen()
+		/// <summary>
+		/// Listens before the client does, so a scene's objects exist when the client hears of it. The
+		/// Start scene holds the client's StartController, which resets the game and loads the Init
+		/// scene again.
+		/// </summary>
+		public static void Listen(bool pOffline)
 		{
-			SceneManager.sceneLoaded += (pScene, pMode) => Build(pScene.name);
+			SceneManager.sceneLoaded += (pScene, pMode) => Build(pScene.name, pOffline);
 		}
 
-		private static void Build(string pScene)
+		private static void Build(string pScene, bool pOffline)
 		{
+			if (pScene == SceneConstants.START)
+			{
+				new GameObject(pScene).AddComponent<StartController>();
+				return;
+			}
+			if (pScene == SceneConstants.INIT || pScene == SceneConstants.OFFLINE_INIT)
+			{
+				InitScene.Rebuild(pOffline);
+				return;
+			}
 			Type lController;
 			if (!s_controllers.TryGetValue(pScene, out lController))
 			{

@@ -59,7 +59,6 @@ namespace ElroRia.Tests
 			UnityAction<Scene, LoadSceneMode> lBuildInit = (pScene, pMode) =>
 			{
 				if (pScene.name != "Init") return;
-				InitScene.Build(false);
 				if (pAfterInitScene != null) pAfterInitScene();
 			};
 			SceneManager.sceneLoaded += lBuildInit;
