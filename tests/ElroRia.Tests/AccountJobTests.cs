@@ -1,0 +1,183 @@
+using System;
+using System.IO;
+using ElroRia.Hellraiser.Account.Commands;
+using ElroRia.Hellraiser.Account.Commands.SocialConnects;
+using ElroRia.Hellraiser.Account.Models;
+using ElroRia.Hellraiser.Callbacks;
+using ElroRia.Hellraiser.Common.DataProviders;
+using ElroRia.Hellraiser.FeedbackBox.Commands;
+using ElroRia.Hellraiser.Net.Generated;
+using ElroRia.Hellraiser.UserInterfaces.Common.Enums.Generated;
+using ElroRia.Hellraiser.Versions.Models;
+using ElroRia.RockyCore.AccountHandling.Models;
+using ElroRia.RockyCore.AccountHandling.VOs;
+using ElroRia.RockyCore.MessageHandling.Models;
+using ElroRia.RockyCore.MessageHandling.Signals;
+using ElroRia.RockyCore.MessageHandling.VOs;
+using ElroRia.RockyCore.Preferences.Enums;
+using ElroRia.RockyCore.Preferences.Model;
+using ElroRia.RockyCore.ProtobufNet.Commands;
+using ElroRia.RockyCore.ProtobufNet.VOs;
+using ElroRia.RockyCore.UserInterface.Components;
+using Xunit;
+using PlayerLevel = ElroRia.Hellraiser.Net.Generated.Account.PlayerLevel;
+using PlayerLevelUp = ElroRia.Hellraiser.Net.Generated.Account.PlayerLevelUp;
+using ServerShutdownNotification = ElroRia.Hellraiser.Net.Generated.Maintenance.ServerShutdownNotification;
+
+namespace ElroRia.Tests
+{
+	/// <summary>
+	/// The account's jobs in the running program: the client's request or signal, the server
+	/// stand-in's reply, the model or callback that changes.
+	/// </summary>
+	[Collection("Engine")]
+	public class AccountJobTests
+	{
+		internal static void Send(ISendProtoNetMessageVO pMessage)
+		{
+			GameStart.Get<SendProtoNetMessageSignal>().Dispatch(pMessage);
+		}
+
+		/// <summary>A message the server pushes, as the socket hands it to the client.</summary>
+		internal static void Push(Commands pCommand, object pResponse)
+		{
+			MemoryStream lStream = new MemoryStream();
+			ProtoBuf.Serializer.NonGeneric.Serialize(lStream, pResponse);
+			GameStart.Get<ServerResponseSignal>().Dispatch(new ServerMessageVO((int)pCommand, lStream.ToArray()));
+		}
+
+		[Fact]
+		public void ChangingThePasswordNeedsTheCurrentOneAndSavesTheNewOneLocally()
+		{
+			GameStart.Online();
+			AccountDataVO lAccount = GameStart.Get<AccountDataModel>().AccountDataVo;
+			AccountCallbacks lCallbacks = GameStart.Get<AccountCallbacks>();
+			int lError = -1;
+			bool lChanged = false;
+			lCallbacks.OnPasswordChangeErrorSignal.AddListener(pError => lError = pError);
+			lCallbacks.OnPasswordChangeSuccessSignal.AddListener(() => lChanged = true);
+
+			Send(ChangePasswordServerCommand.CreateRequest(lAccount.Mail, lAccount.Password + "x", "new secret"));
+			GameStart.RunUntil(() => lError != -1);
+			Send(ChangePasswordServerCommand.CreateRequest(lAccount.Mail, lAccount.Password, "new secret"));
+			GameStart.RunUntil(() => lChanged);
+
+			Assert.Equal((int)ErrorCodes.INVALID_PASSWORD, lError);
+			Assert.Equal("new secret", GameStart.Get<AccountDataModel>().AccountDataVo.Password);
+			Assert.Equal("new secret", Things.Get<IAccountPreferenceModel>().GetString(EPreferenceKey.AccountPassword));
+		}
+
+		[Fact]
+		public void SetCredentialsBecomeTheAccountsLoginAndAreValidated()
+		{
+			GameStart.Online();
+			AccountCallbacks lCallbacks = GameStart.Get<AccountCallbacks>();
+			string lMail = "player" + Guid.NewGuid().ToString("N") + "@example.org";
+			bool lSet = false;
+			bool lValid = false;
+			ErrorCodes lInvalid = ErrorCodes.OK;
+			lCallbacks.SetAccountCredentialsSuccessfull.AddListener(() => lSet = true);
+			lCallbacks.ValidateAccountCredentialsSuccessfull.AddListener(() => lValid = true);
+			lCallbacks.ValidateAccountCredentialsFailed.AddListener(pError => lInvalid = pError);
+
+			GameStart.Get<SetAccountCredentialsPreServerSignal>().Dispatch(new NewAccountCredentialsVO(lMail, "my password"));
+			GameStart.RunUntil(() => lSet);
+			Send(ValidateLoginCredentialsServerCommand.CreateRequest(lMail, "wrong password"));
+			GameStart.RunUntil(() => lInvalid != ErrorCodes.OK);
+			Send(ValidateLoginCredentialsServerCommand.CreateRequest(lMail, "my password"));
+			GameStart.RunUntil(() => lValid);
+
+			AccountDataVO lAccount = GameStart.Get<AccountDataModel>().AccountDataVo;
+			Assert.Equal(lMail, lAccount.Mail);
+			Assert.True(lAccount.HasUserSetMail);
+			Assert.Equal(ErrorCodes.INVALID_PASSWORD, lInvalid);
+		}
+
+		[Fact]
+		public void RenamingRefusesAnEmptyNameAndTheProfileShowsTheNewOne()
+		{
+			GameStart.Online();
+			AccountCallbacks lCallbacks = GameStart.Get<AccountCallbacks>();
+			ErrorCodes lError = ErrorCodes.OK;
+			bool lRenamed = false;
+			bool lProfile = false;
+			lCallbacks.UpdateAccountDataFailCallback.AddListener(pError => lError = pError);
+			lCallbacks.UpdateAccountDataSuccessCallback.AddListener(() => lRenamed = true);
+			lCallbacks.GetPlayerProfilesSuccessCallback.AddListener(() => lProfile = true);
+
+			GameStart.Get<UpdateAccountDataPreServerSignal>().Dispatch(string.Empty);
+			GameStart.RunUntil(() => lError != ErrorCodes.OK);
+			GameStart.Get<UpdateAccountDataPreServerSignal>().Dispatch("Dagmar");
+			GameStart.RunUntil(() => lRenamed);
+			Send(GetPlayerProfileServerCommand.CreateRequest(null));
+			GameStart.RunUntil(() => lProfile);
+
+			Assert.Equal(ErrorCodes.NAME_EMPTY, lError);
+			Assert.Equal("Dagmar", GameStart.Get<AccountDataModel>().AccountDataVo.Name);
+			Assert.Equal("Dagmar", GameStart.Get<PlayerProfileModel>().MyPlayerProfile.PlayerName);
+			Assert.Equal(1, GameStart.Get<PlayerProfileModel>().MyPlayerProfile.PlayerLevel);
+		}
+
+		[Fact]
+		public void LevelUpAndXpPushedByTheServerReachTheAccount()
+		{
+			GameStart.Online();
+			AccountDataModel lAccount = GameStart.Get<AccountDataModel>();
+			long lPreviousLevel = -1;
+			long lXp = -1;
+			GameStart.Get<AccountCallbacks>().PlayerLevelUpSuccessCallback.AddListener((pRewards, pLevel) => lPreviousLevel = pLevel);
+			GameStart.Get<AccountCallbacks>().GetPlayerXPSuccessCallback.AddListener(pPopup => lXp = lAccount.XP);
+
+			Push(Commands.PlayerLevel, new PlayerLevel.Response { error = ErrorCodes.OK, level = 1, xp = 250 });
+			Push(Commands.PlayerLevelUp, new PlayerLevelUp.Response { error = ErrorCodes.OK, newLevel = 2, rewards = new ObtainedProducts() });
+			GameStart.RunUntil(() => lPreviousLevel != -1 && lXp != -1);
+
+			Assert.Equal(250, lXp);
+			Assert.Equal(1, lPreviousLevel);
+			Assert.Equal(2, lAccount.PlayerLevel);
+		}
+
+		[Fact]
+		public void FeedbackIsSentAndBlocksTheNextForAWhile()
+		{
+			GameStart.Online();
+			int lBlocked = -1;
+			GameStart.Get<AccountCallbacks>().OnFeedbackSuccessSent.AddListener(pSeconds => lBlocked = pSeconds);
+
+			Send(FeedbackServerCommand.CreateRequest("Great game\n\n" + GameStart.Get<VersionsModel>().GetOptionsDialogVersion(), "en-US", 1));
+			GameStart.RunUntil(() => lBlocked != -1);
+
+			Assert.Equal(GameServer.Account.FEEDBACK_BLOCK_SECONDS, lBlocked);
+		}
+
+		[Fact]
+		public void VersionCheckStoresTheServersVersionAndAShutdownNoticeShowsItsOverlay()
+		{
+			GameStart.Online();
+			Assert.Contains(typeof(GameServer.Session).Assembly.GetName().Version.ToString(), GameStart.Get<VersionsModel>().CurrentServerVersions);
+
+			Push(Commands.ServerShuttingDown, new ServerShutdownNotification.Response { error = ErrorCodes.OK, shutdownInProgress = true, timeLeftS = 120 });
+			GameStart.RunUntil(() => GameStart.Get<ConnectionModel>().IsShutdownInProgress);
+
+			Assert.Equal(120, GameStart.Get<ConnectionModel>().TimeLeftTillShutdownInSeconds);
+			Assert.True(GameStart.Get<UIManager>().IsVisible(UiElementNames.SERVER_MAINTENANCE_NOTIFICATION_OVERLAY));
+		}
+
+		[Fact]
+		public void GooglePlayAndFacebookStandInsAnswerNotLoggedIn()
+		{
+			GameStart.Online();
+			string lGooglePlayError = null;
+			int lFacebookError = 0;
+			GameStart.Get<AccountCallbacks>().GooglePlayAuthFailCallback.AddListener(pError => lGooglePlayError = pError);
+			GameStart.Get<AccountCallbacks>().FacebookAuthFailCallback.AddListener(pError => lFacebookError = pError);
+
+			GameStart.Get<ConnectToGPServicesSignal>().Dispatch();
+			GameStart.Get<ConnectToFacebookSignal>().Dispatch();
+			GameStart.RunUntil(() => lGooglePlayError != null && lFacebookError != 0);
+
+			Assert.Equal(-27, lFacebookError);
+			Assert.False(Things.Get<IAccountPreferenceModel>().GetBool(EPreferenceKey.IsLinkedWithFacebook));
+		}
+	}
+}
