@@ -17,9 +17,6 @@ namespace GameServer
 		/// <summary>All alliances of the server, founded by its accounts.</summary>
 		public static readonly List<Alliance> Alliances = new List<Alliance>();
 
-		/// <summary>The accounts by the mail each set for itself with its credentials.</summary>
-		public static readonly Dictionary<string, Account> MailChanges = new Dictionary<string, Account>(StringComparer.OrdinalIgnoreCase);
-
 		public Alliance Alliance;
 		public int AllianceRoleId;
 		/// <summary>The closed alliance the account applied to, until the application is resolved.</summary>
@@ -60,6 +57,17 @@ namespace GameServer
 			}
 			Currencies[pId] = lAmount - pAmount;
 			return true;
+		}
+	}
+
+	public partial class AccountStore
+	{
+		/// <summary>The account is found under its new mail from now on, and its old mail is free.</summary>
+		public void ChangeMail(Account pAccount, string pMail)
+		{
+			_byMail.Remove(pAccount.Mail);
+			pAccount.Mail = pMail;
+			_byMail[pMail] = pAccount;
 		}
 	}
 

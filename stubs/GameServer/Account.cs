@@ -73,7 +73,7 @@ namespace GameServer
 	}
 
 	/// <summary>The accounts by mail, case-insensitive; player ids count up from 1.</summary>
-	public class AccountStore
+	public partial class AccountStore
 	{
 		private readonly Dictionary<string, Account> _byMail = new Dictionary<string, Account>(StringComparer.OrdinalIgnoreCase);
 

@@ -47,7 +47,7 @@ namespace GameServer
 					return DoSetCredentials(Read<SetAccountCredentials.Request>(pPayload));
 				case Commands.ValidateLogin:
 					ValidateLogin.Request lValidate = Read<ValidateLogin.Request>(pPayload);
-					Account lFound = FindByMail(lValidate.mail);
+					Account lFound = _accounts.Find(lValidate.mail);
 					return new ValidateLogin.Response { error = lFound == null ? ErrorCodes.PLAYER_NOT_FOUND : lFound.Password != lValidate.password ? ErrorCodes.INVALID_PASSWORD : ErrorCodes.OK };
 				case Commands.UpdateAccountData:
 					string lName = Read<UpdateAccountData.Request>(pPayload).name;
@@ -138,7 +138,7 @@ namespace GameServer
 		/// <summary>A mail of its own for the account: refused when another account uses it or it has no '@'.</summary>
 		private SetAccountCredentials.Response DoSetCredentials(SetAccountCredentials.Request pRequest)
 		{
-			Account lOwner = FindByMail(pRequest.mail);
+			Account lOwner = _accounts.Find(pRequest.mail);
 			if (lOwner != null && lOwner != _account)
 			{
 				return new SetAccountCredentials.Response { error = ErrorCodes.MAIL_ALREADY_IN_USE };
@@ -151,8 +151,7 @@ namespace GameServer
 			{
 				return new SetAccountCredentials.Response { error = ErrorCodes.INVALID_PASSWORD };
 			}
-			Account.MailChanges[pRequest.mail] = _account;
-			_account.Mail = pRequest.mail;
+			_accounts.ChangeMail(_account, pRequest.mail);
 			_account.Password = pRequest.password;
 			_account.HasUserSetMail = true;
 			return new SetAccountCredentials.Response { error = ErrorCodes.OK };
@@ -197,17 +196,6 @@ namespace GameServer
 			_account.Feedback.Add(pRequest.text);
 			Log("feedback (" + pRequest.language + ", source " + pRequest.sourceId + "): " + pRequest.text.Split('\n')[0]);
 			return new Feedback.Response { error = ErrorCodes.OK, feedbackBlockedUntil = Account.FEEDBACK_BLOCK_SECONDS };
-		}
-
-		/// <summary>An account by its mail, also by a mail it set for itself later.</summary>
-		private Account FindByMail(string pMail)
-		{
-			Account lAccount = _accounts.Find(pMail);
-			if (lAccount == null && pMail != null)
-			{
-				Account.MailChanges.TryGetValue(pMail, out lAccount);
-			}
-			return lAccount != null && string.Equals(lAccount.Mail, pMail, StringComparison.OrdinalIgnoreCase) ? lAccount : null;
 		}
 
 		private Alliance FindAlliance(UUID pId)

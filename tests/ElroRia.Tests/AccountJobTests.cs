@@ -6,6 +6,7 @@ using ElroRia.Hellraiser.Account.Models;
 using ElroRia.Hellraiser.Callbacks;
 using ElroRia.Hellraiser.Common.DataProviders;
 using ElroRia.Hellraiser.FeedbackBox.Commands;
+using ElroRia.Hellraiser.Helpers.Utils;
 using ElroRia.Hellraiser.Net.Generated;
 using ElroRia.Hellraiser.UserInterfaces.Common.Enums.Generated;
 using ElroRia.Hellraiser.Versions.Models;
@@ -33,6 +34,18 @@ namespace ElroRia.Tests
 	[Collection("Engine")]
 	public class AccountJobTests
 	{
+		/// <summary>
+		/// GameStart.Online after what a fresh process would not have: the last run's objects, the
+		/// client's Things and its coroutine containers.
+		/// </summary>
+		internal static void Start()
+		{
+			UnityEngine.EngineLoop.Reset();
+			Things.UnbindAll();
+			CoroutineHelper.Clear();
+			GameStart.Online();
+		}
+
 		internal static void Send(ISendProtoNetMessageVO pMessage)
 		{
 			GameStart.Get<SendProtoNetMessageSignal>().Dispatch(pMessage);
@@ -49,7 +62,7 @@ namespace ElroRia.Tests
 		[Fact]
 		public void ChangingThePasswordNeedsTheCurrentOneAndSavesTheNewOneLocally()
 		{
-			GameStart.Online();
+			Start();
 			AccountDataVO lAccount = GameStart.Get<AccountDataModel>().AccountDataVo;
 			AccountCallbacks lCallbacks = GameStart.Get<AccountCallbacks>();
 			int lError = -1;
@@ -65,12 +78,17 @@ namespace ElroRia.Tests
 			Assert.Equal((int)ErrorCodes.INVALID_PASSWORD, lError);
 			Assert.Equal("new secret", GameStart.Get<AccountDataModel>().AccountDataVo.Password);
 			Assert.Equal("new secret", Things.Get<IAccountPreferenceModel>().GetString(EPreferenceKey.AccountPassword));
+
+			// The process's default account logs in again at the next start with its first password.
+			lChanged = false;
+			Send(ChangePasswordServerCommand.CreateRequest(lAccount.Mail, "new secret", lAccount.Password));
+			GameStart.RunUntil(() => lChanged);
 		}
 
 		[Fact]
 		public void SetCredentialsBecomeTheAccountsLoginAndAreValidated()
 		{
-			GameStart.Online();
+			Start();
 			AccountCallbacks lCallbacks = GameStart.Get<AccountCallbacks>();
 			string lMail = "player" + Guid.NewGuid().ToString("N") + "@example.org";
 			bool lSet = false;
@@ -96,7 +114,7 @@ namespace ElroRia.Tests
 		[Fact]
 		public void RenamingRefusesAnEmptyNameAndTheProfileShowsTheNewOne()
 		{
-			GameStart.Online();
+			Start();
 			AccountCallbacks lCallbacks = GameStart.Get<AccountCallbacks>();
 			ErrorCodes lError = ErrorCodes.OK;
 			bool lRenamed = false;
@@ -121,7 +139,7 @@ namespace ElroRia.Tests
 		[Fact]
 		public void LevelUpAndXpPushedByTheServerReachTheAccount()
 		{
-			GameStart.Online();
+			Start();
 			AccountDataModel lAccount = GameStart.Get<AccountDataModel>();
 			long lPreviousLevel = -1;
 			long lXp = -1;
@@ -140,7 +158,7 @@ namespace ElroRia.Tests
 		[Fact]
 		public void FeedbackIsSentAndBlocksTheNextForAWhile()
 		{
-			GameStart.Online();
+			Start();
 			int lBlocked = -1;
 			GameStart.Get<AccountCallbacks>().OnFeedbackSuccessSent.AddListener(pSeconds => lBlocked = pSeconds);
 
@@ -153,7 +171,7 @@ namespace ElroRia.Tests
 		[Fact]
 		public void VersionCheckStoresTheServersVersionAndAShutdownNoticeShowsItsOverlay()
 		{
-			GameStart.Online();
+			Start();
 			Assert.Contains(typeof(GameServer.Session).Assembly.GetName().Version.ToString(), GameStart.Get<VersionsModel>().CurrentServerVersions);
 
 			Push(Commands.ServerShuttingDown, new ServerShutdownNotification.Response { error = ErrorCodes.OK, shutdownInProgress = true, timeLeftS = 120 });
@@ -166,7 +184,7 @@ namespace ElroRia.Tests
 		[Fact]
 		public void GooglePlayAndFacebookStandInsAnswerNotLoggedIn()
 		{
-			GameStart.Online();
+			Start();
 			string lGooglePlayError = null;
 			int lFacebookError = 0;
 			GameStart.Get<AccountCallbacks>().GooglePlayAuthFailCallback.AddListener(pError => lGooglePlayError = pError);
