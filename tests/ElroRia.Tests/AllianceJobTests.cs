@@ -1,0 +1,230 @@
+using System;
+using System.Collections.Generic;
+using ElroRia.Hellraiser.Account.Commands.Alliance;
+using ElroRia.Hellraiser.Account.Models;
+using ElroRia.Hellraiser.Account.VOs;
+using ElroRia.Hellraiser.Callbacks;
+using ElroRia.Hellraiser.Net.Generated;
+using ElroRia.Hellraiser.Net.Generated.AllianceCommon;
+using ElroRia.Hellraiser.UserInterfaces.Dialogs.AllianceInfoDialog;
+using ElroRia.Hellraiser.Account.Commands;
+using ElroRia.RockyCore.AccountHandling.Models;
+using ElroRia.RockyCore.AccountHandling.VOs;
+using Opencoding.CommandHandlerSystem;
+using Xunit;
+using UUID = ElroRia.Hellraiser.Net.VOs.UUID;
+using ChatMessage = ElroRia.Hellraiser.Account.Models.Chat.AllianceChatMessage;
+using AllianceApplicationResolution = ElroRia.Hellraiser.Net.Generated.Alliance.AllianceApplicationResolution;
+using AllianceMemberJoined = ElroRia.Hellraiser.Net.Generated.Alliance.AllianceMemberJoined;
+using AllianceMemberLeft = ElroRia.Hellraiser.Net.Generated.Alliance.AllianceMemberLeft;
+using AllianceMemberOnline = ElroRia.Hellraiser.Net.Generated.Alliance.AllianceMemberOnline;
+using ChangeAllianceMemberRole = ElroRia.Hellraiser.Net.Generated.Alliance.ChangeAllianceMemberRole;
+
+namespace ElroRia.Tests
+{
+	/// <summary>
+	/// The alliance's jobs in the running program, against the alliances the server stand-in keeps
+	/// for all its accounts.
+	/// </summary>
+	[Collection("Engine")]
+	public class AllianceJobTests
+	{
+		private static AccountCallbacks Callbacks
+		{
+			get { return GameStart.Get<AccountCallbacks>(); }
+		}
+
+		private static AllianceModel Alliance
+		{
+			get { return GameStart.Get<AccountDataModel>().AllianceModel; }
+		}
+
+		/// <summary>The player founds an alliance with the hard currency that the currency cheat gives first.</summary>
+		private static string Found(AllianceAccessType pAccess)
+		{
+			string lName = "Iron " + Guid.NewGuid().ToString("N").Substring(0, 8);
+			bool lCheated = false;
+			bool lCreated = false;
+			GameStart.Get<GeneralCallbacks>().CheatSuccessCallback.AddListener(() => lCheated = true);
+			Callbacks.OnCreateAllianceSuccessCallback.AddListener(() => lCreated = true);
+			CommandHandlers.Execute("cheat AddCurrency " + GameServer.Account.CREATE_ALLIANCE_CURRENCY_ID + " " + GameServer.Account.CREATE_ALLIANCE_COST);
+			GameStart.RunUntil(() => lCheated);
+			AccountJobTests.Send(CreateAllianceServerCommand.CreateRequest(pAccess, "We hold the line", "en-US", lName, 0, new AllianceCrestVO()));
+			GameStart.RunUntil(() => lCreated);
+			return lName;
+		}
+
+		/// <summary>The founder sets a mail of its own, so the next start's default account is another player.</summary>
+		private static void HandOverToAnotherPlayer()
+		{
+			bool lSet = false;
+			Callbacks.SetAccountCredentialsSuccessfull.AddListener(() => lSet = true);
+			GameStart.Get<SetAccountCredentialsPreServerSignal>().Dispatch(new NewAccountCredentialsVO("founder" + Guid.NewGuid().ToString("N") + "@example.org", "founder"));
+			GameStart.RunUntil(() => lSet);
+			AccountJobTests.Start();
+		}
+
+		private static UUID NewId()
+		{
+			return new UUID(Random.Shared.NextInt64(), Random.Shared.NextInt64());
+		}
+
+		private static void Leave()
+		{
+			bool lLeft = false;
+			Callbacks.OnLeaveAllianceSuccessCallback.AddListener(() => lLeft = true);
+			AccountJobTests.Send(LeaveAllianceServerCommand.CreateRequest());
+			GameStart.RunUntil(() => lLeft);
+		}
+
+		[Fact]
+		public void FoundingNeedsTheHardCurrencyAndMakesThePlayerTheLeader()
+		{
+			AccountJobTests.Start();
+			ErrorCodes lRefused = ErrorCodes.OK;
+			Callbacks.OnCreateAllianceFailureCallback.AddListener((pError, pDetails) => lRefused = pError);
+
+			AccountJobTests.Send(CreateAllianceServerCommand.CreateRequest(AllianceAccessType.open, "Poor", "en-US", "Poor " + Guid.NewGuid(), 0, new AllianceCrestVO()));
+			GameStart.RunUntil(() => lRefused != ErrorCodes.OK);
+			string lName = Found(AllianceAccessType.open);
+
+			Assert.Equal(ErrorCodes.NOT_ENOUGH_CURRENCY_HARD1, lRefused);
+			Assert.Equal(lName, Alliance.Name);
+			Assert.Equal("I" + lName[5].ToString().ToUpperInvariant(), Alliance.Tag);
+			Assert.Equal(AllianceMemberStatus.member, Alliance.Status);
+			Assert.Equal(GameServer.Alliance.LEADER_ROLE_ID, Alliance.RoleID);
+			Assert.Single(Alliance.MemberList);
+			Leave();
+			Assert.Equal(AllianceMemberStatus.none, Alliance.Status);
+		}
+
+		[Fact]
+		public void MembersChatLoadTheirAllianceAndSeeItRanked()
+		{
+			AccountJobTests.Start();
+			string lName = Found(AllianceAccessType.open);
+			List<AllianceMemberVO> lMembers = null;
+			List<AllianceRankingEntry> lRanking = null;
+			List<AllianceRankingEntry> lPrevious = null;
+			ErrorCodes lNoRewards = ErrorCodes.OK;
+			Callbacks.OnGetAllianceMembersSuccessCallback.AddListener(pMembers => lMembers = pMembers);
+			Callbacks.AllianceLeaderboardSuccessCallback.AddListener((pEntries, pTop, pMine) => lRanking = pMine);
+			Callbacks.AlliancePreviousSeasonLeaderboardSuccessCallback.AddListener((pEntries, pTop, pMine) => lPrevious = pEntries);
+			Callbacks.AllianceClaimRewardsFailureCallback.AddListener(pError => lNoRewards = pError);
+
+			CommandHandlers.Execute("chat Hello alliance");
+			AccountJobTests.Send(GetMyAllianceInfoServerCommand.CreateRequest());
+			AccountJobTests.Send(GetAllianceLeaderboardServerCommand.CreateRequest());
+			AccountJobTests.Send(GetAlliancePreviousSeasonLeaderboardServerCommand.CreateRequest());
+			AccountJobTests.Send(ClaimAllianceSeasonRewardsServerCommand.CreateRequest());
+			GameStart.RunUntil(() => Alliance.ChatModel.Messages.Count > 0 && lMembers != null && lRanking != null && lPrevious != null && lNoRewards != ErrorCodes.OK);
+
+			Assert.Equal("Hello alliance", ((ChatMessage)Alliance.ChatModel.Messages[0]).text);
+			Assert.Equal(GameStart.Get<AccountDataModel>().ID, Assert.Single(lMembers).PlayerId);
+			Assert.Equal(lName, lRanking[0].name);
+			Assert.Contains(lPrevious, pEntry => pEntry.name == lName);
+			Assert.Equal(ErrorCodes.NOT_ENOUGH_ALLIANCE_POINTS, lNoRewards);
+			Leave();
+		}
+
+		[Fact]
+		public void TheLeaderChangesTheSettingsAndFindsNoApplicationOrMemberToResolveOrKick()
+		{
+			AccountJobTests.Start();
+			Found(AllianceAccessType.open);
+			bool lUpdated = false;
+			List<AllianceApplication> lApplications = null;
+			ErrorCodes lKick = ErrorCodes.OK;
+			ErrorCodes lResolve = ErrorCodes.OK;
+			Callbacks.OnUpdateAllianceSettingsSuccessCallback.AddListener(() => lUpdated = true);
+			Callbacks.OnGetPendingAllianceApplicationsSuccessCallback.AddListener(pApplications => lApplications = pApplications);
+			Callbacks.OnKickAllianceMemberFailureCallback.AddListener(pError => lKick = pError);
+			Callbacks.OnResolveAllianceApplicationFailureCallback.AddListener(pError => lResolve = pError);
+
+			AccountJobTests.Send(UpdateAllianceSettingsServerCommand.CreateRequest(Alliance.DataBaseID, AllianceAccessType.closed, Alliance.Name, "Closed now", "de-DE", 10));
+			AccountJobTests.Send(GetPendingAllianceApplicationsServerCommand.CreateRequest());
+			AccountJobTests.Send(KickAllianceMemberServerCommand.CreateRequest(NewId()));
+			AccountJobTests.Send(ResolveAllianceApplicationServerCommand.CreateRequest(NewId(), true));
+			GameStart.RunUntil(() => lUpdated && lApplications != null && lKick != ErrorCodes.OK && lResolve != ErrorCodes.OK);
+
+			Assert.Equal(AllianceAccessType.closed, Alliance.AccessType);
+			Assert.Equal("Closed now", Alliance.Description);
+			Assert.Empty(lApplications);
+			Assert.Equal(ErrorCodes.PLAYER_NOT_FOUND, lKick);
+			Assert.Equal(ErrorCodes.NO_JOIN_REQUEST, lResolve);
+			Leave();
+		}
+
+		[Fact]
+		public void AnotherPlayerFindsAnOpenAllianceJoinsAndLeavesIt()
+		{
+			AccountJobTests.Start();
+			string lName = Found(AllianceAccessType.open);
+			HandOverToAnotherPlayer();
+			List<AllianceBasicDataVO> lRecommended = null;
+			List<AllianceBasicDataVO> lFound = null;
+			AllianceBasicDataVO lInfo = null;
+			bool lJoined = false;
+			Callbacks.OnGetRecommendedAlliancesSuccessCallback.AddListener(pAlliances => lRecommended = pAlliances);
+			Callbacks.OnAllianceSearchSuccessCallback.AddListener(pAlliances => lFound = pAlliances);
+			Callbacks.OnGetAllianceInfoSuccessCallback.AddListener(pAlliance => lInfo = pAlliance);
+			Callbacks.OnJoinAllianceSuccessCallback.AddListener(() => lJoined = true);
+
+			AccountJobTests.Send(GetRecommendedAlliancesServerCommand.CreateRequest("en-US"));
+			AccountJobTests.Send(SearchForAllianceServerCommand.CreateRequest(lName.Substring(5)));
+			GameStart.RunUntil(() => lRecommended != null && lFound != null);
+			AccountJobTests.Send(GetAllianceInfoServerCommand.CreateRequest(lFound[0].DataBaseID));
+			AccountJobTests.Send(JoinAllianceServerCommand.CreateRequest(lFound[0].DataBaseID, EAllianceInfoClickSource.SearchAllianceList));
+			GameStart.RunUntil(() => lInfo != null && lJoined);
+
+			Assert.Contains(lRecommended, pAlliance => pAlliance.Name == lName);
+			Assert.Equal(lName, lInfo.Name);
+			Assert.Equal(AllianceMemberStatus.member, Alliance.Status);
+			Assert.Equal(2, Alliance.MemberList.Count);
+			Assert.Equal(GameServer.Alliance.MEMBER_ROLE_ID, Alliance.RoleID);
+			Leave();
+		}
+
+		[Fact]
+		public void AnotherPlayerAppliesToAClosedAllianceAndAnUnknownOneIsNotFound()
+		{
+			AccountJobTests.Start();
+			string lName = Found(AllianceAccessType.closed);
+			UUID lId = Alliance.DataBaseID;
+			HandOverToAnotherPlayer();
+			int lJoined = 0;
+			ErrorCodes lUnknown = ErrorCodes.OK;
+			Callbacks.OnJoinAllianceSuccessCallback.AddListener(() => lJoined++);
+			Callbacks.OnJoinAllianceFailureCallback.AddListener(pError => lUnknown = pError);
+
+			AccountJobTests.Send(JoinAllianceServerCommand.CreateRequest(NewId(), EAllianceInfoClickSource.SearchAllianceList));
+			GameStart.RunUntil(() => lUnknown != ErrorCodes.OK);
+			AccountJobTests.Send(JoinAllianceServerCommand.CreateRequest(lId, EAllianceInfoClickSource.AllianceProposals));
+			GameStart.RunUntil(() => lJoined == 1);
+
+			Assert.Equal(ErrorCodes.ALLIANCE_NOT_FOUND, lUnknown);
+			Assert.Equal(AllianceMemberStatus.applied, Alliance.Status);
+			Assert.Empty(Alliance.MemberList);
+		}
+
+		[Fact]
+		public void PushedAllianceNewsReachTheModel()
+		{
+			AccountJobTests.Start();
+			UUID lAlly = NewId();
+			AllianceBasicData lInfo = new AllianceBasicData { id = NewId().ToServer(), name = "Took me in", tag = "TMI" };
+
+			AccountJobTests.Push(Commands.AllianceApplicationResolution, new AllianceApplicationResolution.Response { error = ErrorCodes.OK, accepted = true, allianceInfo = lInfo, roleId = 2 });
+			AccountJobTests.Push(Commands.AllianceMemberJoined, new AllianceMemberJoined.Response { error = ErrorCodes.OK, member = new AllianceMember { playerId = lAlly.ToServer(), name = "Ally", roleId = 2 } });
+			AccountJobTests.Push(Commands.AllianceMemberOnline, new AllianceMemberOnline.Response { error = ErrorCodes.OK, playerId = lAlly.ToServer(), isOnline = true });
+			AccountJobTests.Push(Commands.ChangeAllianceMemberRole, new ChangeAllianceMemberRole.Response { error = ErrorCodes.OK, playerId = lAlly.ToServer(), roleId = 1 });
+			GameStart.RunUntil(() => Alliance.OnlineMemberCount == 1);
+			Assert.Equal("Took me in", Alliance.Name);
+			Assert.Equal(AllianceMemberStatus.member, Alliance.Status);
+			Assert.Equal(1, Alliance.GetMember(lAlly).RoleId);
+
+			AccountJobTests.Push(Commands.AllianceMemberLeft, new AllianceMemberLeft.Response { error = ErrorCodes.OK, playerId = lAlly.ToServer() });
+			GameStart.RunUntil(() => Alliance.MemberList.Count == 0);
+		}
+	}
+}
