@@ -6,7 +6,6 @@ using ElroRia.Hellraiser.Account.Models;
 using ElroRia.Hellraiser.Callbacks;
 using ElroRia.Hellraiser.Common.DataProviders;
 using ElroRia.Hellraiser.FeedbackBox.Commands;
-using ElroRia.Hellraiser.Helpers.Utils;
 using ElroRia.Hellraiser.Net.Generated;
 using ElroRia.Hellraiser.UserInterfaces.Common.Enums.Generated;
 using ElroRia.Hellraiser.Versions.Models;
@@ -34,18 +33,6 @@ namespace ElroRia.Tests
 	[Collection("Engine")]
 	public class AccountJobTests
 	{
-		/// <summary>
-		/// GameStart.Online after what a fresh process would not have: the last run's objects, the
-		/// client's Things and its coroutine containers.
-		/// </summary>
-		internal static void Start()
-		{
-			UnityEngine.EngineLoop.Reset();
-			Things.UnbindAll();
-			CoroutineHelper.Clear();
-			GameStart.Online();
-		}
-
 		internal static void Send(ISendProtoNetMessageVO pMessage)
 		{
 			GameStart.Get<SendProtoNetMessageSignal>().Dispatch(pMessage);
@@ -62,7 +49,7 @@ namespace ElroRia.Tests
 		[Fact]
 		public void ChangingThePasswordNeedsTheCurrentOneAndSavesTheNewOneLocally()
 		{
-			Start();
+			GameStart.Online();
 			AccountDataVO lAccount = GameStart.Get<AccountDataModel>().AccountDataVo;
 			AccountCallbacks lCallbacks = GameStart.Get<AccountCallbacks>();
 			int lError = -1;
@@ -88,7 +75,7 @@ namespace ElroRia.Tests
 		[Fact]
 		public void SetCredentialsBecomeTheAccountsLoginAndAreValidated()
 		{
-			Start();
+			GameStart.Online();
 			AccountCallbacks lCallbacks = GameStart.Get<AccountCallbacks>();
 			string lMail = "player" + Guid.NewGuid().ToString("N") + "@example.org";
 			bool lSet = false;
@@ -114,7 +101,7 @@ namespace ElroRia.Tests
 		[Fact]
 		public void RenamingRefusesAnEmptyNameAndTheProfileShowsTheNewOne()
 		{
-			Start();
+			GameStart.Online();
 			AccountCallbacks lCallbacks = GameStart.Get<AccountCallbacks>();
 			ErrorCodes lError = ErrorCodes.OK;
 			bool lRenamed = false;
@@ -139,7 +126,7 @@ namespace ElroRia.Tests
 		[Fact]
 		public void LevelUpAndXpPushedByTheServerReachTheAccount()
 		{
-			Start();
+			GameStart.Online();
 			AccountDataModel lAccount = GameStart.Get<AccountDataModel>();
 			long lPreviousLevel = -1;
 			long lXp = -1;
@@ -158,7 +145,7 @@ namespace ElroRia.Tests
 		[Fact]
 		public void FeedbackIsSentAndBlocksTheNextForAWhile()
 		{
-			Start();
+			GameStart.Online();
 			int lBlocked = -1;
 			GameStart.Get<AccountCallbacks>().OnFeedbackSuccessSent.AddListener(pSeconds => lBlocked = pSeconds);
 
@@ -171,7 +158,7 @@ namespace ElroRia.Tests
 		[Fact]
 		public void VersionCheckStoresTheServersVersionAndAShutdownNoticeShowsItsOverlay()
 		{
-			Start();
+			GameStart.Online();
 			Assert.Contains(typeof(GameServer.Session).Assembly.GetName().Version.ToString(), GameStart.Get<VersionsModel>().CurrentServerVersions);
 
 			Push(Commands.ServerShuttingDown, new ServerShutdownNotification.Response { error = ErrorCodes.OK, shutdownInProgress = true, timeLeftS = 120 });
@@ -184,7 +171,7 @@ namespace ElroRia.Tests
 		[Fact]
 		public void GooglePlayAndFacebookStandInsAnswerNotLoggedIn()
 		{
-			Start();
+			GameStart.Online();
 			string lGooglePlayError = null;
 			int lFacebookError = 0;
 			GameStart.Get<AccountCallbacks>().GooglePlayAuthFailCallback.AddListener(pError => lGooglePlayError = pError);

@@ -61,7 +61,7 @@ namespace ElroRia.Tests
 			Callbacks.SetAccountCredentialsSuccessfull.AddListener(() => lSet = true);
 			GameStart.Get<SetAccountCredentialsPreServerSignal>().Dispatch(new NewAccountCredentialsVO("founder" + Guid.NewGuid().ToString("N") + "@example.org", "founder"));
 			GameStart.RunUntil(() => lSet);
-			AccountJobTests.Start();
+			GameStart.Online();
 		}
 
 		private static UUID NewId()
@@ -80,7 +80,7 @@ namespace ElroRia.Tests
 		[Fact]
 		public void FoundingNeedsTheHardCurrencyAndMakesThePlayerTheLeader()
 		{
-			AccountJobTests.Start();
+			GameStart.Online();
 			ErrorCodes lRefused = ErrorCodes.OK;
 			Callbacks.OnCreateAllianceFailureCallback.AddListener((pError, pDetails) => lRefused = pError);
 
@@ -101,7 +101,7 @@ namespace ElroRia.Tests
 		[Fact]
 		public void MembersChatLoadTheirAllianceAndSeeItRanked()
 		{
-			AccountJobTests.Start();
+			GameStart.Online();
 			string lName = Found(AllianceAccessType.open);
 			List<AllianceMemberVO> lMembers = null;
 			List<AllianceRankingEntry> lRanking = null;
@@ -130,7 +130,7 @@ namespace ElroRia.Tests
 		[Fact]
 		public void TheLeaderChangesTheSettingsAndFindsNoApplicationOrMemberToResolveOrKick()
 		{
-			AccountJobTests.Start();
+			GameStart.Online();
 			Found(AllianceAccessType.open);
 			bool lUpdated = false;
 			List<AllianceApplication> lApplications = null;
@@ -158,7 +158,7 @@ namespace ElroRia.Tests
 		[Fact]
 		public void AnotherPlayerFindsAnOpenAllianceJoinsAndLeavesIt()
 		{
-			AccountJobTests.Start();
+			GameStart.Online();
 			string lName = Found(AllianceAccessType.open);
 			HandOverToAnotherPlayer();
 			List<AllianceBasicDataVO> lRecommended = null;
@@ -188,7 +188,7 @@ namespace ElroRia.Tests
 		[Fact]
 		public void AnotherPlayerAppliesToAClosedAllianceAndAnUnknownOneIsNotFound()
 		{
-			AccountJobTests.Start();
+			GameStart.Online();
 			string lName = Found(AllianceAccessType.closed);
 			UUID lId = Alliance.DataBaseID;
 			HandOverToAnotherPlayer();
@@ -210,7 +210,7 @@ namespace ElroRia.Tests
 		[Fact]
 		public void PushedAllianceNewsReachTheModel()
 		{
-			AccountJobTests.Start();
+			GameStart.Online();
 			UUID lAlly = NewId();
 			AllianceBasicData lInfo = new AllianceBasicData { id = NewId().ToServer(), name = "Took me in", tag = "TMI" };
 
