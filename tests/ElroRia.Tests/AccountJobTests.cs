@@ -6,6 +6,7 @@ using ElroRia.Hellraiser.Account.Models;
 using ElroRia.Hellraiser.Callbacks;
 using ElroRia.Hellraiser.Common.DataProviders;
 using ElroRia.Hellraiser.FeedbackBox.Commands;
+using ElroRia.Hellraiser.Rating;
 using ElroRia.Hellraiser.Net.Generated;
 using ElroRia.Hellraiser.UserInterfaces.Common.Enums.Generated;
 using ElroRia.Hellraiser.Versions.Models;
@@ -22,6 +23,7 @@ using ElroRia.RockyCore.UserInterface.Components;
 using Xunit;
 using PlayerLevel = ElroRia.Hellraiser.Net.Generated.Account.PlayerLevel;
 using PlayerLevelUp = ElroRia.Hellraiser.Net.Generated.Account.PlayerLevelUp;
+using Logout = ElroRia.Hellraiser.Net.Generated.Account.Logout;
 using ServerShutdownNotification = ElroRia.Hellraiser.Net.Generated.Maintenance.ServerShutdownNotification;
 
 namespace ElroRia.Tests
@@ -156,16 +158,56 @@ namespace ElroRia.Tests
 		}
 
 		[Fact]
-		public void VersionCheckStoresTheServersVersionAndAShutdownNoticeShowsItsOverlay()
+		public void VersionCheckStoresTheServersVersionAndTheServersNoticesReachThePlayer()
 		{
 			GameStart.Online();
 			Assert.Contains(typeof(GameServer.Session).Assembly.GetName().Version.ToString(), GameStart.Get<VersionsModel>().CurrentServerVersions);
+			ConnectionModel lConnection = GameStart.Get<ConnectionModel>();
+			UIManager lUi = GameStart.Get<UIManager>();
 
 			Push(Commands.ServerShuttingDown, new ServerShutdownNotification.Response { error = ErrorCodes.OK, shutdownInProgress = true, timeLeftS = 120 });
-			GameStart.RunUntil(() => GameStart.Get<ConnectionModel>().IsShutdownInProgress);
+			GameStart.RunUntil(() => lConnection.IsShutdownInProgress);
+			Assert.Equal(120, lConnection.TimeLeftTillShutdownInSeconds);
+			Assert.True(lUi.IsVisible(UiElementNames.SERVER_MAINTENANCE_NOTIFICATION_OVERLAY));
 
-			Assert.Equal(120, GameStart.Get<ConnectionModel>().TimeLeftTillShutdownInSeconds);
-			Assert.True(GameStart.Get<UIManager>().IsVisible(UiElementNames.SERVER_MAINTENANCE_NOTIFICATION_OVERLAY));
+			// Logged in on another device: this session ends with the player's notice.
+			Push(Commands.Logout, new Logout.Response { error = ErrorCodes.OK });
+			GameStart.RunUntil(() => lConnection.SessionConflictDetected);
+			Assert.True(lUi.IsVisible(UiElementNames.ERROR_POPUP));
+		}
+
+		[Fact]
+		public void PreferencesSavedOnTheServerComeBackOnAnotherDevice()
+		{
+			GameStart.Online();
+			IAccountPreferenceModel lPreferences = Things.Get<IAccountPreferenceModel>();
+			bool lSaved = false;
+			GameStart.Get<AccountCallbacks>().OnSetPropertiesSuccessCallback.AddListener(() => lSaved = true);
+			GameStart.RunUntil(() => !lPreferences.IsSyncing);
+
+			lPreferences.SetFloatWithSync(EPreferenceKey.MusicVolume, 0.25f);
+			GameStart.Get<SavePreferencesOnServerPreServerSignal>().Dispatch();
+			GameStart.RunUntil(() => lSaved);
+			// A fresh data folder, as on a new device; the process's default account logs in again.
+			GameStart.Online();
+
+			Assert.Equal(0.25f, Things.Get<IAccountPreferenceModel>().GetFloat(EPreferenceKey.MusicVolume, 1f));
+		}
+
+		[Fact]
+		public void RatingPromptsOnceForASummonTriggerUntilThePlayerDeclines()
+		{
+			GameStart.Online();
+			RatingManager lRating = Things.Get<RatingManager>();
+
+			Assert.False(lRating.IsTriggerSummon(ESummonDialog.Gacha, 2));
+			Assert.True(lRating.IsTriggerSummon(ESummonDialog.Gacha, 3));
+			Assert.True(lRating.CanPromptRating());
+			lRating.SaveSummonTrigger(ESummonDialog.Gacha, 3);
+			lRating.SavePrompt(RatingManager.NOT_PROMPT_ANYMORE);
+
+			Assert.False(lRating.IsTriggerSummon(ESummonDialog.Gacha, 3));
+			Assert.False(lRating.CanPromptRating());
 		}
 
 		[Fact]
