@@ -8,6 +8,7 @@ using ElroRia.Hellraiser.Common.DataProviders;
 using ElroRia.Hellraiser.FeedbackBox.Commands;
 using ElroRia.Hellraiser.Rating;
 using ElroRia.Hellraiser.Net.Generated;
+using ElroRia.Hellraiser.Notifications;
 using ElroRia.Hellraiser.UserInterfaces.Common.Enums.Generated;
 using ElroRia.Hellraiser.Versions.Models;
 using ElroRia.RockyCore.AccountHandling.Models;
@@ -20,10 +21,12 @@ using ElroRia.RockyCore.Preferences.Model;
 using ElroRia.RockyCore.ProtobufNet.Commands;
 using ElroRia.RockyCore.ProtobufNet.VOs;
 using ElroRia.RockyCore.UserInterface.Components;
+using PushNotifications;
 using Xunit;
 using PlayerLevel = ElroRia.Hellraiser.Net.Generated.Account.PlayerLevel;
 using PlayerLevelUp = ElroRia.Hellraiser.Net.Generated.Account.PlayerLevelUp;
 using Logout = ElroRia.Hellraiser.Net.Generated.Account.Logout;
+using AdventureModeEnergy = ElroRia.Hellraiser.Net.Generated.Energy.AdventureModeEnergy;
 using ServerShutdownNotification = ElroRia.Hellraiser.Net.Generated.Maintenance.ServerShutdownNotification;
 
 namespace ElroRia.Tests
@@ -208,6 +211,23 @@ namespace ElroRia.Tests
 
 			Assert.False(lRating.IsTriggerSummon(ESummonDialog.Gacha, 3));
 			Assert.False(lRating.CanPromptRating());
+		}
+
+		[Fact]
+		public void NotificationsTurnOnForANamedAccountAndRemindBeforeThePotionsAreFull()
+		{
+			GameStart.Online();
+			NotificationManager lNotifications = GameStart.Get<NotificationManager>();
+			Assert.Equal(NotificationManager.EStatus.NotSet, lNotifications.NotificationStatus);
+
+			GameStart.Get<UpdateAccountDataPreServerSignal>().Dispatch("Reminded");
+			GameStart.RunUntil(() => lNotifications.NotificationStatus == NotificationManager.EStatus.Enabled);
+			Push(Commands.AdventureModeEnergy, new AdventureModeEnergy.Response { error = ErrorCodes.OK, energyUnits = 5, refillCap = 60, refillIntervalSeconds = 300 });
+			GameStart.RunUntil(() => LocalNotifications.Scheduled.ContainsKey((int)ENotificationTrigger.PotionsFull));
+
+			// The next unit in 300 s, then 54 more up to one below the cap.
+			double lSeconds = (LocalNotifications.Scheduled[(int)ENotificationTrigger.PotionsFull].Key - DateTime.UtcNow).TotalSeconds;
+			Assert.InRange(lSeconds, 300 + 54 * 300 - 60, 300 + 54 * 300);
 		}
 
 		[Fact]

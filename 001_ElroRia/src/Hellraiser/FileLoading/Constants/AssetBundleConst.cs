@@ -14,7 +14,8 @@ namespace ElroRia.Hellraiser.FileLoading.Constants
 			"character_shared",
 			"characters_configs",
 			"skills",
-			"combat_behaviours"
+			"combat_behaviours",
+			"notifications"
 		};
 	}
 }
