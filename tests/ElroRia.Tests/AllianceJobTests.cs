@@ -6,6 +6,7 @@ using ElroRia.Hellraiser.Account.VOs;
 using ElroRia.Hellraiser.Callbacks;
 using ElroRia.Hellraiser.Net.Generated;
 using ElroRia.Hellraiser.Net.Generated.AllianceCommon;
+using ElroRia.Hellraiser.SpecialOffers;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs.AllianceInfoDialog;
 using ElroRia.Hellraiser.Account.Commands;
 using ElroRia.RockyCore.AccountHandling.Models;
@@ -18,6 +19,7 @@ using AllianceApplicationResolution = ElroRia.Hellraiser.Net.Generated.Alliance.
 using AllianceMemberJoined = ElroRia.Hellraiser.Net.Generated.Alliance.AllianceMemberJoined;
 using AllianceMemberLeft = ElroRia.Hellraiser.Net.Generated.Alliance.AllianceMemberLeft;
 using AllianceMemberOnline = ElroRia.Hellraiser.Net.Generated.Alliance.AllianceMemberOnline;
+using AllianceSeasonEvent = ElroRia.Hellraiser.Net.Generated.Alliance.AllianceSeasonEvent;
 using ChangeAllianceMemberRole = ElroRia.Hellraiser.Net.Generated.Alliance.ChangeAllianceMemberRole;
 
 namespace ElroRia.Tests
@@ -208,7 +210,7 @@ namespace ElroRia.Tests
 		}
 
 		[Fact]
-		public void PushedAllianceNewsReachTheModel()
+		public void PushedAllianceNewsAndTheSeasonEventReachTheModels()
 		{
 			GameStart.Online();
 			UUID lAlly = NewId();
@@ -224,7 +226,10 @@ namespace ElroRia.Tests
 			Assert.Equal(1, Alliance.GetMember(lAlly).RoleId);
 
 			AccountJobTests.Push(Commands.AllianceMemberLeft, new AllianceMemberLeft.Response { error = ErrorCodes.OK, playerId = lAlly.ToServer() });
-			GameStart.RunUntil(() => Alliance.MemberList.Count == 0);
+			AccountJobTests.Push(Commands.AllianceSeasonEvent, new AllianceSeasonEvent.Response { error = ErrorCodes.OK, eventId = 7, remainingTime = 600, duration = 86400, eventParams = "{\"maxMembersToReward\":10,\"countdownSeconds\":3600}" });
+			GameStart.RunUntil(() => Alliance.MemberList.Count == 0 && GameStart.Get<SpecialOffersModel>().Offers.Length > 0);
+			AllianceCurrentSeason lSeason = Assert.IsType<AllianceCurrentSeason>(Assert.Single(GameStart.Get<SpecialOffersModel>().Offers));
+			Assert.Equal(10, lSeason.AmountOfMembersToBeRewarded);
 		}
 	}
 }

@@ -5,7 +5,8 @@ namespace ElroRia.Hellraiser.FileLoading.Constants
 		/// <summary>
 		/// The shared bundles downloaded before the game starts: texts, UI sounds and the
 		/// characters' shared parts, settings and skills, and the combat behaviours that the combat
-		/// model takes at start (InitCombatModelCommand).
+		/// model takes at start (InitCombatModelCommand), and the local notifications' settings
+		/// (NotificationManager).
 		/// </summary>
 		public static readonly string[] PRE_LOAD_BUNDLES =
 		{
