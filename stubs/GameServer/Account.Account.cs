@@ -22,6 +22,8 @@ namespace GameServer
 		/// <summary>The closed alliance the account applied to, until the application is resolved.</summary>
 		public Alliance AppliedTo;
 		public readonly List<string> Feedback = new List<string>();
+		/// <summary>The Google Play player bound to the account, as its sign-in reported it.</summary>
+		public string GooglePlayId;
 
 		public UUID Uuid
 		{
@@ -68,6 +70,18 @@ namespace GameServer
 			_byMail.Remove(pAccount.Mail);
 			pAccount.Mail = pMail;
 			_byMail[pMail] = pAccount;
+		}
+
+		public Account FindByGooglePlayId(string pId)
+		{
+			foreach (Account lAccount in _byMail.Values)
+			{
+				if (!string.IsNullOrEmpty(pId) && lAccount.GooglePlayId == pId)
+				{
+					return lAccount;
+				}
+			}
+			return null;
 		}
 	}
 

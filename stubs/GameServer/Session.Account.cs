@@ -9,6 +9,8 @@ using ChangePassword = ElroRia.Hellraiser.Net.Generated.Account.ChangePassword;
 using SetAccountCredentials = ElroRia.Hellraiser.Net.Generated.Account.SetAccountCredentials;
 using ValidateLogin = ElroRia.Hellraiser.Net.Generated.Account.ValidateLogin;
 using UpdateAccountData = ElroRia.Hellraiser.Net.Generated.Account.UpdateAccountData;
+using AndroidLogin = ElroRia.Hellraiser.Net.Generated.Account.AndroidLogin;
+using OverrideOldAccount = ElroRia.Hellraiser.Net.Generated.Account.OverrideOldAccount;
 using PlayerProfileMessage = ElroRia.Hellraiser.Net.Generated.Account.PlayerProfile;
 using Feedback = ElroRia.Hellraiser.Net.Generated.Account.Feedback;
 using CreateAlliance = ElroRia.Hellraiser.Net.Generated.Alliance.CreateAlliance;
@@ -57,6 +59,10 @@ namespace GameServer
 					}
 					_account.Name = lName;
 					return new UpdateAccountData.Response { error = ErrorCodes.OK };
+				case Commands.AndroidLogin:
+					return new AndroidLogin.Response { error = BindGooglePlay(Read<AndroidLogin.Request>(pPayload).playerID) };
+				case Commands.OverrideOldAccount:
+					return DoOverrideOldAccount(Read<OverrideOldAccount.Request>(pPayload));
 				case Commands.PlayerProfile:
 					return GetProfile(Read<PlayerProfileMessage.Request>(pPayload));
 				case Commands.Feedback:
@@ -155,6 +161,46 @@ namespace GameServer
 			_account.Password = pRequest.password;
 			_account.HasUserSetMail = true;
 			return new SetAccountCredentials.Response { error = ErrorCodes.OK };
+		}
+
+		/// <summary>
+		/// Binds a Google Play player to the account; one bound to another account is
+		/// PLAYER_EXISTS_GOOGLE, and the player chooses which account to keep. The sign-in itself is
+		/// not checked here: the stand-in takes the player id its sign-in reported.
+		/// </summary>
+		private ErrorCodes BindGooglePlay(string pPlayerId)
+		{
+			if (string.IsNullOrEmpty(pPlayerId))
+			{
+				return ErrorCodes.INVALID_PARAMETER;
+			}
+			Account lBound = _accounts.FindByGooglePlayId(pPlayerId);
+			if (lBound != null && lBound != _account)
+			{
+				return ErrorCodes.PLAYER_EXISTS_GOOGLE;
+			}
+			_account.GooglePlayId = pPlayerId;
+			return ErrorCodes.OK;
+		}
+
+		/// <summary>
+		/// The player's choice after PLAYER_EXISTS_GOOGLE: restore the older account bound to the
+		/// Google Play player (its mail comes back) or keep the current one, which takes the binding.
+		/// </summary>
+		private OverrideOldAccount.Response DoOverrideOldAccount(OverrideOldAccount.Request pRequest)
+		{
+			Account lOld = _accounts.FindByGooglePlayId(pRequest.playerID);
+			if (lOld == null)
+			{
+				return new OverrideOldAccount.Response { error = ErrorCodes.OTHER_ACCOUNT_NOT_FOUND };
+			}
+			if (pRequest.shouldOverride)
+			{
+				return new OverrideOldAccount.Response { error = ErrorCodes.OK, mail = lOld.Mail };
+			}
+			lOld.GooglePlayId = null;
+			_account.GooglePlayId = pRequest.playerID;
+			return new OverrideOldAccount.Response { error = ErrorCodes.OK, mail = _account.Mail };
 		}
 
 		/// <summary>The profile of the account asked for, the player's own without an id.</summary>

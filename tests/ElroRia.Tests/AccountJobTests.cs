@@ -231,17 +231,23 @@ namespace ElroRia.Tests
 		}
 
 		[Fact]
-		public void GooglePlayAndFacebookStandInsAnswerNotLoggedIn()
+		public void GooglePlayAndFacebookStandInsAnswerNotLoggedInAndNoOldAccountIsRestored()
 		{
 			GameStart.Online();
 			string lGooglePlayError = null;
 			int lFacebookError = 0;
+			ErrorCodes lRestore = ErrorCodes.OK;
 			GameStart.Get<AccountCallbacks>().GooglePlayAuthFailCallback.AddListener(pError => lGooglePlayError = pError);
 			GameStart.Get<AccountCallbacks>().FacebookAuthFailCallback.AddListener(pError => lFacebookError = pError);
+			GameStart.Get<AccountCallbacks>().OnAccountBindFailCallback.AddListener(pError => lRestore = pError);
 
 			GameStart.Get<ConnectToGPServicesSignal>().Dispatch();
 			GameStart.Get<ConnectToFacebookSignal>().Dispatch();
-			GameStart.RunUntil(() => lGooglePlayError != null && lFacebookError != 0);
+			// Restoring an older account: none is bound to the (nobody) Google Play player.
+			Send(OverrideOldAccountServerCommand.CreateRequest(true));
+			GameStart.RunUntil(() => lGooglePlayError != null && lFacebookError != 0 && lRestore != ErrorCodes.OK);
+
+			Assert.Equal(ErrorCodes.OTHER_ACCOUNT_NOT_FOUND, lRestore);
 
 			Assert.Equal(-27, lFacebookError);
 			Assert.False(Things.Get<IAccountPreferenceModel>().GetBool(EPreferenceKey.IsLinkedWithFacebook));
