@@ -30,12 +30,6 @@ namespace GameServer
 			get { return ToUuid(AccountId); }
 		}
 
-		public static UUID ToUuid(Guid pId)
-		{
-			byte[] lId = pId.ToByteArray();
-			return new UUID { mostSigBits = BitConverter.ToInt64(lId, 0), leastSigBits = BitConverter.ToInt64(lId, 8) };
-		}
-
 		public static Guid ToGuid(UUID pId)
 		{
 			if (pId == null)
