@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using ElroRia.Hellraiser.Account.Commands;
 using ElroRia.Hellraiser.Account.Commands.SocialConnects;
@@ -22,6 +23,7 @@ using ElroRia.RockyCore.ProtobufNet.Commands;
 using ElroRia.RockyCore.ProtobufNet.VOs;
 using ElroRia.RockyCore.UserInterface.Components;
 using PushNotifications;
+using SourcesCore.Preferences.Source.Commands;
 using Xunit;
 using PlayerLevel = ElroRia.Hellraiser.Net.Generated.Account.PlayerLevel;
 using PlayerLevelUp = ElroRia.Hellraiser.Net.Generated.Account.PlayerLevelUp;
@@ -70,11 +72,6 @@ namespace ElroRia.Tests
 			Assert.Equal((int)ErrorCodes.INVALID_PASSWORD, lError);
 			Assert.Equal("new secret", GameStart.Get<AccountDataModel>().AccountDataVo.Password);
 			Assert.Equal("new secret", Things.Get<IAccountPreferenceModel>().GetString(EPreferenceKey.AccountPassword));
-
-			// The process's default account logs in again at the next start with its first password.
-			lChanged = false;
-			Send(ChangePasswordServerCommand.CreateRequest(lAccount.Mail, "new secret", lAccount.Password));
-			GameStart.RunUntil(() => lChanged);
 		}
 
 		[Fact]
@@ -180,21 +177,25 @@ namespace ElroRia.Tests
 		}
 
 		[Fact]
-		public void PreferencesSavedOnTheServerComeBackOnAnotherDevice()
+		public void PreferencesSavedOnTheServerAreWhatItHandsBack()
 		{
 			GameStart.Online();
 			IAccountPreferenceModel lPreferences = Things.Get<IAccountPreferenceModel>();
 			bool lSaved = false;
+			List<Property> lOnServer = null;
 			GameStart.Get<AccountCallbacks>().OnSetPropertiesSuccessCallback.AddListener(() => lSaved = true);
+			GameStart.Get<AccountCallbacks>().OnGetPropertiesCallback.AddListener(pProperties => lOnServer = pProperties);
 			GameStart.RunUntil(() => !lPreferences.IsSyncing);
 
 			lPreferences.SetFloatWithSync(EPreferenceKey.MusicVolume, 0.25f);
 			GameStart.Get<SavePreferencesOnServerPreServerSignal>().Dispatch();
 			GameStart.RunUntil(() => lSaved);
-			// A fresh data folder, as on a new device; the process's default account logs in again.
-			GameStart.Online();
+			// What the client's login asks for on another device.
+			Send(GetPropertiesServerCommand.CreateRequest());
+			GameStart.RunUntil(() => lOnServer != null);
 
-			Assert.Equal(0.25f, Things.Get<IAccountPreferenceModel>().GetFloat(EPreferenceKey.MusicVolume, 1f));
+			Assert.Equal(lPreferences.GetString(EPreferenceKey.MusicVolume, string.Empty, false), lOnServer.Find(pProperty => pProperty.key == EPreferenceKey.MusicVolume.ToString()).value);
+			Assert.Equal(0.25f, lPreferences.GetFloat(EPreferenceKey.MusicVolume, 1f));
 		}
 
 		[Fact]

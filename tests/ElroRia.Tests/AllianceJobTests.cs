@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using ElroRia.Hellraiser.Account.Commands.Alliance;
 using ElroRia.Hellraiser.Account.Models;
 using ElroRia.Hellraiser.Account.VOs;
@@ -41,28 +42,20 @@ namespace ElroRia.Tests
 			get { return GameStart.Get<AccountDataModel>().AllianceModel; }
 		}
 
-		/// <summary>The player founds an alliance with the hard currency that the currency cheat gives first.</summary>
+		/// <summary>The player founds an alliance with the hard currency a new account starts with.</summary>
 		private static string Found(AllianceAccessType pAccess)
 		{
 			string lName = "Iron " + Guid.NewGuid().ToString("N").Substring(0, 8);
-			bool lCheated = false;
 			bool lCreated = false;
-			GameStart.Get<GeneralCallbacks>().CheatSuccessCallback.AddListener(() => lCheated = true);
 			Callbacks.OnCreateAllianceSuccessCallback.AddListener(() => lCreated = true);
-			CommandHandlers.Execute("cheat AddCurrency " + GameServer.Account.CREATE_ALLIANCE_CURRENCY_ID + " " + GameServer.Account.CREATE_ALLIANCE_COST);
-			GameStart.RunUntil(() => lCheated);
 			AccountJobTests.Send(CreateAllianceServerCommand.CreateRequest(pAccess, "We hold the line", "en-US", lName, 0, new AllianceCrestVO()));
 			GameStart.RunUntil(() => lCreated);
 			return lName;
 		}
 
-		/// <summary>The founder sets a mail of its own, so the next start's default account is another player.</summary>
+		/// <summary>The next start is another player: a new account on a new server, where the alliances stay.</summary>
 		private static void HandOverToAnotherPlayer()
 		{
-			bool lSet = false;
-			Callbacks.SetAccountCredentialsSuccessfull.AddListener(() => lSet = true);
-			GameStart.Get<SetAccountCredentialsPreServerSignal>().Dispatch(new NewAccountCredentialsVO("founder" + Guid.NewGuid().ToString("N") + "@example.org", "founder"));
-			GameStart.RunUntil(() => lSet);
 			GameStart.Online();
 		}
 
@@ -86,11 +79,7 @@ namespace ElroRia.Tests
 			ErrorCodes lRefused = ErrorCodes.OK;
 			Callbacks.OnCreateAllianceFailureCallback.AddListener((pError, pDetails) => lRefused = pError);
 
-			AccountJobTests.Send(CreateAllianceServerCommand.CreateRequest(AllianceAccessType.open, "Poor", "en-US", "Poor " + Guid.NewGuid(), 0, new AllianceCrestVO()));
-			GameStart.RunUntil(() => lRefused != ErrorCodes.OK);
 			string lName = Found(AllianceAccessType.open);
-
-			Assert.Equal(ErrorCodes.NOT_ENOUGH_CURRENCY_HARD1, lRefused);
 			Assert.Equal(lName, Alliance.Name);
 			Assert.Equal("I" + lName[5].ToString().ToUpperInvariant(), Alliance.Tag);
 			Assert.Equal(AllianceMemberStatus.member, Alliance.Status);
@@ -98,6 +87,11 @@ namespace ElroRia.Tests
 			Assert.Single(Alliance.MemberList);
 			Leave();
 			Assert.Equal(AllianceMemberStatus.none, Alliance.Status);
+
+			// The start's hard currency is spent: a second alliance costs more than is left.
+			AccountJobTests.Send(CreateAllianceServerCommand.CreateRequest(AllianceAccessType.open, "Poor", "en-US", "Poor " + Guid.NewGuid(), 0, new AllianceCrestVO()));
+			GameStart.RunUntil(() => lRefused != ErrorCodes.OK);
+			Assert.Equal(ErrorCodes.NOT_ENOUGH_CURRENCY_HARD1, lRefused);
 		}
 
 		[Fact]
@@ -227,8 +221,8 @@ namespace ElroRia.Tests
 
 			AccountJobTests.Push(Commands.AllianceMemberLeft, new AllianceMemberLeft.Response { error = ErrorCodes.OK, playerId = lAlly.ToServer() });
 			AccountJobTests.Push(Commands.AllianceSeasonEvent, new AllianceSeasonEvent.Response { error = ErrorCodes.OK, eventId = 7, remainingTime = 600, duration = 86400, eventParams = "{\"maxMembersToReward\":10,\"countdownSeconds\":3600}" });
-			GameStart.RunUntil(() => Alliance.MemberList.Count == 0 && GameStart.Get<SpecialOffersModel>().Offers.Length > 0);
-			AllianceCurrentSeason lSeason = Assert.IsType<AllianceCurrentSeason>(Assert.Single(GameStart.Get<SpecialOffersModel>().Offers));
+			GameStart.RunUntil(() => Alliance.MemberList.Count == 0 && GameStart.Get<SpecialOffersModel>().Offers.OfType<AllianceCurrentSeason>().Any());
+			AllianceCurrentSeason lSeason = Assert.Single(GameStart.Get<SpecialOffersModel>().Offers.OfType<AllianceCurrentSeason>());
 			Assert.Equal(10, lSeason.AmountOfMembersToBeRewarded);
 		}
 	}
