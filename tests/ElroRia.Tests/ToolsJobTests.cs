@@ -59,7 +59,6 @@ namespace ElroRia.Tests
 			UnityAction<Scene, LoadSceneMode> lBuildInit = (pScene, pMode) =>
 			{
 				if (pScene.name != "Init") return;
-				InitScene.Build(false);
 				if (pAfterInitScene != null) pAfterInitScene();
 			};
 			SceneManager.sceneLoaded += lBuildInit;
@@ -141,7 +140,7 @@ namespace ElroRia.Tests
 			Assert.StartsWith("INVALID_PARAMETER", lFailure);
 		}
 
-		[Fact(Skip = "being mended after the start reached Home")]
+		[Fact]
 		public void PreferenceTypedAtTheConsoleOutlivesTheStartControllersRestart()
 		{
 			Online();
@@ -156,7 +155,7 @@ namespace ElroRia.Tests
 			Assert.Equal("'AccountLanguage' = 'de-DE'", Type("Prefs_GetString AccountLanguage"));
 		}
 
-		[Fact(Skip = "being mended after the start reached Home")]
+		[Fact]
 		public void FpsCommandShowsTheMeasuredFramesPerSecond()
 		{
 			Online();
@@ -232,7 +231,7 @@ namespace ElroRia.Tests
 		/// <summary>What the bot's start binds: its setup, then its start once Home is loaded.</summary>
 		public class StartBotSignal : strange.extensions.signal.impl.Signal { }
 
-		[Fact(Skip = "being mended after the start reached Home")]
+		[Fact]
 		public void BotRegistersFromItsPopupReachesHomeAndRunsItsAutotest()
 		{
 			Online();
@@ -256,7 +255,8 @@ namespace ElroRia.Tests
 			lContext.injectionBinder.GetInstance<StartBotSignal>().Dispatch();
 
 			BotInitPopup lPopupView = null;
-			GameStart.RunUntil(() => (lPopupView = UnityEngine.Object.FindObjectOfType<BotInitPopup>()) != null);
+			// The popup is clicked once the context has injected it.
+			GameStart.RunUntil(() => (lPopupView = UnityEngine.Object.FindObjectOfType<BotInitPopup>()) != null && lPopupView.UiManager != null);
 			Assert.Equal("Autotest", lPopupView.previousTestName);
 			lPopupView.transform.Find("randomButton").GetComponent<Button>().onClick.Invoke();
 
