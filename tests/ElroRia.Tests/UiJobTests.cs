@@ -1,11 +1,19 @@
 using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
 using ElroRia.Hellraiser.Quests.Commands;
 using ElroRia.Hellraiser.UserInterfaces.Common.Enums.Generated;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs.ErrorDialog;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs.SkillInformationDialog;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs.OptionsDialog;
 using ElroRia.Hellraiser.UserInterfaces.Widgets.Settings;
+using ElroRia.Hellraiser.Actors.Common.Controllers;
+using ElroRia.Hellraiser.Combat.Enums;
 using ElroRia.Hellraiser.Common.DataProviders;
+using ElroRia.Hellraiser.UserInterfaces.Common.Components;
+using ElroRia.Hellraiser.UserInterfaces.Common.Helper;
+using ElroRia.Hellraiser.UserInterfaces.Dialogs.CharacterManagementDialog;
+using ElroRia.Hellraiser.UserInterfaces.Dialogs.TeamSelectionDialog;
 using ElroRia.Hellraiser.Localization.Helpers;
 using ElroRia.Hellraiser.Localization.Models;
 using ElroRia.Hellraiser.UserInterfaces.Common.Components.TabbedContent;
@@ -165,6 +173,36 @@ namespace ElroRia.Tests
 			LanguageEntryView[] lEntries = lPopup.transform.Find("languagesGrid").GetComponentsInChildren<LanguageEntryView>();
 			Assert.Equal(lLanguages.Length, lEntries.Length);
 			Assert.Equal(Localize.Text(LanguageCodeConverters.ISOToTextID(lLanguages[1])), lEntries[1].transform.Find("languageField").GetComponent<TextMeshProUGUI>().text);
+		}
+
+		[Fact]
+		public void TheTeamDialogListsTheHeroesAndItsConfirmSavesTheChangedFormation()
+		{
+			// The hero list's item prefab (an icon asset, which start/ViewPrefabs does not give), with
+			// the class information asset that it refers to, blank.
+			GameObject lIcon = ViewPrefabs.Build(AssetsNames.CHARACTER_ICON_WIDGET.name, typeof(CharacterIconWidget));
+			ClassInformationSO lClasses = ScriptableObject.CreateInstance<ClassInformationSO>();
+			lClasses.ClassInfos = new CharacterClassInfo[0];
+			typeof(BaseIconComponent).GetField("classInformation", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(lIcon.GetComponent<CharacterIconWidget>(), lClasses);
+			Resources.Register(AssetsNames.CHARACTER_ICON_WIDGET.path, lIcon);
+			GameStart.Online();
+			UIManager lUi = GameStart.Get<UIManager>();
+			// The play button's object carries the engine's button, which the shipped parts cannot name.
+			Resources.Load<GameObject>(UiElementNames.TEAM_MANAGEMENT_DIALOG.path).transform.Find("playButton").gameObject.AddComponent<Button>();
+			AViewController lTeam = lUi.Show(UiElementNames.TEAM_MANAGEMENT_DIALOG, new TeamManagementDialogVO(null, null, null, new List<ActorDataModel>(), string.Empty));
+			GameStart.RunUntil(() => lTeam.IsInitialized);
+			HeroesInventoryModel lHeroes = GameStart.Get<HeroesInventoryModel>();
+			List<ActorDataModel> lInTeam = lHeroes.GetFormation(0).GetAllHerosInFormation();
+			object[] lListed = lTeam.GetWidgetInstance<MainCharacterListWidget>().GetComponentsInChildren<CharacterIconWidget>(true).Select(i => i.data).ToArray();
+			Assert.Equal(lHeroes.GetHeroes().Count - lInTeam.Count, lListed.Length);
+			Assert.DoesNotContain(lInTeam[0], lListed);
+			EFormationType lType = lHeroes.GetFormation(0).Type;
+
+			lTeam.transform.Find("changeFormationButton").GetComponent<Button>().onClick.Invoke();
+			// The status bar's close button closes the top dialog, which saves its team first.
+			lUi.TryToRemoveTopView();
+			GameStart.RunUntil(() => !lTeam);
+			Assert.NotEqual(lType, lHeroes.GetFormation(0).Type);
 		}
 
 		/// <summary>

@@ -38,7 +38,10 @@ namespace UnityEngine.UI
 
 	public class ScrollRect : UIBehaviour
 	{
-		public RectTransform content { get; set; }
+		/// <summary>The scrolled content, a part of the scroll view's prefab.</summary>
+		[SerializeField]
+		private RectTransform m_Content;
+		public RectTransform content { get { return m_Content; } set { m_Content = value; } }
 		public bool horizontal { get; set; } = true;
 		public bool vertical { get; set; } = true;
 		public float scrollSensitivity { get; set; } = 1f;
