@@ -1,6 +1,6 @@
 // The start example: selects the server by the client's own list (default "Local Server"), builds
 // the Init scene's root objects, passes typed lines to the console and runs frames until the
-// program quits. Arguments: [--offline] [--server NAME].
+// program quits; the console line `click NAME` taps a button. Arguments: [--offline] [--server NAME].
 using System;
 using System.Linq;
 using ElroRia.Hellraiser.Net.Enums;
@@ -17,6 +17,7 @@ namespace ElroRia.Start
 			string lServer = lServerIndex >= 0 && lServerIndex + 1 < pArgs.Length ? pArgs[lServerIndex + 1] : Servers.LOCAL_SERVER.Name;
 			Servers.DEFAULT_SERVER_ID = Servers.AllServers.First(s => s.Name == lServer);
 			InitScene.Build(pArgs.Contains("--offline"));
+			Taps.Listen();
 			DebugConsole.ListenToStandardInput();
 			EngineLoop.Run();
 			return 0;

@@ -41,8 +41,9 @@ namespace ElroRia.Start
 			foreach (FieldInfo lField in typeof(UiElementNames).GetFields(BindingFlags.Public | BindingFlags.Static))
 			{
 				UIAssetDescriptionVO lAsset = lField.GetValue(null) as UIAssetDescriptionVO;
-				// A prefab variant is named after its view with a suffix (MainStatusBarPanelOldStyle).
-				Type lView = lAsset == null ? null : lViews.FirstOrDefault(t => t.Name == lAsset.name) ?? lViews.Where(t => lAsset.name.StartsWith(t.Name, StringComparison.Ordinal)).OrderByDescending(t => t.Name.Length).FirstOrDefault();
+				// A prefab variant carries its view's name with more around it (MainStatusBarPanelOldStyle,
+				// PrimeTimeSpecialOfferIcon).
+				Type lView = lAsset == null ? null : lViews.FirstOrDefault(t => t.Name == lAsset.name) ?? lViews.Where(t => lAsset.name.Contains(t.Name, StringComparison.Ordinal)).OrderByDescending(t => t.Name.Length).FirstOrDefault();
 				if (lView == null)
 				{
 					continue;
