@@ -38,27 +38,6 @@ namespace ElroRia.Tests
 		}
 
 		/// <summary>
-		/// A new player's first battle runs its shipped tree on the combat scene: the HUD comes with
-		/// the skip panel, and its skip button leaves the battle for Home.
-		/// </summary>
-		[Fact]
-		public void ANewPlayersFirstBattleEndsInHome()
-		{
-			GameStart.Online();
-			bool lHomeLoaded = false;
-			GameStart.Get<GeneralCallbacks>().HomeLoaded.AddListener(() => lHomeLoaded = true);
-			// The battle's skip panel (the intro before it has its own), once the panel is initialized.
-			CombatModel lCombat = GameStart.Get<CombatModel>();
-			Func<UIButton> lSkipButton = () => !lCombat.HasCombatStarted ? null : Object.FindObjectsOfType<AViewController>().Where(v => v.GetType().Name == "SkipPanel" && v.IsInitialized).Select(v => v.GetButtonByContainerName("SkipButton")).FirstOrDefault();
-			GameStart.RunUntil(() => lSkipButton() != null, 30);
-
-			lSkipButton().onClick.Invoke();
-			GameStart.RunUntil(() => lHomeLoaded && Object.FindObjectOfType<HomeController>() != null, 30);
-
-			Assert.True(lCombat.HasCombatEnded);
-		}
-
-		/// <summary>
 		/// A stage's battle starts from its balancing data: the server opens a combat with the
 		/// stage's waves, the client's combat model takes them and the combat level is loaded.
 		/// </summary>

@@ -1,5 +1,22 @@
+using System;
+using System.Linq;
+using ElroRia.Hellraiser.Callbacks;
+using ElroRia.Hellraiser.Combat.Models;
+using ElroRia.Hellraiser.Core.Config;
+using ElroRia.Hellraiser.Home.Controllers;
+using ElroRia.Hellraiser.Initialization;
+using ElroRia.Hellraiser.Net.Generated;
+using ElroRia.Hellraiser.UserInterfaces.Common.Enums.Generated;
 using ElroRia.RockyCore.AccountHandling.Models;
+using ElroRia.RockyCore.UserInterface.Components;
+using ElroRia.RockyCore.UserInterfaces.Views;
+using ElroRia.UserInterface.Widgets;
+using Opencoding.CommandHandlerSystem;
+using strange.extensions.context.impl;
+using TrackingServer;
+using UnityEngine;
 using Xunit;
+using Object = UnityEngine.Object;
 
 namespace ElroRia.Tests
 {
@@ -7,11 +24,65 @@ namespace ElroRia.Tests
 	[Collection("Engine")]
 	public class StartTests
 	{
+		/// <summary>
+		/// A new player registers, sees the intro and the first battle, whose skip button leads Home;
+		/// the account's next start (the client's own reload) logs in and goes straight Home.
+		/// </summary>
 		[Fact]
-		public void OnlineStartRegistersAndReceivesTheData()
+		public void NewPlayersFirstBattleLeadsHomeAndTheNextStartLogsInStraightHome()
 		{
 			GameStart.Online();
-			Assert.False(string.IsNullOrEmpty(GameStart.Get<AccountDataModel>().PlayerId.ToString()));
+			bool lHomeLoaded = false;
+			GameStart.Get<GeneralCallbacks>().HomeLoaded.AddListener(() => lHomeLoaded = true);
+			// The battle's skip panel (the intro before it has its own), once the panel is initialized.
+			CombatModel lCombat = GameStart.Get<CombatModel>();
+			Func<UIButton> lSkipButton = () => !lCombat.HasCombatStarted ? null : Object.FindObjectsOfType<AViewController>().Where(v => v.GetType().Name == "SkipPanel" && v.IsInitialized).Select(v => v.GetButtonByContainerName("SkipButton")).FirstOrDefault();
+			GameStart.RunUntil(() => lSkipButton() != null, 30);
+			lSkipButton().onClick.Invoke();
+			GameStart.RunUntil(() => lHomeLoaded && Object.FindObjectOfType<HomeController>() != null, 30);
+			Assert.True(lCombat.HasCombatEnded);
+			long lPlayer = GameStart.Get<AccountDataModel>().PlayerId;
+			CommandHandlers.Execute("Prefs_Save");
+			TrackingInbox.Received.Clear();
+
+			MVCSContext lNext = Reload();
+			GameStart.RunUntil(() => Object.FindObjectOfType<HomeController>() != null, 30);
+
+			Assert.Equal(lPlayer, lNext.injectionBinder.GetInstance<AccountDataModel>().PlayerId);
+			string[] lSteps = TrackingInbox.Received.Select(e => e.Value.GetType().GetProperty("Gamestate_name")?.GetValue(e.Value) as string).ToArray();
+			Assert.Contains("PLAYER_LOGGED_IN", lSteps);
+			Assert.DoesNotContain("REGISTER_DEFAULT_ACCOUNT", lSteps);
+			Assert.DoesNotContain("INTRO_CINEMATIC_START", lSteps);
+		}
+
+		/// <summary>
+		/// A stored password that the server doesn't match is refused through the client's error popup,
+		/// whose OK leads to the account prompt.
+		/// </summary>
+		[Fact]
+		public void WrongStoredPasswordIsRefusedWithTheErrorPopup()
+		{
+			GameStart.Online();
+			AccountDataModel lAccount = GameStart.Get<AccountDataModel>();
+			CommandHandlers.Execute("Account_LoadDetails " + lAccount.AccountDataVo.Mail + " " + lAccount.AccountDataVo.Name + " wrong " + lAccount.AccountDataVo.AccountHash);
+
+			MVCSContext lNext = Reload();
+			UIManager lUi = lNext.injectionBinder.GetInstance<UIManager>();
+			GameStart.RunUntil(() => lUi.GetUIView(UiElementNames.ERROR_POPUP) != null && lUi.GetUIView(UiElementNames.ERROR_POPUP).IsInitialized);
+			TrackingInbox.Received.Clear();
+			lUi.GetUIView(UiElementNames.ERROR_POPUP).GetButtonByContainerName("OkButton").onClick.Invoke();
+
+			// Only a wrong password keeps the stored account and prompts for it.
+			Assert.Contains(TrackingInbox.Received, e => (e.Value.GetType().GetProperty("Gamestate_name")?.GetValue(e.Value) as string) == "PROMPT_PLAYER_ACCOUNT");
+		}
+
+		/// <summary>The client's own reload (StartController) and the new context it starts.</summary>
+		private static MVCSContext Reload()
+		{
+			new GameObject("Start").AddComponent<StartController>();
+			HellraiserContextView lView = null;
+			GameStart.RunUntil(() => (lView = Object.FindObjectOfType<HellraiserContextView>()) != null && lView.context != GameStart.Context);
+			return (MVCSContext)lView.context;
 		}
 	}
 }
