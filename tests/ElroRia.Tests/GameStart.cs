@@ -1,4 +1,11 @@
 using System;
+using System.Linq;
+using ElroRia.Hellraiser.Callbacks;
+using ElroRia.Hellraiser.Combat.Models;
+using ElroRia.Hellraiser.Home.Controllers;
+using ElroRia.Hellraiser.OfflineMode.Config;
+using ElroRia.RockyCore.UserInterfaces.Views;
+using ElroRia.UserInterface.Widgets;
 using ElroRia.Hellraiser.Initialization;
 using System.Diagnostics;
 using System.IO;
@@ -57,6 +64,35 @@ namespace ElroRia.Tests
 		{
 			new GameObject("Start").AddComponent<StartController>();
 			EngineLoop.Reset();
+		}
+
+		/// <summary>As Online(), with the offline context view (the client's fake replies, no server) and the asset files as the client's streaming assets.</summary>
+		public static MVCSContext Offline()
+		{
+			Reset();
+			Environment.SetEnvironmentVariable("ELRORIA_DATA", Directory.CreateTempSubdirectory("elroria").FullName);
+			Environment.SetEnvironmentVariable("ELRORIA_STREAMING_ASSETS", Path.Combine(AppContext.BaseDirectory, "assets"));
+			InitScene.Build(true);
+			Context = (MVCSContext)UnityEngine.Object.FindObjectOfType<OfflineHellraiserContextView>().context;
+			bool lConnected = false;
+			Get<ServerConnectionCallbacks>().OnConnectionComplete += () => lConnected = true;
+			RunUntil(() => lConnected);
+			return Context;
+		}
+
+		/// <summary>
+		/// A new player's way Home: the intro, then the first battle, whose skip button (on the battle's
+		/// skip panel, once initialized) the player presses; until Home has loaded.
+		/// </summary>
+		public static void FirstBattleToHome()
+		{
+			bool lHomeLoaded = false;
+			Get<GeneralCallbacks>().HomeLoaded.AddListener(() => lHomeLoaded = true);
+			CombatModel lCombat = Get<CombatModel>();
+			Func<UIButton> lSkipButton = () => !lCombat.HasCombatStarted ? null : UnityEngine.Object.FindObjectsOfType<AViewController>().Where(v => v.GetType().Name == "SkipPanel" && v.IsInitialized).Select(v => v.GetButtonByContainerName("SkipButton")).FirstOrDefault();
+			RunUntil(() => lSkipButton() != null, 30);
+			lSkipButton().onClick.Invoke();
+			RunUntil(() => lHomeLoaded && UnityEngine.Object.FindObjectOfType<HomeController>() != null, 30);
 		}
 
 		public static T Get<T>()

@@ -17,39 +17,20 @@ namespace ElroRia.Tests
 	[Collection("Engine")]
 	public class OfflineStartTests
 	{
-		private static MVCSContext s_context;
-
-		/// <summary>As GameStart.Online(), with the offline context view and the asset files as the client's streaming assets.</summary>
-		private static void Offline()
-		{
-			GameStart.Reset();
-			Environment.SetEnvironmentVariable("ELRORIA_DATA", Directory.CreateTempSubdirectory("elroria").FullName);
-			Environment.SetEnvironmentVariable("ELRORIA_STREAMING_ASSETS", Path.Combine(AppContext.BaseDirectory, "assets"));
-			InitScene.Build(true);
-			s_context = (MVCSContext)UnityEngine.Object.FindObjectOfType<OfflineHellraiserContextView>().context;
-			bool lConnected = false;
-			Get<ServerConnectionCallbacks>().OnConnectionComplete += () => lConnected = true;
-			GameStart.RunUntil(() => lConnected);
-		}
-
-		private static T Get<T>()
-		{
-			return s_context.injectionBinder.GetInstance<T>();
-		}
-
 		[Fact]
-		public void OfflineStartRegistersAndLogsInOnFakeReplies()
+		public void OfflineStartRegistersOnFakeRepliesAndReachesHome()
 		{
-			Offline();
-			Assert.False(string.IsNullOrEmpty(Get<AccountDataModel>().PlayerId.ToString()));
-			Assert.Equal(Get<VersionsModel>().CurrentClientVersion, Get<VersionsModel>().AssetsVersion);
+			GameStart.Offline();
+			Assert.False(string.IsNullOrEmpty(GameStart.Get<AccountDataModel>().PlayerId.ToString()));
+			Assert.Equal(GameStart.Get<VersionsModel>().CurrentClientVersion, GameStart.Get<VersionsModel>().AssetsVersion);
+			GameStart.FirstBattleToHome();
 		}
 
 		[Fact]
 		public void TypedCheatGoldGetsItsFakeReplyAndAnUnknownCheatIsRefused()
 		{
-			Offline();
-			GeneralCallbacks lCallbacks = Get<GeneralCallbacks>();
+			GameStart.Offline();
+			GeneralCallbacks lCallbacks = GameStart.Get<GeneralCallbacks>();
 			bool lDone = false;
 			string lFailure = null;
 			lCallbacks.CheatSuccessCallback.AddListener(() => lDone = true);

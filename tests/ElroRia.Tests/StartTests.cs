@@ -32,15 +32,8 @@ namespace ElroRia.Tests
 		public void NewPlayersFirstBattleLeadsHomeAndTheNextStartLogsInStraightHome()
 		{
 			GameStart.Online();
-			bool lHomeLoaded = false;
-			GameStart.Get<GeneralCallbacks>().HomeLoaded.AddListener(() => lHomeLoaded = true);
-			// The battle's skip panel (the intro before it has its own), once the panel is initialized.
-			CombatModel lCombat = GameStart.Get<CombatModel>();
-			Func<UIButton> lSkipButton = () => !lCombat.HasCombatStarted ? null : Object.FindObjectsOfType<AViewController>().Where(v => v.GetType().Name == "SkipPanel" && v.IsInitialized).Select(v => v.GetButtonByContainerName("SkipButton")).FirstOrDefault();
-			GameStart.RunUntil(() => lSkipButton() != null, 30);
-			lSkipButton().onClick.Invoke();
-			GameStart.RunUntil(() => lHomeLoaded && Object.FindObjectOfType<HomeController>() != null, 30);
-			Assert.True(lCombat.HasCombatEnded);
+			GameStart.FirstBattleToHome();
+			Assert.True(GameStart.Get<CombatModel>().HasCombatEnded);
 			long lPlayer = GameStart.Get<AccountDataModel>().PlayerId;
 			CommandHandlers.Execute("Prefs_Save");
 			TrackingInbox.Received.Clear();
