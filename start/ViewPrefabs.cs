@@ -3,7 +3,8 @@
 // object carrying the view's own component (the class named like the view) and, for each serialized
 // reference that the prefab would fill, a child object with that part (texts, buttons, widgets, ...;
 // lists stay empty; a serializable plain class gets its default instance), and the widget holders
-// that its code asks for by container name or type (shipped in Prefabs/UserInterface/parts.json),
+// that its code asks for by container name or type, with the extra components it takes from them
+// (shipped in Prefabs/UserInterface/parts.json),
 // each holding a widget prefab built the same way; nothing drawn.
 using System;
 using System.Collections;
@@ -26,13 +27,15 @@ namespace ElroRia.Start
 		private const string PARTS = "Prefabs/UserInterface/parts";
 
 		private static Dictionary<string, ViewParts> s_parts;
-		private static readonly Dictionary<Type, UIWidgetPrefab> s_widgets = new Dictionary<Type, UIWidgetPrefab>();
+		private static readonly Dictionary<string, UIWidgetPrefab> s_widgets = new Dictionary<string, UIWidgetPrefab>();
 
 		/// <summary>The holders a view or widget class asks for: buttons by container name, widgets by type and container.</summary>
 		private class ViewParts
 		{
 			public Dictionary<string, string> buttons { get; set; }
 			public List<string[]> widgets { get; set; }
+			/// <summary>More components that the code takes from a part (a field, or a button's container) by GetComponent.</summary>
+			public Dictionary<string, string[]> extras { get; set; }
 		}
 
 		public static void Register()
@@ -98,10 +101,12 @@ namespace ElroRia.Start
 						if (lPart == typeof(GameObject))
 						{
 							lField.SetValue(pComponent, lChild);
+							AddExtras(lChild, Extras(pComponent, lField.Name));
 						}
 						else
 						{
 							Component lAdded = typeof(Transform).IsAssignableFrom(lPart) ? lChild.transform : AddPart(lChild, lPart);
+							AddExtras(lChild, Extras(pComponent, lField.Name));
 							lField.SetValue(pComponent, lAdded);
 							if (lAdded is MonoBehaviour)
 							{
@@ -136,11 +141,11 @@ namespace ElroRia.Start
 				}
 				foreach (KeyValuePair<string, string> lButton in lParts.buttons)
 				{
-					lButtons.Add(new ButtonWidgetHolder { WidgetPrefab = WidgetPrefab(lButton.Value), Container = Container(pComponent, lButton.Key) });
+					lButtons.Add(new ButtonWidgetHolder { WidgetPrefab = WidgetPrefab(lButton.Value, Extras(pComponent, lButton.Key)), Container = Container(pComponent, lButton.Key) });
 				}
 				foreach (string[] lEntry in lParts.widgets)
 				{
-					UIWidgetPrefab lPrefab = WidgetPrefab(lEntry[0]);
+					UIWidgetPrefab lPrefab = WidgetPrefab(lEntry[0], null);
 					if (lPrefab != null)
 					{
 						lHolders.Add(new WidgetHolder { WidgetPrefab = lPrefab, Container = Container(pComponent, lEntry[1]) });
@@ -156,8 +161,41 @@ namespace ElroRia.Start
 			return (RectTransform)lContainer.transform;
 		}
 
-		/// <summary>One prefab per widget class, built once; null for a name that is no widget class.</summary>
-		private static UIWidgetPrefab WidgetPrefab(string pName)
+		/// <summary>The extra components named for pPart in the parts of pComponent's class or its bases.</summary>
+		private static string[] Extras(Component pComponent, string pPart)
+		{
+			if (s_parts == null)
+			{
+				s_parts = JsonSerializer.Deserialize<Dictionary<string, ViewParts>>(Resources.Load<TextAsset>(PARTS).text);
+			}
+			for (Type lType = pComponent.GetType(); lType != null; lType = lType.BaseType)
+			{
+				ViewParts lParts;
+				string[] lExtras;
+				if (s_parts.TryGetValue(lType.Name, out lParts) && lParts.extras != null && lParts.extras.TryGetValue(pPart, out lExtras))
+				{
+					return lExtras;
+				}
+			}
+			return null;
+		}
+
+		private static void AddExtras(GameObject pObject, string[] pExtras)
+		{
+			foreach (string lName in pExtras ?? new string[0])
+			{
+				// The client's own classes and those of the libraries it uses.
+				Assembly lClient = typeof(AViewController).Assembly;
+				Type lType = new[] { lClient }.Concat(lClient.GetReferencedAssemblies().Select(Assembly.Load)).SelectMany(a => a.GetTypes()).FirstOrDefault(t => t.Name == lName && typeof(Component).IsAssignableFrom(t) && !t.IsAbstract);
+				if (lType != null && pObject.GetComponent(lType) == null)
+				{
+					pObject.AddComponent(lType);
+				}
+			}
+		}
+
+		/// <summary>One prefab per widget class (and extra components), built once; null for a name that is no widget class.</summary>
+		private static UIWidgetPrefab WidgetPrefab(string pName, string[] pExtras)
 		{
 			Type lType = typeof(UIWidgetPrefab).Assembly.GetTypes().FirstOrDefault(t => t.Name == pName && typeof(UIWidgetPrefab).IsAssignableFrom(t) && !t.IsAbstract);
 			if (lType == null)
@@ -165,18 +203,26 @@ namespace ElroRia.Start
 				return null;
 			}
 			UIWidgetPrefab lPrefab;
-			if (!s_widgets.TryGetValue(lType, out lPrefab))
+			string lKey = pExtras == null ? pName : pName + "+" + string.Join("+", pExtras);
+			if (!s_widgets.TryGetValue(lKey, out lPrefab))
 			{
 				GameObject lObject = new GameObject(pName);
 				lObject.SetActive(false);
-				Resources.Register("Prefabs/UserInterface/Widgets/" + pName, lObject);
+				Resources.Register("Prefabs/UserInterface/Widgets/" + lKey, lObject);
 				lPrefab = (UIWidgetPrefab)AddPart(lObject, lType);
-				s_widgets[lType] = lPrefab;
+				AddExtras(lObject, pExtras);
+				s_widgets[lKey] = lPrefab;
 				Fill(lPrefab);
 				// The components that it requires (a button's sound) get their parts too.
 				foreach (MonoBehaviour lRequired in lObject.GetComponents<MonoBehaviour>().Where(c => c != lPrefab))
 				{
 					Fill(lRequired);
+				}
+				// A button's prefab is an active asset, as the engine's are: its copy, made at the root,
+				// wakes at once, even when it then goes into a hidden tab.
+				if (lPrefab is UIButton)
+				{
+					lObject.SetActive(true);
 				}
 			}
 			return lPrefab;

@@ -113,7 +113,6 @@ namespace ElroRia.Tests
 			UIManager lUi = GameStart.Get<UIManager>();
 			// The web login prefab carries the login popup's class under another name.
 			Resources.Register(UiElementNames.WEB_LOGIN_POPUP.path, ViewPrefabs.Build(UiElementNames.WEB_LOGIN_POPUP.name, typeof(LoginPopup)));
-			ButtonPrefabsAsInTheEngine();
 			bool lCreated = false;
 			AViewController lPopup = lUi.Show(UiElementNames.WEB_LOGIN_POPUP, new LoginPopupVO(() => lCreated = true, null));
 			GameStart.RunUntil(() => lPopup.IsInitialized);
@@ -138,7 +137,6 @@ namespace ElroRia.Tests
 		{
 			GameStart.Online();
 			UIManager lUi = GameStart.Get<UIManager>();
-			ButtonPrefabsAsInTheEngine();
 			AViewController lPopup = lUi.Show(UiElementNames.SETTINGS_POPUP);
 			GameStart.RunUntil(() => lPopup.IsInitialized);
 			TabbedContentWidgetController lTabs = lPopup.GetWidgetInstance<TabbedContentWidgetController>();
@@ -160,7 +158,6 @@ namespace ElroRia.Tests
 		{
 			GameStart.Online();
 			UIManager lUi = GameStart.Get<UIManager>();
-			ButtonPrefabsAsInTheEngine();
 			// The list's item prefab is a language entry, which the shipped parts (holders only) do not give.
 			ViewPrefabs.Fill(Resources.Load<GameObject>(UiElementNames.LANGUAGE_SELECTION_POPUP.path).transform.Find("languageEntryPrefab").gameObject.AddComponent<LanguageEntryView>());
 			AViewController lSettings = lUi.Show(UiElementNames.SETTINGS_POPUP);
@@ -187,8 +184,6 @@ namespace ElroRia.Tests
 			Resources.Register(AssetsNames.CHARACTER_ICON_WIDGET.path, lIcon);
 			GameStart.Online();
 			UIManager lUi = GameStart.Get<UIManager>();
-			// The play button's object carries the engine's button, which the shipped parts cannot name.
-			Resources.Load<GameObject>(UiElementNames.TEAM_MANAGEMENT_DIALOG.path).transform.Find("playButton").gameObject.AddComponent<Button>();
 			AViewController lTeam = lUi.Show(UiElementNames.TEAM_MANAGEMENT_DIALOG, new TeamManagementDialogVO(null, null, null, new List<ActorDataModel>(), string.Empty));
 			GameStart.RunUntil(() => lTeam.IsInitialized);
 			HeroesInventoryModel lHeroes = GameStart.Get<HeroesInventoryModel>();
@@ -203,20 +198,6 @@ namespace ElroRia.Tests
 			lUi.TryToRemoveTopView();
 			GameStart.RunUntil(() => !lTeam);
 			Assert.NotEqual(lType, lHeroes.GetFormation(0).Type);
-		}
-
-		/// <summary>
-		/// The button and toggle prefabs as the engine has them, where start/ViewPrefabs differs: active assets, whose
-		/// copies wake as they are made (a button in a tab that starts hidden still has its control),
-		/// and, for the Facebook buttons, carrying the web plug-in's new-tab button, which the shipped
-		/// parts (widget classes by container) cannot name.
-		/// </summary>
-		private static void ButtonPrefabsAsInTheEngine()
-		{
-			GameObject lButton = Resources.Load<GameObject>("Prefabs/UserInterface/Widgets/UIButton");
-			lButton.AddComponent<WebGL.Plugins.UI.OpenInNewTabButton>();
-			lButton.SetActive(true);
-			Resources.Load<GameObject>("Prefabs/UserInterface/Widgets/UIToggle").SetActive(true);
 		}
 
 		private static string Text(Component pView, string pPath)
