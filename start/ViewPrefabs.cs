@@ -12,7 +12,9 @@ using System.Linq;
 using System.Collections.Generic;
 using System.Reflection;
 using System.Text.Json;
+using ElroRia.Hellraiser.Helpers.Factories;
 using ElroRia.Hellraiser.UserInterfaces.Common.Enums.Generated;
+using ElroRia.Hellraiser.UserInterfaces.Dialogs.ShopDialog;
 using ElroRia.RockyCore.UserInterfaces.Views;
 using ElroRia.RockyCore.UserInterfaces.VOs;
 using ElroRia.UserInterface.Widgets;
@@ -53,6 +55,9 @@ namespace ElroRia.Start
 				}
 				Resources.Register(lAsset.path, Build(lAsset.name, lView));
 			}
+			// The shop dialog's item and category tab, which it loads by path from Resources.
+			Resources.Register(ResourcePathGenerator.GetShopItemPath(), Build("ShopItem", typeof(ShopItemWidget)));
+			Resources.Register(ResourcePathGenerator.GetShopCategoryItemPath(), Build("ShopCategoryItem", typeof(ShopCategoryWidget)));
 		}
 
 		/// <summary>An inactive object with the component pType and its serialized parts.</summary>

@@ -6,6 +6,7 @@ using ElroRia.Hellraiser.UserInterfaces.Common.Enums.Generated;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs.ErrorDialog;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs.SkillInformationDialog;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs.OptionsDialog;
+using ElroRia.Hellraiser.UserInterfaces.Dialogs.ShopDialog;
 using ElroRia.Hellraiser.UserInterfaces.Widgets.Settings;
 using ElroRia.Hellraiser.Actors.Common.Controllers;
 using ElroRia.Hellraiser.Combat.Enums;
@@ -36,6 +37,8 @@ using ElroRia.Start;
 using UnityEngine;
 using UnityEngine.UI;
 using ElroRia.UserInterface.Widgets;
+using ElroRia.Hellraiser.Shop.Models;
+using ElroRia.Hellraiser.Equipment;
 using Xunit;
 
 namespace ElroRia.Tests
@@ -198,6 +201,44 @@ namespace ElroRia.Tests
 			lUi.TryToRemoveTopView();
 			GameStart.RunUntil(() => !lTeam);
 			Assert.NotEqual(lType, lHeroes.GetFormation(0).Type);
+		}
+
+		[Fact]
+		public void TheShopDialogFromHomeListsTheServersItemsAndBuysThroughItsConfirmationUntilTooLittleIsLeft()
+		{
+			GameStart.Online();
+			GameStart.FirstBattleToHome();
+			UIManager lUi = GameStart.Get<UIManager>();
+			HomePanel lHome = Object.FindObjectOfType<HomePanel>();
+			GameStart.RunUntil(() => lHome.IsInitialized);
+			lHome.GetButtonByContainerName("ShopButton").onClick.Invoke();
+			AViewController lShop = lUi.GetUIView(UiElementNames.SHOP_DIALOG);
+			GameStart.RunUntil(() => lShop.IsInitialized && lShop.GetComponentsInChildren<ShopItemWidget>().Length > 0);
+			Assert.Equal(GameStart.Get<ShopModel>().GetCategoryItems(1).Count, lShop.GetComponentsInChildren<ShopItemWidget>().Length);
+
+			CashModel lCash = GameStart.Get<CashModel>();
+			List<EquipmentItemVO> lEquipment = GameStart.Get<EquipmentInventoryModel>().AvailableItems;
+			int lOwned = lEquipment.Count;
+			long lGold = lCash.GetAmount((int)CurrencyType.SoftCurrency);
+			// The sword costs 300 gold; bought until less is left, the last try is held back by the client's cost check.
+			for (; lGold >= 300; lGold -= 300)
+			{
+				BuyInShop(lShop, "relic_sword");
+				GameStart.RunUntil(() => lCash.GetAmount((int)CurrencyType.SoftCurrency) == lGold - 300 && lEquipment.Count == lOwned + 1);
+				lOwned++;
+			}
+			BuyInShop(lShop, "relic_sword");
+			Assert.True(lUi.IsVisible(UiElementNames.CURRENCY_CONVERSION_CONFIRMATION_POPUP));
+			Assert.False(GameStart.Get<SentMessagesModel>().HasEnqueuedMessages);
+		}
+
+		/// <summary>Taps the shop item's buy button, then the confirmation popup's OK.</summary>
+		private static void BuyInShop(AViewController pShop, string pItemId)
+		{
+			pShop.GetComponentsInChildren<ShopItemWidget>().Single(w => w.name.EndsWith("|" + pItemId)).transform.Find("buyButton").GetComponent<Button>().onClick.Invoke();
+			AViewController lPopup = GameStart.Get<UIManager>().GetUIView(UiElementNames.SHOP_PURCHASE_CONFIRMATION_POPUP);
+			GameStart.RunUntil(() => lPopup.IsInitialized);
+			lPopup.GetButtonByContainerName("OkButton").onClick.Invoke();
 		}
 
 		private static string Text(Component pView, string pPath)
