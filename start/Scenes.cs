@@ -8,9 +8,11 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using BehaviorDesigner.Runtime;
+using ElroRia.Hellraiser.Actors.Common.Controllers;
 using ElroRia.Hellraiser.Camera.Controllers;
 using ElroRia.Hellraiser.Camera.VOs;
 using ElroRia.Hellraiser.Helpers.Config;
+using ElroRia.Hellraiser.Helpers.Factories;
 using ElroRia.Hellraiser.Levels.Common.Components;
 using ElroRia.Hellraiser.Combat.Controllers;
 using ElroRia.Hellraiser.Home.Controllers;
@@ -19,6 +21,7 @@ using ElroRia.Hellraiser.Levels.Common.Constants;
 using ElroRia.Hellraiser.UserInterfaces.Common.Enums.Generated;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs.Tutorial.Intro;
 using ElroRia.Hellraiser.UserInterfaces.Panels.Combat.ViewController;
+using ElroRia.Hellraiser.UserInterfaces.Panels.Combat.Views;
 using ElroRia.RockyCore.UserInterfaces.Views;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -29,6 +32,8 @@ namespace ElroRia.Start
 	{
 		private const float ANIMATION_SECONDS = 3f;
 		private const int COMBAT_PANEL_WAVES = 5;
+		private const string STAGE = "010101";
+		private static readonly string[] CHARACTERS = { "imp", "knight" };
 
 		private static readonly Dictionary<string, Type> s_controllers = new Dictionary<string, Type>
 		{
@@ -48,6 +53,51 @@ namespace ElroRia.Start
 		{
 			SceneManager.sceneLoaded += (pScene, pMode) => Build(pScene.name, pOffline);
 			CompleteCombatPanel();
+			RegisterCombatPrefabs();
+		}
+
+		/// <summary>
+		/// Blank placeholders for the battle's art: the stage with its heroes' spawn point and one
+		/// waypoint per wave, each character (the parts its actor looks up: anchors, shadow, visuals and
+		/// a rig with one bone) and the actors' status bar.
+		/// </summary>
+		private static void RegisterCombatPrefabs()
+		{
+			GameObject lStage = new GameObject(STAGE);
+			new GameObject("SpawnPoint").transform.SetParent(lStage.transform, false);
+			GameObject lWaypoints = new GameObject("Waypoints");
+			lWaypoints.transform.SetParent(lStage.transform, false);
+			for (int i = 0; i < COMBAT_PANEL_WAVES; i++)
+			{
+				GameObject lWaypoint = new GameObject("Waypoint" + i);
+				lWaypoint.transform.SetParent(lWaypoints.transform, false);
+				lWaypoint.transform.localPosition = new Vector3(8f * (i + 1), 0f, 0f);
+			}
+			Resources.Register("stages/" + STAGE + "/" + STAGE, lStage);
+			foreach (string lCharacter in CHARACTERS)
+			{
+				GameObject lActor = new GameObject(lCharacter);
+				lActor.AddComponent<Actor>();
+				foreach (string lPart in new[] { "Anchors", "Shadow", "Visuals" })
+				{
+					new GameObject(lPart).transform.SetParent(lActor.transform, false);
+				}
+				GameObject lRig = new GameObject("Rig");
+				lRig.AddComponent<Animator>();
+				lRig.transform.SetParent(lActor.transform, false);
+				new GameObject("Bone").transform.SetParent(lRig.transform, false);
+				Resources.Register("characters/" + lCharacter + "/" + lCharacter, lActor);
+			}
+			GameObject lStatusBar = new GameObject(ResourcePathGenerator.GetStatusBar());
+			lStatusBar.SetActive(false);
+			ViewPrefabs.Build("HealthBar", typeof(HealthBarView)).transform.SetParent(lStatusBar.transform, false);
+			ViewPrefabs.Build("XPBar", typeof(XPBarView)).transform.SetParent(lStatusBar.transform, false);
+			new GameObject("ActiveMods").transform.SetParent(lStatusBar.transform, false);
+			foreach (Transform lPart in lStatusBar.transform)
+			{
+				lPart.gameObject.SetActive(true);
+			}
+			Resources.Register("character_shared/" + ResourcePathGenerator.GetStatusBar(), lStatusBar);
 		}
 
 		/// <summary>

@@ -68,6 +68,11 @@ namespace UnityEngine
 		public void SetParent(Transform pParent, bool pWorldPositionStays)
 		{
 			if (pParent == _parent) return;
+			// As the engine does, a transform is not put under itself or one of its children.
+			for (Transform lAncestor = pParent; lAncestor != null; lAncestor = lAncestor._parent)
+			{
+				if (lAncestor == this) { Debug.LogError("Can't set a transform's parent to itself or its child: " + name); return; }
+			}
 			Vector3 lPosition = position;
 			Quaternion lRotation = rotation;
 			bool lWasActive = gameObject.activeInHierarchy;

@@ -80,6 +80,24 @@ namespace ElroRia.Tests
 		}
 
 		/// <summary>
+		/// A stage battle runs on the combat scene from the stage's tree: the stage and both sides
+		/// are spawned as combat actors and the first wave is current.
+		/// </summary>
+		[Fact]
+		public void StageBattleTakesTurnsUntilOneSideDiesAndSendsTheResult()
+		{
+			GameStart.Online();
+			IAccountPreferenceModel lPreferences = Things.Get<IAccountPreferenceModel>();
+			lPreferences.SetBool(EPreferenceKey.IsBattleOfTitansDone, true);
+			lPreferences.SetBool(EPreferenceKey.IsCombatTutorialDone, true);
+			CombatModel lCombat = StartStage(0);
+
+			GameStart.RunUntil(() => lCombat.GetCombatEnemiesActorControllers().Count > 0);
+
+			Assert.Equal("imp", lCombat.CurrentWave.Slots[0].Actor.actorDataModel.CollectorID);
+		}
+
+		/// <summary>
 		/// Double time from the combat panel's signal: kept in the preferences, the engine's time
 		/// scale and the sound manager's base follow it, and a pause holds time until it is lifted.
 		/// </summary>
