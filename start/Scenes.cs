@@ -9,8 +9,10 @@ using System.Linq;
 using System.Reflection;
 using BehaviorDesigner.Runtime;
 using ElroRia.Hellraiser.Actors.Common.Controllers;
+using ElroRia.Hellraiser.AdventureMode.Challenges.Controllers;
 using ElroRia.Hellraiser.Camera.Controllers;
 using ElroRia.Hellraiser.Camera.VOs;
+using ElroRia.Hellraiser.Combat.Feedback.Components;
 using ElroRia.Hellraiser.Helpers.Config;
 using ElroRia.Hellraiser.Helpers.Factories;
 using ElroRia.Hellraiser.Levels.Common.Components;
@@ -23,6 +25,8 @@ using ElroRia.Hellraiser.UserInterfaces.Dialogs.Tutorial.Intro;
 using ElroRia.Hellraiser.UserInterfaces.Panels.Combat.ViewController;
 using ElroRia.Hellraiser.UserInterfaces.Panels.Combat.Views;
 using ElroRia.RockyCore.UserInterfaces.Views;
+using ElroRia.RockyCore.UserInterfaces.VOs;
+using TMPro;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 
@@ -59,7 +63,8 @@ namespace ElroRia.Start
 		/// <summary>
 		/// Blank placeholders for the battle's art: the stage with its heroes' spawn point and one
 		/// waypoint per wave, each character (the parts its actor looks up: anchors, shadow, visuals and
-		/// a rig with one bone) and the actors' status bar.
+		/// a rig with one bone), the actors' status bar with its health bar's division line, and the
+		/// combat feedback labels (a text under an animator).
 		/// </summary>
 		private static void RegisterCombatPrefabs()
 		{
@@ -92,12 +97,23 @@ namespace ElroRia.Start
 			lStatusBar.SetActive(false);
 			ViewPrefabs.Build("HealthBar", typeof(HealthBarView)).transform.SetParent(lStatusBar.transform, false);
 			ViewPrefabs.Build("XPBar", typeof(XPBarView)).transform.SetParent(lStatusBar.transform, false);
-			new GameObject("ActiveMods").transform.SetParent(lStatusBar.transform, false);
+			ViewPrefabs.Build("ActiveMods", typeof(ActiveModifiersView)).transform.SetParent(lStatusBar.transform, false);
 			foreach (Transform lPart in lStatusBar.transform)
 			{
 				lPart.gameObject.SetActive(true);
 			}
 			Resources.Register("character_shared/" + ResourcePathGenerator.GetStatusBar(), lStatusBar);
+			foreach (UIAssetDescriptionVO lFeedback in typeof(AssetsNames).GetFields(BindingFlags.Public | BindingFlags.Static).Select(f => f.GetValue(null)).OfType<UIAssetDescriptionVO>().Where(a => a.path.Contains("/CombatFeedbacks/")))
+			{
+				GameObject lLabel = new GameObject(lFeedback.name);
+				lLabel.AddComponent<DamageFeedbackData>();
+				lLabel.AddComponent<Animator>();
+				new GameObject("Text").AddComponent<TextMeshPro>().transform.SetParent(lLabel.transform, false);
+				Resources.Register(lFeedback.path, lLabel);
+			}
+			GameObject lBlackline = new GameObject(ResourcePathGenerator.GetHealthbarBlackline());
+			lBlackline.SetActive(false);
+			Resources.Register("character_shared/" + ResourcePathGenerator.GetHealthbarBlackline(), lBlackline);
 		}
 
 		/// <summary>
@@ -156,17 +172,19 @@ namespace ElroRia.Start
 			lRoot.SetActive(true);
 		}
 
-		/// <summary>The combat root that actors and stages go under, with the camera rig and its camera.</summary>
+		/// <summary>The combat root that actors and stages go under, with the camera rig and its camera, the scene's main camera, and the stage's challenges.</summary>
 		private static void BuildCombatRoot()
 		{
 			GameObject lRoot = new GameObject("CombatRoot");
 			GameObject lCamera = ViewPrefabs.Build("CombatCamera", typeof(CombatCamera));
 			lCamera.transform.SetParent(lRoot.transform, false);
 			lCamera.AddComponent<Camera>();
+			lCamera.tag = "MainCamera";
 			CameraSettingsScriptable lSettings = ScriptableObject.CreateInstance<CameraSettingsScriptable>();
 			lSettings.defaultSettings = new CameraSettingsVO();
 			typeof(BaseCamera).GetField("settings", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(lCamera.GetComponent<CombatCamera>(), lSettings);
 			lCamera.SetActive(true);
+			new GameObject("Challenges").AddComponent<ChallengesController>().transform.SetParent(lRoot.transform, false);
 		}
 	}
 }

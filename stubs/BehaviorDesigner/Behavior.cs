@@ -75,10 +75,22 @@ namespace BehaviorDesigner.Runtime
 				List<Task> lTasks = new List<Task>();
 				_externalBehavior.RootTask.Collect(lTasks);
 				foreach (Task lTask in lTasks) lTask.Owner = this;
+				foreach (Task lTask in lTasks) LinkVariables(lTask);
 				foreach (Task lTask in lTasks) lTask.OnAwake();
 			}
 			_running = true;
 			ExecutionStatus = TaskStatus.Running;
+		}
+
+		/// <summary>A task's shared field that names a variable of the tree takes the tree's own instance.</summary>
+		private void LinkVariables(Task pTask)
+		{
+			foreach (System.Reflection.FieldInfo lField in pTask.GetType().GetFields())
+			{
+				SharedVariable lOwn = lField.GetValue(pTask) as SharedVariable;
+				SharedVariable lTree = lOwn == null || lOwn.Name == null ? null : GetVariable(lOwn.Name);
+				if (lTree != null && lField.FieldType.IsInstanceOfType(lTree)) lField.SetValue(pTask, lTree);
+			}
 		}
 
 		/// <summary>Stops ticking; unless paused, the running tasks end (OnEnd) so the next start begins afresh.</summary>

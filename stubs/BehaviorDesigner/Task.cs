@@ -1,5 +1,6 @@
 // Stand-in for the behaviour-tree runtime's tasks: leaf tasks (Action, Conditional) report their
-// status from OnUpdate; a Sequence runs its children in order, a Decorator runs its one child.
+// status from OnUpdate; a Sequence runs its children in order, a Selector until one succeeds, a
+// Decorator runs its one child, an UntilFailure runs it again each tick until it fails.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -119,6 +120,35 @@ namespace BehaviorDesigner.Runtime.Tasks
 				_index++;
 			}
 			return TaskStatus.Success;
+		}
+	}
+
+	/// <summary>Runs its children in order, in the same tick while they fail; succeeds at the first that succeeds.</summary>
+	public class Selector : Composite
+	{
+		private int _index;
+
+		internal override void Begin() { _index = 0; }
+
+		internal override TaskStatus Execute()
+		{
+			while (_index < Children.Count)
+			{
+				TaskStatus lStatus = Children[_index].Tick();
+				if (lStatus == TaskStatus.Running) return TaskStatus.Running;
+				if (lStatus == TaskStatus.Success) return TaskStatus.Success;
+				_index++;
+			}
+			return TaskStatus.Failure;
+		}
+	}
+
+	/// <summary>Runs its one child, again on the next tick each time it succeeds, and fails when the child fails.</summary>
+	public class UntilFailure : ParentTask
+	{
+		internal override TaskStatus Execute()
+		{
+			return Children[0].Tick() == TaskStatus.Failure ? TaskStatus.Failure : TaskStatus.Running;
 		}
 	}
 

@@ -1,7 +1,8 @@
 // Stand-in for the behaviour-tree runtime's asset format: a task of a shipped tree is a JSON object
 // naming its class ("$type", the full name, e.g. "BehaviorDesigner.Runtime.Tasks.Sequence" or one of
 // the game's actions) and giving its public fields by name; a shared variable is given by its value,
-// an enum by its name, a parent's Children as a list of tasks. A tree's variable is an object with its
+// an enum by its name, a parent's Children as a list of tasks, or, to use the tree's variable of
+// that name, by {"$variable": name}. A tree's variable is an object with its
 // class ("$type"), "Name" and "Value".
 using System;
 using System.Linq;
@@ -77,6 +78,12 @@ namespace BehaviorDesigner.Runtime.Tasks
 			if (typeof(SharedVariable).IsAssignableFrom(pType))
 			{
 				SharedVariable lVariable = (SharedVariable)Activator.CreateInstance(pType);
+				JsonElement lName;
+				if (pValue.ValueKind == JsonValueKind.Object && pValue.TryGetProperty("$variable", out lName))
+				{
+					lVariable.Name = lName.GetString();
+					return lVariable;
+				}
 				Type lValueType = pType.GetProperty("Value").PropertyType;
 				object lValue = pValue.ValueKind != JsonValueKind.Undefined ? pValue.Deserialize(lValueType, s_options)
 					: lValueType.IsValueType || lValueType.GetConstructor(Type.EmptyTypes) != null ? Activator.CreateInstance(lValueType) : null;

@@ -81,7 +81,8 @@ namespace ElroRia.Tests
 
 		/// <summary>
 		/// A stage battle runs on the combat scene from the stage's tree: the stage and both sides
-		/// are spawned as combat actors and the first wave is current.
+		/// are spawned as combat actors, each side's turn uses its auto-selected skill on the other
+		/// until one side is dead, and the result is sent and answered.
 		/// </summary>
 		[Fact]
 		public void StageBattleTakesTurnsUntilOneSideDiesAndSendsTheResult()
@@ -90,11 +91,16 @@ namespace ElroRia.Tests
 			IAccountPreferenceModel lPreferences = Things.Get<IAccountPreferenceModel>();
 			lPreferences.SetBool(EPreferenceKey.IsBattleOfTitansDone, true);
 			lPreferences.SetBool(EPreferenceKey.IsCombatTutorialDone, true);
+			List<ErrorCodes> lAnswers = new List<ErrorCodes>();
+			GameStart.Get<CombatCallbacks>().EndCombatServerAnswerCallback.AddListener((pVictory, pError) => lAnswers.Add(pError));
 			CombatModel lCombat = StartStage(0);
 
-			GameStart.RunUntil(() => lCombat.GetCombatEnemiesActorControllers().Count > 0);
+			GameStart.RunUntil(() => lAnswers.Count == 1);
 
+			Assert.Equal(ErrorCodes.OK, lAnswers[0]);
 			Assert.Equal("imp", lCombat.CurrentWave.Slots[0].Actor.actorDataModel.CollectorID);
+			Assert.True(lCombat.Heroes.AliveCount() == 0 || lCombat.CurrentWave.AliveCount() == 0);
+			Assert.Contains(lCombat.Heroes.Slots.Concat(lCombat.CurrentWave.Slots), s => s.Actor.IsAlive && s.Actor.Health < s.Actor.MaxHealth || !s.Actor.IsAlive);
 		}
 
 		/// <summary>

@@ -3,6 +3,7 @@ using BehaviorDesigner.Runtime.Tasks;
 using ElroRia.Hellraiser.Actors.Common.Controllers;
 using ElroRia.Hellraiser.Actors.Common.Enums;
 using ElroRia.Hellraiser.Actors.Common.Factories;
+using ElroRia.Hellraiser.Callbacks;
 using ElroRia.Hellraiser.Combat.Enums;
 using ElroRia.Hellraiser.Combat.Factories;
 using ElroRia.Hellraiser.Combat.Models;
@@ -31,9 +32,16 @@ namespace ElroRia.Hellraiser.Combat.BehaviourTasks
 		[Inject]
 		public ActorFactory ActorFactory { get; set; }
 
+		[Inject]
+		public CombatCallbacks CombatCallbacks { get; set; }
+
+		private int actorsToSpawn;
+
 		public override void OnStart()
 		{
 			base.OnStart();
+			actorsToSpawn = 0;
+			CombatCallbacks.ActorSpawnedCallback.AddListener(OnActorSpawned);
 
 			Transform stage = StageFactory.Create(CombatModel.combatBehaviourConfiguration.StageVisualID).transform;
 			combatController.InitWaypoints(stage.Find("SpawnPoint"), stage.Find("Waypoints"));
@@ -45,8 +53,21 @@ namespace ElroRia.Hellraiser.Combat.BehaviourTasks
 				CombatModel.AddEnemyWave(CreateWave(combat.WavesVO[i].Formation, EActorType.Enemy, CombatModel.CombatWaypoints[i].position));
 			}
 			CombatModel.SetWaveIndex(0);
+		}
 
-			currentStatus = TaskStatus.Success;
+		private void OnActorSpawned(ActorController pActor)
+		{
+			actorsToSpawn--;
+			if (actorsToSpawn == 0)
+			{
+				currentStatus = TaskStatus.Success;
+			}
+		}
+
+		public override void OnEnd()
+		{
+			base.OnEnd();
+			CombatCallbacks.ActorSpawnedCallback.RemoveListener(OnActorSpawned);
 		}
 
 		/// <summary>One slot per hero of the formation, its actor spawned in a row from pPosition.</summary>
@@ -61,6 +82,7 @@ namespace ElroRia.Hellraiser.Combat.BehaviourTasks
 					continue;
 				}
 				SlotTypeId slotTypeId = new SlotTypeId(slotId, pActorType);
+				actorsToSpawn++;
 				Actor actor = ActorFactory.CreateCombat(pPosition + new Vector3(0, 0, slotId * SLOT_SPACING), hero, slotTypeId);
 				slots.Add(new SlotVO(slotTypeId, true, actor.ActorController));
 			}

@@ -1,0 +1,51 @@
+using BehaviorDesigner.Runtime.Tasks;
+using ElroRia.Hellraiser.Actors.Common.Enums;
+using ElroRia.Hellraiser.Combat.Controllers;
+using ElroRia.Hellraiser.Combat.Models;
+using ElroRia.Hellraiser.Combat.VOs;
+using ElroRia.Hellraiser.SkillSystem;
+
+namespace ElroRia.Hellraiser.Combat.BehaviourTasks
+{
+	/// <summary>
+	/// The skills controller's auto selector picks a skill for actorType's side; the pick is written
+	/// to the shared selectedSkill. Runs while the side has no skill to use (all cooling down).
+	/// </summary>
+	[TaskCategory("Infernals/Combat/Runtime/Skills")]
+	[TaskDescription("Auto select a skill for a side")]
+	public class AutoSelectSkill : BaseCombatAction
+	{
+		public EActorType actorType;
+		public SharedSelectedSkillVO selectedSkill;
+
+		[Inject]
+		public CombatModel CombatModel { get; set; }
+
+		[Inject]
+		public SkillDatabase SkillDatabase { get; set; }
+
+		public override void OnAwake()
+		{
+			base.OnAwake();
+			CombatModel.skillsController.SetAutoSkillSelectors(new DefaultAutoSkillSelector(SkillDatabase), new DefaultAutoSkillSelector(SkillDatabase));
+		}
+
+		public override TaskStatus OnUpdate()
+		{
+			TriggerSkillVO skill = actorType == EActorType.Hero
+				? CombatModel.skillsController.AutoSelectHeroSkill()
+				: CombatModel.skillsController.AutoSelectEnemySkill();
+			if (skill == null)
+			{
+				return TaskStatus.Running;
+			}
+
+			selectedSkill.Value.actorType = actorType;
+			selectedSkill.Value.actionType = EActionType.Standard;
+			selectedSkill.Value.skillAssignment = skill.SkillAssignment;
+			selectedSkill.Value.slotID = skill.SlotID;
+			selectedSkill.Value.forcedTargets.Clear();
+			return TaskStatus.Success;
+		}
+	}
+}
