@@ -16,7 +16,9 @@ namespace GameServer
 		public const int HARD_CURRENCY_ID = 2;
 		public const int DIFFICULTY_COUNT = 3;
 		public const int WORLD_COUNT = 3;
-		public const int STAGE_COUNT = 7;
+		public const int STAGE_COUNT = 12;
+		/// <summary>Every fourth stage is a boss (3, 7, 11), as the map's world node shows their three portraits.</summary>
+		public const int STAGES_PER_BOSS = 4;
 		public const int STARS_PER_STAGE = 3;
 		public const int STAGE_ENTER_PRICE = 6;
 		public const int STARS_TO_UNLOCK_PER_WORLD = 12;
@@ -185,10 +187,13 @@ namespace GameServer
 				for (int lWorld = 0; lWorld < WORLD_COUNT; lWorld++)
 				{
 					AdventureModeWorld lServerWorld = new AdventureModeWorld { id = lWorld, starsToUnlock = StarsToUnlock(lDifficulty, lWorld) };
-					lServerWorld.bossesDefinitionIDs.Add(BOSS_COLLECTORS_ID);
 					for (int lStage = 0; lStage < STAGE_COUNT; lStage++)
 					{
 						lServerWorld.stages.Add(GetStage(lDifficulty, lWorld, lStage));
+						if (lServerWorld.stages[lStage].isBoss)
+						{
+							lServerWorld.bossesDefinitionIDs.Add(BOSS_COLLECTORS_ID);
+						}
 					}
 					for (int lThird = 1; lThird <= 3; lThird++)
 					{
@@ -202,10 +207,10 @@ namespace GameServer
 			return lData;
 		}
 
-		/// <summary>One enemy more every second stage; the last stage of a world is the boss.</summary>
+		/// <summary>One enemy more every second stage; every fourth stage of a world is a boss.</summary>
 		public AdventureModeStage GetStage(int pDifficulty, int pWorld, int pStage)
 		{
-			bool lBoss = pStage == STAGE_COUNT - 1;
+			bool lBoss = pStage % STAGES_PER_BOSS == STAGES_PER_BOSS - 1;
 			int lStars = GetStageStars(pDifficulty, pWorld, pStage);
 			AdventureModeStage lStage = new AdventureModeStage
 			{

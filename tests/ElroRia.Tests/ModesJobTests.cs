@@ -31,6 +31,17 @@ using ElroRia.Hellraiser.UserInterfaces.Dialogs.PvPListDialog;
 using ElroRia.Hellraiser.SpecialOffers;
 using ElroRia.RockyCore.AccountHandling.Models;
 using ElroRia.RockyCore.ProtobufNet.Commands;
+using ElroRia.Hellraiser.UserInterfaces.Common.Components;
+using ElroRia.Hellraiser.UserInterfaces.Common.Components.TabbedContent;
+using ElroRia.Hellraiser.UserInterfaces.Common.Enums.Generated;
+using ElroRia.Hellraiser.UserInterfaces.Dialogs.AdventureModeDialog;
+using ElroRia.Hellraiser.UserInterfaces.Dialogs.StageListDialog;
+using ElroRia.RockyCore.UserInterface.Components;
+using ElroRia.RockyCore.UserInterfaces.Views;
+using ElroRia.Start;
+using GameServer;
+using System.Reflection;
+using UnityEngine;
 using Xunit;
 
 namespace ElroRia.Tests
@@ -64,6 +75,69 @@ namespace ElroRia.Tests
 		}
 
 		[Fact]
+		public void AdventureMapButtonAtHomeShowsTheMapAndAWorldsStagesOfTheChosenDifficulty()
+		{
+			GameStart.Online();
+			GameStart.FirstBattleToHome();
+			AdventureModeController lMap = BuildAdventureMap();
+			UIManager lUi = GameStart.Get<UIManager>();
+			AViewController lHome = null;
+			GameStart.RunUntil(() => (lHome = lUi.GetUIView(UiElementNames.HOME_PANEL)) != null && lHome.IsInitialized);
+			lHome.GetButtonByContainerName("AdventureMapButton").onClick.Invoke();
+			AViewController lPanel = null;
+			GameStart.RunUntil(() => (lPanel = lUi.GetUIView(UiElementNames.ADVENTURE_MODE_PANEL)) != null && lPanel.IsInitialized);
+			Assert.False(lHome.gameObject.activeSelf);
+
+			// The hard map's worlds are still locked; the normal map's first world opens on a tap.
+			AdventureModeModel lModel = GameStart.Get<AdventureModeModel>();
+			AdventureModeWorldNode lNode = lMap.GetComponentsInChildren<AdventureModeWorldNode>(true)[0];
+			lPanel.GetToggleByContainerName("HardToggle").isOn = true;
+			Assert.Same(lModel.GetWorldVO(EAdventureMapDifficulty.Hard, 0), lNode.WorldVO);
+			Assert.True(lNode.transform.Find("_lockedObjects").gameObject.activeSelf);
+			lPanel.GetToggleByContainerName("NormalToggle").isOn = true;
+			lMap.SelectWorld(lNode.WorldIndex);
+			AdventureModeDialog lDialog = null;
+			GameStart.RunUntil(() => (lDialog = lUi.GetUIView<AdventureModeDialog>(UiElementNames.ADVENTURE_MODE_DIALOG)) != null && lDialog.IsInitialized);
+			// A row per stage of the world: its number, boss and lock marks.
+			Assert.Equal(lModel.GetWorldVO(EAdventureMapDifficulty.Normal, 0).Stages.Select(pStage => (pStage.ID + 1) + " " + pStage.IsBoss + " " + pStage.IsLocked), lDialog.transform.Find("_stageListScrollRect").GetComponent<ListScrollRect>().VisibleItems.Select(pRow =>
+				pRow.obj.transform.Find("txtStageNumber").GetComponent<TMPro.TextMeshProUGUI>().text + " " + pRow.obj.transform.Find("_bossHighlight").gameObject.activeSelf + " " + pRow.obj.transform.Find("_lockedHighlight").gameObject.activeSelf));
+		}
+
+		/// <summary>The engine's part: the Home scene's map, with a node and a camera position per world and three boss portraits per node.</summary>
+		private static AdventureModeController BuildAdventureMap()
+		{
+			GameObject lRoot = ViewPrefabs.Build("AdventureMap", typeof(AdventureModeController));
+			AdventureModeWorldNode[] lNodes = new AdventureModeWorldNode[Account.WORLD_COUNT];
+			Transform[] lPositions = new Transform[Account.WORLD_COUNT + 1];
+			for (int i = 0; i < lPositions.Length; i++)
+			{
+				lPositions[i] = new GameObject("CameraPosition" + i).transform;
+				lPositions[i].SetParent(lRoot.transform, false);
+			}
+			for (int i = 0; i < lNodes.Length; i++)
+			{
+				lNodes[i] = ViewPrefabs.Build("World" + i, typeof(AdventureModeWorldNode)).GetComponent<AdventureModeWorldNode>();
+				AdventureModeBossPicture[] lBosses = Enumerable.Range(0, 3).Select(b => ViewPrefabs.Build("Boss" + b, typeof(AdventureModeBossPicture)).GetComponent<AdventureModeBossPicture>()).ToArray();
+				SetField(lNodes[i], "_adventureModeBossesPictures", lBosses);
+				lNodes[i].transform.SetParent(lRoot.transform, false);
+				lNodes[i].gameObject.SetActive(true);
+			}
+			SetField(lRoot.GetComponent<AdventureModeController>(), "_adventureModeNodes", lNodes);
+			SetField(lRoot.GetComponent<AdventureModeController>(), "_worldCameraPositions", lPositions);
+			// The world dialog's reward widget shows a chest picture per reward: no art, blank pictures.
+			SetField(Resources.Load<GameObject>("Prefabs/UserInterface/Widgets/AdventureModeWorldRewardWidget").GetComponent<AdventureModeWorldRewardWidget>(), "chestImages", Enumerable.Range(0, 3).Select(c => Sprite.Create(null, new Rect(), Vector2.zero)).ToArray());
+			// A stage's first-time reward shows its currency's picture through the asset-bundle picture loader.
+			Resources.Register(AssetsNames.ASYNC_SPRITE_LOADER.path, ViewPrefabs.Build(AssetsNames.ASYNC_SPRITE_LOADER.name, typeof(AsyncImageLoader)));
+			lRoot.SetActive(true);
+			return lRoot.GetComponent<AdventureModeController>();
+		}
+
+		private static void SetField(object pOwner, string pField, object pValue)
+		{
+			pOwner.GetType().GetField(pField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(pOwner, pValue);
+		}
+
+		[Fact]
 		public void AWorldRewardIsCollectedOnceItsStarsAreOwned()
 		{
 			GameStart.Online();
@@ -80,7 +154,7 @@ namespace ElroRia.Tests
 
 			bool lUnlocked = false;
 			GameStart.Get<GeneralCallbacks>().CheatSuccessCallback.AddListener(() => lUnlocked = true);
-			Opencoding.CommandHandlerSystem.CommandHandlers.Execute("UnlockStage Normal 0 3");
+			Opencoding.CommandHandlerSystem.CommandHandlers.Execute("UnlockStage Normal 0 4");
 			GameStart.RunUntil(() => lUnlocked);
 			GameStart.Get<SendProtoNetMessageSignal>().Dispatch(CollectAdventureModeRewardServerCommand.CreateRequest(lWorld, lWorld.WorldCompletionRewards[0]));
 			GameStart.RunUntil(() => lReward != null);
