@@ -227,7 +227,22 @@ namespace ElroRia.Tests
 			string[] lExpected = { "CLIENT_START", "SERVER_CONNECT", "ZONE_SELECTED", "LOCALIZATION_LOADING_END", "BALANCING_LOADING_END", "REGISTER_DEFAULT_ACCOUNT", "PLAYER_LOGGED_IN" };
 			Assert.Equal(lExpected, lSteps.Where(lExpected.Contains).Distinct());
 		}
-	
+
+		[Fact]
+		public void PlayTimeFunnelEventReachesTheTrackingServerAfterHalfAMinuteOfSessionTime()
+		{
+			int lFirst = TrackingInbox.Received.Count;
+			Online();
+			GameStart.FirstBattleToHome();
+			Func<Elroria.Core.Tracking.ClientFunnel> lPlayTime = () => TrackingInbox.Received.Skip(lFirst).Select(p => p.Value).OfType<Elroria.Core.Tracking.ClientFunnel>().FirstOrDefault(e => e.Gamestate_name == "PLAYTIME_0_5_MINUTE");
+			Assert.Null(lPlayTime());
+			float lAtHome = DataProviders.Things.Get<TrackingModel>().SessionLengthMs;
+
+			// Frames of 1/30 s each: half a minute after the first battle began, so before half a minute after Home.
+			GameStart.RunUntil(() => lPlayTime() != null, 60);
+			Assert.InRange(lPlayTime().Session_length_ms, 30000, lAtHome + 30000);
+		}
+
 		/// <summary>What the bot's start binds: its setup, then its start once Home is loaded.</summary>
 		public class StartBotSignal : strange.extensions.signal.impl.Signal { }
 
