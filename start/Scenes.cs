@@ -1,6 +1,7 @@
 // The engine's part for the scenes that the client loads by name: there are no scene files, so
 // when a scene has loaded, its root object is built with the scene's controller (the component the
-// scene file would carry) and its serialized parts, as ViewPrefabs builds a view. A camera animation
+// scene file would carry) and its serialized parts, as ViewPrefabs builds a view; the Home scene also
+// holds the adventure map. A camera animation
 // gets a blank clip of a few seconds (no art). The combat scene also holds the combat root with its
 // camera rig, and its behaviour tree component knows the scene's combat controller.
 using System;
@@ -12,6 +13,7 @@ using ElroRia.Hellraiser.Camera.Controllers;
 using ElroRia.Hellraiser.Camera.VOs;
 using ElroRia.Hellraiser.Helpers.Config;
 using ElroRia.Hellraiser.Levels.Common.Components;
+using ElroRia.Hellraiser.AdventureMode.Controllers;
 using ElroRia.Hellraiser.Combat.Controllers;
 using ElroRia.Hellraiser.Home.Controllers;
 using ElroRia.Hellraiser.Initialization;
@@ -28,6 +30,8 @@ namespace ElroRia.Start
 	public static class Scenes
 	{
 		private const float ANIMATION_SECONDS = 3f;
+		private const int MAP_WORLDS = 3;
+		private const int BOSSES_PER_WORLD = 3;
 		private const int COMBAT_PANEL_WAVES = 5;
 
 		private static readonly Dictionary<string, Type> s_controllers = new Dictionary<string, Type>
@@ -72,6 +76,38 @@ namespace ElroRia.Start
 			Resources.Register(UiElementNames.COMBAT_PANEL.path, lPanel);
 		}
 
+		/// <summary>
+		/// The Home scene's adventure map: a node and a camera position per world (and one more), three
+		/// boss pictures per node.
+		/// </summary>
+		private static void BuildAdventureMap()
+		{
+			GameObject lRoot = ViewPrefabs.Build("AdventureMap", typeof(AdventureModeController));
+			AdventureModeWorldNode[] lNodes = new AdventureModeWorldNode[MAP_WORLDS];
+			Transform[] lPositions = new Transform[MAP_WORLDS + 1];
+			for (int i = 0; i < lPositions.Length; i++)
+			{
+				lPositions[i] = new GameObject("CameraPosition" + i).transform;
+				lPositions[i].SetParent(lRoot.transform, false);
+			}
+			for (int i = 0; i < lNodes.Length; i++)
+			{
+				lNodes[i] = ViewPrefabs.Build("World" + i, typeof(AdventureModeWorldNode)).GetComponent<AdventureModeWorldNode>();
+				AdventureModeBossPicture[] lBosses = Enumerable.Range(0, BOSSES_PER_WORLD).Select(b => ViewPrefabs.Build("Boss" + b, typeof(AdventureModeBossPicture)).GetComponent<AdventureModeBossPicture>()).ToArray();
+				SetField(lNodes[i], "_adventureModeBossesPictures", lBosses);
+				lNodes[i].transform.SetParent(lRoot.transform, false);
+				lNodes[i].gameObject.SetActive(true);
+			}
+			SetField(lRoot.GetComponent<AdventureModeController>(), "_adventureModeNodes", lNodes);
+			SetField(lRoot.GetComponent<AdventureModeController>(), "_worldCameraPositions", lPositions);
+			lRoot.SetActive(true);
+		}
+
+		private static void SetField(object pOwner, string pField, object pValue)
+		{
+			pOwner.GetType().GetField(pField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(pOwner, pValue);
+		}
+
 		private static void Build(string pScene, bool pOffline)
 		{
 			if (pScene == SceneConstants.START)
@@ -92,6 +128,10 @@ namespace ElroRia.Start
 			if (lController == typeof(NewCombatController))
 			{
 				BuildCombatRoot();
+			}
+			if (pScene == SceneConstants.HOME)
+			{
+				BuildAdventureMap();
 			}
 			GameObject lRoot = ViewPrefabs.Build(pScene, lController);
 			NewCombatController lCombat = lRoot.GetComponent<NewCombatController>();

@@ -14,6 +14,8 @@ using System.Reflection;
 using System.Text.Json;
 using ElroRia.Hellraiser.Helpers.Factories;
 using ElroRia.Hellraiser.UserInterfaces.Common.Enums.Generated;
+using ElroRia.Hellraiser.UserInterfaces.Common.Components;
+using ElroRia.Hellraiser.UserInterfaces.Dialogs.AdventureModeDialog;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs.ShopDialog;
 using ElroRia.RockyCore.UserInterfaces.Views;
 using ElroRia.RockyCore.UserInterfaces.VOs;
@@ -56,8 +58,17 @@ namespace ElroRia.Start
 				Resources.Register(lAsset.path, Build(lAsset.name, lView));
 			}
 			// The shop dialog's item and category tab, which it loads by path from Resources.
+			// The picture loader that a view puts a bundle's picture in.
+			Resources.Register(AssetsNames.ASYNC_SPRITE_LOADER.path, Build(AssetsNames.ASYNC_SPRITE_LOADER.name, typeof(AsyncImageLoader)));
+			// A world's reward widget shows a chest picture per reward of the world (three): blank pictures.
+			SetChests(WidgetPrefab(nameof(AdventureModeWorldRewardWidget), null));
 			Resources.Register(ResourcePathGenerator.GetShopItemPath(), Build("ShopItem", typeof(ShopItemWidget)));
 			Resources.Register(ResourcePathGenerator.GetShopCategoryItemPath(), Build("ShopCategoryItem", typeof(ShopCategoryWidget)));
+		}
+
+		private static void SetChests(UIWidgetPrefab pWidget)
+		{
+			typeof(AdventureModeWorldRewardWidget).GetField("chestImages", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(pWidget, Enumerable.Range(0, 3).Select(c => Sprite.Create(null, new Rect(), Vector2.zero)).ToArray());
 		}
 
 		/// <summary>An inactive object with the component pType and its serialized parts.</summary>

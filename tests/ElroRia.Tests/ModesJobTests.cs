@@ -79,7 +79,7 @@ namespace ElroRia.Tests
 		{
 			GameStart.Online();
 			GameStart.FirstBattleToHome();
-			AdventureModeController lMap = BuildAdventureMap();
+			AdventureModeController lMap = Object.FindObjectOfType<AdventureModeController>();
 			UIManager lUi = GameStart.Get<UIManager>();
 			AViewController lHome = null;
 			GameStart.RunUntil(() => (lHome = lUi.GetUIView(UiElementNames.HOME_PANEL)) != null && lHome.IsInitialized);
@@ -101,40 +101,6 @@ namespace ElroRia.Tests
 			// A row per stage of the world: its number, boss and lock marks.
 			Assert.Equal(lModel.GetWorldVO(EAdventureMapDifficulty.Normal, 0).Stages.Select(pStage => (pStage.ID + 1) + " " + pStage.IsBoss + " " + pStage.IsLocked), lDialog.transform.Find("_stageListScrollRect").GetComponent<ListScrollRect>().VisibleItems.Select(pRow =>
 				pRow.obj.transform.Find("txtStageNumber").GetComponent<TMPro.TextMeshProUGUI>().text + " " + pRow.obj.transform.Find("_bossHighlight").gameObject.activeSelf + " " + pRow.obj.transform.Find("_lockedHighlight").gameObject.activeSelf));
-		}
-
-		/// <summary>The engine's part: the Home scene's map, with a node and a camera position per world and three boss portraits per node.</summary>
-		private static AdventureModeController BuildAdventureMap()
-		{
-			GameObject lRoot = ViewPrefabs.Build("AdventureMap", typeof(AdventureModeController));
-			AdventureModeWorldNode[] lNodes = new AdventureModeWorldNode[Account.WORLD_COUNT];
-			Transform[] lPositions = new Transform[Account.WORLD_COUNT + 1];
-			for (int i = 0; i < lPositions.Length; i++)
-			{
-				lPositions[i] = new GameObject("CameraPosition" + i).transform;
-				lPositions[i].SetParent(lRoot.transform, false);
-			}
-			for (int i = 0; i < lNodes.Length; i++)
-			{
-				lNodes[i] = ViewPrefabs.Build("World" + i, typeof(AdventureModeWorldNode)).GetComponent<AdventureModeWorldNode>();
-				AdventureModeBossPicture[] lBosses = Enumerable.Range(0, 3).Select(b => ViewPrefabs.Build("Boss" + b, typeof(AdventureModeBossPicture)).GetComponent<AdventureModeBossPicture>()).ToArray();
-				SetField(lNodes[i], "_adventureModeBossesPictures", lBosses);
-				lNodes[i].transform.SetParent(lRoot.transform, false);
-				lNodes[i].gameObject.SetActive(true);
-			}
-			SetField(lRoot.GetComponent<AdventureModeController>(), "_adventureModeNodes", lNodes);
-			SetField(lRoot.GetComponent<AdventureModeController>(), "_worldCameraPositions", lPositions);
-			// The world dialog's reward widget shows a chest picture per reward: no art, blank pictures.
-			SetField(Resources.Load<GameObject>("Prefabs/UserInterface/Widgets/AdventureModeWorldRewardWidget").GetComponent<AdventureModeWorldRewardWidget>(), "chestImages", Enumerable.Range(0, 3).Select(c => Sprite.Create(null, new Rect(), Vector2.zero)).ToArray());
-			// A stage's first-time reward shows its currency's picture through the asset-bundle picture loader.
-			Resources.Register(AssetsNames.ASYNC_SPRITE_LOADER.path, ViewPrefabs.Build(AssetsNames.ASYNC_SPRITE_LOADER.name, typeof(AsyncImageLoader)));
-			lRoot.SetActive(true);
-			return lRoot.GetComponent<AdventureModeController>();
-		}
-
-		private static void SetField(object pOwner, string pField, object pValue)
-		{
-			pOwner.GetType().GetField(pField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(pOwner, pValue);
 		}
 
 		[Fact]
