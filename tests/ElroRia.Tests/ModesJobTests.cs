@@ -31,6 +31,17 @@ using ElroRia.Hellraiser.UserInterfaces.Dialogs.PvPListDialog;
 using ElroRia.Hellraiser.SpecialOffers;
 using ElroRia.RockyCore.AccountHandling.Models;
 using ElroRia.RockyCore.ProtobufNet.Commands;
+using ElroRia.Hellraiser.UserInterfaces.Common.Components;
+using ElroRia.Hellraiser.UserInterfaces.Common.Components.TabbedContent;
+using ElroRia.Hellraiser.UserInterfaces.Common.Enums.Generated;
+using ElroRia.Hellraiser.UserInterfaces.Dialogs.AdventureModeDialog;
+using ElroRia.Hellraiser.UserInterfaces.Dialogs.StageListDialog;
+using ElroRia.RockyCore.UserInterface.Components;
+using ElroRia.RockyCore.UserInterfaces.Views;
+using ElroRia.Start;
+using GameServer;
+using System.Reflection;
+using UnityEngine;
 using Xunit;
 
 namespace ElroRia.Tests
@@ -64,6 +75,35 @@ namespace ElroRia.Tests
 		}
 
 		[Fact]
+		public void AdventureMapButtonAtHomeShowsTheMapAndAWorldsStagesOfTheChosenDifficulty()
+		{
+			GameStart.Online();
+			GameStart.FirstBattleToHome();
+			AdventureModeController lMap = Object.FindObjectOfType<AdventureModeController>();
+			UIManager lUi = GameStart.Get<UIManager>();
+			AViewController lHome = null;
+			GameStart.RunUntil(() => (lHome = lUi.GetUIView(UiElementNames.HOME_PANEL)) != null && lHome.IsInitialized);
+			lHome.GetButtonByContainerName("AdventureMapButton").onClick.Invoke();
+			AViewController lPanel = null;
+			GameStart.RunUntil(() => (lPanel = lUi.GetUIView(UiElementNames.ADVENTURE_MODE_PANEL)) != null && lPanel.IsInitialized);
+			Assert.False(lHome.gameObject.activeSelf);
+
+			// The hard map's worlds are still locked; the normal map's first world opens on a tap.
+			AdventureModeModel lModel = GameStart.Get<AdventureModeModel>();
+			AdventureModeWorldNode lNode = lMap.GetComponentsInChildren<AdventureModeWorldNode>(true)[0];
+			lPanel.GetToggleByContainerName("HardToggle").isOn = true;
+			Assert.Same(lModel.GetWorldVO(EAdventureMapDifficulty.Hard, 0), lNode.WorldVO);
+			Assert.True(lNode.transform.Find("_lockedObjects").gameObject.activeSelf);
+			lPanel.GetToggleByContainerName("NormalToggle").isOn = true;
+			lMap.SelectWorld(lNode.WorldIndex);
+			AdventureModeDialog lDialog = null;
+			GameStart.RunUntil(() => (lDialog = lUi.GetUIView<AdventureModeDialog>(UiElementNames.ADVENTURE_MODE_DIALOG)) != null && lDialog.IsInitialized);
+			// A row per stage of the world: its number, boss and lock marks.
+			Assert.Equal(lModel.GetWorldVO(EAdventureMapDifficulty.Normal, 0).Stages.Select(pStage => (pStage.ID + 1) + " " + pStage.IsBoss + " " + pStage.IsLocked), lDialog.transform.Find("_stageListScrollRect").GetComponent<ListScrollRect>().VisibleItems.Select(pRow =>
+				pRow.obj.transform.Find("txtStageNumber").GetComponent<TMPro.TextMeshProUGUI>().text + " " + pRow.obj.transform.Find("_bossHighlight").gameObject.activeSelf + " " + pRow.obj.transform.Find("_lockedHighlight").gameObject.activeSelf));
+		}
+
+		[Fact]
 		public void AWorldRewardIsCollectedOnceItsStarsAreOwned()
 		{
 			GameStart.Online();
@@ -80,7 +120,7 @@ namespace ElroRia.Tests
 
 			bool lUnlocked = false;
 			GameStart.Get<GeneralCallbacks>().CheatSuccessCallback.AddListener(() => lUnlocked = true);
-			Opencoding.CommandHandlerSystem.CommandHandlers.Execute("UnlockStage Normal 0 3");
+			Opencoding.CommandHandlerSystem.CommandHandlers.Execute("UnlockStage Normal 0 4");
 			GameStart.RunUntil(() => lUnlocked);
 			GameStart.Get<SendProtoNetMessageSignal>().Dispatch(CollectAdventureModeRewardServerCommand.CreateRequest(lWorld, lWorld.WorldCompletionRewards[0]));
 			GameStart.RunUntil(() => lReward != null);
