@@ -99,8 +99,8 @@ namespace ElroRia.Tests
 
 			Assert.Equal(ErrorCodes.OK, lAnswers[0]);
 			Assert.Equal("imp", lCombat.CurrentWave.Slots[0].Actor.actorDataModel.CollectorID);
-			Assert.True(lCombat.Heroes.AliveCount() == 0 || lCombat.CurrentWave.AliveCount() == 0);
-			Assert.Contains(lCombat.Heroes.Slots.Concat(lCombat.CurrentWave.Slots), s => s.Actor.IsAlive && s.Actor.Health < s.Actor.MaxHealth || !s.Actor.IsAlive);
+			Assert.NotEqual(lCombat.Heroes.AliveCount() > 0, lCombat.CurrentWave.AliveCount() > 0);
+			Assert.Equal(lCombat.Heroes.AliveCount() > 0, lCombat.IsVictory);
 		}
 
 		/// <summary>
