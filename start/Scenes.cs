@@ -3,7 +3,8 @@
 // scene file would carry) and its serialized parts, as ViewPrefabs builds a view; the Home scene also
 // holds the adventure map. A camera animation
 // gets a blank clip of a few seconds (no art). The combat scene also holds the combat root with its
-// camera rig, and its behaviour tree component knows the scene's combat controller.
+// camera rig, and its behaviour tree component knows the scene's combat controller; the art that a
+// battle loads (stage, characters, status bars, feedback labels) is registered as blank placeholders.
 using System;
 using System.Collections.Generic;
 using System.Linq;
