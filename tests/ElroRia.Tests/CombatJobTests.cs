@@ -104,6 +104,28 @@ namespace ElroRia.Tests
 		}
 
 		/// <summary>
+		/// In a stage battle the knight's strike steals life: once the imp has hurt him, his own
+		/// turn heals him by the damage he deals.
+		/// </summary>
+		[Fact]
+		public void StageBattleStrikeHealsTheKnightByItsLifesteal()
+		{
+			GameStart.Online();
+			IAccountPreferenceModel lPreferences = Things.Get<IAccountPreferenceModel>();
+			lPreferences.SetBool(EPreferenceKey.IsBattleOfTitansDone, true);
+			lPreferences.SetBool(EPreferenceKey.IsCombatTutorialDone, true);
+			CombatModel lCombat = StartStage(0);
+			GameStart.RunUntil(() => lCombat.Heroes != null && lCombat.Heroes.Slots.Any(pSlot => pSlot.Actor != null && pSlot.Actor.StatsModifierController != null));
+			var lKnight = lCombat.Heroes.Slots.First(pSlot => pSlot.Actor != null).Actor;
+			float lLowest = lKnight.Health;
+
+			GameStart.RunUntil(() => (lLowest = Math.Min(lLowest, lKnight.Health)) < lKnight.Health);
+
+			Assert.Equal("knight", lKnight.actorDataModel.CollectorID);
+			Assert.True(lKnight.Health > lLowest);
+		}
+
+		/// <summary>
 		/// Double time from the combat panel's signal: kept in the preferences, the engine's time
 		/// scale and the sound manager's base follow it, and a pause holds time until it is lifted.
 		/// </summary>
