@@ -183,6 +183,36 @@ namespace ElroRia.Tests
 			Assert.Equal(2, lList.TierID);
 		}
 
+		/// <summary>
+		/// A PvP battle against a listed opponent runs the PvP tree to its end: the result is sent,
+		/// answered, and the opponent is beaten exactly when the heroes won.
+		/// </summary>
+		[Fact]
+		public void PvPBattleRunsToItsEndAndSendsTheResult()
+		{
+			GameStart.Online();
+			FightingPitDialogVO lList = null;
+			List<ErrorCodes> lAnswers = new List<ErrorCodes>();
+			GameStart.Get<PvPCallbacks>().UpdatePvPOpponentsSignal.AddListener(pList => lList = pList);
+			GameStart.Get<CombatCallbacks>().EndCombatServerAnswerCallback.AddListener((pVictory, pError) => lAnswers.Add(pError));
+			GameStart.Get<GetPvPOpponentsPreServerSignal>().Dispatch();
+			GameStart.RunUntil(() => lList != null);
+			UUID lOpponent = lList.PvPOpponents[0].accountId;
+
+			GameStart.Get<StartPvPPreServerSignal>().Dispatch(new ElroRia.Hellraiser.Net.VOs.UUID(lOpponent));
+			GameStart.RunUntil(() => lAnswers.Count == 1);
+
+			CombatModel lCombat = GameStart.Get<CombatModel>();
+			Assert.Equal(ErrorCodes.OK, lAnswers[0]);
+			Assert.Equal(ECombatMode.PVP, lCombat.Mode);
+			Assert.NotEqual(lCombat.Heroes.AliveCount() > 0, lCombat.CurrentWave.AliveCount() > 0);
+			Assert.Equal(lCombat.Heroes.AliveCount() > 0, lCombat.IsVictory);
+			lList = null;
+			GameStart.Get<GetPvPOpponentsPreServerSignal>().Dispatch();
+			GameStart.RunUntil(() => lList != null);
+			Assert.Equal(lCombat.IsVictory, lList.PvPOpponents.First(pRow => pRow.accountId.leastSigBits == lOpponent.leastSigBits && pRow.accountId.mostSigBits == lOpponent.mostSigBits).defeated);
+		}
+
 		[Fact]
 		public void PvPSeasonStatusDivisionsAndRankingsComeFromTheServer()
 		{
