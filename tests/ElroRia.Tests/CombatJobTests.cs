@@ -16,6 +16,7 @@ using ElroRia.Hellraiser.Home.Controllers;
 using ElroRia.Hellraiser.Levels.Common.Models;
 using ElroRia.Hellraiser.Net.Generated;
 using ElroRia.Hellraiser.SagaMap.Commands;
+using ElroRia.Hellraiser.SkillSystem.Enums;
 using ElroRia.Hellraiser.Sound.Controller;
 using ElroRia.RockyCore.Preferences.Enums;
 using ElroRia.RockyCore.Preferences.Model;
@@ -105,10 +106,11 @@ namespace ElroRia.Tests
 
 		/// <summary>
 		/// In a stage battle the knight's strike steals life: once the imp has hurt him, his own
-		/// turn heals him by the damage he deals.
+		/// turn heals him by the damage he deals. His bloodlust buff is a timed modifier that
+		/// raises his lifesteal and expires after his next skill.
 		/// </summary>
 		[Fact]
-		public void StageBattleStrikeHealsTheKnightByItsLifesteal()
+		public void StageBattleHealsTheKnightAndHisBuffExpires()
 		{
 			GameStart.Online();
 			IAccountPreferenceModel lPreferences = Things.Get<IAccountPreferenceModel>();
@@ -123,6 +125,10 @@ namespace ElroRia.Tests
 
 			Assert.Equal("knight", lKnight.actorDataModel.CollectorID);
 			Assert.True(lKnight.Health > lLowest);
+
+			GameStart.RunUntil(() => lKnight.CombatStats.GetStatTotalValue(EStatType.LifeSteal) == 50);
+			GameStart.RunUntil(() => lKnight.CombatStats.GetStatTotalValue(EStatType.LifeSteal) == 0);
+			Assert.True(lKnight.IsAlive);
 		}
 
 		/// <summary>
