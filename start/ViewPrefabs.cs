@@ -76,7 +76,10 @@ namespace ElroRia.Start
 		{
 			GameObject lPrefab = new GameObject(pName);
 			lPrefab.SetActive(false);
-			Fill(lPrefab.AddComponent(pType));
+			Component lComponent = lPrefab.AddComponent(pType);
+			Fill(lComponent);
+			// What the code takes from the view's own object by GetComponent(InChildren).
+			AddExtras(lPrefab, Extras(lComponent, "gameObject"));
 			return lPrefab;
 		}
 

@@ -1,12 +1,16 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Core.Localization;
 using ElroRia.Hellraiser.Account.VOs;
 using ElroRia.Hellraiser.Actors.Common.Enums;
 using ElroRia.Hellraiser.AdventureMode.Controllers;
 using ElroRia.Hellraiser.AdventureMode.VOs;
 using ElroRia.Hellraiser.Callbacks;
 using ElroRia.Hellraiser.Combat.Commands;
+using ElroRia.Hellraiser.Combat.Controllers;
+using ElroRia.Hellraiser.Combat.Feedback.Commands;
+using ElroRia.Hellraiser.Combat.Feedback.Components;
 using ElroRia.Hellraiser.Combat.Enums;
 using ElroRia.Hellraiser.Combat.Models;
 using ElroRia.Hellraiser.Combat.Services;
@@ -18,9 +22,12 @@ using ElroRia.Hellraiser.Net.Generated;
 using ElroRia.Hellraiser.SagaMap.Commands;
 using ElroRia.Hellraiser.SkillSystem.Enums;
 using ElroRia.Hellraiser.Sound.Controller;
+using ElroRia.Hellraiser.UserInterfaces.Common.Enums.Generated;
 using ElroRia.RockyCore.Preferences.Enums;
 using ElroRia.RockyCore.Preferences.Model;
+using ElroRia.RockyCore.UserInterface.Components;
 using ElroRia.RockyCore.UserInterfaces.Views;
+using TMPro;
 using UnityEngine;
 using ElroRia.UserInterface.Widgets;
 using Xunit;
@@ -129,6 +136,43 @@ namespace ElroRia.Tests
 			GameStart.RunUntil(() => lKnight.CombatStats.GetStatTotalValue(EStatType.LifeSteal) == 50);
 			GameStart.RunUntil(() => lKnight.CombatStats.GetStatTotalValue(EStatType.LifeSteal) == 0);
 			Assert.True(lKnight.IsAlive);
+		}
+
+		/// <summary>
+		/// The skill a player picks in the skills view (the click it passes on) is the next one his
+		/// hero uses, ahead of the auto selector, which leaves out a buff that is still on, and its
+		/// name pops up.
+		/// </summary>
+		[Fact]
+		public void StageBattleUsesThePlayersChosenSkillAndShowsItsPopup()
+		{
+			GameStart.Online();
+			IAccountPreferenceModel lPreferences = Things.Get<IAccountPreferenceModel>();
+			lPreferences.SetBool(EPreferenceKey.IsBattleOfTitansDone, true);
+			lPreferences.SetBool(EPreferenceKey.IsCombatTutorialDone, true);
+			CombatModel lCombat = StartStage(0);
+			GameStart.RunUntil(() => lCombat.Heroes != null && lCombat.Heroes.Slots.Any(pSlot => pSlot.Actor != null && pSlot.Actor.StatsModifierController != null));
+			var lKnight = lCombat.Heroes.Slots.First(pSlot => pSlot.Actor != null).Actor;
+			List<string> lHeroPopups = new List<string>();
+			int lClickedAt = -1;
+			GameStart.Get<SkillPopupSignal>().AddListener((pTextId, pActorType) =>
+			{
+				if (pActorType == EActorType.Hero)
+				{
+					lHeroPopups.Add(pTextId);
+				}
+				else if (lClickedAt < 0 && lHeroPopups.LastOrDefault() == "skill_bloodlust")
+				{
+					lClickedAt = lHeroPopups.Count;
+					GameStart.Get<CombatCallbacks>().SkillClickCallback.Dispatch(new TriggerSkillVO(lKnight.SlotID, ESkillAssignment.Skill2));
+				}
+			});
+
+			GameStart.RunUntil(() => lClickedAt > 0 && lHeroPopups.Count > lClickedAt);
+
+			Assert.Equal("skill_bloodlust", lHeroPopups[lClickedAt]);
+			CombatSkillPopup lPopup = GameStart.Get<UIManager>().GetUIView<CombatSkillPopup>(UiElementNames.COMBAT_SKILL_POPUP_HERO);
+			Assert.Equal(Localize.Text("skill_bloodlust"), lPopup.GetComponentInChildren<TextMeshProUGUI>(true).text);
 		}
 
 		/// <summary>

@@ -10,6 +10,7 @@ namespace ElroRia.Hellraiser.Combat.BehaviourTasks
 	/// <summary>
 	/// The skills controller's auto selector picks a skill for actorType's side; the pick is written
 	/// to the shared selectedSkill. Runs while the side has no skill to use (all cooling down).
+	/// For the heroes, the skill the player picked in the skills view goes first.
 	/// </summary>
 	[TaskCategory("Infernals/Combat/Runtime/Skills")]
 	[TaskDescription("Auto select a skill for a side")]
@@ -33,7 +34,7 @@ namespace ElroRia.Hellraiser.Combat.BehaviourTasks
 		public override TaskStatus OnUpdate()
 		{
 			TriggerSkillVO skill = actorType == EActorType.Hero
-				? CombatModel.skillsController.AutoSelectHeroSkill()
+				? CombatModel.skillsController.playerSelectedSkill ?? CombatModel.skillsController.AutoSelectHeroSkill()
 				: CombatModel.skillsController.AutoSelectEnemySkill();
 			if (skill == null)
 			{
