@@ -111,6 +111,8 @@ namespace ElroRia.Start
 			foreach (UIAssetDescriptionVO lFeedback in typeof(AssetsNames).GetFields(BindingFlags.Public | BindingFlags.Static).Select(f => f.GetValue(null)).OfType<UIAssetDescriptionVO>().Where(a => a.path.Contains("/CombatFeedbacks/")))
 			{
 				GameObject lLabel = new GameObject(lFeedback.name);
+				// An asset, not woken here (the pool activates each copy).
+				lLabel.SetActive(false);
 				lLabel.AddComponent<DamageFeedbackData>();
 				lLabel.AddComponent<Animator>();
 				new GameObject("Text").AddComponent<TextMeshPro>().transform.SetParent(lLabel.transform, false);
