@@ -163,18 +163,13 @@ namespace ElroRia.Start
 			{
 				lNodes[i] = ViewPrefabs.Build("World" + i, typeof(AdventureModeWorldNode)).GetComponent<AdventureModeWorldNode>();
 				AdventureModeBossPicture[] lBosses = Enumerable.Range(0, BOSSES_PER_WORLD).Select(b => ViewPrefabs.Build("Boss" + b, typeof(AdventureModeBossPicture)).GetComponent<AdventureModeBossPicture>()).ToArray();
-				SetField(lNodes[i], "_adventureModeBossesPictures", lBosses);
+				InitScene.SetField(lNodes[i], "_adventureModeBossesPictures", lBosses);
 				lNodes[i].transform.SetParent(lRoot.transform, false);
 				lNodes[i].gameObject.SetActive(true);
 			}
-			SetField(lRoot.GetComponent<AdventureModeController>(), "_adventureModeNodes", lNodes);
-			SetField(lRoot.GetComponent<AdventureModeController>(), "_worldCameraPositions", lPositions);
+			InitScene.SetField(lRoot.GetComponent<AdventureModeController>(), "_adventureModeNodes", lNodes);
+			InitScene.SetField(lRoot.GetComponent<AdventureModeController>(), "_worldCameraPositions", lPositions);
 			lRoot.SetActive(true);
-		}
-
-		private static void SetField(object pOwner, string pField, object pValue)
-		{
-			pOwner.GetType().GetField(pField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(pOwner, pValue);
 		}
 
 		private static void Build(string pScene, bool pOffline)

@@ -31,6 +31,7 @@ namespace ElroRia.Start
 		private const string PARTS = "Prefabs/UserInterface/parts";
 
 		private static Dictionary<string, ViewParts> s_parts;
+		private static Dictionary<string, Type> s_components;
 		private static readonly Dictionary<string, UIWidgetPrefab> s_widgets = new Dictionary<string, UIWidgetPrefab>();
 
 		/// <summary>The holders a view or widget class asks for: buttons by container name, widgets by type and container.</summary>
@@ -68,7 +69,7 @@ namespace ElroRia.Start
 
 		private static void SetChests(UIWidgetPrefab pWidget)
 		{
-			typeof(AdventureModeWorldRewardWidget).GetField("chestImages", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(pWidget, Enumerable.Range(0, 3).Select(c => Sprite.Create(null, new Rect(), Vector2.zero)).ToArray());
+			InitScene.SetField(pWidget, "chestImages", Enumerable.Range(0, 3).Select(c => Sprite.Create(null, new Rect(), Vector2.zero)).ToArray());
 		}
 
 		/// <summary>An inactive object with the component pType and its serialized parts.</summary>
@@ -145,16 +146,12 @@ namespace ElroRia.Start
 			{
 				return;
 			}
-			if (s_parts == null)
-			{
-				s_parts = JsonSerializer.Deserialize<Dictionary<string, ViewParts>>(Resources.Load<TextAsset>(PARTS).text);
-			}
 			List<WidgetHolder> lHolders = lView != null ? lView.WidgetHolders : lWidget.WidgetHolders;
 			List<ButtonWidgetHolder> lButtons = lView != null ? lView.ButtonWidgetHolders : lWidget.ButtonWidgetHolders;
 			for (Type lType = pComponent.GetType(); lType != null; lType = lType.BaseType)
 			{
 				ViewParts lParts;
-				if (!s_parts.TryGetValue(lType.Name, out lParts))
+				if (!Parts.TryGetValue(lType.Name, out lParts))
 				{
 					continue;
 				}
@@ -173,6 +170,27 @@ namespace ElroRia.Start
 			}
 		}
 
+		private static Dictionary<string, ViewParts> Parts
+		{
+			get { return s_parts ?? (s_parts = JsonSerializer.Deserialize<Dictionary<string, ViewParts>>(Resources.Load<TextAsset>(PARTS).text)); }
+		}
+
+		/// <summary>A component class by name: the client's own classes and those of the libraries it uses.</summary>
+		private static Type ComponentType(string pName)
+		{
+			if (s_components == null)
+			{
+				Assembly lClient = typeof(AViewController).Assembly;
+				s_components = new Dictionary<string, Type>();
+				foreach (Type lType in new[] { lClient }.Concat(lClient.GetReferencedAssemblies().Select(Assembly.Load)).SelectMany(a => a.GetTypes()).Where(t => typeof(Component).IsAssignableFrom(t) && !t.IsAbstract))
+				{
+					s_components.TryAdd(lType.Name, lType);
+				}
+			}
+			Type lFound;
+			return s_components.TryGetValue(pName, out lFound) ? lFound : null;
+		}
+
 		private static RectTransform Container(Component pOwner, string pName)
 		{
 			GameObject lContainer = new GameObject(pName);
@@ -183,15 +201,11 @@ namespace ElroRia.Start
 		/// <summary>The extra components named for pPart in the parts of pComponent's class or its bases.</summary>
 		private static string[] Extras(Component pComponent, string pPart)
 		{
-			if (s_parts == null)
-			{
-				s_parts = JsonSerializer.Deserialize<Dictionary<string, ViewParts>>(Resources.Load<TextAsset>(PARTS).text);
-			}
 			for (Type lType = pComponent.GetType(); lType != null; lType = lType.BaseType)
 			{
 				ViewParts lParts;
 				string[] lExtras;
-				if (s_parts.TryGetValue(lType.Name, out lParts) && lParts.extras != null && lParts.extras.TryGetValue(pPart, out lExtras))
+				if (Parts.TryGetValue(lType.Name, out lParts) && lParts.extras != null && lParts.extras.TryGetValue(pPart, out lExtras))
 				{
 					return lExtras;
 				}
@@ -203,9 +217,7 @@ namespace ElroRia.Start
 		{
 			foreach (string lName in pExtras ?? new string[0])
 			{
-				// The client's own classes and those of the libraries it uses.
-				Assembly lClient = typeof(AViewController).Assembly;
-				Type lType = new[] { lClient }.Concat(lClient.GetReferencedAssemblies().Select(Assembly.Load)).SelectMany(a => a.GetTypes()).FirstOrDefault(t => t.Name == lName && typeof(Component).IsAssignableFrom(t) && !t.IsAbstract);
+				Type lType = ComponentType(lName);
 				if (lType != null && pObject.GetComponent(lType) == null)
 				{
 					pObject.AddComponent(lType);
@@ -216,8 +228,8 @@ namespace ElroRia.Start
 		/// <summary>One prefab per widget class (and extra components), built once; null for a name that is no widget class.</summary>
 		private static UIWidgetPrefab WidgetPrefab(string pName, string[] pExtras)
 		{
-			Type lType = typeof(UIWidgetPrefab).Assembly.GetTypes().FirstOrDefault(t => t.Name == pName && typeof(UIWidgetPrefab).IsAssignableFrom(t) && !t.IsAbstract);
-			if (lType == null)
+			Type lType = ComponentType(pName);
+			if (lType == null || !typeof(UIWidgetPrefab).IsAssignableFrom(lType))
 			{
 				return null;
 			}
