@@ -17,6 +17,7 @@ using ElroRia.Start;
 using strange.extensions.context.impl;
 using ElroRia.Hellraiser.Levels.Common.Constants;
 using UnityEngine;
+using UnityEngine.Events;
 using UnityEngine.SceneManagement;
 
 namespace ElroRia.Tests
@@ -93,6 +94,31 @@ namespace ElroRia.Tests
 			RunUntil(() => lSkipButton() != null, 30);
 			lSkipButton().onClick.Invoke();
 			RunUntil(() => lHomeLoaded && UnityEngine.Object.FindObjectOfType<HomeController>() != null, 30);
+		}
+
+		/// <summary>
+		/// The client's own reload: the reset scene's controller tears the game down and loads the Init
+		/// scene, whose root objects the engine builds (pAfterInitScene runs then); returns the new
+		/// context as soon as its view has woken, before it connects.
+		/// </summary>
+		public static MVCSContext Reload(Action pAfterInitScene = null)
+		{
+			UnityAction<Scene, LoadSceneMode> lAfterInit = (pScene, pMode) =>
+			{
+				if (pScene.name == SceneConstants.INIT && pAfterInitScene != null) pAfterInitScene();
+			};
+			SceneManager.sceneLoaded += lAfterInit;
+			try
+			{
+				new GameObject("Start").AddComponent<StartController>();
+				HellraiserContextView lView = null;
+				RunUntil(() => (lView = UnityEngine.Object.FindObjectOfType<HellraiserContextView>()) != null && lView.context != Context);
+				return Context = (MVCSContext)lView.context;
+			}
+			finally
+			{
+				SceneManager.sceneLoaded -= lAfterInit;
+			}
 		}
 
 		public static T Get<T>()

@@ -38,11 +38,11 @@ namespace ElroRia.Tests
 			CommandHandlers.Execute("Prefs_Save");
 			TrackingInbox.Received.Clear();
 
-			MVCSContext lNext = Reload();
+			MVCSContext lNext = GameStart.Reload();
 			GameStart.RunUntil(() => Object.FindObjectOfType<HomeController>() != null, 30);
 
 			Assert.Equal(lPlayer, lNext.injectionBinder.GetInstance<AccountDataModel>().PlayerId);
-			string[] lSteps = TrackingInbox.Received.Select(e => e.Value.GetType().GetProperty("Gamestate_name")?.GetValue(e.Value) as string).ToArray();
+			string[] lSteps = TrackingInbox.Received.Select(e => e.Value).OfType<Elroria.Core.Tracking.ClientFunnel>().Select(e => e.Gamestate_name).ToArray();
 			Assert.Contains("PLAYER_LOGGED_IN", lSteps);
 			Assert.DoesNotContain("REGISTER_DEFAULT_ACCOUNT", lSteps);
 			Assert.DoesNotContain("INTRO_CINEMATIC_START", lSteps);
@@ -59,23 +59,14 @@ namespace ElroRia.Tests
 			AccountDataModel lAccount = GameStart.Get<AccountDataModel>();
 			CommandHandlers.Execute("Account_LoadDetails " + lAccount.AccountDataVo.Mail + " " + lAccount.AccountDataVo.Name + " wrong " + lAccount.AccountDataVo.AccountHash);
 
-			MVCSContext lNext = Reload();
+			MVCSContext lNext = GameStart.Reload();
 			UIManager lUi = lNext.injectionBinder.GetInstance<UIManager>();
 			GameStart.RunUntil(() => lUi.GetUIView(UiElementNames.ERROR_POPUP) != null && lUi.GetUIView(UiElementNames.ERROR_POPUP).IsInitialized);
 			TrackingInbox.Received.Clear();
 			lUi.GetUIView(UiElementNames.ERROR_POPUP).GetButtonByContainerName("OkButton").onClick.Invoke();
 
 			// Only a wrong password keeps the stored account and prompts for it.
-			Assert.Contains(TrackingInbox.Received, e => (e.Value.GetType().GetProperty("Gamestate_name")?.GetValue(e.Value) as string) == "PROMPT_PLAYER_ACCOUNT");
-		}
-
-		/// <summary>The client's own reload (StartController) and the new context it starts.</summary>
-		private static MVCSContext Reload()
-		{
-			new GameObject("Start").AddComponent<StartController>();
-			HellraiserContextView lView = null;
-			GameStart.RunUntil(() => (lView = Object.FindObjectOfType<HellraiserContextView>()) != null && lView.context != GameStart.Context);
-			return (MVCSContext)lView.context;
+			Assert.Contains(TrackingInbox.Received.Select(e => e.Value).OfType<Elroria.Core.Tracking.ClientFunnel>(), e => e.Gamestate_name == "PROMPT_PLAYER_ACCOUNT");
 		}
 	}
 }

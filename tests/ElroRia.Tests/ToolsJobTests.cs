@@ -50,31 +50,6 @@ namespace ElroRia.Tests
 			_log.Add(pCondition);
 		}
 
-		/// <summary>
-		/// The reset scene's controller tears the game down and loads the Init scene, whose root objects the engine
-		/// builds; returns the new context as soon as its view has woken, before it connects.
-		/// </summary>
-		private static MVCSContext Restart(Action pAfterInitScene = null)
-		{
-			UnityAction<Scene, LoadSceneMode> lBuildInit = (pScene, pMode) =>
-			{
-				if (pScene.name != "Init") return;
-				if (pAfterInitScene != null) pAfterInitScene();
-			};
-			SceneManager.sceneLoaded += lBuildInit;
-			try
-			{
-				new GameObject("Start").AddComponent<StartController>();
-				HellraiserContextView lView = null;
-				GameStart.RunUntil(() => (lView = UnityEngine.Object.FindObjectOfType<HellraiserContextView>()) != null && lView.context != GameStart.Context);
-				return (MVCSContext)lView.context;
-			}
-			finally
-			{
-				SceneManager.sceneLoaded -= lBuildInit;
-			}
-		}
-
 		private static MVCSContext Online()
 		{
 			return GameStart.Online();
@@ -150,7 +125,7 @@ namespace ElroRia.Tests
 			Assert.StartsWith("Wrong arguments for Prefs_SetString", Type("Prefs_SetString NoSuchKey x"));
 
 			// The new start logs in with the account that the preferences kept.
-			AccountDataModel lAccount = Restart().injectionBinder.GetInstance<AccountDataModel>();
+			AccountDataModel lAccount = GameStart.Reload().injectionBinder.GetInstance<AccountDataModel>();
 			GameStart.RunUntil(() => lAccount.PlayerId == lPlayer);
 			Assert.Equal("'AccountLanguage' = 'de-DE'", Type("Prefs_GetString AccountLanguage"));
 		}
@@ -257,7 +232,7 @@ namespace ElroRia.Tests
 			Resources.Register("InfernalBot/InfernalBotController", lBotPrefab);
 			BotLogger.CurrentLog = string.Empty;
 
-			MVCSContext lContext = Restart(() =>
+			MVCSContext lContext = GameStart.Reload(() =>
 			{
 				GameObject lPopup = Resources.Load<GameObject>(UiElementNames.BOT_INIT_POPUP.path);
 				foreach (string lPart in new[] { "testTypePrefab", "togglePrefab" })
