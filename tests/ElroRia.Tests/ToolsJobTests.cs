@@ -134,22 +134,14 @@ namespace ElroRia.Tests
 		public void FpsCommandShowsTheMeasuredFramesPerSecond()
 		{
 			Online();
-			// The scene's stats overlay: the controller with its inactive counter below it.
-			GameObject lDebug = new GameObject("StatsDebug");
-			GameObject lOverlay = new GameObject("Stats");
-			lOverlay.transform.SetParent(lDebug.transform, false);
-			lOverlay.SetActive(false);
-			StatsComponent lStats = lOverlay.AddComponent<StatsComponent>();
-			lStats.FpsCounterText = lOverlay.AddComponent<Text>();
-			lStats.TotalMemoryText = lOverlay.AddComponent<Text>();
-			lStats.FreeMemoryText = lOverlay.AddComponent<Text>();
-			lStats.UsedMemoryText = lOverlay.AddComponent<Text>();
-			lDebug.AddComponent<StatsDebugController>();
+			// The Init scene's stats overlay, its counter inactive until shown.
+			StatsComponent lStats = UnityEngine.Object.FindObjectOfType<StatsDebugController>().GetComponentInChildren<StatsComponent>(true);
+			Assert.False(lStats.gameObject.activeSelf);
 
 			Type("fps");
 			for (int i = 0; i < 10; i++) EngineLoop.RunFrame();
 
-			Assert.True(lOverlay.activeSelf);
+			Assert.True(lStats.gameObject.activeSelf);
 			// The engine stand-in's frames last 1/30 s each.
 			Assert.Equal(30f.ToString("F2"), lStats.FpsCounterText.text);
 		}
