@@ -165,7 +165,8 @@ namespace UnityEngine
 	{
 		internal readonly Dictionary<string, string[]> Dependencies = new Dictionary<string, string[]>();
 		public string[] GetAllAssetBundles() { return Dependencies.Keys.ToArray(); }
-		public string[] GetAllDependencies(string pAssetBundleName) { string[] lDependencies; return Dependencies.TryGetValue(pAssetBundleName, out lDependencies) ? lDependencies : new string[0]; }
+		/// <summary>A new array on each call, as the engine's: callers may overwrite it.</summary>
+		public string[] GetAllDependencies(string pAssetBundleName) { string[] lDependencies; return Dependencies.TryGetValue(pAssetBundleName, out lDependencies) ? (string[])lDependencies.Clone() : new string[0]; }
 	}
 
 	/// <summary>A download: a local path (or file:// url) is read at once, an http(s) url in the background.</summary>
