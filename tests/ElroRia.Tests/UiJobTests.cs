@@ -211,9 +211,17 @@ namespace ElroRia.Tests
 			UIManager lUi = GameStart.Get<UIManager>();
 			HomePanel lHome = Object.FindObjectOfType<HomePanel>();
 			GameStart.RunUntil(() => lHome.IsInitialized);
+			bool lPackagesLoaded = false;
+			GameStart.Get<ShopModel>().OnPaymentProductsLoaded.AddListener(() => lPackagesLoaded = true);
+			// Opening logs no error: the category icons' bundle is there, and the payment module keeps its package list answer.
+			List<string> lErrors = new List<string>();
+			Application.LogCallback lLog = (pCondition, pStackTrace, pType) => { if (pType == LogType.Error || pType == LogType.Exception) lErrors.Add(pCondition); };
+			Application.logMessageReceived += lLog;
 			lHome.GetButtonByContainerName("ShopButton").onClick.Invoke();
 			AViewController lShop = lUi.GetUIView(UiElementNames.SHOP_DIALOG);
-			GameStart.RunUntil(() => lShop.IsInitialized && lShop.GetComponentsInChildren<ShopItemWidget>().Length > 0);
+			GameStart.RunUntil(() => lShop.IsInitialized && lShop.GetComponentsInChildren<ShopItemWidget>().Length > 0 && lPackagesLoaded);
+			Application.logMessageReceived -= lLog;
+			Assert.Empty(lErrors);
 			Assert.Equal(GameStart.Get<ShopModel>().GetCategoryItems(1).Count, lShop.GetComponentsInChildren<ShopItemWidget>().Length);
 
 			CashModel lCash = GameStart.Get<CashModel>();

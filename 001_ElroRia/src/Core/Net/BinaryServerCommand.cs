@@ -14,5 +14,11 @@ namespace Core.Net
 		public int CommandID { get; private set; }
 
 		public byte[] Payload { get; private set; }
+
+		/// <summary>
+		/// Set by a receiver that takes the message as its own: the socket service hands it to no
+		/// later receiver.
+		/// </summary>
+		public bool Handled { get; set; }
 	}
 }

@@ -4,7 +4,8 @@ namespace Core.Net
 {
 	/// <summary>
 	/// The ISocketService over a connection protocol. OnFrameUpdate drives the protocol and hands
-	/// every message that has arrived to OnMessageReceivedHandler, in order of arrival.
+	/// every message that has arrived to OnMessageReceivedHandler, in order of arrival: to each receiver
+	/// in the order they subscribed, until one marks it Handled.
 	/// </summary>
 	public class SocketService : ISocketService
 	{
@@ -78,7 +79,10 @@ namespace Core.Net
 			{
 				if (OnMessageReceivedHandler != null)
 				{
-					OnMessageReceivedHandler(message);
+					foreach (OnMessageReceivedHandler receiver in OnMessageReceivedHandler.GetInvocationList())
+					{
+						if (!message.Handled) receiver(message);
+					}
 				}
 			}
 		}

@@ -9,7 +9,8 @@ namespace Core.Payment
 	/// Talks payments with the game server over the socket service, with the command ids from the
 	/// NetworkSettings. Requests and answers carry UTF-8 JSON: the package list answer is the array
 	/// the PPL parser reads; a receipt goes out as {"productId", "receipt"} and comes back with
-	/// "valid". A verified receipt is finished with FTA.
+	/// "valid". A verified receipt is finished with FTA. It subscribes when the modules resolve, before the
+	/// game's own receiver, and marks its answers handled so that they don't reach the game's.
 	/// </summary>
 	public class PaymentNetworkController : INetworkController
 	{
@@ -39,10 +40,12 @@ namespace Core.Payment
 		{
 			if (message.CommandID == _settings.PPL)
 			{
+				message.Handled = true;
 				_paymentService.OnPackageListReceived(_settings.CreatePPLParser().Parse(Encoding.UTF8.GetString(message.Payload)));
 			}
 			else if (message.CommandID == _settings.VPP)
 			{
+				message.Handled = true;
 				Hashtable answer = (Hashtable)PaymentPackageListParser<GamePaymentPackage>.ToObject(JsonDocument.Parse(message.Payload).RootElement);
 				string productIdentifier = answer["productId"] as string;
 				bool valid = true.Equals(answer["valid"]);
