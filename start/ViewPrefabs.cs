@@ -33,6 +33,8 @@ namespace ElroRia.Start
 		private static Dictionary<string, ViewParts> s_parts;
 		private static Dictionary<string, Type> s_components;
 		private static readonly Dictionary<string, UIWidgetPrefab> s_widgets = new Dictionary<string, UIWidgetPrefab>();
+		/// <summary>The widget prefabs built from an owner's own line ("Owner/Widget", e.g. a tab controller's tabs) instead of their class's.</summary>
+		private static readonly Dictionary<Component, string> s_lines = new Dictionary<Component, string>();
 
 		/// <summary>The holders a view or widget class asks for: buttons by container name, widgets by type and container.</summary>
 		private class ViewParts
@@ -148,10 +150,12 @@ namespace ElroRia.Start
 			}
 			List<WidgetHolder> lHolders = lView != null ? lView.WidgetHolders : lWidget.WidgetHolders;
 			List<ButtonWidgetHolder> lButtons = lView != null ? lView.ButtonWidgetHolders : lWidget.ButtonWidgetHolders;
+			string lLine;
+			s_lines.TryGetValue(pComponent, out lLine);
 			for (Type lType = pComponent.GetType(); lType != null; lType = lType.BaseType)
 			{
 				ViewParts lParts;
-				if (!Parts.TryGetValue(lType.Name, out lParts))
+				if (!Parts.TryGetValue(lType == pComponent.GetType() && lLine != null ? lLine : lType.Name, out lParts))
 				{
 					continue;
 				}
@@ -161,7 +165,8 @@ namespace ElroRia.Start
 				}
 				foreach (string[] lEntry in lParts.widgets)
 				{
-					UIWidgetPrefab lPrefab = WidgetPrefab(lEntry[0], null);
+					string lOwnLine = lType.Name + "/" + lEntry[0];
+					UIWidgetPrefab lPrefab = WidgetPrefab(lEntry[0], null, Parts.ContainsKey(lOwnLine) ? lOwnLine : null);
 					if (lPrefab != null)
 					{
 						lHolders.Add(new WidgetHolder { WidgetPrefab = lPrefab, Container = Container(pComponent, lEntry[1]) });
@@ -225,8 +230,8 @@ namespace ElroRia.Start
 			}
 		}
 
-		/// <summary>One prefab per widget class (and extra components), built once; null for a name that is no widget class.</summary>
-		private static UIWidgetPrefab WidgetPrefab(string pName, string[] pExtras)
+		/// <summary>One prefab per widget class (and extra components, or owner's line pLine), built once; null for a name that is no widget class.</summary>
+		private static UIWidgetPrefab WidgetPrefab(string pName, string[] pExtras, string pLine = null)
 		{
 			Type lType = ComponentType(pName);
 			if (lType == null || !typeof(UIWidgetPrefab).IsAssignableFrom(lType))
@@ -234,7 +239,7 @@ namespace ElroRia.Start
 				return null;
 			}
 			UIWidgetPrefab lPrefab;
-			string lKey = pExtras == null ? pName : pName + "+" + string.Join("+", pExtras);
+			string lKey = pLine ?? (pExtras == null ? pName : pName + "+" + string.Join("+", pExtras));
 			if (!s_widgets.TryGetValue(lKey, out lPrefab))
 			{
 				GameObject lObject = new GameObject(pName);
@@ -243,6 +248,10 @@ namespace ElroRia.Start
 				lPrefab = (UIWidgetPrefab)AddPart(lObject, lType);
 				AddExtras(lObject, pExtras);
 				s_widgets[lKey] = lPrefab;
+				if (pLine != null)
+				{
+					s_lines[lPrefab] = pLine;
+				}
 				Fill(lPrefab);
 				// The components that it requires (a button's sound) get their parts too.
 				foreach (MonoBehaviour lRequired in lObject.GetComponents<MonoBehaviour>().Where(c => c != lPrefab))

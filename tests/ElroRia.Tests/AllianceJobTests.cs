@@ -8,12 +8,23 @@ using ElroRia.Hellraiser.Callbacks;
 using ElroRia.Hellraiser.Net.Generated;
 using ElroRia.Hellraiser.Net.Generated.AllianceCommon;
 using ElroRia.Hellraiser.SpecialOffers;
+using ElroRia.Hellraiser.UserInterfaces.Dialogs.AllianceChatDialog;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs.AllianceInfoDialog;
+using ElroRia.Hellraiser.UserInterfaces.Dialogs.OptionsDialog;
+using ElroRia.Hellraiser.UserInterfaces.Common.Enums.Generated;
+using ElroRia.Hellraiser.UserInterfaces.Widgets.Alliance;
 using ElroRia.Hellraiser.Account.Commands;
 using ElroRia.RockyCore.AccountHandling.Models;
 using ElroRia.RockyCore.AccountHandling.VOs;
+using ElroRia.RockyCore.UserInterface.Components;
+using ElroRia.RockyCore.UserInterfaces.Views;
+using ElroRia.RockyCore.UserInterfaces.VOs;
+using ElroRia.Start;
+using TMPro;
+using UnityEngine;
 using Opencoding.CommandHandlerSystem;
 using Xunit;
+using Random = System.Random;
 using UUID = ElroRia.Hellraiser.Net.VOs.UUID;
 using ChatMessage = ElroRia.Hellraiser.Account.Models.Chat.AllianceChatMessage;
 using AllianceApplicationResolution = ElroRia.Hellraiser.Net.Generated.Alliance.AllianceApplicationResolution;
@@ -120,6 +131,62 @@ namespace ElroRia.Tests
 			Assert.Equal(lName, lRanking[0].name);
 			Assert.Contains(lPrevious, pEntry => pEntry.name == lName);
 			Assert.Equal(ErrorCodes.NOT_ENOUGH_ALLIANCE_POINTS, lNoRewards);
+			Leave();
+		}
+
+		/// <summary>The view pName of the UIManager, once it is initialized.</summary>
+		private static T View<T>(UIAssetDescriptionVO pName) where T : AViewController
+		{
+			UIManager lUi = GameStart.Get<UIManager>();
+			T lView = null;
+			GameStart.RunUntil(() => (lView = lUi.GetUIView<T>(pName)) != null && lView.IsInitialized);
+			return lView;
+		}
+
+		private static string Text(Component pPart, string pPath)
+		{
+			return pPart.transform.Find(pPath).GetComponent<TextMeshProUGUI>().text;
+		}
+
+		[Fact]
+		public void TheSeasonsIconShowsAMemberTheAllianceInfoWithItsMembers()
+		{
+			GameStart.Online();
+			string lName = Found(AllianceAccessType.open);
+			AccountJobTests.Push(Commands.AllianceSeasonEvent, new AllianceSeasonEvent.Response { error = ErrorCodes.OK, eventId = 7, remainingTime = 600, duration = 86400, eventParams = "{\"maxMembersToReward\":10,\"countdownSeconds\":3600}" });
+			GameStart.RunUntil(() => GameStart.Get<SpecialOffersModel>().Offers.OfType<AllianceCurrentSeason>().Any());
+
+			// The season's icon on Home, tapped by a member.
+			GameStart.Get<SpecialOffersModel>().Offers.OfType<AllianceCurrentSeason>().First().OnClick(GameStart.Get<UIManager>());
+			AllianceInfoDialog lDialog = View<AllianceInfoDialog>(UiElementNames.ALLIANCE_INFO_DIALOG);
+			Transform lMembers = lDialog.transform.Find("memberListContainer");
+			GameStart.RunUntil(() => lMembers.childCount > 0);
+
+			Assert.Equal(lName, Text(lDialog.GetComponentInChildren<AllianceInfoWidget>(), "allianceNameTextField"));
+			AllianceMemberInfoWidget lMember = Assert.Single(lMembers.GetComponentsInChildren<AllianceMemberInfoWidget>());
+			Assert.Equal(Alliance.MemberList[0].PlayerName, Text(lMember, "nameTextField"));
+			Leave();
+		}
+
+		[Fact]
+		public void TheChatDialogListsTheAlliancesMessagesAndSendsATypedOne()
+		{
+			GameStart.Online();
+			GameStart.FirstBattleToHome();
+			Found(AllianceAccessType.open);
+			CommandHandlers.Execute("chat Hello alliance");
+			GameStart.RunUntil(() => Alliance.ChatModel.Messages.Count == 1);
+
+			// The status bar's chat notification opens the chat.
+			UnityEngine.Object.FindObjectOfType<AllianceChatNotificationWidget>().OnButtonClicked();
+			AllianceChatDialog lChat = View<AllianceChatDialog>(UiElementNames.ALLIANCE_CHAT_DIALOG);
+			Transform lMessages = lChat.transform.Find("messageContainer");
+			Assert.Equal("Hello alliance", Text(Assert.Single(lMessages.GetComponentsInChildren<ChatMessageEntry>()), "messageTxt"));
+
+			lChat.transform.Find("messageInputField").GetComponent<TMP_InputField>().text = " Well met ";
+			Taps.Click("SendButton");
+			GameStart.RunUntil(() => lMessages.childCount == 2);
+			Assert.Equal("Well met", Text(lMessages.GetChild(1), "messageTxt"));
 			Leave();
 		}
 
