@@ -13,6 +13,7 @@ using System.Collections.Generic;
 using System.Reflection;
 using System.Text.Json;
 using ElroRia.Hellraiser.Helpers.Factories;
+using ElroRia.Hellraiser.InfernalBot;
 using ElroRia.Hellraiser.UserInterfaces.Common.Enums.Generated;
 using ElroRia.Hellraiser.UserInterfaces.Common.Components;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs.AdventureModeDialog;
@@ -65,6 +66,11 @@ namespace ElroRia.Start
 			SetChests(WidgetPrefab(nameof(AdventureModeWorldRewardWidget), null));
 			Resources.Register(ResourcePathGenerator.GetShopItemPath(), Build("ShopItem", typeof(ShopItemWidget)));
 			Resources.Register(ResourcePathGenerator.GetShopCategoryItemPath(), Build("ShopCategoryItem", typeof(ShopCategoryWidget)));
+			// The bot's controller, which its setup loads by path and copies: a BotController with its
+			// behaviour tree, an active asset as the engine's are, so that its copy wakes.
+			GameObject lBot = Build("InfernalBotController", typeof(BotController));
+			lBot.SetActive(true);
+			Resources.Register("InfernalBot/InfernalBotController", lBot);
 		}
 
 		private static void SetChests(UIWidgetPrefab pWidget)

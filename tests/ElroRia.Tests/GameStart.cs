@@ -37,6 +37,7 @@ namespace ElroRia.Tests
 		public static MVCSContext Online()
 		{
 			Reset();
+			HellraiserContext.StartBot = false;
 			// A new server each time: no account of an earlier test is known.
 			if (s_server != null)
 			{
@@ -99,10 +100,12 @@ namespace ElroRia.Tests
 		/// <summary>
 		/// The client's own reload: the reset scene's controller tears the game down and loads the Init
 		/// scene, whose root objects the engine builds (pAfterInitScene runs then); returns the new
-		/// context as soon as its view has woken, before it connects.
+		/// context as soon as its view has woken, before it connects. With pBot, as the start's --bot,
+		/// the new context also sets up its bot.
 		/// </summary>
-		public static MVCSContext Reload(Action pAfterInitScene = null)
+		public static MVCSContext Reload(Action pAfterInitScene = null, bool pBot = false)
 		{
+			HellraiserContext.StartBot = pBot;
 			UnityAction<Scene, LoadSceneMode> lAfterInit = (pScene, pMode) =>
 			{
 				if (pScene.name == SceneConstants.INIT && pAfterInitScene != null) pAfterInitScene();

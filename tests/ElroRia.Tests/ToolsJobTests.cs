@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
-using BehaviorDesigner.Runtime;
 using Core.Localization;
 using ElroRia.Hellraiser.Account.Commands;
 using ElroRia.Hellraiser.Account.Models;
@@ -15,10 +13,7 @@ using ElroRia.Hellraiser.FileLoading.Models.AssetBundles;
 using ElroRia.Hellraiser.FileLoading.VOs;
 using ElroRia.Hellraiser.FPSCounter;
 using ElroRia.Hellraiser.InfernalBot;
-using ElroRia.Hellraiser.InfernalBot.Commands;
 using ElroRia.Hellraiser.Initialization;
-using ElroRia.Hellraiser.UserInterfaces.Common.Enums.Generated;
-using ElroRia.Hellraiser.UserInterfaces.Dialogs.InfernalBot;
 using ElroRia.Hellraiser.Localization.Models;
 using ElroRia.Hellraiser.Tracking;
 using ElroRia.RockyCore.AccountHandling.Models;
@@ -218,40 +213,22 @@ namespace ElroRia.Tests
 			Assert.InRange(lPlayTime().Session_length_ms, 30000, lAtHome + 30000);
 		}
 
-		/// <summary>What the bot's start binds: its setup, then its start once Home is loaded.</summary>
-		public class StartBotSignal : strange.extensions.signal.impl.Signal { }
-
 		[Fact]
 		public void BotRegistersFromItsPopupReachesHomeAndRunsItsAutotest()
 		{
 			Online();
-			// The engine's part: the bot controller's prefab, and the popup's title and toggle prefabs with their labels.
-			GameObject lBotPrefab = new GameObject("InfernalBotController");
-			BehaviorTree lTree = lBotPrefab.AddComponent<BehaviorTree>();
-			typeof(BotController).GetField("_behaviourTree", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(lBotPrefab.AddComponent<BotController>(), lTree);
-			Resources.Register("InfernalBot/InfernalBotController", lBotPrefab);
 			BotLogger.CurrentLog = string.Empty;
+			// The start's --bot on the next start, which logs in with the stored account.
+			GameStart.Reload(pBot: true);
+			// The player's tap on the popup's random button (a new bot, the test that is on), once the
+			// client has read its stored account and before it has logged in with it.
+			GameStart.RunUntil(() => GameStart.Get<AccountDataModel>().AccountDataVo != null);
+			Taps.Click("randomButton");
 
-			MVCSContext lContext = GameStart.Reload(() =>
-			{
-				GameObject lPopup = Resources.Load<GameObject>(UiElementNames.BOT_INIT_POPUP.path);
-				foreach (string lPart in new[] { "testTypePrefab", "togglePrefab" })
-				{
-					new GameObject("Label", typeof(Text)).transform.SetParent(lPopup.transform.Find(lPart), false);
-				}
-			});
-			lContext.injectionBinder.Bind<StartBotSignal>().ToSingleton();
-			lContext.commandBinder.Bind<StartBotSignal>().InSequence().To<BotSetupCommand>().To<BotStartCommand>();
-			lContext.injectionBinder.GetInstance<StartBotSignal>().Dispatch();
-
-			BotInitPopup lPopupView = null;
-			// The popup is clicked once the context has injected it.
-			GameStart.RunUntil(() => (lPopupView = UnityEngine.Object.FindObjectOfType<BotInitPopup>()) != null && lPopupView.UiManager != null);
-			Assert.Equal("Autotest", lPopupView.previousTestName);
-			lPopupView.transform.Find("randomButton").GetComponent<Button>().onClick.Invoke();
-
-			GameStart.RunUntil(() => BotLogger.CurrentLog.Contains("Autotest done"), 30);
+			// The bot quits the program when its test has ended.
+			GameStart.RunUntil(() => EngineLoop.HasQuit, 30);
 			Assert.Contains("CheckResource :: Success", BotLogger.CurrentLog);
+			Assert.Contains("Autotest done", BotLogger.CurrentLog);
 		}
 	}
 }

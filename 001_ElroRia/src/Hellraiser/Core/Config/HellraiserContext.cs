@@ -3,6 +3,7 @@ using ElroRia.Hellraiser.Common.DataProviders;
 using ElroRia.Hellraiser.Core.Commands;
 using ElroRia.Hellraiser.Core.Controllers;
 using ElroRia.Hellraiser.Core.Signals;
+using ElroRia.Hellraiser.InfernalBot.Commands;
 using ElroRia.Hellraiser.Levels.Transition.Signals;
 using ElroRia.Hellraiser.Tracking;
 using ElroRia.RockyCore.AccountHandling.Commands;
@@ -36,6 +37,12 @@ namespace ElroRia.Hellraiser.Core.Config
 
         public ApplicationPausedSignal ApplicationPausedSignal { get; private set; }
         public ApplicationResumedSignal ApplicationResumedSignal { get; private set; }
+
+        /// <summary>
+        /// Set before the context starts: the start also runs the bot, its setup (its popup) beside
+        /// the start, then its start once Home is loaded.
+        /// </summary>
+        public static bool StartBot { get; set; }
 
         protected override void mapBindings()
         {
@@ -92,6 +99,20 @@ namespace ElroRia.Hellraiser.Core.Config
             ApplicationResumedSignal = injectionBinder.GetInstance<ApplicationResumedSignal>();
 
             return this;
+        }
+
+        /// <summary>
+        /// Dispatches the start and, with StartBot, the bot's setup and start as a one-shot sequence
+        /// on the shared SystemLifeTimeSignal, as the system initializations run theirs.
+        /// </summary>
+        public override void Launch()
+        {
+            base.Launch();
+            if (StartBot)
+            {
+                CommandBinder.Bind<SystemLifeTimeSignal>().InSequence().Once().To<BotSetupCommand>().To<BotStartCommand>();
+                injectionBinder.GetInstance<SystemLifeTimeSignal>().Dispatch();
+            }
         }
     }
 }
