@@ -58,6 +58,24 @@ namespace ElroRia.Start
 				}
 				Resources.Register(lAsset.path, Build(lAsset.name, lView));
 			}
+			// TEMP (issue 23a joins these two): the skills panel and the stage intro under their own view classes.
+			GameObject lSkills = Build(UiElementNames.SKILLS_PANEL.name, typeof(ElroRia.Hellraiser.UserInterfaces.Panels.Combat.Views.SkillPanel));
+			foreach (int lSkill in new[] { 1, 2 })
+			{
+				GameObject lButton = new GameObject("Skill" + lSkill);
+				lButton.transform.SetParent(lSkills.transform, false);
+				foreach (string lList in new[] { "skillButtons", "skillInfoComponents" })
+				{
+					IList lParts = (IList)typeof(ElroRia.Hellraiser.UserInterfaces.Panels.Combat.Views.SkillPanel).GetField(lList, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(lSkills.GetComponent<ElroRia.Hellraiser.UserInterfaces.Panels.Combat.Views.SkillPanel>());
+					Component lPart = lButton.AddComponent(lParts.GetType().GetGenericArguments()[0]);
+					Fill(lPart);
+					lParts.Add(lPart);
+				}
+			}
+			// The factory shows its copy as it comes: an active asset.
+			lSkills.SetActive(true);
+			Resources.Register(UiElementNames.SKILLS_PANEL.path, lSkills);
+			Resources.Register(UiElementNames.STAGE_INTRO.path, Build(UiElementNames.STAGE_INTRO.name, typeof(ElroRia.Hellraiser.UserInterfaces.Common.StageIntro.StageIntroPopup)));
 			// The shop dialog's item and category tab, which it loads by path from Resources.
 			// The picture loader that a view puts a bundle's picture in.
 			Resources.Register(AssetsNames.ASYNC_SPRITE_LOADER.path, Build(AssetsNames.ASYNC_SPRITE_LOADER.name, typeof(AsyncImageLoader)));
