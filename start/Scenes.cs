@@ -62,6 +62,7 @@ namespace ElroRia.Start
 		{
 			SceneManager.sceneLoaded += (pScene, pMode) => Build(pScene.name, pOffline);
 			CompleteCombatPanel();
+			CompleteFightingPitCombatPanel();
 			RegisterCombatPrefabs();
 		}
 
@@ -143,6 +144,17 @@ namespace ElroRia.Start
 			}
 			lPanelType.GetField("levelProgressStages", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(lView, lStages);
 			Resources.Register(UiElementNames.COMBAT_PANEL.path, lPanel);
+		}
+
+		/// <summary>The PvP combat panel's prefab holds its skills view the same way.</summary>
+		private static void CompleteFightingPitCombatPanel()
+		{
+			Type lPanelType = Resources.Load<GameObject>(UiElementNames.FIGHTING_PIT_COMBAT_PANEL.path).GetComponent<AViewController>().GetType();
+			GameObject lPanel = new GameObject(UiElementNames.FIGHTING_PIT_COMBAT_PANEL.name);
+			lPanel.SetActive(false);
+			lPanel.AddComponent<SkillsViewController>();
+			ViewPrefabs.Fill(lPanel.AddComponent(lPanelType));
+			Resources.Register(UiElementNames.FIGHTING_PIT_COMBAT_PANEL.path, lPanel);
 		}
 
 		/// <summary>

@@ -41,6 +41,8 @@ namespace ElroRia.Start
 			public List<string[]> widgets { get; set; }
 			/// <summary>More components that the code takes from a part (a field, or a button's container) by GetComponent.</summary>
 			public Dictionary<string, string[]> extras { get; set; }
+			/// <summary>How many entries an array of a serializable plain class (a view's settings blocks) holds.</summary>
+			public Dictionary<string, int> counts { get; set; }
 		}
 
 		public static void Register()
@@ -83,6 +85,10 @@ namespace ElroRia.Start
 			SetChests(WidgetPrefab(nameof(AdventureModeWorldRewardWidget), null));
 			Resources.Register(ResourcePathGenerator.GetShopItemPath(), Build("ShopItem", typeof(ShopItemWidget)));
 			Resources.Register(ResourcePathGenerator.GetShopCategoryItemPath(), Build("ShopCategoryItem", typeof(ShopCategoryWidget)));
+			// The hero icon that the character icon factory loads by path (a hero list's items).
+			GameObject lIcon = Build(AssetsNames.CHARACTER_ICON_WIDGET.name, typeof(CharacterIconWidget));
+			InitScene.SetField(lIcon.GetComponent<CharacterIconWidget>(), "classInformation", Resources.Load<ElroRia.Hellraiser.UserInterfaces.Common.Helper.ClassInformationSO>("Settings/ClassInformationSO"));
+			Resources.Register(AssetsNames.CHARACTER_ICON_WIDGET.path, lIcon);
 		}
 
 		private static void SetChests(UIWidgetPrefab pWidget)
@@ -115,7 +121,8 @@ namespace ElroRia.Start
 			{
 				foreach (FieldInfo lField in lType.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
-					if ((!lField.IsPublic && lField.GetCustomAttribute<SerializeField>() == null) || lField.IsNotSerialized || lField.GetValue(pComponent) != null)
+					// A serializable plain object is there already, as the engine makes one; its parts are filled.
+					if ((!lField.IsPublic && lField.GetCustomAttribute<SerializeField>() == null) || lField.IsNotSerialized || (lField.GetValue(pComponent) != null && !IsPlain(lField.FieldType)))
 					{
 						continue;
 					}
@@ -128,9 +135,9 @@ namespace ElroRia.Start
 					{
 						lField.SetValue(pComponent, Activator.CreateInstance(lPart));
 					}
-					else if (lPart.IsClass && !IsPart(lPart) && lPart.GetCustomAttribute<SerializableAttribute>() != null && lPart.GetConstructor(Type.EmptyTypes) != null)
+					else if (IsPlain(lPart) || (lPart.IsArray && IsPlain(lPart.GetElementType())))
 					{
-						lField.SetValue(pComponent, Activator.CreateInstance(lPart));
+						lField.SetValue(pComponent, Plain(lPart, pComponent, lField.Name, lField.GetValue(pComponent)));
 					}
 					else if (pDepth > 0 && IsPart(lPart) && !lPart.IsAbstract)
 					{
@@ -154,6 +161,57 @@ namespace ElroRia.Start
 					}
 				}
 			}
+		}
+
+		private static bool IsPlain(Type pType)
+		{
+			return pType.IsClass && !IsPart(pType) && pType.GetCustomAttribute<SerializableAttribute>() != null && pType.GetConstructor(Type.EmptyTypes) != null;
+		}
+
+		/// <summary>
+		/// A serializable plain class (a block of the view's settings) with its parts on a child of
+		/// pOwner's object; an array of them has as many as the parts' counts give for pName (else none).
+		/// </summary>
+		private static object Plain(Type pType, Component pOwner, string pName, object pPlain)
+		{
+			if (pType.IsArray)
+			{
+				int lCount = 0;
+				for (Type lType = pOwner.GetType(); lType != null && lCount == 0; lType = lType.BaseType)
+				{
+					ViewParts lParts;
+					if (Parts.TryGetValue(lType.Name, out lParts) && lParts.counts != null) lParts.counts.TryGetValue(pName, out lCount);
+				}
+				Array lArray = Array.CreateInstance(pType.GetElementType(), lCount);
+				for (int i = 0; i < lCount; i++) lArray.SetValue(Plain(pType.GetElementType(), pOwner, pName + i, null), i);
+				return lArray;
+			}
+			object lPlain = pPlain ?? Activator.CreateInstance(pType);
+			GameObject lBlock = new GameObject(pName);
+			lBlock.transform.SetParent(pOwner.transform, false);
+			foreach (FieldInfo lField in pType.GetFields(BindingFlags.Instance | BindingFlags.Public))
+			{
+				Type lPart = lField.FieldType;
+				if (lField.GetValue(lPlain) != null && !IsPlain(lPart))
+				{
+					continue;
+				}
+				if (lPart.IsArray && IsPart(lPart.GetElementType()))
+				{
+					lField.SetValue(lPlain, Array.CreateInstance(lPart.GetElementType(), 0));
+				}
+				else if (IsPart(lPart) && !lPart.IsAbstract)
+				{
+					GameObject lChild = new GameObject(lField.Name);
+					lChild.transform.SetParent(lBlock.transform, false);
+					lField.SetValue(lPlain, lPart == typeof(GameObject) ? lChild : typeof(Transform).IsAssignableFrom(lPart) ? lChild.transform : (object)AddPart(lChild, lPart));
+				}
+				else if (IsPlain(lPart) || (lPart.IsArray && IsPlain(lPart.GetElementType())))
+				{
+					lField.SetValue(lPlain, Plain(lPart, pOwner, lField.Name, lField.GetValue(lPlain)));
+				}
+			}
+			return lPlain;
 		}
 
 		private static void AddHolders(Component pComponent)

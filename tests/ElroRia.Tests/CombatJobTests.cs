@@ -23,6 +23,9 @@ using ElroRia.Hellraiser.SagaMap.Commands;
 using ElroRia.Hellraiser.SkillSystem.Enums;
 using ElroRia.Hellraiser.Sound.Controller;
 using ElroRia.Hellraiser.UserInterfaces.Common.Enums.Generated;
+using ElroRia.Hellraiser.UserInterfaces.Dialogs.CombatEndDialogs.VictoryDialog;
+using ElroRia.Hellraiser.UserInterfaces.Panels.Combat.Views;
+using ElroRia.Hellraiser.UserInterfaces.Dialogs.CombatEndDialogs.DefeatDialog;
 using ElroRia.RockyCore.Preferences.Enums;
 using ElroRia.RockyCore.Preferences.Model;
 using ElroRia.RockyCore.UserInterface.Components;
@@ -30,6 +33,7 @@ using ElroRia.RockyCore.UserInterfaces.Views;
 using TMPro;
 using UnityEngine;
 using ElroRia.UserInterface.Widgets;
+using ElroRia.Start;
 using Xunit;
 using Object = UnityEngine.Object;
 
@@ -88,12 +92,42 @@ namespace ElroRia.Tests
 		}
 
 		/// <summary>
-		/// A stage battle runs on the combat scene from the stage's tree: the stage and both sides
-		/// are spawned as combat actors, each side's turn uses its auto-selected skill on the other
-		/// until one side is dead, and the result is sent and answered.
+		/// A battle's end as the player sees it: once the result is answered, the end panel, the
+		/// victory dialog (with its title for the mode) or the defeat dialog, and the end buttons show;
+		/// a tap on the home button loads Home.
+		/// </summary>
+		internal static void EndsOnItsPanelsAndGoesHome(CombatModel pCombat)
+		{
+			UIManager lUi = GameStart.Get<UIManager>();
+			GameStart.RunUntil(() => lUi.GetUIView(UiElementNames.COMBAT_END_BUTTONS_PANEL) != null && lUi.GetUIView(UiElementNames.COMBAT_END_BUTTONS_PANEL).IsInitialized);
+			Assert.True(lUi.GetUIView(UiElementNames.END_COMBAT_PANEL).IsInitialized);
+			if (pCombat.IsVictory)
+			{
+				VictoryDialog lVictory = lUi.GetUIView<VictoryDialog>(UiElementNames.VICTORY_DIALOG);
+				Assert.True(lVictory.IsInitialized);
+				string lTitle = Localize.Text(pCombat.Mode == ECombatMode.PVP ? "pvp_dialog_victory_title" : "adventureMode_dialog_victory_title");
+				Assert.Contains(lVictory.GetComponentsInChildren<TextMeshProUGUI>(true), pText => pText.text == lTitle);
+			}
+			else
+			{
+				Assert.True(lUi.GetUIView<DefeatDialog>(UiElementNames.DEFEAT_DIALOG).IsInitialized);
+			}
+			bool lHomeLoaded = false;
+			GameStart.Get<GeneralCallbacks>().HomeLoaded.AddListener(() => lHomeLoaded = true);
+
+			Taps.Click("HomeButton");
+
+			GameStart.RunUntil(() => lHomeLoaded && Object.FindObjectOfType<HomeController>() != null, 30);
+		}
+
+		/// <summary>
+		/// A stage battle runs on the combat scene from the stage's tree: the HUD shows with a skills
+		/// panel per hero, the stage and both sides are spawned as combat actors, each side's turn
+		/// uses its auto-selected skill on the other until one side is dead, the result is sent and
+		/// answered, and the battle ends on its panels, whose home button leads Home.
 		/// </summary>
 		[Fact]
-		public void StageBattleTakesTurnsUntilOneSideDiesAndSendsTheResult()
+		public void StageBattleTakesTurnsUntilOneSideDiesAndEndsOnItsPanels()
 		{
 			GameStart.Online();
 			IAccountPreferenceModel lPreferences = Things.Get<IAccountPreferenceModel>();
@@ -102,6 +136,7 @@ namespace ElroRia.Tests
 			List<ErrorCodes> lAnswers = new List<ErrorCodes>();
 			GameStart.Get<CombatCallbacks>().EndCombatServerAnswerCallback.AddListener((pVictory, pError) => lAnswers.Add(pError));
 			CombatModel lCombat = StartStage(0);
+			GameStart.RunUntil(() => lCombat.Heroes != null && lCombat.Heroes.Slots.Count > 0 && Object.FindObjectsOfType<SkillPanel>().Length == lCombat.Heroes.Slots.Count);
 
 			GameStart.RunUntil(() => lAnswers.Count == 1);
 
@@ -109,6 +144,7 @@ namespace ElroRia.Tests
 			Assert.Equal("imp", lCombat.CurrentWave.Slots[0].Actor.actorDataModel.CollectorID);
 			Assert.NotEqual(lCombat.Heroes.AliveCount() > 0, lCombat.CurrentWave.AliveCount() > 0);
 			Assert.Equal(lCombat.Heroes.AliveCount() > 0, lCombat.IsVictory);
+			EndsOnItsPanelsAndGoesHome(lCombat);
 		}
 
 		/// <summary>

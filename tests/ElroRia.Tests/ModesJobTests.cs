@@ -185,10 +185,11 @@ namespace ElroRia.Tests
 
 		/// <summary>
 		/// A PvP battle against a listed opponent runs the PvP tree to its end: the result is sent,
-		/// answered, and the opponent is beaten exactly when the heroes won.
+		/// answered, the battle ends on its panels, whose home button leads Home, and the opponent is
+		/// beaten exactly when the heroes won.
 		/// </summary>
 		[Fact]
-		public void PvPBattleRunsToItsEndAndSendsTheResult()
+		public void PvPBattleRunsToItsEndAndEndsOnItsPanels()
 		{
 			GameStart.Online();
 			FightingPitDialogVO lList = null;
@@ -207,10 +208,12 @@ namespace ElroRia.Tests
 			Assert.Equal(ECombatMode.PVP, lCombat.Mode);
 			Assert.NotEqual(lCombat.Heroes.AliveCount() > 0, lCombat.CurrentWave.AliveCount() > 0);
 			Assert.Equal(lCombat.Heroes.AliveCount() > 0, lCombat.IsVictory);
+			bool lWon = lCombat.IsVictory;
+			CombatJobTests.EndsOnItsPanelsAndGoesHome(lCombat);
 			lList = null;
 			GameStart.Get<GetPvPOpponentsPreServerSignal>().Dispatch();
 			GameStart.RunUntil(() => lList != null);
-			Assert.Equal(lCombat.IsVictory, lList.PvPOpponents.First(pRow => pRow.accountId.leastSigBits == lOpponent.leastSigBits && pRow.accountId.mostSigBits == lOpponent.mostSigBits).defeated);
+			Assert.Equal(lWon, lList.PvPOpponents.First(pRow => pRow.accountId.leastSigBits == lOpponent.leastSigBits && pRow.accountId.mostSigBits == lOpponent.mostSigBits).defeated);
 		}
 
 		[Fact]

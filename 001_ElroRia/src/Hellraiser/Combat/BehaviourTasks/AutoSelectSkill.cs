@@ -25,10 +25,26 @@ namespace ElroRia.Hellraiser.Combat.BehaviourTasks
 		[Inject]
 		public SkillDatabase SkillDatabase { get; set; }
 
+		private bool selectorsSet;
+
 		public override void OnAwake()
 		{
 			base.OnAwake();
-			CombatModel.skillsController.SetAutoSkillSelectors(new DefaultAutoSkillSelector(SkillDatabase), new DefaultAutoSkillSelector(SkillDatabase));
+			selectorsSet = false;
+		}
+
+		/// <summary>
+		/// The selectors are set when the fight's first turn starts, once both sides are spawned: until
+		/// then the combat panel's auto-skill toggle only stores the preference.
+		/// </summary>
+		public override void OnStart()
+		{
+			base.OnStart();
+			if (!selectorsSet)
+			{
+				selectorsSet = true;
+				CombatModel.skillsController.SetAutoSkillSelectors(new DefaultAutoSkillSelector(SkillDatabase), new DefaultAutoSkillSelector(SkillDatabase));
+			}
 		}
 
 		public override TaskStatus OnUpdate()
