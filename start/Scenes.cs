@@ -165,6 +165,8 @@ namespace ElroRia.Start
 				AdventureModeBossPicture[] lBosses = Enumerable.Range(0, BOSSES_PER_WORLD).Select(b => ViewPrefabs.Build("Boss" + b, typeof(AdventureModeBossPicture)).GetComponent<AdventureModeBossPicture>()).ToArray();
 				InitScene.SetField(lNodes[i], "_adventureModeBossesPictures", lBosses);
 				lNodes[i].transform.SetParent(lRoot.transform, false);
+				// What the touch library picks a world by.
+				lNodes[i].gameObject.AddComponent<BoxCollider>();
 				lNodes[i].gameObject.SetActive(true);
 			}
 			InitScene.SetField(lRoot.GetComponent<AdventureModeController>(), "_adventureModeNodes", lNodes);

@@ -1,8 +1,15 @@
 // The engine's part for a player's taps: there is no screen here, so the console line
-// `click NAME` presses the active button whose object, or the container it sits in, is named NAME,
-// as a tap on it would.
+// `click NAME` presses the active button (or flips the toggle) whose object, or the container it sits
+// in, is named NAME, as a tap on it would; `tap NAME` touches the scene object named NAME (its
+// OnMouseDown, and the touch library's simple tap); `type NAME TEXT` types TEXT into the active input
+// field named so and ends the edit; `screen` lists the open views and what can be tapped and typed into.
+using System.Collections.Generic;
 using System.Linq;
+using ElroRia.RockyCore.UserInterfaces.Views;
+using ElroRia.UserInterface.Widgets;
+using HedgehogTeam.EasyTouch;
 using Opencoding.CommandHandlerSystem;
+using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -15,18 +22,92 @@ namespace ElroRia.Start
 			CommandHandlers.RegisterCommandHandlers(typeof(Taps));
 		}
 
-		[CommandHandler(Name = "click", Description = "Presses the active button (or the button in the container) with this name.")]
+		[CommandHandler(Name = "click", Description = "Presses the active button (or the button in the container) with this name, or flips the toggle so named.")]
 		public static void Click(string pName)
 		{
-			Button lButton = Object.FindObjectsOfType<Button>().FirstOrDefault(b => b.isActiveAndEnabled && b.interactable &&
-				(b.gameObject.name == pName || (b.transform.parent != null && b.transform.parent.name == pName)));
-			if (lButton == null)
+			Button lButton = Named(Object.FindObjectsOfType<Button>().Where(b => b.interactable), pName);
+			Toggle lToggle = lButton != null ? null : Named(Object.FindObjectsOfType<Toggle>().Where(t => t.interactable), pName);
+			if (lButton == null && lToggle == null)
 			{
 				Debug.Log("No active button named " + pName);
 				return;
 			}
 			Debug.Log("Clicked " + pName);
-			lButton.onClick.Invoke();
+			if (lButton != null)
+			{
+				lButton.onClick.Invoke();
+			}
+			else
+			{
+				// A toggle of a group is switched on by a tap; a toggle of its own flips.
+				lToggle.isOn = lToggle.group != null || !lToggle.isOn;
+			}
+		}
+
+		[CommandHandler(Name = "tap", Description = "Touches the scene object with this name (a hero at Home, a world on the map).")]
+		public static void Tap(string pName)
+		{
+			BoxCollider lTouched = Object.FindObjectsOfType<BoxCollider>().FirstOrDefault(c => c.gameObject.name == pName);
+			if (lTouched == null)
+			{
+				Debug.Log("No scene object named " + pName);
+				return;
+			}
+			Debug.Log("Tapped " + pName);
+			lTouched.gameObject.SendMessage("OnMouseDown");
+			EasyTouch.SimpleTap(lTouched.gameObject);
+		}
+
+		[CommandHandler(Name = "type", Description = "Types the text into the active input field with this name and ends the edit.")]
+		public static void Type(string pName, string pText)
+		{
+			TMP_InputField lField = Named(Object.FindObjectsOfType<TMP_InputField>().Where(f => f.interactable), pName);
+			InputField lPlainField = lField != null ? null : Named(Object.FindObjectsOfType<InputField>().Where(f => f.interactable), pName);
+			if (lField == null && lPlainField == null)
+			{
+				Debug.Log("No active input field named " + pName);
+				return;
+			}
+			Debug.Log("Typed into " + pName);
+			if (lField != null)
+			{
+				lField.text = pText;
+				lField.onEndEdit.Invoke(lField.text);
+			}
+			else
+			{
+				lPlainField.text = pText;
+				lPlainField.onEndEdit.Invoke(lPlainField.text);
+			}
+		}
+
+		[CommandHandler(Name = "screen", Description = "Lists the open views, the active buttons, toggles and input fields and the scene objects to tap, by the names that click, type and tap take.")]
+		public static void Screen()
+		{
+			Debug.Log("Views: " + string.Join(", ", Object.FindObjectsOfType<AViewController>().Select(v => v.name)));
+			Debug.Log("Buttons: " + List(Object.FindObjectsOfType<Button>().Where(b => b.interactable)));
+			Debug.Log("Toggles: " + List(Object.FindObjectsOfType<Toggle>().Where(t => t.interactable).Cast<Component>()));
+			Debug.Log("Input fields: " + List(Object.FindObjectsOfType<TMP_InputField>().Cast<Component>().Concat(Object.FindObjectsOfType<InputField>())));
+			Debug.Log("Scene objects: " + List(Object.FindObjectsOfType<BoxCollider>()));
+		}
+
+		/// <summary>The names, each once, with their count where several share one.</summary>
+		private static string List(IEnumerable<Component> pControls)
+		{
+			return string.Join(", ", pControls.GroupBy(c => Name(c)).Select(g => g.Count() > 1 ? g.Key + " (" + g.Count() + ")" : g.Key));
+		}
+
+		/// <summary>The first of pControls whose object, or the container it sits in, is named pName.</summary>
+		private static T Named<T>(IEnumerable<T> pControls, string pName) where T : Component
+		{
+			return pControls.FirstOrDefault(c => c.gameObject.name == pName || (c.transform.parent != null && c.transform.parent.name == pName));
+		}
+
+		/// <summary>The object's name; a widget's copy is named for its class, so it goes by the container it sits in.</summary>
+		private static string Name(Component pControl)
+		{
+			Transform lObject = pControl.transform;
+			return lObject.GetComponent<UIWidgetPrefab>() != null && lObject.parent != null ? lObject.parent.name : lObject.name;
 		}
 	}
 }

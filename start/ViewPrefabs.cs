@@ -6,6 +6,14 @@
 // that its code asks for by container name or type, with the extra components it takes from them
 // (shipped in Prefabs/UserInterface/parts.json),
 // each holding a widget prefab built the same way; nothing drawn.
+// A class's line in parts.json: "buttons" {container: button widget class}, "widgets" [[widget class,
+// container]], "extras" {part or container, or "gameObject" for the view's own object: [component
+// classes]}, "onClick" {part: method}: the button that the prefab wires to the class's method without
+// arguments (its persistent listener); the part is a serialized field of that name (a button, or an
+// object that gets one) or else a new child object so named; and "values" {field: value}: the
+// inspector's values of the class's serialized fields, a serializable class's as {field: value} (an
+// enum by its names, flags as "A, B"; an asset by its Resources path; the class then gets its
+// OnAfterDeserialize).
 using System;
 using System.Collections;
 using System.Linq;
@@ -41,6 +49,10 @@ namespace ElroRia.Start
 			public List<string[]> widgets { get; set; }
 			/// <summary>More components that the code takes from a part (a field, or a button's container) by GetComponent.</summary>
 			public Dictionary<string, string[]> extras { get; set; }
+			/// <summary>The buttons that the prefab wires to the class's methods: part name, method name.</summary>
+			public Dictionary<string, string> onClick { get; set; }
+			/// <summary>The inspector's values of the class's serialized fields.</summary>
+			public Dictionary<string, JsonElement> values { get; set; }
 		}
 
 		public static void Register()
@@ -65,6 +77,11 @@ namespace ElroRia.Start
 			SetChests(WidgetPrefab(nameof(AdventureModeWorldRewardWidget), null));
 			Resources.Register(ResourcePathGenerator.GetShopItemPath(), Build("ShopItem", typeof(ShopItemWidget)));
 			Resources.Register(ResourcePathGenerator.GetShopCategoryItemPath(), Build("ShopCategoryItem", typeof(ShopCategoryWidget)));
+			// The heroes' icons, which the icon factory loads by path.
+			foreach (UIAssetDescriptionVO lIcon in new[] { AssetsNames.CHARACTER_ICON_WIDGET, AssetsNames.CHAOS_MERGE_ICON_WIDGET, AssetsNames.COLLECTION_MAP_CHARACTER_ICON_WIDGET })
+			{
+				Resources.Register(lIcon.path, Build(lIcon.name, ComponentType(lIcon.name)));
+			}
 		}
 
 		private static void SetChests(UIWidgetPrefab pWidget)
@@ -136,6 +153,66 @@ namespace ElroRia.Start
 					}
 				}
 			}
+			AddWiring(pComponent);
+		}
+
+		/// <summary>The inspector values and the wired buttons of pComponent's class and its bases.</summary>
+		private static void AddWiring(Component pComponent)
+		{
+			for (Type lType = pComponent.GetType(); lType != null && lType != typeof(MonoBehaviour); lType = lType.BaseType)
+			{
+				ViewParts lParts;
+				if (!Parts.TryGetValue(lType.Name, out lParts))
+				{
+					continue;
+				}
+				SetValues(pComponent, lParts.values);
+				foreach (KeyValuePair<string, string> lWire in lParts.onClick ?? new Dictionary<string, string>())
+				{
+					object lPart = Field(pComponent, lWire.Key)?.GetValue(pComponent);
+					GameObject lObject = lPart is Component ? ((Component)lPart).gameObject : lPart as GameObject;
+					if (lObject == null)
+					{
+						lObject = new GameObject(lWire.Key);
+						lObject.transform.SetParent(pComponent.transform, false);
+					}
+					(lObject.GetComponent<Button>() ?? lObject.AddComponent<Button>()).onClick.AddPersistentListener(pComponent, lWire.Value);
+				}
+			}
+		}
+
+		/// <summary>Sets pTarget's fields to pValues, a serializable class's field by its own values.</summary>
+		private static void SetValues(object pTarget, Dictionary<string, JsonElement> pValues)
+		{
+			foreach (KeyValuePair<string, JsonElement> lValue in pValues ?? new Dictionary<string, JsonElement>())
+			{
+				FieldInfo lField = Field(pTarget, lValue.Key);
+				if (lValue.Value.ValueKind == JsonValueKind.Object)
+				{
+					object lInner = lField.GetValue(pTarget);
+					SetValues(lInner, lValue.Value.Deserialize<Dictionary<string, JsonElement>>());
+					(lInner as ISerializationCallbackReceiver)?.OnAfterDeserialize();
+				}
+				else
+				{
+					Type lType = lField.FieldType;
+					lField.SetValue(pTarget, lType.IsEnum ? Enum.Parse(lType, lValue.Value.GetString()) : typeof(UnityEngine.Object).IsAssignableFrom(lType) ? Resources.Load(lValue.Value.GetString(), lType) : lValue.Value.Deserialize(lType));
+				}
+			}
+		}
+
+		/// <summary>pTarget's instance field so named, declared in its class or a base.</summary>
+		private static FieldInfo Field(object pTarget, string pName)
+		{
+			for (Type lType = pTarget.GetType(); lType != null; lType = lType.BaseType)
+			{
+				FieldInfo lField = lType.GetField(pName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
+				if (lField != null)
+				{
+					return lField;
+				}
+			}
+			return null;
 		}
 
 		private static void AddHolders(Component pComponent)

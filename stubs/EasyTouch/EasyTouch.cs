@@ -1,5 +1,5 @@
 // Stand-in for the EasyTouch touch input library (HedgehogTeam.EasyTouch). There is no screen, so no
-// touch ever happens: the gesture events are never raised.
+// touch happens by itself: a simple tap is raised when the start's typed tap names the object touched.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -27,6 +27,15 @@ namespace HedgehogTeam.EasyTouch
 		public static void RemoveCamera(Component pCamera)
 		{
 			s_cameras.Remove(pCamera);
+		}
+
+		/// <summary>A short touch and release on pPicked: On_SimpleTap with the picked object.</summary>
+		public static void SimpleTap(GameObject pPicked)
+		{
+			if (On_SimpleTap != null)
+			{
+				On_SimpleTap(new Gesture { pickedObject = pPicked });
+			}
 		}
 	}
 }

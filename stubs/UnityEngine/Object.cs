@@ -197,8 +197,9 @@ namespace UnityEngine
 		private static object CopyValue(object pValue, Dictionary<Object, Object> pMap)
 		{
 			if (pValue is Object lRef) return pMap.TryGetValue(lRef, out Object lMapped) ? lMapped : lRef;
-			// Listeners added at run time stay with the original, as the engine does.
-			if (pValue is UnityEngine.Events.UnityEventBase) return Activator.CreateInstance(pValue.GetType());
+			// Listeners added at run time stay with the original, as the engine does; the persistent ones
+			// come along, on the copy's objects.
+			if (pValue is UnityEngine.Events.UnityEventBase lEvent) return lEvent.CopyPersistent(o => pMap.TryGetValue(o, out Object lMapped) ? lMapped : o);
 			if (pValue is Array lArray)
 			{
 				Array lNewArray = (Array)lArray.Clone();

@@ -39,7 +39,7 @@ namespace UnityEngine
 		public static Object Load(string pPath) { return Load(pPath, typeof(Object)); }
 		public static T Load<T>(string pPath) where T : Object { return (T)Load(pPath, typeof(T)); }
 
-		private static Object Load(string pPath, Type pType)
+		public static Object Load(string pPath, Type pType)
 		{
 			if (s_registered.TryGetValue(pPath, out Object lAsset)) return Fit(lAsset, pType);
 			if (typeof(ScriptableObject).IsAssignableFrom(pType) && File.Exists(Path.Combine(Folder, pPath + ".json")))

@@ -1,5 +1,8 @@
-// Stand-in for the game engine's events (UnityEngine.Events): actions and events that call their listeners.
+// Stand-in for the game engine's events (UnityEngine.Events): actions and events that call their listeners,
+// first the persistent ones that a prefab wires (an object's method by name), then those added at run time.
+using System;
 using System.Collections.Generic;
+using System.Reflection;
 
 namespace UnityEngine.Events
 {
@@ -10,8 +13,35 @@ namespace UnityEngine.Events
 
 	public abstract class UnityEventBase
 	{
+		private readonly List<KeyValuePair<Object, string>> _persistentCalls = new List<KeyValuePair<Object, string>>();
+
+		/// <summary>Removes the listeners added at run time; the persistent ones stay.</summary>
 		public void RemoveAllListeners() { Clear(); }
 		protected abstract void Clear();
+
+		/// <summary>A serialized listener, as a prefab's wiring holds it: pTarget's method pMethodName, without arguments.</summary>
+		public void AddPersistentListener(Object pTarget, string pMethodName)
+		{
+			_persistentCalls.Add(new KeyValuePair<Object, string>(pTarget, pMethodName));
+		}
+
+		/// <summary>A new event with the persistent listeners, each on the target that pMap gives (a copy's own objects).</summary>
+		internal UnityEventBase CopyPersistent(Func<Object, Object> pMap)
+		{
+			UnityEventBase lCopy = (UnityEventBase)Activator.CreateInstance(GetType());
+			foreach (KeyValuePair<Object, string> lCall in _persistentCalls) lCopy.AddPersistentListener(pMap(lCall.Key), lCall.Value);
+			return lCopy;
+		}
+
+		/// <summary>Calls the persistent listeners whose target still lives.</summary>
+		protected void InvokePersistent()
+		{
+			foreach (KeyValuePair<Object, string> lCall in _persistentCalls.ToArray())
+			{
+				if (lCall.Key == null) continue;
+				lCall.Key.GetType().GetMethod(lCall.Value, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null).Invoke(lCall.Key, null);
+			}
+		}
 	}
 
 	public class UnityEvent : UnityEventBase
@@ -19,7 +49,7 @@ namespace UnityEngine.Events
 		private readonly List<UnityAction> _listeners = new List<UnityAction>();
 		public void AddListener(UnityAction pCall) { _listeners.Add(pCall); }
 		public void RemoveListener(UnityAction pCall) { _listeners.Remove(pCall); }
-		public void Invoke() { foreach (UnityAction lCall in _listeners.ToArray()) lCall(); }
+		public void Invoke() { InvokePersistent(); foreach (UnityAction lCall in _listeners.ToArray()) lCall(); }
 		protected override void Clear() { _listeners.Clear(); }
 	}
 
@@ -28,7 +58,7 @@ namespace UnityEngine.Events
 		private readonly List<UnityAction<T0>> _listeners = new List<UnityAction<T0>>();
 		public void AddListener(UnityAction<T0> pCall) { _listeners.Add(pCall); }
 		public void RemoveListener(UnityAction<T0> pCall) { _listeners.Remove(pCall); }
-		public void Invoke(T0 pArg0) { foreach (UnityAction<T0> lCall in _listeners.ToArray()) lCall(pArg0); }
+		public void Invoke(T0 pArg0) { InvokePersistent(); foreach (UnityAction<T0> lCall in _listeners.ToArray()) lCall(pArg0); }
 		protected override void Clear() { _listeners.Clear(); }
 	}
 
@@ -37,7 +67,7 @@ namespace UnityEngine.Events
 		private readonly List<UnityAction<T0, T1>> _listeners = new List<UnityAction<T0, T1>>();
 		public void AddListener(UnityAction<T0, T1> pCall) { _listeners.Add(pCall); }
 		public void RemoveListener(UnityAction<T0, T1> pCall) { _listeners.Remove(pCall); }
-		public void Invoke(T0 pArg0, T1 pArg1) { foreach (UnityAction<T0, T1> lCall in _listeners.ToArray()) lCall(pArg0, pArg1); }
+		public void Invoke(T0 pArg0, T1 pArg1) { InvokePersistent(); foreach (UnityAction<T0, T1> lCall in _listeners.ToArray()) lCall(pArg0, pArg1); }
 		protected override void Clear() { _listeners.Clear(); }
 	}
 }
