@@ -9,8 +9,9 @@
 // A class's line in parts.json: "buttons" {container: button widget class}, "widgets" [[widget class,
 // container]], "extras" {part or container, or "gameObject" for the view's own object: [component
 // classes]}, "onClick" {part: method}: the button that the prefab wires to the class's method without
-// arguments (its persistent listener); the part is a serialized field of that name (a button, or an
-// object that gets one) or else a new child object so named; and "values" {field: value}: the
+// arguments (its persistent listener), or with "field.method" to a method of the part in that field;
+// the part is a serialized field of that name (a button, or an object that gets one) or else a new
+// child object so named; and "values" {field: value}: the
 // inspector's values of the class's serialized fields, a serializable class's as {field: value} (an
 // enum by its names, flags as "A, B"; an asset by its Resources path; the class then gets its
 // OnAfterDeserialize).
@@ -131,6 +132,11 @@ namespace ElroRia.Start
 					{
 						lField.SetValue(pComponent, Activator.CreateInstance(lPart));
 					}
+					else if (typeof(AViewController).IsAssignableFrom(lPart) && pComponent.GetComponentInParent<AViewController>() is AViewController lOwner && lPart.IsInstanceOfType(lOwner))
+					{
+						// A part's reference back to the view that it sits in.
+						lField.SetValue(pComponent, lOwner);
+					}
 					else if (pDepth > 0 && IsPart(lPart) && !lPart.IsAbstract)
 					{
 						GameObject lChild = new GameObject(lField.Name);
@@ -176,7 +182,9 @@ namespace ElroRia.Start
 						lObject = new GameObject(lWire.Key);
 						lObject.transform.SetParent(pComponent.transform, false);
 					}
-					(lObject.GetComponent<Button>() ?? lObject.AddComponent<Button>()).onClick.AddPersistentListener(pComponent, lWire.Value);
+					string[] lCall = lWire.Value.Split('.');
+					UnityEngine.Object lTarget = lCall.Length > 1 ? (UnityEngine.Object)Field(pComponent, lCall[0]).GetValue(pComponent) : pComponent;
+					(lObject.GetComponent<Button>() ?? lObject.AddComponent<Button>()).onClick.AddPersistentListener(lTarget, lCall[lCall.Length - 1]);
 				}
 			}
 		}

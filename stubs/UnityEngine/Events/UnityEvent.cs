@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.Reflection;
+using System.Runtime.ExceptionServices;
 
 namespace UnityEngine.Events
 {
@@ -39,7 +40,16 @@ namespace UnityEngine.Events
 			foreach (KeyValuePair<Object, string> lCall in _persistentCalls.ToArray())
 			{
 				if (lCall.Key == null) continue;
-				lCall.Key.GetType().GetMethod(lCall.Value, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null).Invoke(lCall.Key, null);
+				MethodInfo lMethod = lCall.Key.GetType().GetMethod(lCall.Value, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
+				try
+				{
+					lMethod.Invoke(lCall.Key, null);
+				}
+				catch (TargetInvocationException lFault)
+				{
+					// The listener's own exception, as a direct call throws it.
+					ExceptionDispatchInfo.Capture(lFault.InnerException).Throw();
+				}
 			}
 		}
 	}
