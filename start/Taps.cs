@@ -91,16 +91,24 @@ namespace ElroRia.Start
 			Debug.Log("Scene objects: " + List(Object.FindObjectsOfType<BoxCollider>()));
 		}
 
-		/// <summary>The names, each once, with their count where several share one.</summary>
+		/// <summary>The names, each once, with their count where several share one (NAME#2 taps the second).</summary>
 		private static string List(IEnumerable<Component> pControls)
 		{
 			return string.Join(", ", pControls.GroupBy(c => Name(c)).Select(g => g.Count() > 1 ? g.Key + " (" + g.Count() + ")" : g.Key));
 		}
 
-		/// <summary>The first of pControls whose object, or the container it sits in, is named pName.</summary>
+		/// <summary>The first of pControls whose object, or the container it sits in, is named pName; "NAME#2" the second.</summary>
 		private static T Named<T>(IEnumerable<T> pControls, string pName) where T : Component
 		{
-			return pControls.FirstOrDefault(c => c.gameObject.name == pName || (c.transform.parent != null && c.transform.parent.name == pName));
+			int lMark = pName.LastIndexOf('#');
+			int lNumber;
+			if (lMark < 0 || !int.TryParse(pName.Substring(lMark + 1), out lNumber))
+			{
+				lNumber = 1;
+				lMark = pName.Length;
+			}
+			string lName = pName.Substring(0, lMark);
+			return pControls.Where(c => c.gameObject.name == lName || (c.transform.parent != null && c.transform.parent.name == lName)).Skip(lNumber - 1).FirstOrDefault();
 		}
 
 		/// <summary>The object's name; a widget's copy is named for its class, so it goes by the container it sits in.</summary>

@@ -132,6 +132,11 @@ namespace ElroRia.Start
 					{
 						lField.SetValue(pComponent, Activator.CreateInstance(lPart));
 					}
+					else if (lPart == typeof(AnimationClip))
+					{
+						// A clip that the view plays, blank art.
+						lField.SetValue(pComponent, new AnimationClip { name = lField.Name });
+					}
 					else if (typeof(AViewController).IsAssignableFrom(lPart) && pComponent.GetComponentInParent<AViewController>() is AViewController lOwner && lPart.IsInstanceOfType(lOwner))
 					{
 						// A part's reference back to the view that it sits in.

@@ -232,6 +232,22 @@ namespace ElroRia.Tests
 			Assert.False(GameStart.Get<SentMessagesModel>().HasEnqueuedMessages);
 		}
 
+		[Fact]
+		public void HomesWiredButtonsOpenTheHeroDialogTheQuestPopupAndTheLeaderboard()
+		{
+			GameStart.Online();
+			GameStart.FirstBattleToHome();
+			UIManager lUi = GameStart.Get<UIManager>();
+			HomePanel lHome = Object.FindObjectOfType<HomePanel>();
+			GameStart.RunUntil(() => lHome.IsInitialized);
+			lHome.transform.Find("questButton").GetComponent<Button>().onClick.Invoke();
+			Assert.True(lUi.IsVisible(UiElementNames.INTRO_QUEST_POPUP));
+			lHome.transform.Find("rankingButton").GetComponent<Button>().onClick.Invoke();
+			Assert.True(lUi.IsVisible(UiElementNames.LEADERBOARD_DIALOG));
+			lHome.transform.Find("HeroesButton").GetComponent<Button>().onClick.Invoke();
+			Assert.True(lUi.IsVisible(UiElementNames.CHARACTER_MANAGEMENT_DIALOG));
+		}
+
 		/// <summary>Taps the shop item's buy button, then the confirmation popup's OK.</summary>
 		private static void BuyInShop(AViewController pShop, string pItemId)
 		{
