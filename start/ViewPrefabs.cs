@@ -41,6 +41,8 @@ namespace ElroRia.Start
 			public List<string[]> widgets { get; set; }
 			/// <summary>More components that the code takes from a part (a field, or a button's container) by GetComponent.</summary>
 			public Dictionary<string, string[]> extras { get; set; }
+			/// <summary>The prefabs that carry the class under another name (StageIntro: StageIntroPopup).</summary>
+			public string[] prefabs { get; set; }
 		}
 
 		public static void Register()
@@ -51,7 +53,8 @@ namespace ElroRia.Start
 				UIAssetDescriptionVO lAsset = lField.GetValue(null) as UIAssetDescriptionVO;
 				// A prefab variant carries its view's name with more around it (MainStatusBarPanelOldStyle,
 				// PrimeTimeSpecialOfferIcon).
-				Type lView = lAsset == null ? null : lViews.FirstOrDefault(t => t.Name == lAsset.name) ?? lViews.Where(t => lAsset.name.Contains(t.Name, StringComparison.Ordinal)).OrderByDescending(t => t.Name.Length).FirstOrDefault();
+				// A prefab named apart from its class is named in the class's parts.
+				Type lView = lAsset == null ? null : ComponentType(Parts.FirstOrDefault(p => p.Value.prefabs != null && p.Value.prefabs.Contains(lAsset.name)).Key ?? string.Empty) ?? lViews.FirstOrDefault(t => t.Name == lAsset.name) ?? lViews.Where(t => lAsset.name.Contains(t.Name, StringComparison.Ordinal)).OrderByDescending(t => t.Name.Length).FirstOrDefault();
 				if (lView == null)
 				{
 					continue;
@@ -220,7 +223,12 @@ namespace ElroRia.Start
 				Type lType = ComponentType(lName);
 				if (lType != null && pObject.GetComponent(lType) == null)
 				{
-					pObject.AddComponent(lType);
+					Component lAdded = pObject.AddComponent(lType);
+					// One of the client's own (a list's item view) gets its serialized parts too.
+					if (lType.Assembly == typeof(AViewController).Assembly && lAdded is MonoBehaviour)
+					{
+						Fill(lAdded);
+					}
 				}
 			}
 		}

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using BehaviorDesigner.Runtime;
@@ -26,6 +27,13 @@ using ElroRia.RockyCore.MessageHandling.Signals;
 using ElroRia.RockyCore.Preferences.Enums;
 using ElroRia.RockyCore.Preferences.Model;
 using ElroRia.RockyCore.ProtobufNet.Commands;
+using ElroRia.Hellraiser.UserInterfaces.Common.Components.TabbedContent;
+using ElroRia.Hellraiser.UserInterfaces.Dialogs.ErrorDialog;
+using ElroRia.Hellraiser.UserInterfaces.Dialogs.OptionsDialog;
+using ElroRia.Hellraiser.UserInterfaces.Widgets.Settings;
+using ElroRia.RockyCore.UserInterface.Components;
+using ElroRia.RockyCore.UserInterfaces.Views;
+using ElroRia.UserInterface.Widgets;
 using ElroRia.Start;
 using Opencoding.CommandHandlerSystem;
 using strange.extensions.context.impl;
@@ -155,7 +163,7 @@ namespace ElroRia.Tests
 		}
 
 		[Fact]
-		public void LanguageSwitchLoadsTheOtherTranslationBundleAndAnUnsupportedOneIsIgnored()
+		public void LanguageSwitchFromTheSettingsLoadsTheOtherTranslationBundleAndAnUnsupportedOneIsIgnored()
 		{
 			Online();
 			LocaModel lLoca = GameStart.Get<LocaModel>();
@@ -166,10 +174,23 @@ namespace ElroRia.Tests
 			lLoca.ChangeLanguage("xx-XX");
 			Assert.Equal("en-US", lLoca.CurrentLanguage);
 
-			lLoca.ChangeLanguage("de-DE");
+			// Settings, its game tab's language button, the German entry of the list, and its confirmation.
+			UIManager lUi = GameStart.Get<UIManager>();
+			AViewController lSettings = lUi.Show(UiElementNames.SETTINGS_POPUP);
+			GameStart.RunUntil(() => lSettings.IsInitialized);
+			lSettings.GetWidgetInstance<TabbedContentWidgetController>().GetWidgetInstance<GameSettingsWidget>().GetButtonByContainerName("LanguageButton").onClick.Invoke();
+			AViewController lLanguages = lUi.GetUIView(UiElementNames.LANGUAGE_SELECTION_POPUP);
+			GameStart.RunUntil(() => lLanguages.IsInitialized);
+			int lGerman = Array.IndexOf(lLoca.GetAvailableLanguages(), "de-DE");
+			lLanguages.transform.Find("languagesGrid").GetComponentsInChildren<LanguageEntryView>()[lGerman].transform.Find("languageButton").GetComponent<Button>().onClick.Invoke();
+			AViewController lConfirm = lUi.GetUIView(UiElementNames.LANGUAGE_CHANGE_CONFIRMATION_POPUP);
+			GameStart.RunUntil(() => lConfirm.IsInitialized);
+			lConfirm.GetButtonByContainerName("OkButton").onClick.Invoke();
+
 			GameStart.RunUntil(() => lUpdated == 1);
 			Assert.Equal("Ja", Localize.Text("general_yes_button"));
 			Assert.Equal("de-DE", DataProviders.Things.Get<TrackingModel>().CurrentLanguage);
+			Assert.Equal("de-DE", DataProviders.Things.Get<IAccountPreferenceModel>().GetString(EPreferenceKey.AccountLanguage));
 		}
 
 		[Fact]
@@ -190,6 +211,63 @@ namespace ElroRia.Tests
 			Assert.Contains("Can't load asset bundle with url: /no/such/file", lFileError.Message);
 			Assert.Equal("Could not find file version", lBundleError.Message);
 			Assert.NotNull(lBundles.Get<TextAsset>("de-DE", "loca_de-DE"));
+		}
+
+		/// <summary>The settings popup's game tab, as the player opens it, and its download-all button pressed.</summary>
+		private static AViewController PressDownloadAll()
+		{
+			UIManager lUi = GameStart.Get<UIManager>();
+			AViewController lSettings = lUi.Show(UiElementNames.SETTINGS_POPUP);
+			GameStart.RunUntil(() => lSettings.IsInitialized);
+			lSettings.GetWidgetInstance<TabbedContentWidgetController>().GetWidgetInstance<GameSettingsWidget>().GetButtonByContainerName("DownloadButton").onClick.Invoke();
+			return lUi.GetUIView(UiElementNames.DOWNLOAD_ALL_ASSETS_POPUP);
+		}
+
+		[Fact]
+		public void DownloadAllFromTheSettingsGetsEveryBundleOfTheManifest()
+		{
+			Online();
+			AssetBundleModel lBundles = GameStart.Get<AssetBundleModel>();
+			Assert.NotEmpty(lBundles.FileDataModel.GetAllNotDownloadedBundles());
+
+			AViewController lPopup = PressDownloadAll();
+			GameStart.RunUntil(() => lBundles.FileDataModel.GetAllNotDownloadedBundles().Length == 0);
+
+			UIButton lOk = lPopup.GetButtonByContainerName("OkButton");
+			Assert.True(lOk.gameObject.activeSelf);
+			lOk.onClick.Invoke();
+			GameStart.RunUntil(() => !lPopup);
+		}
+
+		[Fact]
+		public void DownloadAllOfAMissingBundleOffersCancelAndRetry()
+		{
+			Online();
+			UIManager lUi = GameStart.Get<UIManager>();
+			string lBundle = Path.Combine(AppContext.BaseDirectory, "assets", "Win64", "shop_icons_gps_00000000000000000000000000000001");
+			File.Move(lBundle, lBundle + ".away");
+			try
+			{
+				AViewController lPopup = PressDownloadAll();
+				ErrorPopup lError = null;
+				GameStart.RunUntil(() => (lError = lUi.GetUIView<ErrorPopup>(UiElementNames.ERROR_POPUP)) != null && lError.IsInitialized);
+				lError.GetButtonByContainerName("CancelButton").onClick.Invoke();
+				GameStart.RunUntil(() => !lPopup);
+
+				lPopup = PressDownloadAll();
+				GameStart.RunUntil(() => (lError = lUi.GetUIView<ErrorPopup>(UiElementNames.ERROR_POPUP)) != null && lError.IsInitialized);
+				File.Move(lBundle + ".away", lBundle);
+				lError.GetButtonByContainerName("OkButton").onClick.Invoke();
+				GameStart.RunUntil(() => GameStart.Get<AssetBundleModel>().FileDataModel.GetAllNotDownloadedBundles().Length == 0);
+				Assert.True(lPopup.GetButtonByContainerName("OkButton").gameObject.activeSelf);
+			}
+			finally
+			{
+				if (File.Exists(lBundle + ".away"))
+				{
+					File.Move(lBundle + ".away", lBundle);
+				}
+			}
 		}
 
 		[Fact]

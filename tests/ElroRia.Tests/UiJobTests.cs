@@ -161,8 +161,6 @@ namespace ElroRia.Tests
 		{
 			GameStart.Online();
 			UIManager lUi = GameStart.Get<UIManager>();
-			// The list's item prefab is a language entry, which the shipped parts (holders only) do not give.
-			ViewPrefabs.Fill(Resources.Load<GameObject>(UiElementNames.LANGUAGE_SELECTION_POPUP.path).transform.Find("languageEntryPrefab").gameObject.AddComponent<LanguageEntryView>());
 			AViewController lSettings = lUi.Show(UiElementNames.SETTINGS_POPUP);
 			GameStart.RunUntil(() => lSettings.IsInitialized);
 			lSettings.GetWidgetInstance<TabbedContentWidgetController>().GetWidgetInstance<GameSettingsWidget>().GetButtonByContainerName("LanguageButton").onClick.Invoke();

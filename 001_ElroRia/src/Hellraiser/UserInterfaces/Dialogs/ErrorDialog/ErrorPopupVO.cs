@@ -1,4 +1,5 @@
 using System;
+using ElroRia.Hellraiser.General.Errors;
 using ElroRia.Hellraiser.Localization.Constants;
 using ElroRia.Hellraiser.Net.Generated;
 using ElroRia.RockyCore.UserInterfaces.VOs;
@@ -53,6 +54,14 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.ErrorDialog
         }
 
         public ErrorPopupVO(ErrorCodes error, Action onOkAction = null, Action onCancelAction = null) : this((int) error, onOkAction, onCancelAction)
+        {}
+
+        /// <summary>
+        /// CANCEL_RETRY: the generic error title and the general error's description; retry is the OK
+        /// button, labelled yes, and cancel is labelled no.
+        /// </summary>
+        public ErrorPopupVO(ErrorPopupMode mode, Action onRetryAction, Action onCancelAction)
+            : this(TextIDComposer.GetGenericErrorTitleID(), TextIDComposer.GetErrorDescriptionID(ClientErrorCodes.GENERAL_ERROR), "general_yes_button", onRetryAction, onCancelAction, "general_no_button")
         {}
 
         public Action OnOkAction { get; private set; }
