@@ -17,6 +17,7 @@ using ElroRia.Hellraiser.UserInterfaces.Common.Enums.Generated;
 using ElroRia.Hellraiser.UserInterfaces.Common.Components;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs.AdventureModeDialog;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs.ShopDialog;
+using ElroRia.Hellraiser.UserInterfaces.Dialogs.SpecialOffers;
 using ElroRia.RockyCore.UserInterfaces.Views;
 using ElroRia.RockyCore.UserInterfaces.VOs;
 using ElroRia.UserInterface.Widgets;
@@ -59,7 +60,10 @@ namespace ElroRia.Start
 				{
 					continue;
 				}
-				Resources.Register(lAsset.path, Build(lAsset.name, lView));
+				GameObject lPrefab = Build(lAsset.name, lView);
+				Resources.Register(lAsset.path, lPrefab);
+				// An offer icon is placed, not shown, by the UIManager: its prefab is an active asset, as the engine's are.
+				lPrefab.SetActive(typeof(AViewController<SpecialOfferIconVO>).IsAssignableFrom(lView));
 			}
 			// The shop dialog's item and category tab, which it loads by path from Resources.
 			// The picture loader that a view puts a bundle's picture in.
