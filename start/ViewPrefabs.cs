@@ -92,14 +92,15 @@ namespace ElroRia.Start
 		}
 
 		/// <summary>Gives pComponent's empty serialized fields their parts, as a prefab or scene file would.</summary>
-		public static void Fill(Component pComponent)
+		public static void Fill(Component pComponent, string pParts = null)
 		{
-			AddParts(pComponent, PART_DEPTH);
+			AddParts(pComponent, PART_DEPTH, pParts);
 		}
 
-		private static void AddParts(Component pComponent, int pDepth)
+		/// <summary>pParts names the parts entry of pComponent's own class where its prefab holds other widgets than the class's.</summary>
+		private static void AddParts(Component pComponent, int pDepth, string pParts = null)
 		{
-			AddHolders(pComponent);
+			AddHolders(pComponent, pParts);
 			for (Type lType = pComponent.GetType(); lType != null && lType != typeof(MonoBehaviour); lType = lType.BaseType)
 			{
 				foreach (FieldInfo lField in lType.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
@@ -145,7 +146,7 @@ namespace ElroRia.Start
 			}
 		}
 
-		private static void AddHolders(Component pComponent)
+		private static void AddHolders(Component pComponent, string pParts)
 		{
 			UIViewPrefab lView = pComponent as UIViewPrefab;
 			UIWidgetPrefab lWidget = pComponent as UIWidgetPrefab;
@@ -158,7 +159,7 @@ namespace ElroRia.Start
 			for (Type lType = pComponent.GetType(); lType != null; lType = lType.BaseType)
 			{
 				ViewParts lParts;
-				if (!Parts.TryGetValue(lType.Name, out lParts))
+				if (!Parts.TryGetValue(lType == pComponent.GetType() ? pParts ?? lType.Name : lType.Name, out lParts))
 				{
 					continue;
 				}
@@ -168,7 +169,8 @@ namespace ElroRia.Start
 				}
 				foreach (string[] lEntry in lParts.widgets)
 				{
-					UIWidgetPrefab lPrefab = WidgetPrefab(lEntry[0], null);
+					// A third name: the parts entry of this holder's own widgets (a tab controller's tabs).
+					UIWidgetPrefab lPrefab = WidgetPrefab(lEntry[0], null, lEntry.ElementAtOrDefault(2));
 					if (lPrefab != null)
 					{
 						lHolders.Add(new WidgetHolder { WidgetPrefab = lPrefab, Container = Container(pComponent, lEntry[1]) });
@@ -238,7 +240,7 @@ namespace ElroRia.Start
 		}
 
 		/// <summary>One prefab per widget class (and extra components), built once; null for a name that is no widget class.</summary>
-		private static UIWidgetPrefab WidgetPrefab(string pName, string[] pExtras)
+		private static UIWidgetPrefab WidgetPrefab(string pName, string[] pExtras, string pParts = null)
 		{
 			Type lType = ComponentType(pName);
 			if (lType == null || !typeof(UIWidgetPrefab).IsAssignableFrom(lType))
@@ -246,7 +248,7 @@ namespace ElroRia.Start
 				return null;
 			}
 			UIWidgetPrefab lPrefab;
-			string lKey = pExtras == null ? pName : pName + "+" + string.Join("+", pExtras);
+			string lKey = (pExtras == null ? pName : pName + "+" + string.Join("+", pExtras)) + (pParts == null ? string.Empty : "@" + pParts);
 			if (!s_widgets.TryGetValue(lKey, out lPrefab))
 			{
 				GameObject lObject = new GameObject(pName);
@@ -255,7 +257,7 @@ namespace ElroRia.Start
 				lPrefab = (UIWidgetPrefab)AddPart(lObject, lType);
 				AddExtras(lObject, pExtras);
 				s_widgets[lKey] = lPrefab;
-				Fill(lPrefab);
+				Fill(lPrefab, pParts);
 				// The components that it requires (a button's sound) get their parts too.
 				foreach (MonoBehaviour lRequired in lObject.GetComponents<MonoBehaviour>().Where(c => c != lPrefab))
 				{

@@ -1,7 +1,9 @@
 using System.Linq;
+using ElroRia.Hellraiser.Account.Models;
 using ElroRia.Hellraiser.Combat.Enums;
 using ElroRia.Hellraiser.UserInterfaces.Common.Enums.Generated;
 using ElroRia.Hellraiser.UserInterfaces.Common.StageIntro;
+using ElroRia.Hellraiser.UserInterfaces.Dialogs.CollectionMapDialog;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs.SpecialOffers;
 using ElroRia.Hellraiser.UserInterfaces.Panels.Combat.Factories;
 using ElroRia.Hellraiser.UserInterfaces.Panels.Combat.Views;
@@ -41,6 +43,18 @@ namespace ElroRia.Tests
 			GameStart.RunUntil(() => !lIntro);
 
 			Assert.NotNull(new SkillsPanelFactory().CreateGO(UiElementNames.SKILLS_PANEL).GetComponent<SkillPanel>());
+		}
+
+		[Fact]
+		public void AHerosAchievementsDetailsOpenAsTheCollectionMapOpensThem()
+		{
+			GameStart.Online();
+			UIManager lUi = GameStart.Get<UIManager>();
+			string lHero = GameStart.Get<HeroesInventoryModel>().GetHeroes()[0].CollectorID;
+
+			AViewController lPopup = lUi.Show(UiElementNames.CHARACTER_ACHIEVEMENTS_DETAILS_POPUP, new CharacterAchievementsDetailPopupVO(lHero, UiElementNames.COLLECTION_MAP_DIALOG));
+			GameStart.RunUntil(() => lPopup.IsInitialized);
+			Assert.Same(lPopup, lUi.GetUIView<CharacterAchievementsDetailPopup>(UiElementNames.CHARACTER_ACHIEVEMENTS_DETAILS_POPUP));
 		}
 	}
 }
