@@ -2,7 +2,7 @@
 // Resources. There are no prefab files here, so each view ships in its plainest form: an inactive
 // object carrying the view's own component (the class named like the view) and, for each serialized
 // reference that the prefab would fill, a child object with that part (texts, buttons, widgets, ...;
-// lists stay empty; a serializable plain class gets its default instance), and the widget holders
+// lists stay empty unless counted; a serializable plain class gets its default instance), and the widget holders
 // that its code asks for by container name or type, with the extra components it takes from them
 // (shipped in Prefabs/UserInterface/parts.json),
 // each holding a widget prefab built the same way; nothing drawn.
@@ -14,7 +14,10 @@
 // child object so named; and "values" {field: value}: the
 // inspector's values of the class's serialized fields, a serializable class's as {field: value} (an
 // enum by its names, flags as "A, B"; an asset by its Resources path; the class then gets its
-// OnAfterDeserialize).
+// OnAfterDeserialize); "counts" {list or array field: entries}: a list of parts gets as many child
+// parts, an array of a serializable class as many blocks; "prefabs" [names]: the UiElementNames prefabs
+// that carry the class under another name. A "widgets" entry may name a third: the parts line of the
+// widgets that this holder's widget holds in this view (a tab controller's tabs).
 using System;
 using System.Collections;
 using System.Linq;
@@ -27,6 +30,7 @@ using ElroRia.Hellraiser.UserInterfaces.Common.Enums.Generated;
 using ElroRia.Hellraiser.UserInterfaces.Common.Components;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs.AdventureModeDialog;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs.ShopDialog;
+using ElroRia.Hellraiser.UserInterfaces.Dialogs.SpecialOffers;
 using ElroRia.RockyCore.UserInterfaces.Views;
 using ElroRia.RockyCore.UserInterfaces.VOs;
 using ElroRia.UserInterface.Widgets;
@@ -43,8 +47,6 @@ namespace ElroRia.Start
 		private static Dictionary<string, ViewParts> s_parts;
 		private static Dictionary<string, Type> s_components;
 		private static readonly Dictionary<string, UIWidgetPrefab> s_widgets = new Dictionary<string, UIWidgetPrefab>();
-		/// <summary>The widget prefabs built from an owner's own line ("Owner/Widget", e.g. a tab controller's tabs) instead of their class's.</summary>
-		private static readonly Dictionary<Component, string> s_lines = new Dictionary<Component, string>();
 
 		/// <summary>The holders a view or widget class asks for: buttons by container name, widgets by type and container.</summary>
 		private class ViewParts
@@ -59,6 +61,8 @@ namespace ElroRia.Start
 			public Dictionary<string, string> onClick { get; set; }
 			/// <summary>The inspector's values of the class's serialized fields.</summary>
 			public Dictionary<string, JsonElement> values { get; set; }
+			/// <summary>The prefabs that carry the class under another name (StageIntro: StageIntroPopup).</summary>
+			public string[] prefabs { get; set; }
 		}
 
 		public static void Register()
@@ -69,31 +73,18 @@ namespace ElroRia.Start
 				UIAssetDescriptionVO lAsset = lField.GetValue(null) as UIAssetDescriptionVO;
 				// A prefab variant carries its view's name with more around it (MainStatusBarPanelOldStyle,
 				// PrimeTimeSpecialOfferIcon).
-				Type lView = lAsset == null ? null : lViews.FirstOrDefault(t => t.Name == lAsset.name) ?? lViews.Where(t => lAsset.name.Contains(t.Name, StringComparison.Ordinal)).OrderByDescending(t => t.Name.Length).FirstOrDefault();
+				// A prefab named apart from its class is named in the class's parts.
+				Type lView = lAsset == null ? null : ComponentType(Parts.FirstOrDefault(p => p.Value.prefabs != null && p.Value.prefabs.Contains(lAsset.name)).Key ?? string.Empty) ?? lViews.FirstOrDefault(t => t.Name == lAsset.name) ?? lViews.Where(t => lAsset.name.Contains(t.Name, StringComparison.Ordinal)).OrderByDescending(t => t.Name.Length).FirstOrDefault();
 				if (lView == null)
 				{
 					continue;
 				}
-				Resources.Register(lAsset.path, Build(lAsset.name, lView));
+				GameObject lPrefab = Build(lAsset.name, lView);
+				Resources.Register(lAsset.path, lPrefab);
+				// An offer icon is placed, not shown, by the UIManager, and a plain view (the skills panel) is
+				// copied by its factory: their prefabs are active assets, as the engine's are.
+				lPrefab.SetActive(typeof(AViewController<SpecialOfferIconVO>).IsAssignableFrom(lView) || !typeof(AViewController).IsAssignableFrom(lView));
 			}
-			// TEMP (issue 23a joins these two): the skills panel and the stage intro under their own view classes.
-			GameObject lSkills = Build(UiElementNames.SKILLS_PANEL.name, typeof(ElroRia.Hellraiser.UserInterfaces.Panels.Combat.Views.SkillPanel));
-			foreach (int lSkill in new[] { 1, 2 })
-			{
-				GameObject lButton = new GameObject("Skill" + lSkill);
-				lButton.transform.SetParent(lSkills.transform, false);
-				foreach (string lList in new[] { "skillButtons", "skillInfoComponents" })
-				{
-					IList lParts = (IList)typeof(ElroRia.Hellraiser.UserInterfaces.Panels.Combat.Views.SkillPanel).GetField(lList, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(lSkills.GetComponent<ElroRia.Hellraiser.UserInterfaces.Panels.Combat.Views.SkillPanel>());
-					Component lPart = lButton.AddComponent(lParts.GetType().GetGenericArguments()[0]);
-					Fill(lPart);
-					lParts.Add(lPart);
-				}
-			}
-			// The factory shows its copy as it comes: an active asset.
-			lSkills.SetActive(true);
-			Resources.Register(UiElementNames.SKILLS_PANEL.path, lSkills);
-			Resources.Register(UiElementNames.STAGE_INTRO.path, Build(UiElementNames.STAGE_INTRO.name, typeof(ElroRia.Hellraiser.UserInterfaces.Common.StageIntro.StageIntroPopup)));
 			// The shop dialog's item and category tab, which it loads by path from Resources.
 			// The picture loader that a view puts a bundle's picture in.
 			Resources.Register(AssetsNames.ASYNC_SPRITE_LOADER.path, Build(AssetsNames.ASYNC_SPRITE_LOADER.name, typeof(AsyncImageLoader)));
@@ -131,20 +122,21 @@ namespace ElroRia.Start
 		}
 
 		/// <summary>Gives pComponent's empty serialized fields their parts, as a prefab or scene file would.</summary>
-		public static void Fill(Component pComponent)
+		public static void Fill(Component pComponent, string pParts = null)
 		{
-			AddParts(pComponent, PART_DEPTH);
+			AddParts(pComponent, PART_DEPTH, pParts);
 		}
 
-		private static void AddParts(Component pComponent, int pDepth)
+		/// <summary>pParts names the parts entry of pComponent's own class where its prefab holds other widgets than the class's.</summary>
+		private static void AddParts(Component pComponent, int pDepth, string pParts = null)
 		{
-			AddHolders(pComponent);
+			AddHolders(pComponent, pParts);
 			for (Type lType = pComponent.GetType(); lType != null && lType != typeof(MonoBehaviour); lType = lType.BaseType)
 			{
 				foreach (FieldInfo lField in lType.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
 					// A serializable plain object is there already, as the engine makes one; its parts are filled.
-					if ((!lField.IsPublic && lField.GetCustomAttribute<SerializeField>() == null) || lField.IsNotSerialized || (lField.GetValue(pComponent) != null && !IsPlain(lField.FieldType)))
+					if ((!lField.IsPublic && lField.GetCustomAttribute<SerializeField>() == null) || lField.IsNotSerialized || (lField.GetValue(pComponent) != null && !IsPlain(lField.FieldType) && !IsPartList(lField.FieldType)))
 					{
 						continue;
 					}
@@ -153,9 +145,23 @@ namespace ElroRia.Start
 					{
 						lField.SetValue(pComponent, Array.CreateInstance(lPart.GetElementType(), 0));
 					}
-					else if (typeof(IList).IsAssignableFrom(lPart) && lPart.IsGenericType && IsPart(lPart.GetGenericArguments()[0]))
+					else if (IsPartList(lPart))
 					{
-						lField.SetValue(pComponent, Activator.CreateInstance(lPart));
+						// As many parts as the counts give (a skills panel's two skill buttons), else none.
+						IList lList = (IList)(lField.GetValue(pComponent) ?? Activator.CreateInstance(lPart));
+						for (int i = Count(pComponent, lField.Name); i > lList.Count; )
+						{
+							GameObject lChild = new GameObject(lField.Name + lList.Count);
+							lChild.transform.SetParent(pComponent.transform, false);
+							Type lElement = lPart.GetGenericArguments()[0];
+							Component lAdded = lElement == typeof(GameObject) || typeof(Transform).IsAssignableFrom(lElement) ? lChild.transform : AddPart(lChild, lElement);
+							lList.Add(lElement == typeof(GameObject) ? (object)lChild : lAdded);
+							if (lAdded is MonoBehaviour && pDepth > 0)
+							{
+								AddParts(lAdded, pDepth - 1);
+							}
+						}
+						lField.SetValue(pComponent, lList);
 					}
 					else if (IsPlain(lPart) || (lPart.IsArray && IsPlain(lPart.GetElementType())))
 					{
@@ -262,6 +268,23 @@ namespace ElroRia.Start
 			return pType.IsClass && !IsPart(pType) && pType.GetCustomAttribute<SerializableAttribute>() != null && pType.GetConstructor(Type.EmptyTypes) != null;
 		}
 
+		private static bool IsPartList(Type pType)
+		{
+			return typeof(IList).IsAssignableFrom(pType) && pType.IsGenericType && IsPart(pType.GetGenericArguments()[0]);
+		}
+
+		/// <summary>How many entries the parts of pOwner's class or its bases give the list or array pName (else none).</summary>
+		private static int Count(Component pOwner, string pName)
+		{
+			int lCount = 0;
+			for (Type lType = pOwner.GetType(); lType != null && lCount == 0; lType = lType.BaseType)
+			{
+				ViewParts lParts;
+				if (Parts.TryGetValue(lType.Name, out lParts) && lParts.counts != null) lParts.counts.TryGetValue(pName, out lCount);
+			}
+			return lCount;
+		}
+
 		/// <summary>
 		/// A serializable plain class (a block of the view's settings) with its parts on a child of
 		/// pOwner's object; an array of them has as many as the parts' counts give for pName (else none).
@@ -270,12 +293,7 @@ namespace ElroRia.Start
 		{
 			if (pType.IsArray)
 			{
-				int lCount = 0;
-				for (Type lType = pOwner.GetType(); lType != null && lCount == 0; lType = lType.BaseType)
-				{
-					ViewParts lParts;
-					if (Parts.TryGetValue(lType.Name, out lParts) && lParts.counts != null) lParts.counts.TryGetValue(pName, out lCount);
-				}
+				int lCount = Count(pOwner, pName);
 				Array lArray = Array.CreateInstance(pType.GetElementType(), lCount);
 				for (int i = 0; i < lCount; i++) lArray.SetValue(Plain(pType.GetElementType(), pOwner, pName + i, null), i);
 				return lArray;
@@ -308,7 +326,7 @@ namespace ElroRia.Start
 			return lPlain;
 		}
 
-		private static void AddHolders(Component pComponent)
+		private static void AddHolders(Component pComponent, string pParts)
 		{
 			UIViewPrefab lView = pComponent as UIViewPrefab;
 			UIWidgetPrefab lWidget = pComponent as UIWidgetPrefab;
@@ -318,12 +336,10 @@ namespace ElroRia.Start
 			}
 			List<WidgetHolder> lHolders = lView != null ? lView.WidgetHolders : lWidget.WidgetHolders;
 			List<ButtonWidgetHolder> lButtons = lView != null ? lView.ButtonWidgetHolders : lWidget.ButtonWidgetHolders;
-			string lLine;
-			s_lines.TryGetValue(pComponent, out lLine);
 			for (Type lType = pComponent.GetType(); lType != null; lType = lType.BaseType)
 			{
 				ViewParts lParts;
-				if (!Parts.TryGetValue(lType == pComponent.GetType() && lLine != null ? lLine : lType.Name, out lParts))
+				if (!Parts.TryGetValue(lType == pComponent.GetType() ? pParts ?? lType.Name : lType.Name, out lParts))
 				{
 					continue;
 				}
@@ -333,8 +349,8 @@ namespace ElroRia.Start
 				}
 				foreach (string[] lEntry in lParts.widgets)
 				{
-					string lOwnLine = lType.Name + "/" + lEntry[0];
-					UIWidgetPrefab lPrefab = WidgetPrefab(lEntry[0], null, Parts.ContainsKey(lOwnLine) ? lOwnLine : null);
+					// A third name: the parts entry of this holder's own widgets (a tab controller's tabs).
+					UIWidgetPrefab lPrefab = WidgetPrefab(lEntry[0], null, lEntry.ElementAtOrDefault(2));
 					if (lPrefab != null)
 					{
 						lHolders.Add(new WidgetHolder { WidgetPrefab = lPrefab, Container = Container(pComponent, lEntry[1]) });
@@ -393,13 +409,18 @@ namespace ElroRia.Start
 				Type lType = ComponentType(lName);
 				if (lType != null && pObject.GetComponent(lType) == null)
 				{
-					pObject.AddComponent(lType);
+					Component lAdded = pObject.AddComponent(lType);
+					// One of the client's own (a list's item view) gets its serialized parts too.
+					if (lType.Assembly == typeof(AViewController).Assembly && lAdded is MonoBehaviour)
+					{
+						Fill(lAdded);
+					}
 				}
 			}
 		}
 
-		/// <summary>One prefab per widget class (and extra components, or owner's line pLine), built once; null for a name that is no widget class.</summary>
-		private static UIWidgetPrefab WidgetPrefab(string pName, string[] pExtras, string pLine = null)
+		/// <summary>One prefab per widget class (and extra components), built once; null for a name that is no widget class.</summary>
+		private static UIWidgetPrefab WidgetPrefab(string pName, string[] pExtras, string pParts = null)
 		{
 			Type lType = ComponentType(pName);
 			if (lType == null || !typeof(UIWidgetPrefab).IsAssignableFrom(lType))
@@ -407,7 +428,7 @@ namespace ElroRia.Start
 				return null;
 			}
 			UIWidgetPrefab lPrefab;
-			string lKey = pLine ?? (pExtras == null ? pName : pName + "+" + string.Join("+", pExtras));
+			string lKey = (pExtras == null ? pName : pName + "+" + string.Join("+", pExtras)) + (pParts == null ? string.Empty : "@" + pParts);
 			if (!s_widgets.TryGetValue(lKey, out lPrefab))
 			{
 				GameObject lObject = new GameObject(pName);
@@ -416,11 +437,7 @@ namespace ElroRia.Start
 				lPrefab = (UIWidgetPrefab)AddPart(lObject, lType);
 				AddExtras(lObject, pExtras);
 				s_widgets[lKey] = lPrefab;
-				if (pLine != null)
-				{
-					s_lines[lPrefab] = pLine;
-				}
-				Fill(lPrefab);
+				Fill(lPrefab, pParts);
 				// The components that it requires (a button's sound) get their parts too.
 				foreach (MonoBehaviour lRequired in lObject.GetComponents<MonoBehaviour>().Where(c => c != lPrefab))
 				{
