@@ -7,11 +7,12 @@
 // (shipped in Prefabs/UserInterface/parts.json),
 // each holding a widget prefab built the same way; nothing drawn.
 // A class's line in parts.json: "buttons" {container: button widget class}, "widgets" [[widget class,
-// container]], "extras" {part or container, or "gameObject" for the view's own object: [component
-// classes]}, "onClick" {part: method}: the button that the prefab wires to the class's method without
-// arguments (its persistent listener), or with "field.method" to a method of the part in that field;
-// the part is a serialized field of that name (a button, or an object that gets one) or else a new
-// child object so named; and "values" {field: value}: the
+// container(, "DisableOnStart": the holder's widget starts hidden)]], "extras" {part or container, or
+// "gameObject" for the view's own object: [component classes]}, "onClick" {part: method}: the button
+// that the prefab wires to the class's method without arguments (its persistent listener), or with
+// "field.method" to a method of the part in that field;
+// the part is a serialized field of that name (a button, or an object that gets one), "gameObject" for
+// the class's own object, or else a new child object so named; and "values" {field: value}: the
 // inspector's values of the class's serialized fields, a serializable class's as {field: value} (an
 // enum by its names, flags as "A, B"; an asset by its Resources path; the class then gets its
 // OnAfterDeserialize).
@@ -53,7 +54,7 @@ namespace ElroRia.Start
 			public List<string[]> widgets { get; set; }
 			/// <summary>More components that the code takes from a part (a field, or a button's container) by GetComponent.</summary>
 			public Dictionary<string, string[]> extras { get; set; }
-			/// <summary>How many entries an array of a serializable plain class (a view's settings blocks) holds.</summary>
+			/// <summary>How many entries an array of a serializable plain class (a view's settings blocks) holds, or how many blank children a part has.</summary>
 			public Dictionary<string, int> counts { get; set; }
 			/// <summary>The buttons that the prefab wires to the class's methods: part name, method name.</summary>
 			public Dictionary<string, string> onClick { get; set; }
@@ -175,6 +176,7 @@ namespace ElroRia.Start
 					{
 						GameObject lChild = new GameObject(lField.Name);
 						lChild.transform.SetParent(pComponent.transform, false);
+						AddChildren(pComponent, lField.Name, lChild);
 						if (lPart == typeof(GameObject))
 						{
 							lField.SetValue(pComponent, lChild);
@@ -209,7 +211,7 @@ namespace ElroRia.Start
 				SetValues(pComponent, lParts.values);
 				foreach (KeyValuePair<string, string> lWire in lParts.onClick ?? new Dictionary<string, string>())
 				{
-					object lPart = Field(pComponent, lWire.Key)?.GetValue(pComponent);
+					object lPart = lWire.Key == "gameObject" ? pComponent.gameObject : Field(pComponent, lWire.Key)?.GetValue(pComponent);
 					GameObject lObject = lPart is Component ? ((Component)lPart).gameObject : lPart as GameObject;
 					if (lObject == null)
 					{
@@ -255,6 +257,18 @@ namespace ElroRia.Start
 				}
 			}
 			return null;
+		}
+
+		/// <summary>The blank children (a grid's stars) that the parts' counts give for pName, under pPart.</summary>
+		private static void AddChildren(Component pOwner, string pName, GameObject pPart)
+		{
+			int lCount = 0;
+			for (Type lType = pOwner.GetType(); lType != null && lCount == 0; lType = lType.BaseType)
+			{
+				ViewParts lParts;
+				if (Parts.TryGetValue(lType.Name, out lParts) && lParts.counts != null) lParts.counts.TryGetValue(pName, out lCount);
+			}
+			for (int i = 0; i < lCount; i++) new GameObject(pName + i).transform.SetParent(pPart.transform, false);
 		}
 
 		private static bool IsPlain(Type pType)
@@ -337,7 +351,7 @@ namespace ElroRia.Start
 					UIWidgetPrefab lPrefab = WidgetPrefab(lEntry[0], null, Parts.ContainsKey(lOwnLine) ? lOwnLine : null);
 					if (lPrefab != null)
 					{
-						lHolders.Add(new WidgetHolder { WidgetPrefab = lPrefab, Container = Container(pComponent, lEntry[1]) });
+						lHolders.Add(new WidgetHolder { WidgetPrefab = lPrefab, Container = Container(pComponent, lEntry[1]), DisableOnStart = lEntry.Length > 2 && lEntry[2] == "DisableOnStart" });
 					}
 				}
 			}

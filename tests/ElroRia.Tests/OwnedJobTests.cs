@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using ElroRia.Hellraiser.Account.Models;
 using ElroRia.Hellraiser.Actors.Common.Controllers;
+using ElroRia.Hellraiser.Actors.Common.Enums;
 using ElroRia.Hellraiser.BalancingData.Models;
 using ElroRia.Hellraiser.Callbacks;
 using ElroRia.Hellraiser.CharacterManagement.Commands;
@@ -26,8 +27,10 @@ using ElroRia.RockyCore.AccountHandling.Models;
 using ElroRia.RockyCore.ProtobufNet.Commands;
 using ElroRia.RockyCore.ProtobufNet.VOs;
 using ElroRia.RockyCore.UserInterface.Components;
+using ElroRia.Start;
 using ElroRia.Hellraiser.UserInterfaces.Common.Enums.Generated;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs.ErrorDialog;
+using ElroRia.Hellraiser.UserInterfaces.Panels.Home;
 using UnityEngine;
 using Xunit;
 using Currency = ElroRia.Hellraiser.Account.VOs.Currency;
@@ -160,6 +163,32 @@ namespace ElroRia.Tests
 
 			Assert.Equal((int)ErrorCodes.VALUE_TOO_HIGH, lError);
 			Assert.Same(lKnight, lAssigned);
+		}
+
+		/// <summary>
+		/// The same job by a player's taps from Home: the hero dialog (its first hero selected), its
+		/// upgrade points popup, one point on health, and the save, which the server answers.
+		/// </summary>
+		[Fact]
+		public void HeroDialogsTapsAssignAnUpgradePointAndSaveIt()
+		{
+			GameStart.Online();
+			GameStart.FirstBattleToHome();
+			UIManager lUi = GameStart.Get<UIManager>();
+			ActorDataModel lAssigned = null;
+			Callbacks.HeroUpgradePointsAssignedSuccessCallback.AddListener(pHero => lAssigned = pHero);
+			GameStart.RunUntil(() => Object.FindObjectOfType<HomePanel>().IsInitialized);
+
+			Taps.Click("HeroesButton");
+			GameStart.RunUntil(() => lUi.GetUIView(UiElementNames.CHARACTER_MANAGEMENT_DIALOG).IsInitialized);
+			Taps.Click("AssignPointsButtonContainer");
+			GameStart.RunUntil(() => lUi.GetUIView(UiElementNames.CHARACTER_ASSIGN_UPGRADE_POINTS_POPUP).IsInitialized);
+			Taps.Click("PlusButtonContainer");
+			Taps.Click("SaveBtnContainer");
+			GameStart.RunUntil(() => lAssigned != null);
+
+			Assert.Equal(1, lAssigned.GetUpgradePoints(EActorStatType.Health));
+			Assert.False(lUi.IsVisible(UiElementNames.CHARACTER_ASSIGN_UPGRADE_POINTS_POPUP));
 		}
 
 		[Fact]
