@@ -15,10 +15,11 @@
 // the class's own object, or else a new child object so named; and "values" {field: value}: the
 // inspector's values of the class's serialized fields, a serializable class's as {field: value} (an
 // enum by its names, flags as "A, B"; an asset by its Resources path; the class then gets its
-// OnAfterDeserialize); "counts" {list or array field: entries}: a list of parts gets as many child
-// parts, an array of a serializable class as many blocks; "prefabs" [names]: the UiElementNames prefabs
-// that carry the class under another name. A "widgets" entry may name a third: the parts line of the
-// widgets that this holder's widget holds in this view (a tab controller's tabs).
+// OnAfterDeserialize); "counts" {field: entries}: a list of parts gets as many child parts, an array
+// of a serializable class as many blocks, a single part as many blank children (a grid's stars);
+// "prefabs" [names]: the UiElementNames prefabs that carry the class under another name. A "widgets"
+// entry may also name the parts line of the widgets that this holder's widget holds in this view (a
+// tab controller's tabs).
 using System;
 using System.Collections;
 using System.Linq;
@@ -44,6 +45,7 @@ namespace ElroRia.Start
 	{
 		private const int PART_DEPTH = 3;
 		private const string PARTS = "Prefabs/UserInterface/parts";
+		private const string DISABLE_ON_START = "DisableOnStart";
 
 		private static Dictionary<string, ViewParts> s_parts;
 		private static Dictionary<string, Type> s_components;
@@ -268,13 +270,7 @@ namespace ElroRia.Start
 		/// <summary>The blank children (a grid's stars) that the parts' counts give for pName, under pPart.</summary>
 		private static void AddChildren(Component pOwner, string pName, GameObject pPart)
 		{
-			int lCount = 0;
-			for (Type lType = pOwner.GetType(); lType != null && lCount == 0; lType = lType.BaseType)
-			{
-				ViewParts lParts;
-				if (Parts.TryGetValue(lType.Name, out lParts) && lParts.counts != null) lParts.counts.TryGetValue(pName, out lCount);
-			}
-			for (int i = 0; i < lCount; i++) new GameObject(pName + i).transform.SetParent(pPart.transform, false);
+			for (int i = Count(pOwner, pName); i > 0; i--) new GameObject(pName + pPart.transform.childCount).transform.SetParent(pPart.transform, false);
 		}
 
 		private static bool IsPlain(Type pType)
@@ -364,10 +360,10 @@ namespace ElroRia.Start
 				foreach (string[] lEntry in lParts.widgets)
 				{
 					// A third name: the parts entry of this holder's own widgets (a tab controller's tabs).
-					UIWidgetPrefab lPrefab = WidgetPrefab(lEntry[0], null, lEntry.ElementAtOrDefault(2));
+					UIWidgetPrefab lPrefab = WidgetPrefab(lEntry[0], null, lEntry.Skip(2).FirstOrDefault(e => e != DISABLE_ON_START));
 					if (lPrefab != null)
 					{
-						lHolders.Add(new WidgetHolder { WidgetPrefab = lPrefab, Container = Container(pComponent, lEntry[1]), DisableOnStart = lEntry.Length > 2 && lEntry[2] == "DisableOnStart" });
+						lHolders.Add(new WidgetHolder { WidgetPrefab = lPrefab, Container = Container(pComponent, lEntry[1]), DisableOnStart = lEntry.Skip(2).Contains(DISABLE_ON_START) });
 					}
 				}
 			}
