@@ -7,7 +7,7 @@
 // (shipped in Prefabs/UserInterface/parts.json),
 // each holding a widget prefab built the same way; nothing drawn.
 // A class's line in parts.json: "buttons" {container: button widget class}, "widgets" [[widget class,
-// container]], "extras" {part or container, or "gameObject" for the view's own object: [component
+// container(, "DisableOnStart": a tab hidden at first)]], "extras" {part or container, or "gameObject" for the view's own object: [component
 // classes]}, "onClick" {part: method}: the button that the prefab wires to the class's method without
 // arguments (its persistent listener), or with "field.method" to a method of the part in that field;
 // the part is a serialized field of that name (a button, or an object that gets one) or else a new
@@ -337,7 +337,8 @@ namespace ElroRia.Start
 					UIWidgetPrefab lPrefab = WidgetPrefab(lEntry[0], null, Parts.ContainsKey(lOwnLine) ? lOwnLine : null);
 					if (lPrefab != null)
 					{
-						lHolders.Add(new WidgetHolder { WidgetPrefab = lPrefab, Container = Container(pComponent, lEntry[1]) });
+						lHolders.Add(new WidgetHolder { WidgetPrefab = lPrefab, Container = Container(pComponent, lEntry[1]), DisableOnStart = lEntry.Length > 2 && lEntry[2] == "DisableOnStart" });
+						AddExtras(lHolders[lHolders.Count - 1].Container.gameObject, Extras(pComponent, lEntry[1]));
 					}
 				}
 			}

@@ -58,6 +58,7 @@ namespace GameServer
 						return new UpdateAccountData.Response { error = ErrorCodes.NAME_EMPTY };
 					}
 					_account.Name = lName;
+					_account.DefaultAccount = false;
 					return new UpdateAccountData.Response { error = ErrorCodes.OK };
 				case Commands.AndroidLogin:
 					return new AndroidLogin.Response { error = BindGooglePlay(Read<AndroidLogin.Request>(pPayload).playerID) };

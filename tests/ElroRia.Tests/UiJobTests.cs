@@ -256,6 +256,33 @@ namespace ElroRia.Tests
 			Assert.True(lUi.IsVisible(UiElementNames.CHARACTER_MANAGEMENT_DIALOG));
 		}
 
+		/// <summary>
+		/// A guest past the onboarding stages gets the PvP advisor at Home and then the name prompt; the
+		/// name ends the default account, at the next login too, and Home's fighting pit opens the PvP ranking.
+		/// </summary>
+		[Fact]
+		public void AGuestNamedAfterTheOnboardingStagesKeepsTheFightingPitOpenAtTheNextStart()
+		{
+			GameStart.Online();
+			GameStart.FirstBattleToHome();
+			Opencoding.CommandHandlerSystem.CommandHandlers.Execute("cheat UnlockStagesCheat 0 0 7");
+			Opencoding.CommandHandlerSystem.CommandHandlers.Execute("Prefs_Save");
+			UIManager lUi = GameStart.Reload().injectionBinder.GetInstance<UIManager>();
+			GameStart.RunUntil(() => lUi.GetUIView(UiElementNames.ADVISOR_BUBBLE_OVERLAY)?.IsInitialized == true, 30);
+			Taps.Click("ActionButton");
+			GameStart.RunUntil(() => lUi.GetUIView(UiElementNames.PLAYER_NAME_PROMPT_POPUP)?.IsInitialized == true);
+			Taps.Type("playerNameInputField", "Dagmar");
+			Taps.Click("SubmitButton");
+			GameStart.RunUntil(() => !lUi.IsVisible(UiElementNames.PLAYER_NAME_PROMPT_POPUP));
+
+			HomePanel lNamedHome = Object.FindObjectOfType<HomePanel>();
+			lUi = GameStart.Reload().injectionBinder.GetInstance<UIManager>();
+			GameStart.RunUntil(() => Object.FindObjectOfType<HomePanel>() is HomePanel lHome && lHome != lNamedHome && lHome.IsInitialized, 30);
+			Assert.False(GameStart.Get<AccountDataModel>().AccountDataVo.IsDefaultAccount);
+			Taps.Click("FightingPitButton");
+			Assert.True(lUi.IsVisible(UiElementNames.PVP_RANKING_DIALOG));
+		}
+
 		/// <summary>Taps the shop item's buy button, then the confirmation popup's OK.</summary>
 		private static void BuyInShop(AViewController pShop, string pItemId)
 		{
