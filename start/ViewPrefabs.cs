@@ -155,7 +155,19 @@ namespace ElroRia.Start
 					}
 					else if (typeof(IList).IsAssignableFrom(lPart) && lPart.IsGenericType && IsPart(lPart.GetGenericArguments()[0]))
 					{
-						lField.SetValue(pComponent, Activator.CreateInstance(lPart));
+						// As many parts as the counts give (markers along a bar), else none.
+						IList lList = (IList)Activator.CreateInstance(lPart);
+						Type lItem = lPart.GetGenericArguments()[0];
+						int lCount = 0;
+						if (Parts.TryGetValue(lType.Name, out ViewParts lLine) && lLine.counts != null) lLine.counts.TryGetValue(lField.Name, out lCount);
+						for (int i = 0; i < lCount; i++)
+						{
+							GameObject lItemObject = new GameObject(lField.Name + i);
+							lItemObject.transform.SetParent(pComponent.transform, false);
+							lList.Add(lItem == typeof(GameObject) ? lItemObject : (object)AddPart(lItemObject, lItem));
+							if (lList[i] is MonoBehaviour) AddParts((Component)lList[i], pDepth - 1);
+						}
+						lField.SetValue(pComponent, lList);
 					}
 					else if (IsPlain(lPart) || (lPart.IsArray && IsPlain(lPart.GetElementType())))
 					{
@@ -179,6 +191,8 @@ namespace ElroRia.Start
 						{
 							lField.SetValue(pComponent, lChild);
 							AddExtras(lChild, Extras(pComponent, lField.Name));
+							// A prefab field's components (a list entry's) get their parts too.
+							foreach (MonoBehaviour lExtra in lChild.GetComponents<MonoBehaviour>()) AddParts(lExtra, pDepth - 1);
 						}
 						else
 						{

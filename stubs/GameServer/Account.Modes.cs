@@ -30,8 +30,9 @@ namespace GameServer
 
 		public const int PVP_START_ELO = 1000;
 		public const int PVP_ELO_STEP = 25;
-		public const int PVP_OPPONENT_COUNT = 3;
-		public const int PVP_TIER_COUNT = 2;
+		/// <summary>The fighting pit dialog shows five opponents, one per entry, and five tiers.</summary>
+		public const int PVP_OPPONENT_COUNT = 5;
+		public const int PVP_TIER_COUNT = 5;
 		public const int PVP_TIER_SECONDS = 3600;
 		public const int PVP_TIER_SKIP_COST_HC = 100;
 		public const int PVP_TIER_REWARD_SOFT_CURRENCY = 100;

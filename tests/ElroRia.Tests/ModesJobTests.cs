@@ -165,7 +165,7 @@ namespace ElroRia.Tests
 
 			GameStart.Get<GetPvPOpponentsPreServerSignal>().Dispatch();
 			GameStart.RunUntil(() => lList != null);
-			Assert.Equal(3, lList.PvPOpponents.Count);
+			Assert.Equal(5, lList.PvPOpponents.Count);
 			Assert.Equal(1, lList.TierID);
 
 			GameStart.Get<StartPvPPreServerSignal>().Dispatch(new ElroRia.Hellraiser.Net.VOs.UUID(new UUID { mostSigBits = 1, leastSigBits = 2 }));
