@@ -189,6 +189,8 @@ namespace ElroRia.Start
 						{
 							lField.SetValue(pComponent, lChild);
 							AddExtras(lChild, Extras(pComponent, lField.Name));
+							// A prefab field's components (a list entry's) get their parts too.
+							foreach (MonoBehaviour lExtra in lChild.GetComponents<MonoBehaviour>()) AddParts(lExtra, pDepth - 1);
 						}
 						else
 						{
@@ -364,6 +366,7 @@ namespace ElroRia.Start
 					if (lPrefab != null)
 					{
 						lHolders.Add(new WidgetHolder { WidgetPrefab = lPrefab, Container = Container(pComponent, lEntry[1]), DisableOnStart = lEntry.Skip(2).Contains(DISABLE_ON_START) });
+						AddExtras(lHolders[lHolders.Count - 1].Container.gameObject, Extras(pComponent, lEntry[1]));
 					}
 				}
 			}
