@@ -1,6 +1,7 @@
 // The engine's part for a player's taps: there is no screen here, so the console line
 // `click NAME` presses the active button (or flips the toggle) whose object, or the container it sits
-// in, is named NAME, as a tap on it would; `tap NAME` touches the scene object named NAME (its
+// in, is named NAME, as a tap on it would, or else presses and releases the pointer on the active object
+// so named that takes pointer events (a skill's icon in battle); `tap NAME` touches the scene object named NAME (its
 // OnMouseDown, and the touch library's simple tap); `type NAME TEXT` types TEXT into the active input
 // field named so and ends the edit; `screen` lists the open views and what can be tapped and typed into.
 using System.Collections.Generic;
@@ -11,6 +12,7 @@ using HedgehogTeam.EasyTouch;
 using Opencoding.CommandHandlerSystem;
 using TMPro;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using UnityEngine.UI;
 
 namespace ElroRia.Start
@@ -22,12 +24,13 @@ namespace ElroRia.Start
 			CommandHandlers.RegisterCommandHandlers(typeof(Taps));
 		}
 
-		[CommandHandler(Name = "click", Description = "Presses the active button (or the button in the container) with this name, or flips the toggle so named.")]
+		[CommandHandler(Name = "click", Description = "Presses the active button (or the button in the container) with this name, or flips the toggle so named, or presses the pointer on the object so named.")]
 		public static void Click(string pName)
 		{
 			Button lButton = Named(Object.FindObjectsOfType<Button>().Where(b => b.interactable), pName);
 			Toggle lToggle = lButton != null ? null : Named(Object.FindObjectsOfType<Toggle>().Where(t => t.interactable), pName);
-			if (lButton == null && lToggle == null)
+			MonoBehaviour lPointed = lButton != null || lToggle != null ? null : Named(Pointed(), pName);
+			if (lButton == null && lToggle == null && lPointed == null)
 			{
 				Debug.Log("No active button named " + pName);
 				return;
@@ -37,11 +40,25 @@ namespace ElroRia.Start
 			{
 				lButton.onClick.Invoke();
 			}
-			else
+			else if (lToggle != null)
 			{
 				// A toggle of a group is switched on by a tap; a toggle of its own flips.
 				lToggle.isOn = lToggle.group != null || !lToggle.isOn;
 			}
+			else
+			{
+				// The event system's short press on the object: down, up, then click.
+				PointerEventData lData = new PointerEventData(EventSystem.current);
+				foreach (IPointerDownHandler lHandler in lPointed.GetComponents<IPointerDownHandler>()) lHandler.OnPointerDown(lData);
+				foreach (IPointerUpHandler lHandler in lPointed.GetComponents<IPointerUpHandler>()) lHandler.OnPointerUp(lData);
+				foreach (IPointerClickHandler lHandler in lPointed.GetComponents<IPointerClickHandler>()) lHandler.OnPointerClick(lData);
+			}
+		}
+
+		/// <summary>The active objects, other than buttons, toggles and input fields, that take pointer events: one component each.</summary>
+		private static IEnumerable<MonoBehaviour> Pointed()
+		{
+			return Object.FindObjectsOfType<MonoBehaviour>().Where(m => !(m is Selectable) && (m is IPointerDownHandler || m is IPointerUpHandler || m is IPointerClickHandler)).GroupBy(m => m.gameObject).Select(g => g.First());
 		}
 
 		[CommandHandler(Name = "tap", Description = "Touches the scene object with this name (a hero at Home, a world on the map).")]
@@ -81,13 +98,14 @@ namespace ElroRia.Start
 			}
 		}
 
-		[CommandHandler(Name = "screen", Description = "Lists the open views, the active buttons, toggles and input fields and the scene objects to tap, by the names that click, type and tap take.")]
+		[CommandHandler(Name = "screen", Description = "Lists the open views, the active buttons, toggles, input fields and other pointer targets and the scene objects to tap, by the names that click, type and tap take.")]
 		public static void Screen()
 		{
 			Debug.Log("Views: " + string.Join(", ", Object.FindObjectsOfType<AViewController>().Select(v => v.name)));
 			Debug.Log("Buttons: " + List(Object.FindObjectsOfType<Button>().Where(b => b.interactable)));
 			Debug.Log("Toggles: " + List(Object.FindObjectsOfType<Toggle>().Where(t => t.interactable).Cast<Component>()));
 			Debug.Log("Input fields: " + List(Object.FindObjectsOfType<TMP_InputField>().Cast<Component>().Concat(Object.FindObjectsOfType<InputField>())));
+			Debug.Log("Pointer targets: " + List(Pointed()));
 			Debug.Log("Scene objects: " + List(Object.FindObjectsOfType<BoxCollider>()));
 		}
 

@@ -175,9 +175,9 @@ namespace ElroRia.Tests
 		}
 
 		/// <summary>
-		/// The skill a player picks in the skills view (the click it passes on) is the next one his
-		/// hero uses, ahead of the auto selector, which leaves out a buff that is still on, and its
-		/// name pops up.
+		/// The skill a player taps in the skills view (a pointer press and release on its icon) is
+		/// the next one his hero uses, ahead of the auto selector, which leaves out a buff that is
+		/// still on, and its name pops up.
 		/// </summary>
 		[Fact]
 		public void StageBattleUsesThePlayersChosenSkillAndShowsItsPopup()
@@ -189,6 +189,7 @@ namespace ElroRia.Tests
 			CombatModel lCombat = StartStage(0);
 			GameStart.RunUntil(() => lCombat.Heroes != null && lCombat.Heroes.Slots.Any(pSlot => pSlot.Actor != null && pSlot.Actor.StatsModifierController != null));
 			var lKnight = lCombat.Heroes.Slots.First(pSlot => pSlot.Actor != null).Actor;
+			int lPanel = Array.FindIndex(Object.FindObjectsOfType<SkillPanel>(), pPanel => pPanel.slotID == lKnight.SlotID) + 1;
 			List<string> lHeroPopups = new List<string>();
 			int lClickedAt = -1;
 			GameStart.Get<SkillPopupSignal>().AddListener((pTextId, pActorType) =>
@@ -200,7 +201,7 @@ namespace ElroRia.Tests
 				else if (lClickedAt < 0 && lHeroPopups.LastOrDefault() == "skill_bloodlust")
 				{
 					lClickedAt = lHeroPopups.Count;
-					GameStart.Get<CombatCallbacks>().SkillClickCallback.Dispatch(new TriggerSkillVO(lKnight.SlotID, ESkillAssignment.Skill2));
+					Taps.Click("skillInfoComponents1#" + lPanel);
 				}
 			});
 
