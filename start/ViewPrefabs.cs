@@ -71,6 +71,10 @@ namespace ElroRia.Start
 		public static void Register()
 		{
 			Type[] lViews = typeof(AViewController).Assembly.GetTypes().Where(t => typeof(AViewController).IsAssignableFrom(t) && !t.IsAbstract).ToArray();
+			// The prime day dialog's reward entry, a prefab that the dialog's prefab references (parts.json values): an active asset.
+			GameObject lRewardEntry = Build(AssetsNames.PRIME_DAY_REWARD_CONTAINER_WIDGET.name, typeof(PrimeDayRewardContainerWidget));
+			lRewardEntry.SetActive(true);
+			Resources.Register(AssetsNames.PRIME_DAY_REWARD_CONTAINER_WIDGET.path, lRewardEntry);
 			foreach (FieldInfo lField in typeof(UiElementNames).GetFields(BindingFlags.Public | BindingFlags.Static))
 			{
 				UIAssetDescriptionVO lAsset = lField.GetValue(null) as UIAssetDescriptionVO;

@@ -558,11 +558,12 @@ namespace GameServer
 			return lResponse;
 		}
 
-		/// <summary>The shop's items with their prices, in one category.</summary>
+		/// <summary>The shop's items with their prices, in one category, and the store's packages' category (-1), whose packages come from the package list.</summary>
 		private ShopItems.Response GetShop()
 		{
 			ShopItems.Response lResponse = new ShopItems.Response { error = ErrorCodes.OK };
 			ShopCategory lCategory = new ShopCategory { id = 1, index = 0 };
+			lResponse.categories.Add(new ShopCategory { id = -1, index = 1 });
 			foreach (Account.ShopOffer lOffer in Account.SHOP)
 			{
 				lResponse.items.Add(new ShopItem { itemId = lOffer.ItemId, currency = new Currency { id = lOffer.PriceCurrencyId, amount = lOffer.Price } });

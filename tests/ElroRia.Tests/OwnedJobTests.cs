@@ -281,7 +281,7 @@ namespace ElroRia.Tests
 			GameStart.Get<GeneralCallbacks>().BuyShopItemFailureCallback.AddListener(pError => lError = pError);
 
 			lShop.RequestShopItems();
-			GameStart.RunUntil(() => lShop.orderedCategoryIds.Count == 1);
+			GameStart.RunUntil(() => lShop.orderedCategoryIds.Count == 2);
 			Assert.Equal(3, lShop.GetCategoryItems(lShop.orderedCategoryIds[0]).Count);
 			foreach (string lItem in new[] { "gold_500", "relic_sword" })
 			{

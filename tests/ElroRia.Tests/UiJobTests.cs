@@ -7,6 +7,7 @@ using ElroRia.Hellraiser.UserInterfaces.Dialogs.ErrorDialog;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs.SkillInformationDialog;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs.OptionsDialog;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs.ShopDialog;
+using ElroRia.Hellraiser.UserInterfaces.Dialogs.SpecialOffers;
 using ElroRia.Hellraiser.UserInterfaces.Widgets.Settings;
 using ElroRia.Hellraiser.Actors.Common.Controllers;
 using ElroRia.Hellraiser.Combat.Enums;
@@ -236,6 +237,31 @@ namespace ElroRia.Tests
 			BuyInShop(lShop, "relic_sword");
 			Assert.True(lUi.IsVisible(UiElementNames.CURRENCY_CONVERSION_CONFIRMATION_POPUP));
 			Assert.False(GameStart.Get<SentMessagesModel>().HasEnqueuedMessages);
+		}
+
+		/// <summary>
+		/// Home's prime day icon opens the offer's dialog with its reward; its buy button opens the shop on
+		/// the store's packages, whose purchase the billing stand-in answers unpaid: the failure popup, nothing granted.
+		/// </summary>
+		[Fact]
+		public void ThePrimeDayIconShowsTheOffersRewardAndItsBuyLeadsToAStorePackageAnsweredUnpaid()
+		{
+			GameStart.Online();
+			GameStart.FirstBattleToHome();
+			UIManager lUi = GameStart.Get<UIManager>();
+			long lHardCurrency = GameStart.Get<CashModel>().GetAmount(2);
+			GameStart.RunUntil(() => Object.FindObjectsOfType<SpecialOfferIcon>().Any(i => i.name == UiElementNames.PRIME_DAY_SPECIAL_OFFER_ICON_10000.name && i.IsInitialized));
+			Taps.Click(UiElementNames.PRIME_DAY_SPECIAL_OFFER_ICON_10000.name);
+			AViewController lDialog = lUi.GetUIView(UiElementNames.PRIME_DAY_DIALOG_10000);
+			GameStart.RunUntil(() => lDialog.IsInitialized);
+			Assert.Single(lDialog.GetComponentsInChildren<PrimeDayRewardContainerWidget>());
+
+			Taps.Click("BuyButton");
+			AViewController lShop = lUi.GetUIView(UiElementNames.SHOP_DIALOG);
+			GameStart.RunUntil(() => lShop.IsInitialized && lShop.GetComponentsInChildren<ShopItemWidget>().Any(w => w.name.EndsWith("|hc1_100")));
+			Taps.Click("buyButton");
+			Assert.True(lUi.IsVisible(UiElementNames.GENERIC_POPUP));
+			Assert.Equal(lHardCurrency, GameStart.Get<CashModel>().GetAmount(2));
 		}
 
 		[Fact]
