@@ -19,7 +19,8 @@
 // of a serializable class as many blocks, a single part as many blank children (a grid's stars);
 // "prefabs" [names]: the UiElementNames prefabs that carry the class under another name. A "widgets"
 // entry may also name the parts line of the widgets that this holder's widget holds in this view (a
-// tab controller's tabs).
+// tab controller's tabs), and a "buttons" class, after an '@', the parts line of its button's prefab
+// (a variant whose own click is wired: "UICostButton@CreateAllianceButton").
 using System;
 using System.Collections;
 using System.Linq;
@@ -205,16 +206,16 @@ namespace ElroRia.Start
 					}
 				}
 			}
-			AddWiring(pComponent);
+			AddWiring(pComponent, pParts);
 		}
 
-		/// <summary>The inspector values and the wired buttons of pComponent's class and its bases.</summary>
-		private static void AddWiring(Component pComponent)
+		/// <summary>The inspector values and the wired buttons of pComponent's class (or of its parts entry pParts) and its bases.</summary>
+		private static void AddWiring(Component pComponent, string pParts = null)
 		{
 			for (Type lType = pComponent.GetType(); lType != null && lType != typeof(MonoBehaviour); lType = lType.BaseType)
 			{
 				ViewParts lParts;
-				if (!Parts.TryGetValue(lType.Name, out lParts))
+				if (!Parts.TryGetValue(lType == pComponent.GetType() ? pParts ?? lType.Name : lType.Name, out lParts))
 				{
 					continue;
 				}
@@ -357,7 +358,9 @@ namespace ElroRia.Start
 				}
 				foreach (KeyValuePair<string, string> lButton in lParts.buttons)
 				{
-					lButtons.Add(new ButtonWidgetHolder { WidgetPrefab = WidgetPrefab(lButton.Value, Extras(pComponent, lButton.Key)), Container = Container(pComponent, lButton.Key) });
+					// "Class@Entry": the parts entry of this button's own prefab (a variant that wires its click).
+					string[] lClass = lButton.Value.Split('@');
+					lButtons.Add(new ButtonWidgetHolder { WidgetPrefab = WidgetPrefab(lClass[0], Extras(pComponent, lButton.Key), lClass.Skip(1).FirstOrDefault()), Container = Container(pComponent, lButton.Key) });
 				}
 				foreach (string[] lEntry in lParts.widgets)
 				{

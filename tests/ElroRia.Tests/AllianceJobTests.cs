@@ -11,6 +11,7 @@ using ElroRia.Hellraiser.SpecialOffers;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs.AllianceChatDialog;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs.AllianceInfoDialog;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs.OptionsDialog;
+using ElroRia.Hellraiser.UserInterfaces.Dialogs.SpecialOffers;
 using ElroRia.Hellraiser.UserInterfaces.Common.Enums.Generated;
 using ElroRia.Hellraiser.UserInterfaces.Widgets.Alliance;
 using ElroRia.Hellraiser.Account.Commands;
@@ -152,12 +153,14 @@ namespace ElroRia.Tests
 		public void TheSeasonsIconShowsAMemberTheAllianceInfoWithItsMembers()
 		{
 			GameStart.Online();
+			GameStart.FirstBattleToHome();
 			string lName = Found(AllianceAccessType.open);
 			AccountJobTests.Push(Commands.AllianceSeasonEvent, new AllianceSeasonEvent.Response { error = ErrorCodes.OK, eventId = 7, remainingTime = 600, duration = 86400, eventParams = "{\"maxMembersToReward\":10,\"countdownSeconds\":3600}" });
 			GameStart.RunUntil(() => GameStart.Get<SpecialOffersModel>().Offers.OfType<AllianceCurrentSeason>().Any());
 
 			// The season's icon on Home, tapped by a member.
-			GameStart.Get<SpecialOffersModel>().Offers.OfType<AllianceCurrentSeason>().First().OnClick(GameStart.Get<UIManager>());
+			GameStart.RunUntil(() => GameObject.Find("AllianceSeasonIcon")?.GetComponent<SpecialOfferIcon>().IsInitialized == true);
+			Taps.Click("AllianceSeasonIcon");
 			AllianceInfoDialog lDialog = View<AllianceInfoDialog>(UiElementNames.ALLIANCE_INFO_DIALOG);
 			Transform lMembers = lDialog.transform.Find("memberListContainer");
 			GameStart.RunUntil(() => lMembers.childCount > 0);
@@ -178,7 +181,7 @@ namespace ElroRia.Tests
 			GameStart.RunUntil(() => Alliance.ChatModel.Messages.Count == 1);
 
 			// The status bar's chat notification opens the chat.
-			UnityEngine.Object.FindObjectOfType<AllianceChatNotificationWidget>().OnButtonClicked();
+			Taps.Click("AllianceChatNotificationWidget");
 			AllianceChatDialog lChat = View<AllianceChatDialog>(UiElementNames.ALLIANCE_CHAT_DIALOG);
 			Transform lMessages = lChat.transform.Find("messageContainer");
 			Assert.Equal("Hello alliance", Text(Assert.Single(lMessages.GetComponentsInChildren<ChatMessageEntry>()), "messageTxt"));
