@@ -217,7 +217,8 @@ namespace ElroRia.Start
 			{
 				lRoot.GetComponentInChildren<BehaviorTree>(true).SetVariable("CombatController", (SharedCombatController)lCombat);
 			}
-			foreach (Animation lAnimation in lRoot.GetComponentsInChildren<Animation>(true).Where(a => a.clip == null))
+			// In place of the builder's blank clip of no length: the intro's camera plays a few seconds.
+			foreach (Animation lAnimation in lRoot.GetComponentsInChildren<Animation>(true))
 			{
 				lAnimation.clip = new AnimationClip { name = lAnimation.name, length = ANIMATION_SECONDS };
 			}

@@ -477,7 +477,13 @@ namespace ElroRia.Start
 			{
 				pObject.AddComponent<Button>();
 			}
-			return pObject.AddComponent(pType);
+			Component lPart = pObject.AddComponent(pType);
+			if (lPart is Animation lAnimation)
+			{
+				// The prefab's animation holds its clip: blank art.
+				lAnimation.clip = new AnimationClip { name = pObject.name };
+			}
+			return lPart;
 		}
 
 		private static bool IsPart(Type pType)

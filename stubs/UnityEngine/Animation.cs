@@ -1,5 +1,5 @@
 // Stand-in for the game engine's animation: an Animator holds its parameters and the state last
-// played. Nothing moves.
+// played; an Animation plays a clip for the clip's length. Nothing moves.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -81,10 +81,13 @@ namespace UnityEngine
 	public class Animation : Behaviour
 	{
 		public AnimationClip clip { get; set; }
-		public bool isPlaying { get; private set; }
-		public bool Play() { isPlaying = clip != null; return isPlaying; }
-		public bool Play(string pAnimation) { isPlaying = true; return true; }
-		public void Stop() { isPlaying = false; }
+		private float _end = float.NegativeInfinity;
+		/// <summary>A clip plays for its length of game time; a blank one (length 0) ends at once.</summary>
+		public bool isPlaying { get { return Time.time < _end; } }
+		public bool Play() { _end = clip != null ? Time.time + clip.length : _end; return clip != null; }
+		/// <summary>Each named clip is blank art unless it is the animation's own clip.</summary>
+		public bool Play(string pAnimation) { _end = Time.time + this[pAnimation].length; return true; }
+		public void Stop() { _end = float.NegativeInfinity; }
 		public void Rewind() { }
 		public AnimationClip GetClip(string pName) { return clip != null && clip.name == pName ? clip : null; }
 

@@ -135,11 +135,17 @@ namespace ElroRia.Tests
 			lPreferences.SetBool(EPreferenceKey.IsCombatTutorialDone, true);
 			List<ErrorCodes> lAnswers = new List<ErrorCodes>();
 			GameStart.Get<CombatCallbacks>().EndCombatServerAnswerCallback.AddListener((pVictory, pError) => lAnswers.Add(pError));
+			// The battle and its HUD (the skill buttons' cooldown ends) log no exception.
+			List<string> lExceptions = new List<string>();
+			Application.LogCallback lLog = (pCondition, pStackTrace, pType) => { if (pType == LogType.Exception) lExceptions.Add(pCondition + pStackTrace); };
+			Application.logMessageReceived += lLog;
 			CombatModel lCombat = StartStage(0);
 			GameStart.RunUntil(() => lCombat.Heroes != null && lCombat.Heroes.Slots.Count > 0 && Object.FindObjectsOfType<SkillPanel>().Length == lCombat.Heroes.Slots.Count);
 
 			GameStart.RunUntil(() => lAnswers.Count == 1);
+			Application.logMessageReceived -= lLog;
 
+			Assert.Empty(lExceptions);
 			Assert.Equal(ErrorCodes.OK, lAnswers[0]);
 			Assert.Equal("imp", lCombat.CurrentWave.Slots[0].Actor.actorDataModel.CollectorID);
 			Assert.NotEqual(lCombat.Heroes.AliveCount() > 0, lCombat.CurrentWave.AliveCount() > 0);
