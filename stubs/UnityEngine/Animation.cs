@@ -85,11 +85,11 @@ namespace UnityEngine
 		/// <summary>A clip plays for its length of game time; a blank one (length 0) ends at once.</summary>
 		public bool isPlaying { get { return Time.time < _end; } }
 		public bool Play() { _end = clip != null ? Time.time + clip.length : _end; return clip != null; }
-		/// <summary>Each named clip is blank art unless it is the animation's own clip.</summary>
+		/// <summary>Each named clip is blank art unless it is the animation's own clip (GetClip hands out such a blank one).</summary>
 		public bool Play(string pAnimation) { _end = Time.time + this[pAnimation].length; return true; }
 		public void Stop() { _end = float.NegativeInfinity; }
 		public void Rewind() { }
-		public AnimationClip GetClip(string pName) { return clip != null && clip.name == pName ? clip : null; }
+		public AnimationClip GetClip(string pName) { return clip != null && clip.name == pName ? clip : new AnimationClip { name = pName }; }
 
 		private readonly System.Collections.Generic.Dictionary<string, AnimationState> _states = new System.Collections.Generic.Dictionary<string, AnimationState>();
 
@@ -100,7 +100,7 @@ namespace UnityEngine
 			{
 				if (!_states.TryGetValue(pName, out AnimationState lState))
 				{
-					lState = new AnimationState { name = pName, length = GetClip(pName) != null ? GetClip(pName).length : 0f };
+					lState = new AnimationState { name = pName, length = GetClip(pName).length };
 					_states[pName] = lState;
 				}
 				return lState;
