@@ -32,6 +32,7 @@ using ElroRia.RockyCore.UserInterface.Components;
 using ElroRia.RockyCore.UserInterfaces.Views;
 using TMPro;
 using UnityEngine;
+using UnityEngine.UI;
 using ElroRia.UserInterface.Widgets;
 using ElroRia.Start;
 using Xunit;
@@ -144,6 +145,40 @@ namespace ElroRia.Tests
 			Assert.Equal("imp", lCombat.CurrentWave.Slots[0].Actor.actorDataModel.CollectorID);
 			Assert.NotEqual(lCombat.Heroes.AliveCount() > 0, lCombat.CurrentWave.AliveCount() > 0);
 			Assert.Equal(lCombat.Heroes.AliveCount() > 0, lCombat.IsVictory);
+			EndsOnItsPanelsAndGoesHome(lCombat);
+		}
+
+		/// <summary>
+		/// A new player's first stage, tapped from Home as a player does: the map, the world, the stage,
+		/// its team and its play button start the tutorial stage's battle, which runs to its end; the
+		/// stage's challenges judge the won battle, whose stars are sent, and the home button leads Home.
+		/// </summary>
+		[Fact]
+		public void ANewPlayersFirstStageTappedFromHomeIsWonWithItsStars()
+		{
+			GameStart.Online();
+			GameStart.FirstBattleToHome();
+			CombatModel lCombat = GameStart.Get<CombatModel>();
+			// A player taps once the control shows and the screen has settled (Home's camera
+			// animation, a view's data).
+			Action<string, Action> lOnceShown = (pName, pTap) =>
+			{
+				GameStart.RunUntil(() => Object.FindObjectsOfType<Button>().Any(pButton => pButton.interactable && (pButton.name == pName || pButton.transform.parent.name == pName)) || Object.FindObjectsOfType<BoxCollider>().Any(pWorld => pWorld.name == pName));
+				DateTime lSettled = DateTime.Now.AddSeconds(3);
+				GameStart.RunUntil(() => DateTime.Now > lSettled);
+				pTap();
+			};
+
+			lOnceShown("AdventureMapButton", () => Taps.Click("AdventureMapButton"));
+			lOnceShown("World0", () => Taps.Tap("World0"));
+			foreach (string lButton in new[] { "SelectButton", "ContinueButton", "playButton" })
+			{
+				lOnceShown(lButton, () => Taps.Click(lButton));
+			}
+			GameStart.RunUntil(() => lCombat.StarRating > 0, 30);
+
+			Assert.True(lCombat.IsVictory);
+
 			EndsOnItsPanelsAndGoesHome(lCombat);
 		}
 

@@ -47,6 +47,10 @@ namespace ElroRia.Hellraiser.Combat.BehaviourTasks
 			base.OnStart();
 			currentStatus = TaskStatus.Running;
 
+			// The stage's challenges judge the ended battle before its stars are counted.
+			if( ChallengesCallbacks.CombatEndedCallback != null )
+				ChallengesCallbacks.CombatEndedCallback( CombatModel );
+
 			//Update star rating for UI
 			int stars = Things.Get<ChallengesController>().GetStars();
 			CombatModel.SetStarRating( stars );
