@@ -104,6 +104,8 @@ namespace UnityEngine
 					Stop();
 					return;
 				}
+				// The routine may have stopped itself (or its object) on that step.
+				if (Finished) return;
 				if (!lMoved)
 				{
 					_stack.Pop();
