@@ -179,6 +179,11 @@ namespace ElroRia.Start
 						{
 							lField.SetValue(pComponent, lChild);
 							AddExtras(lChild, Extras(pComponent, lField.Name));
+							// A prefab that the view copies (a list's entry) holds its own components' parts too.
+							foreach (MonoBehaviour lOwn in lChild.GetComponents<MonoBehaviour>())
+							{
+								AddParts(lOwn, pDepth - 1);
+							}
 						}
 						else
 						{
