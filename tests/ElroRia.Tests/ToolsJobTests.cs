@@ -279,9 +279,10 @@ namespace ElroRia.Tests
 			Assert.Null(lPlayTime());
 			float lAtHome = DataProviders.Things.Get<TrackingModel>().SessionLengthMs;
 
-			// Frames of 1/30 s each: half a minute after the first battle began, so before half a minute after Home.
+			// Frames of 1/30 s each: half a minute after the first battle began, so before half a minute after Home
+			// (give or take the one second between the session's timed tracking checks).
 			GameStart.RunUntil(() => lPlayTime() != null, 60);
-			Assert.InRange(lPlayTime().Session_length_ms, 30000, lAtHome + 30000);
+			Assert.InRange(lPlayTime().Session_length_ms, 30000, lAtHome + 31000);
 		}
 
 		[Fact]
