@@ -15,8 +15,8 @@
 // the class's own object, or else a new child object so named; and "values" {field: value}: the
 // inspector's values of the class's serialized fields, a serializable class's as {field: value} (an
 // enum by its names, flags as "A, B"; an asset by its Resources path; the class then gets its
-// OnAfterDeserialize); "counts" {field: entries}: a list of parts gets as many child parts, an array
-// of a serializable class as many blocks, a single part as many blank children (a grid's stars);
+// OnAfterDeserialize); "counts" {field: entries}: a list or array of parts gets as many child parts, an
+// array of a serializable class as many blocks, a single part as many blank children (a grid's stars);
 // "prefabs" [names]: the UiElementNames prefabs that carry the class under another name. A "widgets"
 // entry may also name the parts line of the widgets that this holder's widget holds in this view (a
 // tab controller's tabs), and a "buttons" class, after an '@', the parts line of its button's prefab
@@ -149,19 +149,15 @@ namespace ElroRia.Start
 						continue;
 					}
 					Type lPart = lField.FieldType;
-					if (lPart.IsArray && IsPart(lPart.GetElementType()))
+					if (IsPartList(lPart))
 					{
-						lField.SetValue(pComponent, Array.CreateInstance(lPart.GetElementType(), 0));
-					}
-					else if (IsPartList(lPart))
-					{
-						// As many parts as the counts give (a skills panel's two skill buttons), else none.
-						IList lList = (IList)(lField.GetValue(pComponent) ?? Activator.CreateInstance(lPart));
+						// As many parts as the counts give (a skills panel's two skill buttons, a hero's stars), else none.
+						Type lElement = lPart.IsArray ? lPart.GetElementType() : lPart.GetGenericArguments()[0];
+						IList lList = (IList)(lPart.IsArray ? Activator.CreateInstance(typeof(List<>).MakeGenericType(lElement)) : lField.GetValue(pComponent) ?? Activator.CreateInstance(lPart));
 						for (int i = Count(pComponent, lField.Name); i > lList.Count; )
 						{
 							GameObject lChild = new GameObject(lField.Name + lList.Count);
 							lChild.transform.SetParent(pComponent.transform, false);
-							Type lElement = lPart.GetGenericArguments()[0];
 							Component lAdded = lElement == typeof(GameObject) || typeof(Transform).IsAssignableFrom(lElement) ? lChild.transform : AddPart(lChild, lElement);
 							lList.Add(lElement == typeof(GameObject) ? (object)lChild : lAdded);
 							if (lAdded is MonoBehaviour && pDepth > 0)
@@ -169,7 +165,16 @@ namespace ElroRia.Start
 								AddParts(lAdded, pDepth - 1);
 							}
 						}
-						lField.SetValue(pComponent, lList);
+						if (lPart.IsArray)
+						{
+							Array lArray = Array.CreateInstance(lElement, lList.Count);
+							lList.CopyTo(lArray, 0);
+							lField.SetValue(pComponent, lArray);
+						}
+						else
+						{
+							lField.SetValue(pComponent, lList);
+						}
 					}
 					else if (IsPlain(lPart) || (lPart.IsArray && IsPlain(lPart.GetElementType())))
 					{
@@ -285,9 +290,10 @@ namespace ElroRia.Start
 			return pType.IsClass && !IsPart(pType) && pType.GetCustomAttribute<SerializableAttribute>() != null && pType.GetConstructor(Type.EmptyTypes) != null;
 		}
 
+		/// <summary>An array or a list of parts.</summary>
 		private static bool IsPartList(Type pType)
 		{
-			return typeof(IList).IsAssignableFrom(pType) && pType.IsGenericType && IsPart(pType.GetGenericArguments()[0]);
+			return (pType.IsArray && IsPart(pType.GetElementType())) || (typeof(IList).IsAssignableFrom(pType) && pType.IsGenericType && IsPart(pType.GetGenericArguments()[0]));
 		}
 
 		/// <summary>How many entries the parts of pOwner's class or its bases give the list or array pName (else none).</summary>
