@@ -17,6 +17,7 @@ using ElroRia.Hellraiser.Combat.Services;
 using ElroRia.Hellraiser.Combat.VOs;
 using ElroRia.Hellraiser.Common.DataProviders;
 using ElroRia.Hellraiser.Home.Controllers;
+using ElroRia.Hellraiser.Levels.Common.Constants;
 using ElroRia.Hellraiser.Levels.Common.Models;
 using ElroRia.Hellraiser.Net.Generated;
 using ElroRia.Hellraiser.SagaMap.Commands;
@@ -32,6 +33,7 @@ using ElroRia.RockyCore.UserInterface.Components;
 using ElroRia.RockyCore.UserInterfaces.Views;
 using TMPro;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using ElroRia.UserInterface.Widgets;
 using ElroRia.Start;
@@ -157,7 +159,8 @@ namespace ElroRia.Tests
 		/// <summary>
 		/// A new player's first stage, tapped from Home as a player does: the map, the world, the stage,
 		/// its team and its play button start the tutorial stage's battle, which runs to its end; the
-		/// stage's challenges judge the won battle, whose stars are sent, and the home button leads Home.
+		/// stage's challenges judge the won battle, whose stars are sent; the replay button plays it
+		/// again, and the home button leads Home.
 		/// </summary>
 		[Fact]
 		public void ANewPlayersFirstStageTappedFromHomeIsWonWithItsStars()
@@ -182,8 +185,13 @@ namespace ElroRia.Tests
 				lOnceShown(lButton, () => Taps.Click(lButton));
 			}
 			GameStart.RunUntil(() => lCombat.StarRating > 0, 30);
-
 			Assert.True(lCombat.IsVictory);
+			// The end panel's replay button (its prefab wires it to its cost check) starts the stage again.
+			bool lReplayed = false;
+			SceneManager.sceneLoaded += (pScene, pMode) => lReplayed |= pScene.name == SceneConstants.NEW_COMBAT;
+			lOnceShown("ReplayButton", () => Taps.Click("ReplayButton"));
+
+			GameStart.RunUntil(() => lReplayed);
 
 			EndsOnItsPanelsAndGoesHome(lCombat);
 		}
