@@ -10,7 +10,7 @@ namespace Opencoding.Console
 	{
 		private static Thread s_reader;
 
-		/// <summary>Queues one typed line to run at the start of the next frame.</summary>
+		/// <summary>Queues one typed line to run in the next frame, as the engine's input.</summary>
 		public static void Post(string pLine)
 		{
 			EngineLoop.Post(() => CommandHandlers.Execute(pLine));

@@ -44,7 +44,7 @@ namespace UnityEngine
 			s_destroyQueue.Add(new KeyValuePair<Object, float>(pObject, Time.time + pDelay));
 		}
 
-		/// <summary>Runs an action on the frame loop's thread at the start of the next frame.</summary>
+		/// <summary>Runs an action on the frame loop's thread in the next frame, after its Start calls.</summary>
 		public static void Post(Action pAction) { lock (s_mainThread) s_mainThread.Enqueue(pAction); }
 
 		/// <summary>True once Application.Quit was called.</summary>
@@ -54,12 +54,10 @@ namespace UnityEngine
 		public static void RunFrame()
 		{
 			Time.Advance();
+			// The lines posted before this frame (typed taps) are its input: they run as the engine's
+			// input does, after the Start calls (a view shown in the frame before is initialized).
 			Action[] lPosted;
 			lock (s_mainThread) { lPosted = s_mainThread.ToArray(); s_mainThread.Clear(); }
-			foreach (Action lAction in lPosted)
-			{
-				try { lAction(); } catch (Exception lEx) { Debug.LogException(lEx); }
-			}
 			if (PendingScene != null) SceneManager.DoLoad();
 
 			List<MonoBehaviour> lBehaviours = ActiveBehaviours();
@@ -70,6 +68,10 @@ namespace UnityEngine
 					lMb.Started = true;
 					Messages.Call(lMb, "Start");
 				}
+			}
+			foreach (Action lAction in lPosted)
+			{
+				try { lAction(); } catch (Exception lEx) { Debug.LogException(lEx); }
 			}
 			foreach (MonoBehaviour lMb in lBehaviours) if (lMb.isActiveAndEnabled && lMb.Started) Messages.Call(lMb, "FixedUpdate");
 			foreach (MonoBehaviour lMb in lBehaviours) if (lMb.isActiveAndEnabled && lMb.Started) Messages.Call(lMb, "Update");
