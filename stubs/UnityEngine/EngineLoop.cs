@@ -76,6 +76,8 @@ namespace UnityEngine
 			foreach (MonoBehaviour lMb in lBehaviours) if (lMb.isActiveAndEnabled && lMb.Started) Messages.Call(lMb, "FixedUpdate");
 			foreach (MonoBehaviour lMb in lBehaviours) if (lMb.isActiveAndEnabled && lMb.Started) Messages.Call(lMb, "Update");
 			foreach (MonoBehaviour lMb in lBehaviours) if (!lMb._destroyed && lMb.gameObject.activeInHierarchy) { lMb.TickInvokes(); lMb.TickCoroutines(false); }
+			// The objects made in this frame's Start or Update get their Start before the frame ends.
+			foreach (MonoBehaviour lMb in ActiveBehaviours()) if (!lMb.Started && lMb.isActiveAndEnabled && !lMb._destroyed) { lMb.Started = true; Messages.Call(lMb, "Start"); }
 			foreach (MonoBehaviour lMb in lBehaviours) if (lMb.isActiveAndEnabled && lMb.Started) Messages.Call(lMb, "LateUpdate");
 			foreach (MonoBehaviour lMb in ActiveBehaviours()) if (!lMb._destroyed) lMb.TickCoroutines(true);
 
