@@ -56,15 +56,20 @@ namespace GameServer
 
 		private readonly List<Frame> _ownedPushes = new List<Frame>();
 
-		/// <summary>
-		/// Answers the request; when that changed the account's currencies or the stats its quests
-		/// count, the server pushes the new currencies and quest states after the reply.
-		/// </summary>
 		private object AnswerOwned(Commands pCommand, byte[] pPayload)
+		{
+			return AnswerPushingChanges(() => AnswerOwnedRequest(pCommand, pPayload));
+		}
+
+		/// <summary>
+		/// Answers the request (an owned request, a cheat); when that changed the account's currencies or
+		/// the stats its quests count, the server pushes the new currencies and quest states after the reply.
+		/// </summary>
+		private object AnswerPushingChanges(Func<object> pAnswer)
 		{
 			Dictionary<int, int> lCurrencies = new Dictionary<int, int>(_account.Currencies);
 			Dictionary<string, int> lStats = new Dictionary<string, int>(_account.Stats);
-			object lReply = AnswerOwnedRequest(pCommand, pPayload);
+			object lReply = pAnswer();
 			if (lReply != null && (lCurrencies.Count != _account.Currencies.Count || !new HashSet<KeyValuePair<int, int>>(lCurrencies).SetEquals(_account.Currencies)))
 			{
 				Push(Commands.GetCurrencies, GetCurrencyList());

@@ -111,7 +111,7 @@ namespace ElroRia.Tests
 			GameStart.RunUntil(() => lSucceeded == 1);
 			Type("cheat_energy");
 			GameStart.RunUntil(() => lSucceeded == 2);
-			GameStart.Get<SendProtoNetMessageSignal>().Dispatch(GetCurrenciesServerCommand.CreateRequest());
+			// The server's currency push after the cheat reaches the client's model, as a player sees the gold.
 			GameStart.RunUntil(() => lCash.GetAmount((int)CurrencyType.SC_CURR) == lGold + 10000);
 
 			Type("cheat NoSuchCheat");
