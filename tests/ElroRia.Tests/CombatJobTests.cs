@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Core.Localization;
+using ElroRia.Hellraiser.Actors.Common.Controllers;
 using ElroRia.Hellraiser.Account.VOs;
 using ElroRia.Hellraiser.Actors.Common.Enums;
 using ElroRia.Hellraiser.AdventureMode.Controllers;
@@ -44,6 +45,22 @@ namespace ElroRia.Tests
 {
 	public class CombatJobTests
 	{
+		/// <summary>A new start of a player past the first battle and the combat tutorial.</summary>
+		private static void OnlinePastTheTutorial()
+		{
+			GameStart.Online();
+			IAccountPreferenceModel lPreferences = Things.Get<IAccountPreferenceModel>();
+			lPreferences.SetBool(EPreferenceKey.IsBattleOfTitansDone, true);
+			lPreferences.SetBool(EPreferenceKey.IsCombatTutorialDone, true);
+		}
+
+		/// <summary>The first hero (the knight), once the heroes stand with their stats.</summary>
+		private static ActorController Knight(CombatModel pCombat)
+		{
+			GameStart.RunUntil(() => pCombat.Heroes != null && pCombat.Heroes.Slots.Any(pSlot => pSlot.Actor != null && pSlot.Actor.StatsModifierController != null));
+			return pCombat.Heroes.Slots.First(pSlot => pSlot.Actor != null).Actor;
+		}
+
 		private static CombatModel StartStage(int pStageId)
 		{
 			CombatModel lCombat = GameStart.Get<CombatModel>();
@@ -132,10 +149,7 @@ namespace ElroRia.Tests
 		[Fact]
 		public void StageBattleTakesTurnsUntilOneSideDiesAndEndsOnItsPanels()
 		{
-			GameStart.Online();
-			IAccountPreferenceModel lPreferences = Things.Get<IAccountPreferenceModel>();
-			lPreferences.SetBool(EPreferenceKey.IsBattleOfTitansDone, true);
-			lPreferences.SetBool(EPreferenceKey.IsCombatTutorialDone, true);
+			OnlinePastTheTutorial();
 			List<ErrorCodes> lAnswers = new List<ErrorCodes>();
 			GameStart.Get<CombatCallbacks>().EndCombatServerAnswerCallback.AddListener((pVictory, pError) => lAnswers.Add(pError));
 			// The battle and its HUD (the skill buttons' cooldown ends) log no exception.
@@ -204,13 +218,9 @@ namespace ElroRia.Tests
 		[Fact]
 		public void StageBattleHealsTheKnightAndHisBuffExpires()
 		{
-			GameStart.Online();
-			IAccountPreferenceModel lPreferences = Things.Get<IAccountPreferenceModel>();
-			lPreferences.SetBool(EPreferenceKey.IsBattleOfTitansDone, true);
-			lPreferences.SetBool(EPreferenceKey.IsCombatTutorialDone, true);
+			OnlinePastTheTutorial();
 			CombatModel lCombat = StartStage(0);
-			GameStart.RunUntil(() => lCombat.Heroes != null && lCombat.Heroes.Slots.Any(pSlot => pSlot.Actor != null && pSlot.Actor.StatsModifierController != null));
-			var lKnight = lCombat.Heroes.Slots.First(pSlot => pSlot.Actor != null).Actor;
+			ActorController lKnight = Knight(lCombat);
 			float lLowest = lKnight.Health;
 
 			GameStart.RunUntil(() => (lLowest = Math.Min(lLowest, lKnight.Health)) < lKnight.Health);
@@ -231,13 +241,9 @@ namespace ElroRia.Tests
 		[Fact]
 		public void StageBattleUsesThePlayersChosenSkillAndShowsItsPopup()
 		{
-			GameStart.Online();
-			IAccountPreferenceModel lPreferences = Things.Get<IAccountPreferenceModel>();
-			lPreferences.SetBool(EPreferenceKey.IsBattleOfTitansDone, true);
-			lPreferences.SetBool(EPreferenceKey.IsCombatTutorialDone, true);
+			OnlinePastTheTutorial();
 			CombatModel lCombat = StartStage(0);
-			GameStart.RunUntil(() => lCombat.Heroes != null && lCombat.Heroes.Slots.Any(pSlot => pSlot.Actor != null && pSlot.Actor.StatsModifierController != null));
-			var lKnight = lCombat.Heroes.Slots.First(pSlot => pSlot.Actor != null).Actor;
+			ActorController lKnight = Knight(lCombat);
 			int lPanel = Array.FindIndex(Object.FindObjectsOfType<SkillPanel>(), pPanel => pPanel.slotID == lKnight.SlotID) + 1;
 			List<string> lHeroPopups = new List<string>();
 			int lClickedAt = -1;
