@@ -103,44 +103,39 @@ namespace BehaviorDesigner.Runtime.Tasks
 	{
 	}
 
-	/// <summary>Runs its children in order, in the same tick while they succeed; fails at the first that fails.</summary>
-	public class Sequence : Composite
+	/// <summary>
+	/// Runs its children in order, in the same tick while each ends with the other status than Stop;
+	/// ends with Stop at the first child that does, else with the other status.
+	/// </summary>
+	public abstract class OrderedComposite : Composite
 	{
 		private int _index;
+
+		protected abstract TaskStatus Stop { get; }
 
 		internal override void Begin() { _index = 0; }
 
 		internal override TaskStatus Execute()
 		{
-			while (_index < Children.Count)
+			for (; _index < Children.Count; _index++)
 			{
 				TaskStatus lStatus = Children[_index].Tick();
-				if (lStatus == TaskStatus.Running) return TaskStatus.Running;
-				if (lStatus == TaskStatus.Failure) return TaskStatus.Failure;
-				_index++;
+				if (lStatus == TaskStatus.Running || lStatus == Stop) return lStatus;
 			}
-			return TaskStatus.Success;
+			return Stop == TaskStatus.Failure ? TaskStatus.Success : TaskStatus.Failure;
 		}
 	}
 
-	/// <summary>Runs its children in order, in the same tick while they fail; succeeds at the first that succeeds.</summary>
-	public class Selector : Composite
+	/// <summary>Runs its children in order, in the same tick while they succeed; fails at the first that fails.</summary>
+	public class Sequence : OrderedComposite
 	{
-		private int _index;
+		protected override TaskStatus Stop { get { return TaskStatus.Failure; } }
+	}
 
-		internal override void Begin() { _index = 0; }
-
-		internal override TaskStatus Execute()
-		{
-			while (_index < Children.Count)
-			{
-				TaskStatus lStatus = Children[_index].Tick();
-				if (lStatus == TaskStatus.Running) return TaskStatus.Running;
-				if (lStatus == TaskStatus.Success) return TaskStatus.Success;
-				_index++;
-			}
-			return TaskStatus.Failure;
-		}
+	/// <summary>Runs its children in order, in the same tick while they fail; succeeds at the first that succeeds.</summary>
+	public class Selector : OrderedComposite
+	{
+		protected override TaskStatus Stop { get { return TaskStatus.Success; } }
 	}
 
 	/// <summary>Runs its one child, again on the next tick each time it succeeds, and fails when the child fails.</summary>
