@@ -191,6 +191,31 @@ namespace ElroRia.Tests
 			Assert.False(lUi.IsVisible(UiElementNames.CHARACTER_ASSIGN_UPGRADE_POINTS_POPUP));
 		}
 
+		/// <summary>
+		/// The fusion by a player's taps: the hero dialog's upgrade panel, a sacrifice from its list, the
+		/// confirmation popup, and the success popup once the server has fused them.
+		/// </summary>
+		[Fact]
+		public void HeroDialogsTapsFuseASacrificeIntoTheSelectedHero()
+		{
+			GameStart.Online();
+			GameStart.FirstBattleToHome();
+			UIManager lUi = GameStart.Get<UIManager>();
+			GameStart.RunUntil(() => Object.FindObjectOfType<HomePanel>().IsInitialized);
+			int lHeroes = GameStart.Get<HeroesInventoryModel>().GetHeroes().Count;
+
+			Taps.Click("HeroesButton");
+			GameStart.RunUntil(() => lUi.GetUIView(UiElementNames.CHARACTER_MANAGEMENT_DIALOG).IsInitialized);
+			Taps.Click("UpgradeButtonContainer");
+			Taps.Click("m_Content");
+			Taps.Click("UpgradeButtonContainer");
+			GameStart.RunUntil(() => lUi.GetUIView(UiElementNames.CHARACTER_UPGRADE_CONFIRMATION_POPUP)?.IsInitialized == true);
+			Taps.Click("ConfirmButton");
+			GameStart.RunUntil(() => lUi.GetUIView(UiElementNames.CHARACTER_UPGRADE_SUCCESS_POPUP)?.IsInitialized == true);
+
+			Assert.Equal(lHeroes - 1, GameStart.Get<HeroesInventoryModel>().GetHeroes().Count);
+		}
+
 		[Fact]
 		public void EquipSwapAndUnequipMoveItemsBetweenTheInventoryAndTheHerosSlots()
 		{
