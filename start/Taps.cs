@@ -3,7 +3,7 @@
 // in, is named NAME, as a tap on it would, or else presses and releases the pointer on the active object
 // so named that takes pointer events (a skill's icon in battle); `tap NAME` touches the scene object named NAME (its
 // OnMouseDown, and the touch library's simple tap); `type NAME TEXT` types TEXT into the active input
-// field named so and ends the edit; `screen` lists the open views and what can be tapped and typed into.
+// field named so (and into the device's keyboard, if one is open) and ends the edit; `screen` lists the open views and what can be tapped and typed into.
 using System.Collections.Generic;
 using System.Linq;
 using ElroRia.RockyCore.UserInterfaces.Views;
@@ -96,6 +96,8 @@ namespace ElroRia.Start
 				lPlainField.text = pText;
 				lPlainField.onEndEdit.Invoke(lPlainField.text);
 			}
+			// The device's keyboard, where a view opened one for the field, takes the typing too.
+			TouchScreenKeyboard.Type(pText);
 		}
 
 		[CommandHandler(Name = "screen", Description = "Lists the open views, the active buttons, toggles, input fields and other pointer targets and the scene objects to tap, by the names that click, type and tap take.")]

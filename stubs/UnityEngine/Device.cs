@@ -1,5 +1,5 @@
 // Stand-in for the game engine's device access: a fixed screen, no input (nothing is ever pressed),
-// this machine's facts as the runtime reports them, no on-screen keyboard, no Android bridge, an empty download cache, settings that are only held,
+// this machine's facts as the runtime reports them, an on-screen keyboard that the start's typing fills, no Android bridge, an empty download cache, settings that are only held,
 // and Gizmos that draw nothing.
 namespace UnityEngine
 {
@@ -55,16 +55,30 @@ namespace UnityEngine
 
 	public enum TouchScreenKeyboardType { Default = 0 }
 
-	/// <summary>No on-screen keyboard exists here: Open gives one that is already done with its initial text.</summary>
+	/// <summary>The device's on-screen keyboard: Open shows one (one at a time), and it stays open until the player's typing ends it (Type).</summary>
 	public class TouchScreenKeyboard
 	{
+		private static TouchScreenKeyboard _open;
+
 		public string text { get; set; }
-		public bool done { get { return true; } }
+		public bool done { get; private set; }
 		public bool wasCanceled { get { return false; } }
 
 		public static TouchScreenKeyboard Open(string pText, TouchScreenKeyboardType pType, bool pAutocorrection, bool pMultiline, bool pSecure, bool pAlert, string pTextPlaceholder)
 		{
-			return new TouchScreenKeyboard { text = pText };
+			_open = new TouchScreenKeyboard { text = pText };
+			return _open;
+		}
+
+		/// <summary>The device's part: the player types pText on the open keyboard and presses done, which closes it.</summary>
+		public static void Type(string pText)
+		{
+			if (_open != null)
+			{
+				_open.text = pText;
+				_open.done = true;
+				_open = null;
+			}
 		}
 	}
 

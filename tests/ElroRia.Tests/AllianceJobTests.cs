@@ -10,6 +10,7 @@ using ElroRia.Hellraiser.Net.Generated.AllianceCommon;
 using ElroRia.Hellraiser.SpecialOffers;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs.AllianceChatDialog;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs.AllianceInfoDialog;
+using ElroRia.Hellraiser.UserInterfaces.Dialogs.JoinAllianceDialog;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs.OptionsDialog;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs.SpecialOffers;
 using ElroRia.Hellraiser.UserInterfaces.Common.Enums.Generated;
@@ -227,6 +228,7 @@ namespace ElroRia.Tests
 			GameStart.Online();
 			string lName = Found(AllianceAccessType.open);
 			HandOverToAnotherPlayer();
+			GameStart.FirstBattleToHome();
 			List<AllianceBasicDataVO> lRecommended = null;
 			List<AllianceBasicDataVO> lFound = null;
 			AllianceBasicDataVO lInfo = null;
@@ -237,7 +239,11 @@ namespace ElroRia.Tests
 			Callbacks.OnJoinAllianceSuccessCallback.AddListener(() => lJoined = true);
 
 			AccountJobTests.Send(GetRecommendedAlliancesServerCommand.CreateRequest("en-US"));
-			AccountJobTests.Send(SearchForAllianceServerCommand.CreateRequest(lName.Substring(5)));
+			// The join dialog's search tab: its button opens the device's keyboard, whose typed text is searched.
+			Taps.Click("AllianceHomePanelWidget");
+			View<JoinAllianceDialog>(UiElementNames.JOIN_ALLIANCE_DIALOG);
+			Taps.Click("searchButton");
+			Taps.Type("searchField", lName.Substring(5));
 			GameStart.RunUntil(() => lRecommended != null && lFound != null);
 			AccountJobTests.Send(GetAllianceInfoServerCommand.CreateRequest(lFound[0].DataBaseID));
 			AccountJobTests.Send(JoinAllianceServerCommand.CreateRequest(lFound[0].DataBaseID, EAllianceInfoClickSource.SearchAllianceList));
