@@ -1,9 +1,10 @@
-// The engine's part for a player's taps: there is no screen here, so the console line
-// `click NAME` presses the active button (or flips the toggle) whose object, or the container it sits
-// in, is named NAME, as a tap on it would, or else presses and releases the pointer on the active object
-// so named that takes pointer events (a skill's icon in battle); `tap NAME` touches the scene object named NAME (its
-// OnMouseDown, and the touch library's simple tap); `type NAME TEXT` types TEXT into the active input
-// field named so (and into the device's keyboard, if one is open) and ends the edit; `screen` lists the open views and what can be tapped and typed into.
+// The engine's part for a player's taps: there is no screen here, so the console line `click NAME`
+// presses the active button (or flips the toggle) whose object, or the container it sits in, is named
+// NAME, as a tap on it would, or else presses and releases the pointer on the active object so named
+// that takes pointer events (a skill's icon in battle); `tap NAME` touches the scene object named NAME
+// (its OnMouseDown, and the touch library's simple tap); `type NAME TEXT` types TEXT into the active
+// input field named so (and into the device's keyboard, if one is open) and ends the edit; `screen`
+// lists the open views and what can be tapped and typed into.
 using System.Collections.Generic;
 using System.Linq;
 using ElroRia.RockyCore.UserInterfaces.Views;
