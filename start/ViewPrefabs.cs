@@ -221,17 +221,12 @@ namespace ElroRia.Start
 		/// <summary>The inspector values and the wired buttons of pComponent's class (or of its parts entry pParts) and its bases.</summary>
 		private static void AddWiring(Component pComponent, string pParts = null)
 		{
-			for (Type lType = pComponent.GetType(); lType != null && lType != typeof(MonoBehaviour); lType = lType.BaseType)
+			foreach (ViewParts lParts in Lines(pComponent, pParts))
 			{
-				ViewParts lParts;
-				if (!Parts.TryGetValue(lType == pComponent.GetType() ? pParts ?? lType.Name : lType.Name, out lParts))
-				{
-					continue;
-				}
 				SetValues(pComponent, lParts.values);
 				foreach (KeyValuePair<string, string> lWire in lParts.onClick ?? new Dictionary<string, string>())
 				{
-					object lPart = lWire.Key == "gameObject" ? pComponent.gameObject : Field(pComponent, lWire.Key)?.GetValue(pComponent);
+					object lPart = lWire.Key == "gameObject" ? pComponent.gameObject : InitScene.Field(pComponent, lWire.Key)?.GetValue(pComponent);
 					GameObject lObject = lPart is Component ? ((Component)lPart).gameObject : lPart as GameObject;
 					if (lObject == null)
 					{
@@ -239,7 +234,7 @@ namespace ElroRia.Start
 						lObject.transform.SetParent(pComponent.transform, false);
 					}
 					string[] lCall = lWire.Value.Split('.');
-					UnityEngine.Object lTarget = lCall.Length > 1 ? (UnityEngine.Object)Field(pComponent, lCall[0]).GetValue(pComponent) : pComponent;
+					UnityEngine.Object lTarget = lCall.Length > 1 ? (UnityEngine.Object)InitScene.Field(pComponent, lCall[0]).GetValue(pComponent) : pComponent;
 					(lObject.GetComponent<Button>() ?? lObject.AddComponent<Button>()).onClick.AddPersistentListener(lTarget, lCall[lCall.Length - 1]);
 				}
 			}
@@ -250,7 +245,7 @@ namespace ElroRia.Start
 		{
 			foreach (KeyValuePair<string, JsonElement> lValue in pValues ?? new Dictionary<string, JsonElement>())
 			{
-				FieldInfo lField = Field(pTarget, lValue.Key);
+				FieldInfo lField = InitScene.Field(pTarget, lValue.Key);
 				if (lValue.Value.ValueKind == JsonValueKind.Object)
 				{
 					object lInner = lField.GetValue(pTarget);
@@ -263,20 +258,6 @@ namespace ElroRia.Start
 					lField.SetValue(pTarget, lType.IsEnum ? Enum.Parse(lType, lValue.Value.GetString()) : typeof(UnityEngine.Object).IsAssignableFrom(lType) ? Resources.Load(lValue.Value.GetString(), lType) : lValue.Value.Deserialize(lType));
 				}
 			}
-		}
-
-		/// <summary>pTarget's instance field so named, declared in its class or a base.</summary>
-		private static FieldInfo Field(object pTarget, string pName)
-		{
-			for (Type lType = pTarget.GetType(); lType != null; lType = lType.BaseType)
-			{
-				FieldInfo lField = lType.GetField(pName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
-				if (lField != null)
-				{
-					return lField;
-				}
-			}
-			return null;
 		}
 
 		/// <summary>The blank children (a grid's stars) that the parts' counts give for pName, under pPart.</summary>
@@ -300,12 +281,7 @@ namespace ElroRia.Start
 		private static int Count(Component pOwner, string pName)
 		{
 			int lCount = 0;
-			for (Type lType = pOwner.GetType(); lType != null && lCount == 0; lType = lType.BaseType)
-			{
-				ViewParts lParts;
-				if (Parts.TryGetValue(lType.Name, out lParts) && lParts.counts != null) lParts.counts.TryGetValue(pName, out lCount);
-			}
-			return lCount;
+			return Lines(pOwner).Select(p => p.counts != null && p.counts.TryGetValue(pName, out lCount) ? lCount : 0).FirstOrDefault(c => c != 0);
 		}
 
 		/// <summary>
@@ -359,13 +335,8 @@ namespace ElroRia.Start
 			}
 			List<WidgetHolder> lHolders = lView != null ? lView.WidgetHolders : lWidget.WidgetHolders;
 			List<ButtonWidgetHolder> lButtons = lView != null ? lView.ButtonWidgetHolders : lWidget.ButtonWidgetHolders;
-			for (Type lType = pComponent.GetType(); lType != null; lType = lType.BaseType)
+			foreach (ViewParts lParts in Lines(pComponent, pParts))
 			{
-				ViewParts lParts;
-				if (!Parts.TryGetValue(lType == pComponent.GetType() ? pParts ?? lType.Name : lType.Name, out lParts))
-				{
-					continue;
-				}
 				foreach (KeyValuePair<string, string> lButton in lParts.buttons)
 				{
 					// "Class@Entry": the parts entry of this button's own prefab (a variant that wires its click).
@@ -413,19 +384,24 @@ namespace ElroRia.Start
 			return (RectTransform)lContainer.transform;
 		}
 
-		/// <summary>The extra components named for pPart in the parts of pComponent's class or its bases.</summary>
-		private static string[] Extras(Component pComponent, string pPart)
+		/// <summary>The parts lines of pComponent's class (or the line pParts in its place) and of its bases, the class's first.</summary>
+		private static IEnumerable<ViewParts> Lines(Component pComponent, string pParts = null)
 		{
 			for (Type lType = pComponent.GetType(); lType != null; lType = lType.BaseType)
 			{
 				ViewParts lParts;
-				string[] lExtras;
-				if (Parts.TryGetValue(lType.Name, out lParts) && lParts.extras != null && lParts.extras.TryGetValue(pPart, out lExtras))
+				if (Parts.TryGetValue(lType == pComponent.GetType() ? pParts ?? lType.Name : lType.Name, out lParts))
 				{
-					return lExtras;
+					yield return lParts;
 				}
 			}
-			return null;
+		}
+
+		/// <summary>The extra components named for pPart in the parts of pComponent's class or its bases.</summary>
+		private static string[] Extras(Component pComponent, string pPart)
+		{
+			string[] lExtras = null;
+			return Lines(pComponent).Select(p => p.extras != null && p.extras.TryGetValue(pPart, out lExtras) ? lExtras : null).FirstOrDefault(e => e != null);
 		}
 
 		private static void AddExtras(GameObject pObject, string[] pExtras)
