@@ -83,7 +83,7 @@ namespace GameServer
 	/// An alliance: its settings, its members (the founder leads), the applications to it when it is
 	/// closed, its chat and its points this and the previous season.
 	/// </summary>
-	public class Alliance
+	public partial class Alliance
 	{
 		public const int LEADER_ROLE_ID = 1;
 		public const int MEMBER_ROLE_ID = 2;
@@ -195,7 +195,7 @@ namespace GameServer
 				name = pMember.Name,
 				roleId = pMember.AllianceRoleId,
 				isOnline = pMember == pOnline,
-				lastLoginTime = DateTimeOffset.UtcNow.ToUnixTimeSeconds()
+				lastLoginTime = pMember.LastLoginTime
 			};
 		}
 

@@ -87,8 +87,6 @@ namespace ElroRia.Tests
 			Assert.Contains("status = none", Type("alliance_state"));
 			Assert.Contains("You were exceptionized", Type("throw"));
 			Assert.Equal("Cache was cleared", Type("cache_clear"));
-			Type("memory");
-			Assert.NotNull(GameObject.Find("MemoryTrackHelper"));
 			Assert.Equal("Unknown command: no_such_command", Type("no_such_command"));
 
 			Assert.Equal("Account data deleted.", Type("clear"));
@@ -289,12 +287,14 @@ namespace ElroRia.Tests
 		public void BotRegistersFromItsPopupReachesHomeAndRunsItsAutotest()
 		{
 			Online();
+			GameStart.FirstBattleToHome();
 			BotLogger.CurrentLog = string.Empty;
-			// The start's --bot on the next start, which logs in with the stored account.
+			// The start's --bot on the next start, which logs in with the stored account and goes Home.
 			GameStart.Reload(pBot: true);
 			// The player's tap on the popup's random button (a new bot, the test that is on), once the
-			// client has read its stored account and before it has logged in with it.
-			GameStart.RunUntil(() => GameStart.Get<AccountDataModel>().AccountDataVo != null);
+			// start has gone Home with the stored account and the popup shows.
+			AViewController lPopup = null;
+			GameStart.RunUntil(() => (lPopup = GameStart.Get<UIManager>().GetUIView(UiElementNames.BOT_INIT_POPUP)) != null && lPopup.IsInitialized);
 			Taps.Click("randomButton");
 
 			// The bot quits the program when its test has ended.

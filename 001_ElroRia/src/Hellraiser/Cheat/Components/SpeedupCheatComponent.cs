@@ -14,5 +14,11 @@ namespace ElroRia.Hellraiser.Cheat.Components
 		{
 			Time.timeScale = Speed;
 		}
+
+		/// <summary>Normal speed again once it is gone, also when its last Update ran after RemoveSpeedUp's reset.</summary>
+		void OnDestroy()
+		{
+			Time.timeScale = 1f;
+		}
 	}
 }

@@ -654,10 +654,12 @@ namespace ElroRia.Hellraiser.Console.Commands
             var list = GameObject.FindObjectsOfType<ElroRia.Hellraiser.Cheat.Components.SpeedupCheatComponent>();
             if(list.Length > 0)
             {
+                list[0].Speed = speed;
             }
             else
             {
                 ElroRia.Hellraiser.Cheat.Components.SpeedupCheatComponent speedCheat = new UnityEngine.GameObject() { name = "SpeedupCheat" }.AddComponent<ElroRia.Hellraiser.Cheat.Components.SpeedupCheatComponent>();
+                speedCheat.Speed = speed;
             }
 
         }
@@ -699,6 +701,7 @@ namespace ElroRia.Hellraiser.Console.Commands
         [CommandHandler(Description = "Force a Challenge to an specific stage")]
         void ForceChallenge(EAdventureMapDifficulty difficulty, int worldID, int stageID,int index, ElroRia.Hellraiser.Net.Generated.AdventureMode.AdventureModeCommon.AdventureModeChallengeType type,int amount = 0, float time = 30.0f)
         {
+            AdventureModeModel.ForceStageChallenge(new AdventureMode.VOs.StageAddress(difficulty, worldID, stageID), index, type, amount, time);
         }
 
         [CommandHandler(Name = "prefs_decrypt_value", Description = "Decrypt a preference value.")]

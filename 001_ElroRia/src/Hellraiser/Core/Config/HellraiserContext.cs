@@ -39,8 +39,8 @@ namespace ElroRia.Hellraiser.Core.Config
         public ApplicationResumedSignal ApplicationResumedSignal { get; private set; }
 
         /// <summary>
-        /// Set before the context starts: the start also runs the bot, its setup (its popup) beside
-        /// the start, then its start once Home is loaded.
+        /// Set before the context starts: the start also runs the bot, its setup (its popup) once the
+        /// start has gone Home, then its start once Home is loaded again.
         /// </summary>
         public static bool StartBot { get; set; }
 
@@ -102,14 +102,27 @@ namespace ElroRia.Hellraiser.Core.Config
         }
 
         /// <summary>
-        /// Dispatches the start and, with StartBot, the bot's setup and start as a one-shot sequence
-        /// on the shared SystemLifeTimeSignal, as the system initializations run theirs.
+        /// Dispatches the start and, with StartBot, waits for the start to load Home.
         /// </summary>
         public override void Launch()
         {
             base.Launch();
             if (StartBot)
             {
+                injectionBinder.GetInstance<LevelLoadedCallback>().AddListener(SetUpBot);
+            }
+        }
+
+        /// <summary>
+        /// Once the start has loaded Home (its connection complete, the stored account's data applied),
+        /// the bot's setup and start as a one-shot sequence on the shared SystemLifeTimeSignal, as the
+        /// system initializations run theirs: the setup logs the bot in on that connection and takes it Home.
+        /// </summary>
+        private void SetUpBot(string pLevel)
+        {
+            if (pLevel == "Home")
+            {
+                injectionBinder.GetInstance<LevelLoadedCallback>().RemoveListener(SetUpBot);
                 CommandBinder.Bind<SystemLifeTimeSignal>().InSequence().Once().To<BotSetupCommand>().To<BotStartCommand>();
                 injectionBinder.GetInstance<SystemLifeTimeSignal>().Dispatch();
             }

@@ -53,8 +53,27 @@ namespace ElroRia.Hellraiser.Helpers.Utils
             DontDestroyOnLoad( this );
         }  
 
+        /// <summary>
+        /// Takes a new snapshot of the loaded assets of the memory-heavy types and of the objects, and logs, per type, how
+        /// many are loaded and which appeared since the last check (all of them the first time).
+        /// </summary>
         public void Check()
         {
+            snapShot = new Dictionary< Type, List<string> >();
+            foreach( Type type in new[] { typeof( Texture ), typeof( Sprite ), typeof( Material ), typeof( Mesh ), typeof( AudioClip ), typeof( AnimationClip ), typeof( TextAsset ), typeof( GameObject ) } )
+            {
+                SearchType( type );
+            }
+
+            Dictionary<Type, List<string> > diff = Diff( snapShot, previous );
+            string text = "Memory check: " + snapShot.Count + " types loaded";
+            foreach( KeyValuePair< Type, List<string> > pair in snapShot )
+            {
+                List<string> added;
+                text += "\n" + pair.Key.Name + ": " + pair.Value.Count + ( diff.TryGetValue( pair.Key, out added ) ? ", new: " + string.Join( ", ", added.ToArray() ) : ", nothing new" );
+            }
+            Debug.Log( text );
+            previous = snapShot;
         }
 
         private void SearchType( Type type )

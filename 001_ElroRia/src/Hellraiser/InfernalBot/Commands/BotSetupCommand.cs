@@ -142,11 +142,18 @@ namespace ElroRia.Hellraiser.InfernalBot.Commands
 
             // Success on the register path is also detected through LoginSuccessCallback.
             AccountCallbacks.LoginSuccessCallback.AddListener(OnLoggedIn);
+            AccountCallbacks.RegisterAccountSuccessCallback.AddListener(OnRegistered);
             AccountCallbacks.RegisterAccountFailCallback.AddListener(OnRegistrationError);
             botEmail = pEmail;
             botName = GenerateRandomName();
             botAccountHash = AccountData.AccountDataVo.AccountHash;
             SendServerMessageSignal.Dispatch(RegisterAccountServerCommand.CreateRequest(botName, botEmail, botPassword, botAccountHash, false));
+        }
+
+        private void OnRegistered()
+        {
+            AccountCallbacks.RegisterAccountSuccessCallback.RemoveListener(OnRegistered);
+            SendServerMessageSignal.Dispatch(LoginServerCommand.CreateRequest(botEmail, botPassword, botAccountHash));
         }
 
         private void OnRegistrationError(int pError)
@@ -164,6 +171,7 @@ namespace ElroRia.Hellraiser.InfernalBot.Commands
             AccountCallbacks.LoginSuccessCallback.RemoveListener(OnLoggedIn);
             AccountCallbacks.LoginFailCallback.RemoveListener(OnLoginFailed);
             AccountCallbacks.GetInitialDataSuccessCallback.AddListener(OnDataRetrieved);
+            SendServerMessageSignal.Dispatch(GetInitialDataServerCommand.CreateRequest());
         }
 
         private void OnLoginFailed(int i)
@@ -187,6 +195,7 @@ namespace ElroRia.Hellraiser.InfernalBot.Commands
         {
             AccountCallbacks.LoginSuccessCallback.RemoveListener(OnLoggedIn);
             AccountCallbacks.LoginFailCallback.RemoveListener(OnLoginFailed);
+            AccountCallbacks.RegisterAccountSuccessCallback.RemoveListener(OnRegistered);
             AccountCallbacks.RegisterAccountFailCallback.RemoveListener(OnRegistrationError);
             AccountCallbacks.GetInitialDataSuccessCallback.RemoveListener(OnDataRetrieved);
         }
