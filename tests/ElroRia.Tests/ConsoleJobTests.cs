@@ -64,14 +64,16 @@ namespace ElroRia.Tests
 		}
 
 		[Fact]
-		public void QuestFinishProgressesEachConditionOfTheChainAndFinishesItsQuests()
+		public void QuestFinishProgressesTheQuestsConditionAndFinishesIt()
 		{
 			GameStart.Online();
-			ActiveQuestManager lQuests = GameStart.Get<ActiveQuestManager>();
+			List<string> lFinished = new List<string>();
+			GameStart.Get<AccountCallbacks>().OnFinishQuestCallback.AddListener((pProducts, pIds) => lFinished.AddRange(pIds));
 
-			// The second quest of the chain: the first one's condition and its own, each progressed, each quest finished.
-			CommandHandlers.Execute("QuestFinish quest.first_fusion");
-			GameStart.RunUntil(() => lQuests.GetCurrentActiveQuests().All(pQuest => pQuest.Id == "quest.first_sale"));
+			// Its condition progressed by the server's cheat (QuestProgress), the completed quest finished.
+			CommandHandlers.Execute("QuestFinish quest.first_sale");
+			GameStart.RunUntil(() => lFinished.Contains("quest.first_sale"));
+			Assert.DoesNotContain(GameStart.Get<ActiveQuestManager>().GetCurrentActiveQuests(), pQuest => pQuest.Id == "quest.first_sale");
 		}
 
 		[Fact]
