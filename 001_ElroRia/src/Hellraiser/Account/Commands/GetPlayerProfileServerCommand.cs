@@ -56,6 +56,18 @@ namespace ElroRia.Hellraiser.Account.Commands {
                 allianceCrest.BackgroundColor = ProtoHelper.ConvertColor(playerProfile.allianceCrest.backgroundColor);
             }
 
+            // Another player's profile, asked for by its id, is the one visited.
+            PlayerProfileMessage.Request request = Request as PlayerProfileMessage.Request;
+            if (request != null && request.accountId != null && !new UUID(request.accountId).Equals(AccountDataModel.ID)) {
+                PlayerProfileModel.InitVisitorProfile(playerProfile.name, playerProfile.infamyPoints, playerProfile.infamyRank,
+                    playerProfile.fightingPitPoints, playerProfile.fightingPitRank, playerProfile.adventureModeStageOwnedStars,
+                    playerProfile.adventureModeStageTotalStars, playerProfile.xp, playerProfile.level, playerProfile.allianceId,
+                    playerProfile.playerAlliancePoints, playerProfile.lastSeasonAlliancePoints, playerProfile.lastSeasonAllianceRank,
+                    playerProfile.allianceName, allianceCrest, playerProfile.allianceTag);
+                AccountCallbacks.GetPlayerProfilesSuccessCallback.Dispatch();
+                return;
+            }
+
             // The name comes from the locally stored account data, not from the response.
             PlayerProfileModel.InitMyProfile(AccountDataModel.AccountDataVo.Name, playerProfile.infamyPoints, playerProfile.infamyRank,
                 playerProfile.fightingPitPoints, playerProfile.fightingPitRank, playerProfile.adventureModeStageOwnedStars,

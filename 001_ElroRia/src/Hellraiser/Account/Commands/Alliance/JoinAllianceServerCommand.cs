@@ -15,7 +15,7 @@ namespace ElroRia.Hellraiser.Account.Commands.Alliance
     /// <summary>
     /// Joins an open alliance or applies to a closed one. The reply carries the player's alliance
     /// state afterwards: as a member the alliance, the members and the chat are stored; as an
-    /// applicant only the status.
+    /// applicant the status and the alliance applied to.
     /// </summary>
     internal class JoinAllianceServerCommand : ProtoNetCommand<JoinAlliance.Response>
     {
@@ -32,9 +32,12 @@ namespace ElroRia.Hellraiser.Account.Commands.Alliance
                 case ErrorCodes.OK:
                     if (Msg.myAlliance != null)
                     {
-                        if (Msg.myAlliance.status == AllianceMemberStatus.member)
+                        if (Msg.myAlliance.allianceInfo != null)
                         {
                             AccountDataModel.AllianceModel.SetBasicData(AllianceBasicDataVO.FromServer(Msg.myAlliance.allianceInfo), Msg.myAlliance.roleId);
+                        }
+                        if (Msg.myAlliance.status == AllianceMemberStatus.member)
+                        {
                             if (Msg.myAlliance.allianceMembers != null)
                             {
                                 AccountDataModel.AllianceModel.UpdateMemberList(AllianceMemberVO.FromServer(Msg.myAlliance.allianceMembers.allianceMembers));

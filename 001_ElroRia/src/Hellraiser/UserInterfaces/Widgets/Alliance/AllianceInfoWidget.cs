@@ -143,7 +143,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Widgets.Alliance
                         leaveButton.gameObject.SetActive(false);
                     }
                     
-                    return;
+                    break;
                 case AllianceCommon.AllianceMemberStatus.member:
                     // The "leave" label is set for both branches, but the button is only made
                     // visible for the player's own alliance.
@@ -153,10 +153,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Widgets.Alliance
                     {
                         // Settings are only offered to members who have the ModifyAllianceInfo
                         // permission in this alliance.
-                        if (allianceModel.HasPermission(PermissionType.ModifyAllianceInfo))
-                        {
-                            settingsButton.gameObject.SetActive(true);
-                        }
+                        settingsButton.gameObject.SetActive(allianceModel.HasPermission(PermissionType.ModifyAllianceInfo));
 
                         joinButton.gameObject.SetActive(false);
                         leaveButton.gameObject.SetActive(true);

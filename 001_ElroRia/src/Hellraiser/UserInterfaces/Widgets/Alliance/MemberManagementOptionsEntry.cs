@@ -29,9 +29,12 @@ namespace ElroRia.Hellraiser.UserInterfaces.Widgets.Alliance
             languageButton.onClick.RemoveListener(OnClick);
         }
 
+        /// <summary>
+        /// Hands the option's label key to the options list that holds this entry.
+        /// </summary>
         public void OnClick()
         {
-
+            GetComponentInParent<MemberManagementOptionsWidget>().OnButtonClicked(labelKey);
         }
     }
 }

@@ -23,18 +23,24 @@ namespace ElroRia.Hellraiser.UserInterfaces.Widgets.Alliance
         private GameObject contentAnchor;
 
         private List<MemberManagementOptionsEntry> entries = new List<MemberManagementOptionsEntry>();
+        private System.Action<string> onOptionClicked;
 
-        private void OnButtonClicked(string pa)
+        /// <summary>
+        /// An entry's tap: the option's label key goes to the callback given to Init.
+        /// </summary>
+        internal void OnButtonClicked(string pa)
         {
-
+            onOptionClicked?.Invoke(pa);
         }
 
         /// <summary>
-        /// Hides every attached entry before new fields are added.
+        /// Hides every attached entry before new fields are added; pOnOptionClicked gets the label
+        /// key of the option tapped.
         /// </summary>
-        public void Init(string headerTxt)
+        public void Init(string headerTxt, System.Action<string> pOnOptionClicked)
         {
             headlineTxt.text = headerTxt;
+            onOptionClicked = pOnOptionClicked;
 
             for (int i = 0; i < entries.Count; i++)
             {
