@@ -1,9 +1,12 @@
 // Stand-in for the game server: the account's and the social side's state (alliance membership,
-// applications, sent feedback) and the alliances all accounts share, kept in memory.
+// applications, sent feedback, season rewards) and the alliances all accounts share, and their
+// seasons, kept in memory.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using ElroRia.Hellraiser.Net.Generated;
 using ElroRia.Hellraiser.Net.Generated.AllianceCommon;
+using AllianceSeasonRewardsAvailable = ElroRia.Hellraiser.Net.Generated.Alliance.AllianceSeasonRewardsAvailable;
 
 namespace GameServer
 {
@@ -24,6 +27,10 @@ namespace GameServer
 		public readonly List<string> Feedback = new List<string>();
 		/// <summary>The Google Play player bound to the account, as its sign-in reported it.</summary>
 		public string GooglePlayId;
+		/// <summary>The rewards of the last alliance season that ended, until they are claimed.</summary>
+		public AllianceSeasonRewardsAvailable.Response AllianceRewards;
+		/// <summary>A season ended and the account's client has not been told of it (nor of the next season) yet.</summary>
+		public bool AllianceSeasonEnded;
 
 		public UUID Uuid
 		{
@@ -207,6 +214,75 @@ namespace GameServer
 				lResults.allianceMembers.Add(ToMember(lMember, pOnline));
 			}
 			return lResults;
+		}
+	}
+
+	/// <summary>
+	/// The alliance seasons: rounds of Seconds from the server's start ($ELRORIA_ALLIANCE_SEASON_SECONDS,
+	/// else a week), as the season's event tells the client. When one ends, each alliance's first
+	/// MAX_MEMBERS_TO_REWARD members earn the omens of its rank's tier in REWARDS (min rank:max rank:omens),
+	/// and its points become the previous season's.
+	/// </summary>
+	public static class AllianceSeason
+	{
+		public const string SECONDS_VARIABLE = "ELRORIA_ALLIANCE_SEASON_SECONDS";
+		public const int EVENT_ID = 1000;
+		public const int OMENS_CURRENCY_ID = 21;
+		public const int MAX_MEMBERS_TO_REWARD = 10;
+		public const int COUNTDOWN_SECONDS = 24 * 3600;
+		public const string REWARDS = "1:1:1000;2:2:900;3:3:800;4:10:700;11:100:500;101:65000:100";
+
+		public static int Seconds = int.TryParse(Environment.GetEnvironmentVariable(SECONDS_VARIABLE), out int lSeconds) && lSeconds > 0 ? lSeconds : 7 * 24 * 3600;
+		public static DateTime Start = DateTime.UtcNow;
+		private static int s_season;
+
+		public static int Elapsed
+		{
+			get { return (int)(DateTime.UtcNow - Start).TotalSeconds; }
+		}
+
+		/// <summary>The omens of a rank's tier; none past the last tier.</summary>
+		public static int Reward(int pRank)
+		{
+			foreach (string lTier in REWARDS.Split(';'))
+			{
+				int[] lParts = lTier.Split(':').Select(int.Parse).ToArray();
+				if (pRank >= lParts[0] && pRank <= lParts[1])
+				{
+					return lParts[2];
+				}
+			}
+			return 0;
+		}
+
+		/// <summary>Ends the season when its time has run out: rewards every alliance's members and starts the next.</summary>
+		public static void Update(IEnumerable<Account> pAccounts)
+		{
+			if (Elapsed / Seconds <= s_season)
+			{
+				return;
+			}
+			s_season = Elapsed / Seconds;
+			foreach (Alliance lAlliance in Alliance.Ranked(false))
+			{
+				AllianceRankingEntry lInfo = lAlliance.ToRankingEntry(false);
+				List<AllianceSeasonEndTopMember> lTop = lAlliance.Members.Select((pMember, pIndex) => new AllianceSeasonEndTopMember { name = pMember.Name, rank = pIndex + 1 }).ToList();
+				for (int i = 0; i < lAlliance.Members.Count; i++)
+				{
+					AllianceSeasonRewardsAvailable.Response lRewards = new AllianceSeasonRewardsAvailable.Response { error = ErrorCodes.OK, allianceInfo = lInfo, amount = i < MAX_MEMBERS_TO_REWARD ? Reward(lInfo.rank) : 0, me = lTop[i] };
+					lRewards.topMembers.AddRange(lTop.Take(MAX_MEMBERS_TO_REWARD));
+					lAlliance.Members[i].AllianceRewards = lRewards;
+				}
+			}
+			foreach (Alliance lAlliance in Account.Alliances)
+			{
+				lAlliance.PreviousSeasonPoints = lAlliance.Points;
+				lAlliance.Points = 0;
+			}
+			foreach (Account lAccount in pAccounts)
+			{
+				lAccount.AllianceSeasonEnded = true;
+			}
 		}
 	}
 }

@@ -64,6 +64,7 @@ namespace GameServer
 			lock (_accounts)
 			{
 				lReply = Answer(lCommand, pRequest.Payload);
+				PushAllianceSeasonEnd();
 			}
 
 			List<Frame> lFrames = new List<Frame>();
@@ -246,11 +247,15 @@ namespace GameServer
 				equipmentInventory = new EquipmentInventoryData { cap = Account.EQUIPMENT_CAP },
 				adventureMode = _account.GetAdventureModeData(),
 				pvpSeasonEvent = GetPvpSeasonEvent(),
+				myAlliance = MyAlliance(),
+				allianceSeasonEvent = GetAllianceSeasonEvent(),
+				allianceRewardsAvailable = _account.AllianceRewards,
 				activeQuests = new GetActiveQuests.Response { error = ErrorCodes.OK },
 				collectionMap = new CollectionMap.Response { error = ErrorCodes.OK, entries = new CollectionMapEntries() },
 				currentServerTimeInSeconds = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds()
 			};
 			FillOwned(lResponse);
+			_account.AllianceSeasonEnded = false;
 			return lResponse;
 		}
 
