@@ -11,7 +11,9 @@ using ElroRia.Hellraiser.SpecialOffers;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs.AllianceChatDialog;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs.AllianceInfoDialog;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs.JoinAllianceDialog;
+using ElroRia.Hellraiser.UserInterfaces.Dialogs.LeaderboardDialog;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs.OptionsDialog;
+using ElroRia.Hellraiser.UserInterfaces.Dialogs.PopupDialog;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs.SpecialOffers;
 using ElroRia.Hellraiser.UserInterfaces.Common.Enums.Generated;
 using ElroRia.Hellraiser.UserInterfaces.Widgets.Alliance;
@@ -35,6 +37,10 @@ using AllianceMemberLeft = ElroRia.Hellraiser.Net.Generated.Alliance.AllianceMem
 using AllianceMemberOnline = ElroRia.Hellraiser.Net.Generated.Alliance.AllianceMemberOnline;
 using AllianceSeasonEvent = ElroRia.Hellraiser.Net.Generated.Alliance.AllianceSeasonEvent;
 using ChangeAllianceMemberRole = ElroRia.Hellraiser.Net.Generated.Alliance.ChangeAllianceMemberRole;
+using JoinAlliance = ElroRia.Hellraiser.Net.Generated.Alliance.JoinAlliance;
+using Login = ElroRia.Hellraiser.Net.Generated.Account.Login;
+using Register = ElroRia.Hellraiser.Net.Generated.Account.Register;
+using ElroRia.Hellraiser.UserInterfaces.Popups.AllianceSeasonReward;
 
 namespace ElroRia.Tests
 {
@@ -157,11 +163,8 @@ namespace ElroRia.Tests
 			GameStart.FirstBattleToHome();
 			string lName = Found(AllianceAccessType.open);
 			AccountJobTests.Push(Commands.AllianceSeasonEvent, new AllianceSeasonEvent.Response { error = ErrorCodes.OK, eventId = 7, remainingTime = 600, duration = 86400, eventParams = "{\"maxMembersToReward\":10,\"countdownSeconds\":3600}" });
-			GameStart.RunUntil(() => GameStart.Get<SpecialOffersModel>().Offers.OfType<AllianceCurrentSeason>().Any());
-
 			// The season's icon on Home, tapped by a member.
-			GameStart.RunUntil(() => GameObject.Find("AllianceSeasonIcon")?.GetComponent<SpecialOfferIcon>().IsInitialized == true);
-			Taps.Click("AllianceSeasonIcon");
+			TapTheSeasonsIcon();
 			AllianceInfoDialog lDialog = View<AllianceInfoDialog>(UiElementNames.ALLIANCE_INFO_DIALOG);
 			Transform lMembers = lDialog.transform.Find("memberListContainer");
 			GameStart.RunUntil(() => lMembers.childCount > 0);
@@ -169,6 +172,122 @@ namespace ElroRia.Tests
 			Assert.Equal(lName, Text(lDialog.GetComponentInChildren<AllianceInfoWidget>(), "allianceNameTextField"));
 			AllianceMemberInfoWidget lMember = Assert.Single(lMembers.GetComponentsInChildren<AllianceMemberInfoWidget>());
 			Assert.Equal(Alliance.MemberList[0].PlayerName, Text(lMember, "nameTextField"));
+			Leave();
+		}
+
+		/// <summary>A season that ends soon, pushed: its icon on Home, tapped once initialized.</summary>
+		private static void TapTheSeasonsIcon()
+		{
+			AccountJobTests.Push(Commands.AllianceSeasonEvent, new AllianceSeasonEvent.Response { error = ErrorCodes.OK, eventId = 7, remainingTime = 600, duration = 86400, eventParams = "{\"maxMembersToReward\":10,\"countdownSeconds\":3600}" });
+			GameStart.RunUntil(() => GameObject.Find("AllianceSeasonIcon")?.GetComponent<SpecialOfferIcon>().IsInitialized == true);
+			Taps.Click("AllianceSeasonIcon");
+		}
+
+		/// <summary>Another player on a connection of its own, sending what its client would: it registers, logs in and joins the alliance.</summary>
+		private static void AnotherPlayerJoins(string pName, UUID pAlliance)
+		{
+			GameServer.Session lSession = new GameServer.Session(99, new GameServer.AccountStore(), null);
+			foreach ((Commands lCommand, object lRequest) in new (Commands, object)[] { (Commands.Register, new Register.Request { mail = pName + "@example.com", password = "secret", name = pName }), (Commands.Login, new Login.Request { mail = pName + "@example.com", password = "secret" }), (Commands.JoinAlliance, new JoinAlliance.Request { allianceId = pAlliance.ToServer() }) })
+			{
+				System.IO.MemoryStream lStream = new System.IO.MemoryStream();
+				ProtoBuf.Serializer.NonGeneric.Serialize(lStream, lRequest);
+				lSession.Handle(new GameServer.Frame((int)lCommand, lStream.ToArray()));
+			}
+		}
+
+		[Fact]
+		public void AnAlliancesLeaderboardRowOpensItsInfo()
+		{
+			GameStart.Online();
+			string lName = Found(AllianceAccessType.open);
+			HandOverToAnotherPlayer();
+			GameStart.FirstBattleToHome();
+
+			// Out of an alliance, the season's icon opens the leaderboard, whose rows are the alliances.
+			TapTheSeasonsIcon();
+			LeaderboardAllianceEntry lRow = null;
+			GameStart.RunUntil(() => (lRow = UnityEngine.Object.FindObjectsOfType<LeaderboardAllianceEntry>().FirstOrDefault(e => Text(e, "txtAllianceName") == lName)) != null);
+			lRow.GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
+			AllianceInfoDialog lDialog = View<AllianceInfoDialog>(UiElementNames.ALLIANCE_INFO_DIALOG);
+			Assert.Equal(lName, Text(lDialog.GetComponentInChildren<AllianceInfoWidget>(), "allianceNameTextField"));
+		}
+
+		[Fact]
+		public void AProposalThatTheClientMadeUpOpensAndIsFoundedFree()
+		{
+			GameStart.Online();
+			GameStart.FirstBattleToHome();
+			ErrorCodes lMembersFailed = ErrorCodes.OK;
+			Callbacks.OnGetAllianceMembersFailureCallback.AddListener(pError => lMembersFailed = pError);
+			long lHardCurrency = GameStart.Get<CashModel>().GetAmount(GameServer.Account.CREATE_ALLIANCE_CURRENCY_ID);
+
+			List<AllianceBasicDataVO> lProposals = null;
+			Callbacks.OnGetRecommendedAlliancesSuccessCallback.AddListener(pAlliances => lProposals = pAlliances);
+
+			Taps.Click("AllianceHomePanelWidget");
+			View<JoinAllianceDialog>(UiElementNames.JOIN_ALLIANCE_DIALOG);
+			Taps.Click("myButtonPrefab(Clone)");
+			GameStart.RunUntil(() => lProposals != null);
+			string lMadeUp = lProposals.Last(pAlliance => pAlliance.IsAutoGenerated).Name;
+			GameStart.RunUntil(() => UnityEngine.Object.FindObjectsOfType<ShortAllianceInfoEntry>().Any(e => Text(e, "allianceNameTextField") == lMadeUp));
+			UnityEngine.Object.FindObjectsOfType<ShortAllianceInfoEntry>().First(e => Text(e, "allianceNameTextField") == lMadeUp).GetComponentInChildren<UnityEngine.UI.Button>().onClick.Invoke();
+			View<AllianceInfoDialog>(UiElementNames.ALLIANCE_INFO_DIALOG);
+			Taps.Click("JoinButton");
+			GameStart.RunUntil(() => Alliance.Status == AllianceMemberStatus.member);
+
+			Assert.Equal(ErrorCodes.OK, lMembersFailed);
+			Assert.Equal(lHardCurrency, GameStart.Get<CashModel>().GetAmount(GameServer.Account.CREATE_ALLIANCE_CURRENCY_ID));
+			Leave();
+		}
+
+		[Fact]
+		public void TheLeaderVisitsAndKicksAMemberFromItsOptions()
+		{
+			GameStart.Online();
+			GameStart.FirstBattleToHome();
+			Found(AllianceAccessType.open);
+			AnotherPlayerJoins("Ally", Alliance.DataBaseID);
+			bool lKicked = false;
+			bool lVisited = false;
+			Callbacks.OnKickAllianceMemberSuccessCallback.AddListener(() => lKicked = true);
+			GameStart.Get<CollectionMapCallbacks>().GetCollectionMapVisitorSuccess.AddListener(() => lVisited = true);
+
+			TapTheSeasonsIcon();
+			Transform lMembers = View<AllianceInfoDialog>(UiElementNames.ALLIANCE_INFO_DIALOG).transform.Find("memberListContainer");
+			GameStart.RunUntil(() => lMembers.childCount == 2);
+			lMembers.GetComponentsInChildren<AllianceMemberInfoWidget>().Single(m => Text(m, "nameTextField") == "Ally").transform.Find("button").GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
+			// The options as the dialog lists them: visit, kick.
+			Transform lOptions = UnityEngine.Object.FindObjectOfType<MemberManagementOptionsWidget>().transform.Find("contentAnchor");
+			Func<int, UnityEngine.UI.Button> lOption = pIndex => lOptions.Cast<Transform>().Where(pEntry => pEntry.gameObject.activeSelf).ElementAt(pIndex).Find("languageButton").GetComponent<UnityEngine.UI.Button>();
+			lOption(0).onClick.Invoke();
+			GameStart.RunUntil(() => lVisited);
+			Assert.Equal("Ally", GameStart.Get<PlayerProfileModel>().VisitorPlayerProfile.PlayerName);
+			lOption(1).onClick.Invoke();
+			GameStart.RunUntil(() => lKicked && lMembers.childCount == 1);
+
+			Assert.Single(Alliance.MemberList);
+			Leave();
+		}
+
+		[Fact]
+		public void TheSeasonsEndRewardsTheMembersWhoClaimTheirOmens()
+		{
+			GameStart.Online();
+			GameStart.FirstBattleToHome();
+			Found(AllianceAccessType.open);
+			bool lClaimed = false;
+			Callbacks.AllianceClaimRewardsSuccessCallback.AddListener(pRewards => lClaimed = true);
+
+			// The server's season runs out; the client asks for its rewards, and Home's alliance widget shows them.
+			GameServer.AllianceSeason.Start = DateTime.UtcNow.AddSeconds(-GameServer.AllianceSeason.Seconds);
+			AccountJobTests.Send(GetAvailableSeasonRewardsServerCommand.CreateRequest());
+			GameStart.RunUntil(() => Alliance.HasWaitingAwards());
+			Taps.Click("AllianceHomePanelWidget");
+			View<AllianceSeasonRewardPopup>(UiElementNames.ALLIANCE_SEASON_REWARD_POPUP);
+			Taps.Click("NextSeasonButton");
+			GameStart.RunUntil(() => lClaimed && GameStart.Get<CashModel>().GetAmount(GameServer.AllianceSeason.OMENS_CURRENCY_ID) >= 100);
+
+			Assert.False(Alliance.HasWaitingAwards());
 			Leave();
 		}
 
@@ -264,6 +383,7 @@ namespace ElroRia.Tests
 			string lName = Found(AllianceAccessType.closed);
 			UUID lId = Alliance.DataBaseID;
 			HandOverToAnotherPlayer();
+			GameStart.FirstBattleToHome();
 			int lJoined = 0;
 			ErrorCodes lUnknown = ErrorCodes.OK;
 			Callbacks.OnJoinAllianceSuccessCallback.AddListener(() => lJoined++);
@@ -277,6 +397,15 @@ namespace ElroRia.Tests
 			Assert.Equal(ErrorCodes.ALLIANCE_NOT_FOUND, lUnknown);
 			Assert.Equal(AllianceMemberStatus.applied, Alliance.Status);
 			Assert.Empty(Alliance.MemberList);
+
+			// Home's alliance widget shows the applicant the alliance, whose cancel button takes the application back.
+			Taps.Click("AllianceHomePanelWidget");
+			AllianceInfoDialog lDialog = View<AllianceInfoDialog>(UiElementNames.ALLIANCE_INFO_DIALOG);
+			Assert.Equal(lName, Text(lDialog.GetComponentInChildren<AllianceInfoWidget>(), "allianceNameTextField"));
+			Taps.Click("LeaveButton");
+			View<GenericPopup>(UiElementNames.GENERIC_POPUP);
+			Taps.Click("OkButton");
+			GameStart.RunUntil(() => Alliance.Status == AllianceMemberStatus.none);
 		}
 
 		[Fact]
@@ -298,7 +427,7 @@ namespace ElroRia.Tests
 			AccountJobTests.Push(Commands.AllianceMemberLeft, new AllianceMemberLeft.Response { error = ErrorCodes.OK, playerId = lAlly.ToServer() });
 			AccountJobTests.Push(Commands.AllianceSeasonEvent, new AllianceSeasonEvent.Response { error = ErrorCodes.OK, eventId = 7, remainingTime = 600, duration = 86400, eventParams = "{\"maxMembersToReward\":10,\"countdownSeconds\":3600}" });
 			GameStart.RunUntil(() => Alliance.MemberList.Count == 0 && GameStart.Get<SpecialOffersModel>().Offers.OfType<AllianceCurrentSeason>().Any());
-			AllianceCurrentSeason lSeason = Assert.Single(GameStart.Get<SpecialOffersModel>().Offers.OfType<AllianceCurrentSeason>());
+			AllianceCurrentSeason lSeason = Assert.Single(GameStart.Get<SpecialOffersModel>().Offers.OfType<AllianceCurrentSeason>(), pSeason => pSeason.OfferId == 7);
 			Assert.Equal(10, lSeason.AmountOfMembersToBeRewarded);
 		}
 	}
