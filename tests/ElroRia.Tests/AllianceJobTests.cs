@@ -283,7 +283,8 @@ namespace ElroRia.Tests
 			AccountJobTests.Send(GetAvailableSeasonRewardsServerCommand.CreateRequest());
 			GameStart.RunUntil(() => Alliance.HasWaitingAwards());
 			Taps.Click("AllianceHomePanelWidget");
-			View<AllianceSeasonRewardPopup>(UiElementNames.ALLIANCE_SEASON_REWARD_POPUP);
+			AllianceSeasonRewardPopup lPopup = View<AllianceSeasonRewardPopup>(UiElementNames.ALLIANCE_SEASON_REWARD_POPUP);
+			Assert.Equal(Alliance.MemberList[0].PlayerName, Text(lPopup.GetComponentInChildren<SeasonEndRankingEntry>(), "txtName"));
 			Taps.Click("NextSeasonButton");
 			GameStart.RunUntil(() => lClaimed && GameStart.Get<CashModel>().GetAmount(GameServer.AllianceSeason.OMENS_CURRENCY_ID) >= 100);
 
