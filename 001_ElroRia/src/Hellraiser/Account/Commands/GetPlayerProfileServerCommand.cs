@@ -56,9 +56,9 @@ namespace ElroRia.Hellraiser.Account.Commands {
                 allianceCrest.BackgroundColor = ProtoHelper.ConvertColor(playerProfile.allianceCrest.backgroundColor);
             }
 
-            // Another player's profile, asked for by its id, is the one visited.
+            // A profile asked for by its id (the own one is asked for without) is the one visited.
             PlayerProfileMessage.Request request = Request as PlayerProfileMessage.Request;
-            if (request != null && request.accountId != null && !new UUID(request.accountId).Equals(AccountDataModel.ID)) {
+            if (request != null && request.accountId != null) {
                 PlayerProfileModel.InitVisitorProfile(playerProfile.name, playerProfile.infamyPoints, playerProfile.infamyRank,
                     playerProfile.fightingPitPoints, playerProfile.fightingPitRank, playerProfile.adventureModeStageOwnedStars,
                     playerProfile.adventureModeStageTotalStars, playerProfile.xp, playerProfile.level, playerProfile.allianceId,
