@@ -7,7 +7,7 @@
 // (shipped in Prefabs/UserInterface/parts.json),
 // each holding a widget prefab built the same way; nothing drawn.
 // A class's line in parts.json: "buttons" {container: button widget class}, "widgets" [[widget class,
-// container(, "DisableOnStart": the holder's widget starts hidden)]], "extras" {part or container, or
+// container(, "DisableOnStart": the holder's widget starts hidden)]], "extras" {part (a list: each entry) or container, or
 // "gameObject" for the view's own object: [component classes]}, "onClick" {part: method}: the button
 // that the prefab wires to the class's method without arguments (its persistent listener), or with
 // "field.method" to a method of the part in that field;
@@ -76,6 +76,8 @@ namespace ElroRia.Start
 			GameObject lRewardEntry = Build(AssetsNames.PRIME_DAY_REWARD_CONTAINER_WIDGET.name, typeof(PrimeDayRewardContainerWidget));
 			lRewardEntry.SetActive(true);
 			Resources.Register(AssetsNames.PRIME_DAY_REWARD_CONTAINER_WIDGET.path, lRewardEntry);
+			// The gacha dialog's ticket entry, another such prefab; its copy shows once the dialog fills it in.
+			Resources.Register(AssetsNames.GACHA_TICKET_ENTRY.path, Build(AssetsNames.GACHA_TICKET_ENTRY.name, ComponentType(AssetsNames.GACHA_TICKET_ENTRY.name)));
 			foreach (FieldInfo lField in typeof(UiElementNames).GetFields(BindingFlags.Public | BindingFlags.Static))
 			{
 				UIAssetDescriptionVO lAsset = lField.GetValue(null) as UIAssetDescriptionVO;
@@ -158,6 +160,8 @@ namespace ElroRia.Start
 						{
 							GameObject lChild = new GameObject(lField.Name + lList.Count);
 							lChild.transform.SetParent(pComponent.transform, false);
+							// The components that each entry carries (a star's particles).
+							AddExtras(lChild, Extras(pComponent, lField.Name));
 							Component lAdded = lElement == typeof(GameObject) || typeof(Transform).IsAssignableFrom(lElement) ? lChild.transform : AddPart(lChild, lElement);
 							lList.Add(lElement == typeof(GameObject) ? (object)lChild : lAdded);
 							if (lAdded is MonoBehaviour && pDepth > 0)

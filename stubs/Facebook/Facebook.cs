@@ -1,6 +1,6 @@
 // Stand-in for the Facebook sign-in SDK (Facebook.Unity). Sign-in is not rebuilt: the SDK counts as
 // initialised once Init was called, nobody is ever logged in, a login answers cancelled through the
-// caller's callback, graph requests answer with an error and app events are dropped.
+// caller's callback (and prints so), graph requests answer with an error and app events are dropped.
 using System.Collections.Generic;
 
 namespace Facebook.Unity
@@ -57,6 +57,7 @@ namespace Facebook.Unity
 
 		public static void LogInWithReadPermissions(IEnumerable<string> permissions = null, FacebookDelegate<ILoginResult> callback = null)
 		{
+			System.Console.WriteLine("[facebook] login: cancelled (nobody logs in)");
 			if (callback != null) callback(new Result(null, true));
 		}
 

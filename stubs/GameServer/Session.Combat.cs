@@ -116,8 +116,8 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// Closes the open battle: stars above 0 are a win (an abort sends -1, a loss 0). A win keeps
-		/// the best star rating of the stage, takes the heroes' levels and XP as the client reports
+		/// Closes the open battle: stars above 0 are a win (an abort sends -1, a loss 0). A win counts
+		/// for the quests, keeps the best star rating of the stage, takes the heroes' levels and XP as the client reports
 		/// them, and rolls the loot of the stage's enemies, plus its first-time loot on the first win.
 		/// Without an open battle the reply is COMBAT_WAS_NEVER_STARTED.
 		/// </summary>
@@ -136,6 +136,7 @@ namespace GameServer
 				XElement lStage = FindStage(lCombat.Difficulty, lCombat.WorldId, lCombat.StageId);
 				int lOldStars = _account.GetStageStars(lCombat.Difficulty, lCombat.WorldId, lCombat.StageId);
 				_account.SetStageStars(lCombat.Difficulty, lCombat.WorldId, lCombat.StageId, pRequest.stars);
+				CountWonBattle();
 
 				foreach (XpState lState in pRequest.heroXpStates)
 				{

@@ -76,11 +76,16 @@ namespace GameServer
 			}
 			if (lReply != null && !new HashSet<KeyValuePair<string, int>>(lStats).SetEquals(_account.Stats))
 			{
-				QuestStateChanged.Response lQuests = new QuestStateChanged.Response { error = ErrorCodes.OK };
-				lQuests.activeQuests.AddRange(_account.GetActiveQuests());
-				Push(Commands.QuestStateChanged, lQuests);
+				PushQuestStates();
 			}
 			return lReply;
+		}
+
+		private void PushQuestStates()
+		{
+			QuestStateChanged.Response lQuests = new QuestStateChanged.Response { error = ErrorCodes.OK };
+			lQuests.activeQuests.AddRange(_account.GetActiveQuests());
+			Push(Commands.QuestStateChanged, lQuests);
 		}
 
 		private void Push(Commands pCommand, object pMessage)
@@ -601,6 +606,13 @@ namespace GameServer
 				lProducts.obtainedProducts.Add(new ObtainedProduct { currencyId = lOffer.GivesCurrencyId, amount = lOffer.GivesAmount });
 			}
 			return new ShopBuyItem.Response { error = ErrorCodes.OK, obtainedProducts = lProducts };
+		}
+
+		/// <summary>A won battle counts for the quests that read won battles (stat.pve_won); their new states are pushed.</summary>
+		private void CountWonBattle()
+		{
+			_account.CountStat("stat.pve_won");
+			PushQuestStates();
 		}
 
 		/// <summary>Finishes completed active quests for their gold; the quests that follow become active.</summary>
