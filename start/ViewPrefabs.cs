@@ -199,8 +199,8 @@ namespace ElroRia.Start
 						{
 							lField.SetValue(pComponent, lChild);
 							AddExtras(lChild, Extras(pComponent, lField.Name));
-							// A prefab field's components (a list entry's) get their parts too.
-							foreach (MonoBehaviour lExtra in lChild.GetComponents<MonoBehaviour>()) AddParts(lExtra, pDepth - 1);
+							// A prefab field's other components get their parts too (the client's own, a list entry's, have theirs from AddExtras: filled twice, their wired buttons took two listeners).
+							foreach (MonoBehaviour lExtra in lChild.GetComponents<MonoBehaviour>().Where(e => e.GetType().Assembly != typeof(AViewController).Assembly)) AddParts(lExtra, pDepth - 1);
 						}
 						else
 						{

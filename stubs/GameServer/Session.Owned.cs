@@ -2,8 +2,11 @@
 // state. Null for a command that this part does not answer.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Text;
+using System.Xml.Linq;
 using ElroRia.Hellraiser.Net.Generated;
 using ElroRia.Hellraiser.Net.Generated.ShopCommon;
 using ProtoBuf.Meta;
@@ -578,13 +581,32 @@ namespace GameServer
 			return lResponse;
 		}
 
-		/// <summary>Pays a shop item's price and gives what it holds.</summary>
+		/// <summary>
+		/// Pays a shop item's price and gives what it holds. A player short of the price's currency pays the
+		/// shortfall with the hard currency that the client expects to spend, which must be the shortfall at the
+		/// balancing's conversion (shared.xml's ResourceConversions), rounded up as the client's CashModel does.
+		/// </summary>
 		private ShopBuyItem.Response Buy(ShopBuyItem.Request pRequest)
 		{
 			Account.ShopOffer lOffer = Array.Find(Account.SHOP, pOffer => pOffer.ItemId == pRequest.itemId);
 			if (lOffer == null)
 			{
 				return new ShopBuyItem.Response { error = ErrorCodes.INVALID_ITEM_ID };
+			}
+			int lShortfall = lOffer.Price - _account.GetCurrency(lOffer.PriceCurrencyId);
+			if (lShortfall > 0 && pRequest.expectedHc1Compensation > 0)
+			{
+				XElement lConversion = Balancing.Elements(BALANCING + "ResourceConversions").Elements(BALANCING + "ResourceConversion")
+					.FirstOrDefault(c => (string)c.Attribute("resourceType") == "currency" && Attribute(c, "toCurrencyId") == lOffer.PriceCurrencyId);
+				if (lConversion == null || pRequest.expectedHc1Compensation != (long)Math.Ceiling(lShortfall * float.Parse((string)lConversion.Attribute("conversion"), CultureInfo.InvariantCulture)))
+				{
+					return new ShopBuyItem.Response { error = ErrorCodes.RESOURCE_COMPENSATION_MISMATCH };
+				}
+				if (!Spend(Attribute(lConversion, "fromCurrencyId"), pRequest.expectedHc1Compensation))
+				{
+					return new ShopBuyItem.Response { error = ErrorCodes.COMMON_NOT_ENOUGH_RESOURCES };
+				}
+				_account.AddCurrency(lOffer.PriceCurrencyId, lShortfall);
 			}
 			if (!Spend(lOffer.PriceCurrencyId, lOffer.Price))
 			{
