@@ -5,6 +5,7 @@ using ElroRia.Hellraiser.Account.VOs;
 using ElroRia.Hellraiser.Callbacks;
 using ElroRia.Hellraiser.Equipment;
 using ElroRia.Hellraiser.Net.Generated.AllianceCommon;
+using ElroRia.Hellraiser.Shop.Models;
 using ElroRia.Hellraiser.Shop.Net.Commands;
 using ElroRia.Hellraiser.UserInterfaces.Common.Enums.Generated;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs.AllianceInfoDialog;
@@ -83,7 +84,7 @@ namespace ElroRia.Tests
 			ShopDialog lShop = (ShopDialog)Ui.GetUIView(UiElementNames.SHOP_DIALOG);
 			Assert.Single(lShop.GetComponentsInChildren<ShopItemWidget>());
 			Taps.Click("ShopCategoryItem");
-			Assert.Equal(3, lShop.GetComponentsInChildren<ShopItemWidget>().Length);
+			Assert.Equal(GameStart.Get<ShopModel>().GetCategoryItems(1).Count, lShop.GetComponentsInChildren<ShopItemWidget>().Length);
 			Taps.Click("CloseButton");
 			GameStart.RunUntil(() => !Ui.IsVisible(UiElementNames.SHOP_DIALOG));
 
