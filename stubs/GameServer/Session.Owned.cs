@@ -637,7 +637,7 @@ namespace GameServer
 			PushQuestStates();
 		}
 
-		/// <summary>Finishes completed active quests for their gold; the quests that follow become active.</summary>
+		/// <summary>Finishes completed active quests for their gold; the quests that follow become active and are pushed.</summary>
 		private FinishQuest.Response FinishQuests(FinishQuest.Request pRequest)
 		{
 			List<Account.QuestDefinition> lQuests = new List<Account.QuestDefinition>();
@@ -663,6 +663,7 @@ namespace GameServer
 				lProducts.obtainedProducts.Add(new ObtainedProduct { currencyId = Account.SOFT_CURRENCY_ID, amount = lQuest.RewardGold });
 			}
 			_account.UnlockQuests();
+			PushQuestStates();
 			return new FinishQuest.Response { error = ErrorCodes.OK, obtainedProducts = lProducts };
 		}
 
