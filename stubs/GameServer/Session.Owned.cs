@@ -8,6 +8,7 @@ using ElroRia.Hellraiser.Net.Generated;
 using ElroRia.Hellraiser.Net.Generated.ShopCommon;
 using ProtoBuf.Meta;
 using AssignUpgradePoints = ElroRia.Hellraiser.Net.Generated.HeroManagement.AssignUpgradePoints;
+using Cheat = ElroRia.Hellraiser.Net.Generated.Cheat.Cheat;
 using CollectDoneHero = ElroRia.Hellraiser.Net.Generated.HeroManagement.CollectDoneHero;
 using CollectionMap = ElroRia.Hellraiser.Net.Generated.CollectionMap.CollectionMap;
 using CollectionMapVisitor = ElroRia.Hellraiser.Net.Generated.CollectionMap.CollectionMapVisitor;
@@ -173,6 +174,43 @@ namespace GameServer
 			pResponse.collectionMap.entries = _account.GetCollectionMap();
 			pResponse.specialOffer = new SpecialOffer.Response { error = ErrorCodes.OK, eventId = 2, bonusPremium = 20, bonusStandard = 10, duration = PRIME_TIME_SECONDS, remainingTime = PRIME_TIME_SECONDS };
 			pResponse.primeDay = new PrimeDay.Response { error = ErrorCodes.OK, primeDayId = 1, globalEventId = 1, duration = PRIME_TIME_SECONDS, remainingTime = PRIME_TIME_SECONDS, remainingUsageAmount = 3 };
+		}
+
+		/// <summary>
+		/// "AddChar &lt;collectors id&gt; &lt;stars&gt; &lt;level&gt; &lt;fusion points&gt;" gives a hero of the definition with that
+		/// collectors id and stars, at that level and with those fusion points; null for other cheats.
+		/// </summary>
+		private Cheat.Response DoOwnedCheat(string pCheat)
+		{
+			string[] lParts = pCheat.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+			int lStars;
+			int lLevel = 0;
+			int lFusionPoints = 0;
+			if (lParts.Length == 0 || !lParts[0].Equals("AddChar", StringComparison.OrdinalIgnoreCase))
+			{
+				return null;
+			}
+			int lDefinitionId = 0;
+			if (lParts.Length == 5 && int.TryParse(lParts[2], out lStars) && int.TryParse(lParts[3], out lLevel) && int.TryParse(lParts[4], out lFusionPoints) && lLevel > 0 && lFusionPoints >= 0)
+			{
+				foreach (KeyValuePair<int, Account.HeroDefinition> lDefinition in Account.HERO_DEFINITIONS)
+				{
+					if (lDefinitionId == 0 && lDefinition.Value.CollectorsId == lParts[1] && lDefinition.Value.Stars == lStars)
+					{
+						lDefinitionId = lDefinition.Key;
+					}
+				}
+			}
+			if (lDefinitionId == 0)
+			{
+				return new Cheat.Response { error = ErrorCodes.INVALID_PARAMETER, output = "Unknown hero: " + pCheat };
+			}
+			Hero lHero = _account.AddHero(lDefinitionId);
+			lHero.level = lLevel;
+			lHero.fusionPoints = lFusionPoints;
+			ObtainedProducts lProducts = new ObtainedProducts();
+			lProducts.obtainedProducts.Add(new ObtainedProduct { hero = lHero });
+			return new Cheat.Response { error = ErrorCodes.OK, output = pCheat, obtainedProducts = lProducts };
 		}
 
 		/// <summary>Spends pAmount of a currency; false, and nothing spent, when there is too little.</summary>

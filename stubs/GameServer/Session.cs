@@ -134,7 +134,7 @@ namespace GameServer
 				case Commands.PlayerLevel:
 					return new PlayerLevel.Response { error = ErrorCodes.OK, level = _account.Level, xp = _account.Xp };
 				case Commands.Cheat:
-					return AnswerPushingChanges(() => DoModesCheat(Read<Cheat.Request>(pPayload).cheat ?? string.Empty) ?? DoCheat(Read<Cheat.Request>(pPayload).cheat ?? string.Empty));
+					return AnswerPushingChanges(() => DoModesCheat(Read<Cheat.Request>(pPayload).cheat ?? string.Empty) ?? DoOwnedCheat(Read<Cheat.Request>(pPayload).cheat ?? string.Empty) ?? DoCheat(Read<Cheat.Request>(pPayload).cheat ?? string.Empty));
 				default:
 					object lAnswer = AnswerAccount(pCommand, pPayload) ?? AnswerCombat(pCommand, pPayload) ?? AnswerModes(pCommand, pPayload) ?? AnswerOwned(pCommand, pPayload);
 					if (lAnswer != null)
