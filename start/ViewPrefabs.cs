@@ -105,11 +105,12 @@ namespace ElroRia.Start
 			GameObject lBot = Build("InfernalBotController", typeof(BotController));
 			lBot.SetActive(true);
 			Resources.Register("InfernalBot/InfernalBotController", lBot);
-			// The heroes' icons, which the icon factory loads by path.
+			// The heroes' icons and the relics' icon, which the icon factory loads by path.
 			foreach (UIAssetDescriptionVO lIcon in new[] { AssetsNames.CHARACTER_ICON_WIDGET, AssetsNames.CHAOS_MERGE_ICON_WIDGET, AssetsNames.COLLECTION_MAP_CHARACTER_ICON_WIDGET })
 			{
 				Resources.Register(lIcon.path, Build(lIcon.name, ComponentType(lIcon.name)));
 			}
+			Resources.Register("Prefabs/UserInterface/Icons/EquipmentIcon", Build("EquipmentIcon", typeof(EquipmentIconComponent)));
 		}
 
 		private static void SetChests(UIWidgetPrefab pWidget)

@@ -66,7 +66,8 @@ namespace GameServer
 		public static readonly Dictionary<int, EquipmentDefinition> EQUIPMENT_DEFINITIONS = new Dictionary<int, EquipmentDefinition>
 		{
 			{ 5001, new EquipmentDefinition { Stars = 1, SlotType = EquipmentSlotType.attack } },
-			{ 5002, new EquipmentDefinition { Stars = 2, SlotType = EquipmentSlotType.defense } }
+			{ 5002, new EquipmentDefinition { Stars = 2, SlotType = EquipmentSlotType.defense } },
+			{ 5003, new EquipmentDefinition { Stars = 1, SlotType = EquipmentSlotType.health } }
 		};
 
 		public static readonly QuestDefinition[] QUESTS =
@@ -80,7 +81,8 @@ namespace GameServer
 		{
 			new ShopOffer { ItemId = "gold_500", PriceCurrencyId = HC1_CURRENCY_ID, Price = 5, GivesCurrencyId = SOFT_CURRENCY_ID, GivesAmount = 500 },
 			new ShopOffer { ItemId = "ticket_1", PriceCurrencyId = SOFT_CURRENCY_ID, Price = 200, GivesCurrencyId = GACHA_TICKET_CURRENCY_ID, GivesAmount = 1 },
-			new ShopOffer { ItemId = "relic_sword", PriceCurrencyId = SOFT_CURRENCY_ID, Price = 300, GivesEquipmentDefinition = 5001 }
+			new ShopOffer { ItemId = "relic_sword", PriceCurrencyId = SOFT_CURRENCY_ID, Price = 300, GivesEquipmentDefinition = 5001 },
+			new ShopOffer { ItemId = "relic_amulet", PriceCurrencyId = SOFT_CURRENCY_ID, Price = 300, GivesEquipmentDefinition = 5003 }
 		};
 
 		/// <summary>Every account, to find a visited player's collection map by account id.</summary>
@@ -147,6 +149,7 @@ namespace GameServer
 			Hero lHero = new Hero { id = new HeroId { id = ++_lastOwnedId }, definitionId = pDefinitionId, level = 1 };
 			lHero.equipmentSlots.Add(new EquipmentSlot { equipmentSlotType = EquipmentSlotType.attack });
 			lHero.equipmentSlots.Add(new EquipmentSlot { equipmentSlotType = EquipmentSlotType.defense });
+			lHero.equipmentSlots.Add(new EquipmentSlot { equipmentSlotType = EquipmentSlotType.health });
 			Heroes.Add(lHero);
 			return lHero;
 		}

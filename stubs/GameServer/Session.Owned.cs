@@ -488,8 +488,8 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// Free items other than the target are sacrificed; each raises every unlocked ability of the
-		/// target by one level, up to its maximum.
+		/// Free items other than the target are sacrificed (an empty sacrifice slot comes as item 0); each
+		/// raises every unlocked ability of the target by one level, up to its maximum.
 		/// </summary>
 		private RankUpEquipmentItem.Response RankUpItem(RankUpEquipmentItem.Request pRequest)
 		{
@@ -497,7 +497,11 @@ namespace GameServer
 			List<EquipmentItem> lSacrifices = new List<EquipmentItem>();
 			foreach (EquipmentSacrifice lSacrifice in pRequest.sacrifices)
 			{
-				EquipmentItem lSacrificed = lSacrifice.equipmentItemId > 0 ? _account.FindEquipment(lSacrifice.equipmentItemId) : null;
+				if (lSacrifice.equipmentItemId == 0)
+				{
+					continue;
+				}
+				EquipmentItem lSacrificed = _account.FindEquipment(lSacrifice.equipmentItemId);
 				if (lSacrificed == null || lSacrificed == lItem || lSacrifices.Contains(lSacrificed) || _account.FindSlotOf(lSacrificed.id) != null)
 				{
 					return new RankUpEquipmentItem.Response { error = ErrorCodes.INVALID_SACRIFICE };
@@ -522,7 +526,7 @@ namespace GameServer
 			return lResponse;
 		}
 
-		/// <summary>The item's hidden abilities are unlocked and shown, for its stars times 10 hard currency.</summary>
+		/// <summary>The item's hidden abilities are unlocked and shown, for its stars times 10 hard currency; the client expects either nothing (it can pay) or that cost.</summary>
 		private IdentifyEquipmentItem.Response IdentifyItem(IdentifyEquipmentItem.Request pRequest)
 		{
 			EquipmentItem lItem = _account.FindEquipment(pRequest.equipmentItemId);
@@ -531,7 +535,7 @@ namespace GameServer
 				return new IdentifyEquipmentItem.Response { error = ErrorCodes.INVALID_ITEM_ID };
 			}
 			int lCost = Account.EQUIPMENT_DEFINITIONS[lItem.definitionId].Stars * RELIC_IDENTIFY_COST_PER_STAR;
-			if (pRequest.expectedHc1Compensation != lCost)
+			if (pRequest.expectedHc1Compensation != 0 && pRequest.expectedHc1Compensation != lCost)
 			{
 				return new IdentifyEquipmentItem.Response { error = ErrorCodes.RESOURCE_COMPENSATION_MISMATCH };
 			}
