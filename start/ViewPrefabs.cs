@@ -6,7 +6,7 @@
 // that its code asks for by container name or type, with the extra components it takes from them
 // (shipped in Prefabs/UserInterface/parts.json),
 // each holding a widget prefab built the same way; nothing drawn.
-// A class's line in parts.json: "buttons" {container: button widget class}, "widgets" [[widget class,
+// A class's line in parts.json: "buttons" {container (or "Root/container", under the part Root): button widget class}, "widgets" [[widget class,
 // container(, "DisableOnStart": the holder's widget starts hidden)]], "extras" {part or container, or
 // "gameObject" for the view's own object: [component classes]}, "onClick" {part: method}: the button
 // that the prefab wires to the class's method without arguments (its persistent listener), or with
@@ -193,7 +193,8 @@ namespace ElroRia.Start
 					}
 					else if (pDepth > 0 && IsPart(lPart) && !lPart.IsAbstract)
 					{
-						GameObject lChild = new GameObject(lField.Name);
+						// A part that holds containers (Container's "Root/Name") is there already.
+						GameObject lChild = pComponent.transform.Find(lField.Name)?.gameObject ?? new GameObject(lField.Name);
 						lChild.transform.SetParent(pComponent.transform, false);
 						AddChildren(pComponent, lField.Name, lChild);
 						if (lPart == typeof(GameObject))
@@ -378,10 +379,18 @@ namespace ElroRia.Start
 			return s_components.TryGetValue(pName, out lFound) ? lFound : null;
 		}
 
+		/// <summary>A new container named pName; "Root/Name" puts it under the owner's part Root (a content root that the code shows and hides).</summary>
 		private static RectTransform Container(Component pOwner, string pName)
 		{
-			GameObject lContainer = new GameObject(pName);
-			lContainer.transform.SetParent(pOwner.transform, false);
+			string[] lPath = pName.Split('/');
+			Transform lParent = pOwner.transform;
+			if (lPath.Length > 1)
+			{
+				lParent = pOwner.transform.Find(lPath[0]) ?? new GameObject(lPath[0]).transform;
+				lParent.SetParent(pOwner.transform, false);
+			}
+			GameObject lContainer = new GameObject(lPath[lPath.Length - 1]);
+			lContainer.transform.SetParent(lParent, false);
 			return (RectTransform)lContainer.transform;
 		}
 
