@@ -1,7 +1,8 @@
 // The engine's part for a player's taps: there is no screen here, so the console line `click NAME`
 // presses the active button (or flips the toggle) whose object, or the container it sits in, is named
 // NAME, as a tap on it would, or else presses and releases the pointer on the active object so named
-// that takes pointer events (a skill's icon in battle); `tap NAME` touches the scene object named NAME
+// that takes pointer events (a skill's icon in battle), `press NAME` holds the pointer down there until
+// `release NAME` (a long press: a skill's info); `tap NAME` touches the scene object named NAME
 // (its OnMouseDown, and the touch library's simple tap); `type NAME TEXT` types TEXT into the active
 // input field named so (and into the device's keyboard, if one is open) and ends the edit; `screen`
 // lists the open views and what can be tapped and typed into.
@@ -60,6 +61,39 @@ namespace ElroRia.Start
 		private static IEnumerable<MonoBehaviour> Pointed()
 		{
 			return Object.FindObjectsOfType<MonoBehaviour>().Where(m => !(m is Selectable) && (m is IPointerDownHandler || m is IPointerUpHandler || m is IPointerClickHandler)).GroupBy(m => m.gameObject).Select(g => g.First());
+		}
+
+		[CommandHandler(Name = "press", Description = "Presses the pointer on the object with this name and holds it there (a long press) until release.")]
+		public static void Press(string pName)
+		{
+			Hold(pName, true);
+		}
+
+		[CommandHandler(Name = "release", Description = "Releases the pointer held on the object with this name.")]
+		public static void Release(string pName)
+		{
+			Hold(pName, false);
+		}
+
+		/// <summary>The event system's pointer down (held) or up on the object so named.</summary>
+		private static void Hold(string pName, bool pDown)
+		{
+			MonoBehaviour lPointed = Named(Pointed(), pName);
+			if (lPointed == null)
+			{
+				Debug.Log("No pointer target named " + pName);
+				return;
+			}
+			Debug.Log((pDown ? "Pressed " : "Released ") + pName);
+			PointerEventData lData = new PointerEventData(EventSystem.current);
+			if (pDown)
+			{
+				foreach (IPointerDownHandler lHandler in lPointed.GetComponents<IPointerDownHandler>()) lHandler.OnPointerDown(lData);
+			}
+			else
+			{
+				foreach (IPointerUpHandler lHandler in lPointed.GetComponents<IPointerUpHandler>()) lHandler.OnPointerUp(lData);
+			}
 		}
 
 		[CommandHandler(Name = "tap", Description = "Touches the scene object with this name (a hero at Home, a world on the map).")]
