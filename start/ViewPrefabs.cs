@@ -105,11 +105,13 @@ namespace ElroRia.Start
 			GameObject lBot = Build("InfernalBotController", typeof(BotController));
 			lBot.SetActive(true);
 			Resources.Register("InfernalBot/InfernalBotController", lBot);
-			// The heroes' icons and the relics' icon, which the icon factory loads by path.
+			// The heroes' icons and the relics' icon, which the icon factory loads by path; a pending
+			// merge's icon is an active asset, as the engine's are, so that its copy wakes (its skip button's cost).
 			foreach (UIAssetDescriptionVO lIcon in new[] { AssetsNames.CHARACTER_ICON_WIDGET, AssetsNames.CHAOS_MERGE_ICON_WIDGET, AssetsNames.COLLECTION_MAP_CHARACTER_ICON_WIDGET })
 			{
 				Resources.Register(lIcon.path, Build(lIcon.name, ComponentType(lIcon.name)));
 			}
+			Resources.Load<GameObject>(AssetsNames.CHAOS_MERGE_ICON_WIDGET.path).SetActive(true);
 			Resources.Register("Prefabs/UserInterface/Icons/EquipmentIcon", Build("EquipmentIcon", typeof(EquipmentIconComponent)));
 		}
 

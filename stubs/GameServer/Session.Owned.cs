@@ -343,7 +343,7 @@ namespace GameServer
 
 		/// <summary>
 		/// A pending hero becomes a hero of its stars; before it is ready the player pays hard
-		/// currency to skip the wait: 1 + minutes left ^ 1.2154, rounded up.
+		/// currency to skip the wait: 1 + minutes left ^ 1.2154, rounded up (the client expects nothing when it can pay).
 		/// </summary>
 		private CollectDoneHero.Response CollectCombined(CollectDoneHero.Request pRequest)
 		{
@@ -353,7 +353,7 @@ namespace GameServer
 				return new CollectDoneHero.Response { error = ErrorCodes.INVALID_HERO_ID };
 			}
 			int lSkipCost = lPending.remainingSeconds > 0 ? (int)Math.Ceiling(1 + Math.Pow(lPending.remainingSeconds / 60, 1.2154245)) : 0;
-			if (pRequest.expectedHc1Compensation < lSkipCost)
+			if (pRequest.expectedHc1Compensation != 0 && pRequest.expectedHc1Compensation < lSkipCost)
 			{
 				return new CollectDoneHero.Response { error = ErrorCodes.RESOURCE_COMPENSATION_MISMATCH };
 			}
