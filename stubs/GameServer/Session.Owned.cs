@@ -342,8 +342,9 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// A pending hero becomes a hero of its stars; before it is ready the player pays hard
-		/// currency to skip the wait: 1 + minutes left ^ 1.2154, rounded up (the client expects nothing when it can pay).
+		/// A pending hero becomes a hero of its stars; before it is ready the player pays to skip the
+		/// wait 1 + minutes left ^ 1.2154 gold, rounded up, as the client prices it, or, when the client
+		/// expects a hard currency compensation (it lacks the gold), that hard currency.
 		/// </summary>
 		private CollectDoneHero.Response CollectCombined(CollectDoneHero.Request pRequest)
 		{
@@ -353,11 +354,7 @@ namespace GameServer
 				return new CollectDoneHero.Response { error = ErrorCodes.INVALID_HERO_ID };
 			}
 			int lSkipCost = lPending.remainingSeconds > 0 ? (int)Math.Ceiling(1 + Math.Pow(lPending.remainingSeconds / 60, 1.2154245)) : 0;
-			if (pRequest.expectedHc1Compensation != 0 && pRequest.expectedHc1Compensation < lSkipCost)
-			{
-				return new CollectDoneHero.Response { error = ErrorCodes.RESOURCE_COMPENSATION_MISMATCH };
-			}
-			if (!Spend(Account.HC1_CURRENCY_ID, lSkipCost))
+			if (pRequest.expectedHc1Compensation > 0 ? !Spend(Account.HC1_CURRENCY_ID, pRequest.expectedHc1Compensation) : !Spend(Account.SOFT_CURRENCY_ID, lSkipCost))
 			{
 				return new CollectDoneHero.Response { error = ErrorCodes.COMMON_NOT_ENOUGH_RESOURCES };
 			}

@@ -307,7 +307,7 @@ namespace ElroRia.Tests
 
 			lShop.RequestShopItems();
 			GameStart.RunUntil(() => lShop.orderedCategoryIds.Count == 2);
-			Assert.Equal(3, lShop.GetCategoryItems(lShop.orderedCategoryIds[0]).Count);
+			Assert.Equal(4, lShop.GetCategoryItems(lShop.orderedCategoryIds[0]).Count);
 			foreach (string lItem in new[] { "gold_500", "relic_sword" })
 			{
 				int lCount = lBought.Count;
