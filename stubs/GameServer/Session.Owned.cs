@@ -224,6 +224,24 @@ namespace GameServer
 			return true;
 		}
 
+		/// <summary>
+		/// Spends pAmount of a currency; when the player holds too little and the client sends a hard
+		/// currency compensation for what is missing, all that the player holds and the compensation.
+		/// </summary>
+		private bool Spend(int pCurrencyId, int pAmount, int pHc1Compensation)
+		{
+			if (pHc1Compensation <= 0 || _account.GetCurrency(pCurrencyId) >= pAmount)
+			{
+				return Spend(pCurrencyId, pAmount);
+			}
+			if (!Spend(Account.HC1_CURRENCY_ID, pHc1Compensation))
+			{
+				return false;
+			}
+			_account.AddCurrency(pCurrencyId, -_account.GetCurrency(pCurrencyId));
+			return true;
+		}
+
 		private static ErrorCodes TooLittle(int pCurrencyId)
 		{
 			return pCurrencyId == Account.SOFT_CURRENCY_ID ? ErrorCodes.NOT_ENOUGH_CURRENCY_SOFT : ErrorCodes.COMMON_NOT_ENOUGH_RESOURCES;
@@ -329,7 +347,7 @@ namespace GameServer
 			{
 				return new HeroCombination.Response { error = ErrorCodes.INVALID_SACRIFICE };
 			}
-			if (!Spend(Account.SOFT_CURRENCY_ID, lStars * COMBINATION_COST_PER_STAR))
+			if (!Spend(Account.SOFT_CURRENCY_ID, lStars * COMBINATION_COST_PER_STAR, pRequest.expectedHc1Compensation))
 			{
 				return new HeroCombination.Response { error = ErrorCodes.NOT_ENOUGH_CURRENCY_SOFT };
 			}
@@ -343,8 +361,7 @@ namespace GameServer
 
 		/// <summary>
 		/// A pending hero becomes a hero of its stars; before it is ready the player pays to skip the
-		/// wait 1 + minutes left ^ 1.2154 gold, rounded up, as the client prices it, or, when the client
-		/// expects a hard currency compensation (it lacks the gold), that hard currency.
+		/// wait 1 + minutes left ^ 1.2154 gold, rounded up, as the client prices it.
 		/// </summary>
 		private CollectDoneHero.Response CollectCombined(CollectDoneHero.Request pRequest)
 		{
@@ -354,7 +371,7 @@ namespace GameServer
 				return new CollectDoneHero.Response { error = ErrorCodes.INVALID_HERO_ID };
 			}
 			int lSkipCost = lPending.remainingSeconds > 0 ? (int)Math.Ceiling(1 + Math.Pow(lPending.remainingSeconds / 60, 1.2154245)) : 0;
-			if (pRequest.expectedHc1Compensation > 0 ? !Spend(Account.HC1_CURRENCY_ID, pRequest.expectedHc1Compensation) : !Spend(Account.SOFT_CURRENCY_ID, lSkipCost))
+			if (!Spend(Account.SOFT_CURRENCY_ID, lSkipCost, pRequest.expectedHc1Compensation))
 			{
 				return new CollectDoneHero.Response { error = ErrorCodes.COMMON_NOT_ENOUGH_RESOURCES };
 			}
