@@ -11,6 +11,7 @@ using ElroRia.Hellraiser.Net.Generated;
 using ElroRia.Hellraiser.Net.Generated.ShopCommon;
 using ProtoBuf.Meta;
 using AssignUpgradePoints = ElroRia.Hellraiser.Net.Generated.HeroManagement.AssignUpgradePoints;
+using Cheat = ElroRia.Hellraiser.Net.Generated.Cheat.Cheat;
 using CollectDoneHero = ElroRia.Hellraiser.Net.Generated.HeroManagement.CollectDoneHero;
 using CollectionMap = ElroRia.Hellraiser.Net.Generated.CollectionMap.CollectionMap;
 using CollectionMapVisitor = ElroRia.Hellraiser.Net.Generated.CollectionMap.CollectionMapVisitor;
@@ -183,6 +184,43 @@ namespace GameServer
 			pResponse.primeDay = new PrimeDay.Response { error = ErrorCodes.OK, primeDayId = 1, globalEventId = 1, duration = PRIME_TIME_SECONDS, remainingTime = PRIME_TIME_SECONDS, remainingUsageAmount = 3 };
 		}
 
+		/// <summary>
+		/// "AddChar &lt;collectors id&gt; &lt;stars&gt; &lt;level&gt; &lt;fusion points&gt;" gives a hero of the definition with that
+		/// collectors id and stars, at that level and with those fusion points; null for other cheats.
+		/// </summary>
+		private Cheat.Response DoOwnedCheat(string pCheat)
+		{
+			string[] lParts = pCheat.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+			int lStars;
+			int lLevel = 0;
+			int lFusionPoints = 0;
+			if (lParts.Length == 0 || !lParts[0].Equals("AddChar", StringComparison.OrdinalIgnoreCase))
+			{
+				return null;
+			}
+			int lDefinitionId = 0;
+			if (lParts.Length == 5 && int.TryParse(lParts[2], out lStars) && int.TryParse(lParts[3], out lLevel) && int.TryParse(lParts[4], out lFusionPoints) && lLevel > 0 && lFusionPoints >= 0)
+			{
+				foreach (KeyValuePair<int, Account.HeroDefinition> lDefinition in Account.HERO_DEFINITIONS)
+				{
+					if (lDefinitionId == 0 && lDefinition.Value.CollectorsId == lParts[1] && lDefinition.Value.Stars == lStars)
+					{
+						lDefinitionId = lDefinition.Key;
+					}
+				}
+			}
+			if (lDefinitionId == 0)
+			{
+				return new Cheat.Response { error = ErrorCodes.INVALID_PARAMETER, output = "Unknown hero: " + pCheat };
+			}
+			Hero lHero = _account.AddHero(lDefinitionId);
+			lHero.level = lLevel;
+			lHero.fusionPoints = lFusionPoints;
+			ObtainedProducts lProducts = new ObtainedProducts();
+			lProducts.obtainedProducts.Add(new ObtainedProduct { hero = lHero });
+			return new Cheat.Response { error = ErrorCodes.OK, output = pCheat, obtainedProducts = lProducts };
+		}
+
 		/// <summary>Spends pAmount of a currency; false, and nothing spent, when there is too little.</summary>
 		private bool Spend(int pCurrencyId, int pAmount)
 		{
@@ -191,6 +229,24 @@ namespace GameServer
 				return false;
 			}
 			_account.AddCurrency(pCurrencyId, -pAmount);
+			return true;
+		}
+
+		/// <summary>
+		/// Spends pAmount of a currency; when the player holds too little and the client sends a hard
+		/// currency compensation for what is missing, all that the player holds and the compensation.
+		/// </summary>
+		private bool Spend(int pCurrencyId, int pAmount, int pHc1Compensation)
+		{
+			if (pHc1Compensation <= 0 || _account.GetCurrency(pCurrencyId) >= pAmount)
+			{
+				return Spend(pCurrencyId, pAmount);
+			}
+			if (!Spend(Account.HC1_CURRENCY_ID, pHc1Compensation))
+			{
+				return false;
+			}
+			_account.AddCurrency(pCurrencyId, -_account.GetCurrency(pCurrencyId));
 			return true;
 		}
 
@@ -299,7 +355,7 @@ namespace GameServer
 			{
 				return new HeroCombination.Response { error = ErrorCodes.INVALID_SACRIFICE };
 			}
-			if (!Spend(Account.SOFT_CURRENCY_ID, lStars * COMBINATION_COST_PER_STAR))
+			if (!Spend(Account.SOFT_CURRENCY_ID, lStars * COMBINATION_COST_PER_STAR, pRequest.expectedHc1Compensation))
 			{
 				return new HeroCombination.Response { error = ErrorCodes.NOT_ENOUGH_CURRENCY_SOFT };
 			}
@@ -312,8 +368,8 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// A pending hero becomes a hero of its stars; before it is ready the player pays hard
-		/// currency to skip the wait: 1 + minutes left ^ 1.2154, rounded up.
+		/// A pending hero becomes a hero of its stars; before it is ready the player pays to skip the
+		/// wait 1 + minutes left ^ 1.2154 gold, rounded up, as the client prices it.
 		/// </summary>
 		private CollectDoneHero.Response CollectCombined(CollectDoneHero.Request pRequest)
 		{
@@ -323,11 +379,7 @@ namespace GameServer
 				return new CollectDoneHero.Response { error = ErrorCodes.INVALID_HERO_ID };
 			}
 			int lSkipCost = lPending.remainingSeconds > 0 ? (int)Math.Ceiling(1 + Math.Pow(lPending.remainingSeconds / 60, 1.2154245)) : 0;
-			if (pRequest.expectedHc1Compensation < lSkipCost)
-			{
-				return new CollectDoneHero.Response { error = ErrorCodes.RESOURCE_COMPENSATION_MISMATCH };
-			}
-			if (!Spend(Account.HC1_CURRENCY_ID, lSkipCost))
+			if (!Spend(Account.SOFT_CURRENCY_ID, lSkipCost, pRequest.expectedHc1Compensation))
 			{
 				return new CollectDoneHero.Response { error = ErrorCodes.COMMON_NOT_ENOUGH_RESOURCES };
 			}
@@ -458,8 +510,8 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// Free items other than the target are sacrificed; each raises every unlocked ability of the
-		/// target by one level, up to its maximum.
+		/// Free items other than the target are sacrificed (an empty sacrifice slot comes as item 0); each
+		/// raises every unlocked ability of the target by one level, up to its maximum.
 		/// </summary>
 		private RankUpEquipmentItem.Response RankUpItem(RankUpEquipmentItem.Request pRequest)
 		{
@@ -467,7 +519,11 @@ namespace GameServer
 			List<EquipmentItem> lSacrifices = new List<EquipmentItem>();
 			foreach (EquipmentSacrifice lSacrifice in pRequest.sacrifices)
 			{
-				EquipmentItem lSacrificed = lSacrifice.equipmentItemId > 0 ? _account.FindEquipment(lSacrifice.equipmentItemId) : null;
+				if (lSacrifice.equipmentItemId == 0)
+				{
+					continue;
+				}
+				EquipmentItem lSacrificed = _account.FindEquipment(lSacrifice.equipmentItemId);
 				if (lSacrificed == null || lSacrificed == lItem || lSacrifices.Contains(lSacrificed) || _account.FindSlotOf(lSacrificed.id) != null)
 				{
 					return new RankUpEquipmentItem.Response { error = ErrorCodes.INVALID_SACRIFICE };
@@ -492,7 +548,7 @@ namespace GameServer
 			return lResponse;
 		}
 
-		/// <summary>The item's hidden abilities are unlocked and shown, for its stars times 10 hard currency.</summary>
+		/// <summary>The item's hidden abilities are unlocked and shown, for its stars times 10 hard currency; the client expects either nothing (it can pay) or that cost.</summary>
 		private IdentifyEquipmentItem.Response IdentifyItem(IdentifyEquipmentItem.Request pRequest)
 		{
 			EquipmentItem lItem = _account.FindEquipment(pRequest.equipmentItemId);
@@ -501,7 +557,7 @@ namespace GameServer
 				return new IdentifyEquipmentItem.Response { error = ErrorCodes.INVALID_ITEM_ID };
 			}
 			int lCost = Account.EQUIPMENT_DEFINITIONS[lItem.definitionId].Stars * RELIC_IDENTIFY_COST_PER_STAR;
-			if (pRequest.expectedHc1Compensation != lCost)
+			if (pRequest.expectedHc1Compensation != 0 && pRequest.expectedHc1Compensation != lCost)
 			{
 				return new IdentifyEquipmentItem.Response { error = ErrorCodes.RESOURCE_COMPENSATION_MISMATCH };
 			}

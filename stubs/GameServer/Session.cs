@@ -135,7 +135,10 @@ namespace GameServer
 				case Commands.PlayerLevel:
 					return new PlayerLevel.Response { error = ErrorCodes.OK, level = _account.Level, xp = _account.Xp };
 				case Commands.Cheat:
-					return AnswerPushingChanges(() => DoModesCheat(Read<Cheat.Request>(pPayload).cheat ?? string.Empty) ?? DoAccountCheat(Read<Cheat.Request>(pPayload).cheat ?? string.Empty) ?? DoCheat(Read<Cheat.Request>(pPayload).cheat ?? string.Empty));
+					{
+						string lCheat = Read<Cheat.Request>(pPayload).cheat ?? string.Empty;
+						return AnswerPushingChanges(() => DoModesCheat(lCheat) ?? DoOwnedCheat(lCheat) ?? DoAccountCheat(lCheat) ?? DoCheat(lCheat));
+					}
 				default:
 					object lAnswer = AnswerAccount(pCommand, pPayload) ?? AnswerCombat(pCommand, pPayload) ?? AnswerModes(pCommand, pPayload) ?? AnswerOwned(pCommand, pPayload);
 					if (lAnswer != null)
