@@ -85,7 +85,7 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// "UnlockStagesCheat &lt;difficulty&gt; &lt;world&gt; &lt;stage&gt;" gives every stage before the given one all its stars; null for
+		/// "UnlockStagesCheat &lt;difficulty&gt; &lt;world&gt; &lt;stage&gt;" (and "CheatStartStage", the bot's, which opens the stage it starts) gives every stage before the given one all its stars; null for
 		/// other cheats.
 		/// </summary>
 		private Cheat.Response DoModesCheat(string pCheat)
@@ -94,7 +94,7 @@ namespace GameServer
 			int lDifficulty;
 			int lWorld;
 			int lStage;
-			if (lParts.Length == 0 || !lParts[0].Equals(ElroRia.Hellraiser.Net.Generated.Cheat.Cheats.UnlockStagesCheat.ToString(), StringComparison.OrdinalIgnoreCase))
+			if (lParts.Length == 0 || !lParts[0].Equals(ElroRia.Hellraiser.Net.Generated.Cheat.Cheats.UnlockStagesCheat.ToString(), StringComparison.OrdinalIgnoreCase) && !lParts[0].Equals(ElroRia.Hellraiser.Net.Generated.Cheat.Cheats.CheatStartStage.ToString(), StringComparison.OrdinalIgnoreCase))
 			{
 				return null;
 			}

@@ -2,7 +2,7 @@
 // Resources convention: a data file that ships with the client lies under
 // <AppContext.BaseDirectory>/Resources/<path>.<ext> (ELRORIA_RESOURCES points elsewhere) and loads as a
 // TextAsset, for the extensions .txt, .json, .xml, .bytes, .csv; a scriptable object (settings asset) is
-// read from <path>.json, its public fields by name. Prefabs have no
+// read from <path>.json, its public fields by name (an untyped load, as the class its "m_Script" names). Prefabs have no
 // files here: code (the start example, a test) registers an object for a path with Resources.Register.
 // A path with neither gives null, as the engine does.
 using System;
@@ -36,7 +36,20 @@ namespace UnityEngine
 			s_registered[pPath] = pAsset;
 		}
 
-		public static Object Load(string pPath) { return Load(pPath, typeof(Object)); }
+		/// <summary>Untyped, a settings asset loads as the class that its file names ("m_Script", as the engine's asset names its script).</summary>
+		public static Object Load(string pPath) { return Load(pPath, ScriptOf(pPath) ?? typeof(Object)); }
+
+		private static Type ScriptOf(string pPath)
+		{
+			string lFile = Path.Combine(Folder, pPath + ".json");
+			if (!File.Exists(lFile)) return null;
+			using (JsonDocument lAsset = JsonDocument.Parse(File.ReadAllText(lFile)))
+			{
+				JsonElement lScript;
+				if (lAsset.RootElement.ValueKind != JsonValueKind.Object || !lAsset.RootElement.TryGetProperty("m_Script", out lScript)) return null;
+				return AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(lScript.GetString())).FirstOrDefault(t => t != null);
+			}
+		}
 		public static T Load<T>(string pPath) where T : Object { return (T)Load(pPath, typeof(T)); }
 
 		public static Object Load(string pPath, Type pType)

@@ -45,6 +45,7 @@ namespace ElroRia.Hellraiser.InfernalBot.Actions
     public override void OnStart()
     {
       base.OnStart();
+      currentStatus = TaskStatus.Running;
       // Listeners go on before RequestShopItems, so a response raised during that call is still
       // caught.
       ShopModel.OnCategoryProductsLoaded.AddListener( OnEquipmentItensLoaded );

@@ -5,6 +5,7 @@ using ElroRia.Hellraiser.SagaMap.Commands;
 using BehaviorDesigner.Runtime;
 using ElroRia.Hellraiser.Net.Generated;
 using ElroRia.Hellraiser.AdventureMode.Controllers;
+using ElroRia.Hellraiser.General.Enums;
 
 namespace ElroRia.Hellraiser.InfernalBot.Actions
 {
@@ -27,6 +28,29 @@ namespace ElroRia.Hellraiser.InfernalBot.Actions
 
         public override void OnStart()
         {
+            base.OnStart();
+
+            // The stage before, in this world or the last of the world before.
+            StageAddress lPrevious = new StageAddress(EAdventureMapDifficulty.Normal, WorldID.Value, StageID.Value - 1);
+            if (lPrevious.StageID < 0 && lPrevious.WorldID > 0)
+            {
+                lPrevious.WorldID--;
+                lPrevious.StageID = AdventureModeModel.GetWorldVO(lPrevious.Difficulty, lPrevious.WorldID).StageCount - 1;
+            }
+            MoveTo(lPrevious.StageID < 0 ? null : lPrevious);
+        }
+
+        private void MoveTo(StageAddress pAddress)
+        {
+            if (pAddress == null)
+            {
+                currentStatus = TaskStatus.Failure;
+                return;
+            }
+            WorldID.Value = pAddress.WorldID;
+            StageID.Value = pAddress.StageID;
+            Log(ELoggerLevel.LOG, "World = " + pAddress.WorldID + " :: Stage = " + pAddress.StageID);
+            currentStatus = TaskStatus.Success;
         }
     }
 }

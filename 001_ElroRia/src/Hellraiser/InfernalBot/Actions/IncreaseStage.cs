@@ -5,6 +5,7 @@ using ElroRia.Hellraiser.SagaMap.Commands;
 using BehaviorDesigner.Runtime;
 using ElroRia.Hellraiser.Net.Generated;
 using ElroRia.Hellraiser.AdventureMode.Controllers;
+using ElroRia.Hellraiser.General.Enums;
 
 namespace ElroRia.Hellraiser.InfernalBot.Actions
 {
@@ -27,6 +28,24 @@ namespace ElroRia.Hellraiser.InfernalBot.Actions
 
         public override void OnStart()
         {
+            base.OnStart();
+
+            // The next stage of the normal difficulty, in this world or the first of the next one.
+            StageAddress lNext = AdventureModeModel.GetNextStage(new StageAddress(EAdventureMapDifficulty.Normal, WorldID.Value, StageID.Value));
+            MoveTo(lNext);
+        }
+
+        private void MoveTo(StageAddress pAddress)
+        {
+            if (pAddress == null)
+            {
+                currentStatus = TaskStatus.Failure;
+                return;
+            }
+            WorldID.Value = pAddress.WorldID;
+            StageID.Value = pAddress.StageID;
+            Log(ELoggerLevel.LOG, "World = " + pAddress.WorldID + " :: Stage = " + pAddress.StageID);
+            currentStatus = TaskStatus.Success;
         }
     }
 }

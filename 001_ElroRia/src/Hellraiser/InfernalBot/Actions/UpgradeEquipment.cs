@@ -44,6 +44,7 @@ namespace ElroRia.Hellraiser.InfernalBot.Actions
     public override void OnStart()
     {
       base.OnStart();
+      currentStatus = TaskStatus.Running;
       List<EquipmentItemVO> items = this.BotPlayerModel.GetEquipedItemListSortedByPotentialPower();
 
       for ( int i = 0; i < items.Count; ++i )
