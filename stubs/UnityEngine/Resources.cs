@@ -50,6 +50,7 @@ namespace UnityEngine
 				return AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(lScript.GetString())).FirstOrDefault(t => t != null);
 			}
 		}
+
 		public static T Load<T>(string pPath) where T : Object { return (T)Load(pPath, typeof(T)); }
 
 		public static Object Load(string pPath, Type pType)
