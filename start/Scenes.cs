@@ -177,8 +177,9 @@ namespace ElroRia.Start
 				AdventureModeBossPicture[] lBosses = Enumerable.Range(0, BOSSES_PER_WORLD).Select(b => ViewPrefabs.Build("Boss" + b, typeof(AdventureModeBossPicture)).GetComponent<AdventureModeBossPicture>()).ToArray();
 				InitScene.SetField(lNodes[i], "_adventureModeBossesPictures", lBosses);
 				lNodes[i].transform.SetParent(lRoot.transform, false);
-				// What the touch library picks a world by.
-				lNodes[i].gameObject.AddComponent<BoxCollider>();
+				// What the touch library picks a world by: the node's own collider (in place of a child's), which a locked world disables.
+				UnityEngine.Object.DestroyImmediate(lNodes[i].transform.Find("_collider2D").gameObject);
+				InitScene.SetField(lNodes[i], "_collider2D", lNodes[i].gameObject.AddComponent<BoxCollider2D>());
 				lNodes[i].gameObject.SetActive(true);
 			}
 			InitScene.SetField(lRoot.GetComponent<AdventureModeController>(), "_adventureModeNodes", lNodes);

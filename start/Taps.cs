@@ -65,7 +65,7 @@ namespace ElroRia.Start
 		[CommandHandler(Name = "tap", Description = "Touches the scene object with this name (a hero at Home, a world on the map).")]
 		public static void Tap(string pName)
 		{
-			BoxCollider lTouched = Object.FindObjectsOfType<BoxCollider>().FirstOrDefault(c => c.gameObject.name == pName);
+			Component lTouched = Touchable().FirstOrDefault(c => c.gameObject.name == pName);
 			if (lTouched == null)
 			{
 				Debug.Log("No scene object named " + pName);
@@ -74,6 +74,12 @@ namespace ElroRia.Start
 			Debug.Log("Tapped " + pName);
 			lTouched.gameObject.SendMessage("OnMouseDown");
 			EasyTouch.SimpleTap(lTouched.gameObject);
+		}
+
+		/// <summary>The scene objects that a touch picks: those with a collider, a 2D one while it is enabled (a locked world's is not).</summary>
+		private static IEnumerable<Component> Touchable()
+		{
+			return Object.FindObjectsOfType<BoxCollider>().Cast<Component>().Concat(Object.FindObjectsOfType<BoxCollider2D>().Where(c => c.enabled));
 		}
 
 		[CommandHandler(Name = "type", Description = "Types the text into the active input field with this name and ends the edit.")]
@@ -109,7 +115,7 @@ namespace ElroRia.Start
 			Debug.Log("Toggles: " + List(Object.FindObjectsOfType<Toggle>().Where(t => t.interactable).Cast<Component>()));
 			Debug.Log("Input fields: " + List(Object.FindObjectsOfType<TMP_InputField>().Cast<Component>().Concat(Object.FindObjectsOfType<InputField>())));
 			Debug.Log("Pointer targets: " + List(Pointed()));
-			Debug.Log("Scene objects: " + List(Object.FindObjectsOfType<BoxCollider>()));
+			Debug.Log("Scene objects: " + List(Touchable()));
 		}
 
 		/// <summary>The names, each once, with their count where several share one (NAME#2 taps the second).</summary>

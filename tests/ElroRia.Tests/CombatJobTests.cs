@@ -186,7 +186,7 @@ namespace ElroRia.Tests
 			// animation, a view's data).
 			Action<string, Action> lOnceShown = (pName, pTap) =>
 			{
-				GameStart.RunUntil(() => Object.FindObjectsOfType<Button>().Any(pButton => pButton.interactable && (pButton.name == pName || pButton.transform.parent.name == pName)) || Object.FindObjectsOfType<BoxCollider>().Any(pWorld => pWorld.name == pName));
+				GameStart.RunUntil(() => Object.FindObjectsOfType<Button>().Any(pButton => pButton.interactable && (pButton.name == pName || pButton.transform.parent.name == pName)) || Object.FindObjectsOfType<BoxCollider2D>().Any(pWorld => pWorld.enabled && pWorld.name == pName));
 				DateTime lSettled = DateTime.Now.AddSeconds(3);
 				GameStart.RunUntil(() => DateTime.Now > lSettled);
 				pTap();
