@@ -24,7 +24,7 @@ namespace GameServer
 			switch (pCommand)
 			{
 				case Commands.StartAdventureModeCombat:
-					return StartStageCombat(Read<StartAdventureModeCombat.Request>(pPayload));
+					return AnswerPushingChanges(() => StartStageCombat(Read<StartAdventureModeCombat.Request>(pPayload)));
 				case Commands.EndCombat:
 					return EndStageCombat(Read<EndCombat.Request>(pPayload));
 				default:
@@ -58,8 +58,28 @@ namespace GameServer
 		}
 
 		/// <summary>
+		/// Pays a shortfall of a resource with gems (hc1), at the balancing's ResourceConversion price of one
+		/// unit (resourceType "adventureModeEnergy", or "currency" with its toCurrencyId), the total rounded
+		/// up as the client counts it: OK and the gems spent when the client's expected compensation is that
+		/// price and the account holds it; RESOURCE_COMPENSATION_MISMATCH when it expects another price,
+		/// COMMON_NOT_ENOUGH_RESOURCES when the gems are too few.
+		/// </summary>
+		private ErrorCodes PayShortfallWithGems(string pResourceType, int pToCurrencyId, int pShortfall, int pExpectedHc1)
+		{
+			XElement lConversion = Balancing.Elements(BALANCING + "ResourceConversions").Elements(BALANCING + "ResourceConversion")
+				.FirstOrDefault(c => (string)c.Attribute("resourceType") == pResourceType && (pResourceType != "currency" || Attribute(c, "toCurrencyId") == pToCurrencyId));
+			int lPrice = lConversion == null ? -1 : (int)Math.Ceiling(pShortfall * double.Parse((string)lConversion.Attribute("conversion"), System.Globalization.CultureInfo.InvariantCulture));
+			if (lPrice < 0 || pExpectedHc1 != lPrice)
+			{
+				return ErrorCodes.RESOURCE_COMPENSATION_MISMATCH;
+			}
+			return Spend(Account.HC1_CURRENCY_ID, lPrice) ? ErrorCodes.OK : ErrorCodes.COMMON_NOT_ENOUGH_RESOURCES;
+		}
+
+		/// <summary>
 		/// A stage that is not on the map is INVALID_PARAMETER, a locked one STAGE_NOT_UNLOCKED, too
-		/// little energy NOT_ENOUGH_ADVENTURE_MODE_ENERGY. Otherwise the stage's energy cost is spent
+		/// little energy NOT_ENOUGH_ADVENTURE_MODE_ENERGY, unless the request pays the shortfall with
+		/// gems (its expectedHc1Compensation). Otherwise the stage's energy cost is spent
 		/// and the battle opens with the stage's waves from the balancing, or, for a stage that the
 		/// balancing doesn't list, with the map's own enemies of the stage and its enter price.
 		/// </summary>
@@ -77,9 +97,16 @@ namespace GameServer
 			XElement lStage = FindStage(pRequest.difficulty, pRequest.worldId, pRequest.stageId);
 			int lPassedSeconds;
 			int lCost = lStage != null ? Attribute(lStage, "energyCost") : _account.GetStage(pRequest.difficulty, pRequest.worldId, pRequest.stageId).enterPrice;
-			if (_account.GetEnergy(DateTime.UtcNow, out lPassedSeconds) < lCost)
+			int lShortfall = lCost - _account.GetEnergy(DateTime.UtcNow, out lPassedSeconds);
+			if (lShortfall > 0)
 			{
-				return new StartAdventureModeCombat.Response { error = ErrorCodes.NOT_ENOUGH_ADVENTURE_MODE_ENERGY };
+				ErrorCodes lPaid = pRequest.expectedHc1Compensation > 0 ? PayShortfallWithGems("adventureModeEnergy", 0, lShortfall, pRequest.expectedHc1Compensation) : ErrorCodes.NOT_ENOUGH_ADVENTURE_MODE_ENERGY;
+				if (lPaid != ErrorCodes.OK)
+				{
+					return new StartAdventureModeCombat.Response { error = lPaid };
+				}
+				_account.AddEnergy(DateTime.UtcNow, lShortfall);
+				Log("energy short by " + lShortfall + ", paid with " + pRequest.expectedHc1Compensation + " gems");
 			}
 			_account.AddEnergy(DateTime.UtcNow, -lCost);
 

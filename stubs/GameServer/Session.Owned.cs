@@ -62,14 +62,20 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// Answers the request (an owned request, a cheat); when that changed the account's currencies or
-		/// the stats its quests count, the server pushes the new currencies and quest states after the reply.
+		/// Answers the request (an owned request, a cheat, a stage's start); when that changed the account's currencies,
+		/// energy or the stats its quests count, the server pushes the new currencies, energy and quest states after the reply.
 		/// </summary>
 		private object AnswerPushingChanges(Func<object> pAnswer)
 		{
 			Dictionary<int, int> lCurrencies = new Dictionary<int, int>(_account.Currencies);
 			Dictionary<string, int> lStats = new Dictionary<string, int>(_account.Stats);
+			int lPassedSeconds;
+			int lEnergy = _account.GetEnergy(DateTime.UtcNow, out lPassedSeconds);
 			object lReply = pAnswer();
+			if (lReply != null && lEnergy != _account.GetEnergy(DateTime.UtcNow, out lPassedSeconds))
+			{
+				Push(Commands.AdventureModeEnergy, GetEnergy());
+			}
 			if (lReply != null && (lCurrencies.Count != _account.Currencies.Count || !new HashSet<KeyValuePair<int, int>>(lCurrencies).SetEquals(_account.Currencies)))
 			{
 				Push(Commands.GetCurrencies, GetCurrencyList());
