@@ -220,6 +220,8 @@ namespace ElroRia.Tests
 			GameStart.RunUntil(() => DateTime.Now > lSettled);
 
 			Taps.Tap("World1");
+			lSettled = DateTime.Now.AddSeconds(1);
+			GameStart.RunUntil(() => DateTime.Now > lSettled);
 			Assert.False(lUi.IsVisible(UiElementNames.ADVENTURE_MODE_DIALOG));
 			Taps.Tap("World0");
 			GameStart.RunUntil(() => lUi.IsVisible(UiElementNames.ADVENTURE_MODE_DIALOG));
