@@ -650,8 +650,7 @@ namespace GameServer
 
 		/// <summary>
 		/// Pays a shop item's price and gives what it holds. A player short of the price's currency pays the
-		/// shortfall with the hard currency that the client expects to spend, which must be the shortfall at the
-		/// balancing's conversion (shared.xml's ResourceConversions), rounded up as the client's CashModel does.
+		/// shortfall with the hard currency that the client expects to spend (PayShortfallWithGems).
 		/// </summary>
 		private ShopBuyItem.Response Buy(ShopBuyItem.Request pRequest)
 		{
@@ -663,15 +662,10 @@ namespace GameServer
 			int lShortfall = lOffer.Price - _account.GetCurrency(lOffer.PriceCurrencyId);
 			if (lShortfall > 0 && pRequest.expectedHc1Compensation > 0)
 			{
-				XElement lConversion = Balancing.Elements(BALANCING + "ResourceConversions").Elements(BALANCING + "ResourceConversion")
-					.FirstOrDefault(c => (string)c.Attribute("resourceType") == "currency" && Attribute(c, "toCurrencyId") == lOffer.PriceCurrencyId);
-				if (lConversion == null || pRequest.expectedHc1Compensation != (long)Math.Ceiling(lShortfall * float.Parse((string)lConversion.Attribute("conversion"), CultureInfo.InvariantCulture)))
+				ErrorCodes lPaid = PayShortfallWithGems("currency", lOffer.PriceCurrencyId, lShortfall, pRequest.expectedHc1Compensation);
+				if (lPaid != ErrorCodes.OK)
 				{
-					return new ShopBuyItem.Response { error = ErrorCodes.RESOURCE_COMPENSATION_MISMATCH };
-				}
-				if (!Spend(Attribute(lConversion, "fromCurrencyId"), pRequest.expectedHc1Compensation))
-				{
-					return new ShopBuyItem.Response { error = ErrorCodes.COMMON_NOT_ENOUGH_RESOURCES };
+					return new ShopBuyItem.Response { error = lPaid };
 				}
 				_account.AddCurrency(lOffer.PriceCurrencyId, lShortfall);
 			}
