@@ -2,7 +2,6 @@
 // state. Null for a command that this part does not answer.
 using System;
 using System.Collections.Generic;
-using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text;
