@@ -239,16 +239,19 @@ namespace GameServer
 			return new StartPvpCombat.Response { error = ErrorCodes.OK, combat = lCombat };
 		}
 
-		/// <summary>A win marks the opponent beaten; the ELO moves by PVP_ELO_STEP either way and the sub-division follows it.</summary>
+		/// <summary>
+		/// A win marks the opponent beaten; the ELO moves by PVP_ELO_STEP either way and the sub-division follows it.
+		/// A combat the client made itself (the bot's StartPvPCombat: its own enemy team, no opponent asked for) has
+		/// no opponent here: the request holds only its result, which moves the ELO as well.
+		/// </summary>
 		private EndPvpCombat.Response EndPvp(EndPvpCombat.Request pRequest)
 		{
 			PvpOpponent lOpponent = _account.FindPvpOpponent(_account.PvpAttacked);
-			if (lOpponent == null)
-			{
-				return new EndPvpCombat.Response { error = ErrorCodes.INVALID_PARAMETER };
-			}
 			_account.PvpAttacked = null;
-			lOpponent.defeated |= pRequest.victory;
+			if (lOpponent != null)
+			{
+				lOpponent.defeated |= pRequest.victory;
+			}
 			int lRankBefore = GetPvpRank();
 			_account.PvpElo = Math.Max(0, _account.PvpElo + (pRequest.victory ? Account.PVP_ELO_STEP : -Account.PVP_ELO_STEP));
 			_account.PvpRankChange = lRankBefore - GetPvpRank();

@@ -23,8 +23,11 @@ namespace ElroRia.Tests
 			Taps.Click("randomButton");
 
 			GameStart.RunUntil(() => EngineLoop.HasQuit, 120);
+			Assert.Contains("CheatCharacters :: Success", BotLogger.CurrentLog);
 			Assert.Contains("StartPvPCombat :: Combat end", BotLogger.CurrentLog);
 			Assert.Contains("StartPvECombat :: Combat end", BotLogger.CurrentLog);
+			Assert.Contains("UpgradeEquipment :: Success", BotLogger.CurrentLog);
+			Assert.Contains("OpenEquipmentManagementDialog :: End", BotLogger.CurrentLog);
 			Assert.Contains("Playthrough done", BotLogger.CurrentLog);
 			Assert.DoesNotContain("[Exception]", BotLogger.CurrentLog);
 		}
