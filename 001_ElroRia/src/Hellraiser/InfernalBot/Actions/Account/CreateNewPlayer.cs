@@ -18,7 +18,7 @@ namespace ElroRia.Hellraiser.InfernalBot.Actions.Account
     /// credentials instead. After login it marks the tutorials as done and requests initial data.
     /// It reports Success only once that data arrives and the home screen is requested.
     /// </summary>
-    [TaskDescription("BROKEN - Registers new or login a player")]
+    [TaskDescription("Registers new or login a player")]
     [TaskCategory("InfernalBot/Account")]
     public class CreateNewPlayer : BaseInjectableAction
     {
@@ -75,6 +75,7 @@ namespace ElroRia.Hellraiser.InfernalBot.Actions.Account
             this.AccountCallbacks.LoginSuccessCallback.AddListener(this.OnLoggedIn);
             this.AccountCallbacks.LoginFailCallback.AddListener(this.OnLoginFailed);
             this.AccountCallbacks.RegisterAccountFailCallback.AddListener(OnRegistrationError);
+            this.AccountCallbacks.RegisterAccountSuccessCallback.AddListener(OnRegistered);
 
             if (this.isRandom)
                 this.botEmail = GenerateRandomEmail();
@@ -85,6 +86,11 @@ namespace ElroRia.Hellraiser.InfernalBot.Actions.Account
             // Taken from whatever account is currently loaded in the model.
             this.botAccountHash = this.AccountDataModel.AccountDataVo.AccountHash;
             this.SendServerMessageSignal.Dispatch(RegisterAccountServerCommand.CreateRequest(this.botName, this.botEmail, this.botPassword, this.botAccountHash,false));
+        }
+
+        private void OnRegistered()
+        {
+            this.SendServerMessageSignal.Dispatch(LoginServerCommand.CreateRequest(this.botEmail, this.botPassword, this.botAccountHash));
         }
 
         private void OnRegistrationError(int pErrorCode)
@@ -132,6 +138,7 @@ namespace ElroRia.Hellraiser.InfernalBot.Actions.Account
             this.AccountCallbacks.LoginSuccessCallback.RemoveListener(this.OnLoggedIn);
             this.AccountCallbacks.LoginFailCallback.RemoveListener(this.OnLoginFailed);
             this.AccountCallbacks.RegisterAccountFailCallback.RemoveListener(OnRegistrationError);
+            this.AccountCallbacks.RegisterAccountSuccessCallback.RemoveListener(OnRegistered);
             this.AccountCallbacks.GetInitialDataSuccessCallback.RemoveListener(this.OnDataRetrieved);
 
         }
