@@ -74,7 +74,7 @@ namespace GameServer
 		{
 			new QuestDefinition { Id = "quest.first_fight", Expression = "stat.pve_won", Count = 1, RewardGold = 100 },
 			new QuestDefinition { Id = "quest.first_fusion", Expression = "stat.fusions_done", Count = 1, After = "quest.first_fight", RewardGold = 100 },
-			new QuestDefinition { Id = "quest.first_sale", Expression = "stat.heroes_sold", Count = 1, RewardGold = 100 }
+			new QuestDefinition { Id = "quest.first_sale", Expression = "stat.heroes_sold", Count = 1, After = "quest.first_fusion", RewardGold = 100 }
 		};
 
 		public static readonly ShopOffer[] SHOP =

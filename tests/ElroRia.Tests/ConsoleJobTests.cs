@@ -71,9 +71,9 @@ namespace ElroRia.Tests
 			GameStart.Get<AccountCallbacks>().OnFinishQuestCallback.AddListener((pProducts, pIds) => lFinished.AddRange(pIds));
 
 			// Its condition progressed by the server's cheat (QuestProgress), the completed quest finished.
-			CommandHandlers.Execute("QuestFinish quest.first_sale");
-			GameStart.RunUntil(() => lFinished.Contains("quest.first_sale"));
-			Assert.DoesNotContain(GameStart.Get<ActiveQuestManager>().GetCurrentActiveQuests(), pQuest => pQuest.Id == "quest.first_sale");
+			CommandHandlers.Execute("QuestFinish quest.first_fight");
+			GameStart.RunUntil(() => lFinished.Contains("quest.first_fight"));
+			Assert.DoesNotContain(GameStart.Get<ActiveQuestManager>().GetCurrentActiveQuests(), pQuest => pQuest.Id == "quest.first_fight");
 		}
 
 		[Fact]

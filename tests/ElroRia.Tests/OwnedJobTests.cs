@@ -358,25 +358,21 @@ namespace ElroRia.Tests
 		}
 
 		[Fact]
-		public void AQuestCompletedBySellingIsFinishedForItsGoldRewardAndAnUnfinishedOneIsRefused()
+		public void ASaleBeforeItsQuestInTheChainCompletesNoQuestAndTheUnfinishedCurrentOneIsRefused()
 		{
 			GameStart.Online();
 			ActiveQuestManager lQuests = GameStart.Get<ActiveQuestManager>();
 			ActiveQuestVO lCompleted = null;
-			List<string> lFinished = null;
 			lQuests.onQuestCompleted.AddListener(pQuest => lCompleted = pQuest);
-			GameStart.Get<AccountCallbacks>().OnFinishQuestCallback.AddListener((pProducts, pIds) => lFinished = pIds);
 
 			GameStart.Get<HeroSellPreServerSignal>().Dispatch(new[] { Heroes(2001)[0].ServerID });
-			GameStart.RunUntil(() => lCompleted != null);
-			Assert.Equal("quest.first_sale", lCompleted.Id);
-			lQuests.FinishQuest(lCompleted);
-			GameStart.RunUntil(() => lFinished != null);
-			Assert.DoesNotContain(lQuests.GetCurrentActiveQuests(), pQuest => pQuest.Id == "quest.first_sale");
-			lQuests.FinishQuest(lQuests.GetCurrentActiveQuests().Single(pQuest => pQuest.Id == "quest.first_fight"));
+			GameStart.RunUntil(() => Heroes(2001).Count == 0);
+			Assert.Equal("quest.first_fight", lQuests.GetCurrentActiveQuests().Single().Id);
+			lQuests.FinishQuest(lQuests.GetCurrentActiveQuest());
 
 			GameStart.RunUntil(() => GameStart.Get<UIManager>().GetUIView<ErrorPopup>(UiElementNames.ERROR_POPUP) != null);
-			GameStart.RunUntil(() => GameStart.Get<CashModel>().GetAmount(1) == 1200);
+			Assert.Null(lCompleted);
+			Assert.Equal("quest.first_fight", lQuests.GetCurrentActiveQuest().Id);
 		}
 
 		[Fact]
