@@ -6,9 +6,10 @@
 // that its code asks for by container name or type, with the extra components it takes from them
 // (shipped in Prefabs/UserInterface/parts.json),
 // each holding a widget prefab built the same way; nothing drawn.
-// A class's line in parts.json: "buttons" {container (or "Root/container", under the part Root): button widget class}, "widgets" [[widget class,
+// A class's line in parts.json: "buttons" {container (or "Root/container", under the part Root): button widget class(", DisableOnStart":
+// its button starts hidden)}, "widgets" [[widget class,
 // container(, "DisableOnStart": the holder's widget starts hidden)]], "extras" {part (a list: each entry) or container, or
-// "gameObject" for the view's own object: [component classes]}, "onClick" {part: method}: the button
+// "gameObject" for the view's own object: [component classes]; "Root/part": the part sits under the part Root}, "onClick" {part: method}: the button
 // that the prefab wires to the class's method without arguments (its persistent listener), or with
 // "field.method" to a method of the part in that field;
 // the part is a serialized field of that name (a button, or an object that gets one), "gameObject" for
@@ -199,9 +200,11 @@ namespace ElroRia.Start
 					}
 					else if (pDepth > 0 && IsPart(lPart) && !lPart.IsAbstract)
 					{
-						// A part that holds containers (Container's "Root/Name") is there already.
-						GameObject lChild = pComponent.transform.Find(lField.Name)?.gameObject ?? new GameObject(lField.Name);
-						lChild.transform.SetParent(pComponent.transform, false);
+						// A part that holds containers (Container's "Root/Name") is there already; an extras key
+						// "Root/Name" puts the part Name under the part Root (a skill's hold target on its icon).
+						string lUnder = Lines(pComponent).SelectMany(p => p.extras?.Keys ?? Enumerable.Empty<string>()).FirstOrDefault(k => k.EndsWith("/" + lField.Name, StringComparison.Ordinal));
+						GameObject lChild = pComponent.transform.Find(lUnder ?? lField.Name)?.gameObject ?? (lUnder != null ? Container(pComponent, lUnder).gameObject : new GameObject(lField.Name));
+						if (lUnder == null) lChild.transform.SetParent(pComponent.transform, false);
 						AddChildren(pComponent, lField.Name, lChild);
 						if (lPart == typeof(GameObject))
 						{
@@ -347,9 +350,10 @@ namespace ElroRia.Start
 			{
 				foreach (KeyValuePair<string, string> lButton in lParts.buttons)
 				{
-					// "Class@Entry": the parts entry of this button's own prefab (a variant that wires its click).
-					string[] lClass = lButton.Value.Split('@');
-					lButtons.Add(new ButtonWidgetHolder { WidgetPrefab = WidgetPrefab(lClass[0], Extras(pComponent, lButton.Key), lClass.Skip(1).FirstOrDefault()), Container = Container(pComponent, lButton.Key) });
+					// "Class@Entry": the parts entry of this button's own prefab (a variant that wires its click);
+					// "Class, DisableOnStart": the holder's button starts hidden.
+					string[] lClass = lButton.Value.Split(", ")[0].Split('@');
+					lButtons.Add(new ButtonWidgetHolder { WidgetPrefab = WidgetPrefab(lClass[0], Extras(pComponent, lButton.Key), lClass.Skip(1).FirstOrDefault()), Container = Container(pComponent, lButton.Key), DisableOnStart = lButton.Value.EndsWith(", " + DISABLE_ON_START, StringComparison.Ordinal) });
 				}
 				foreach (string[] lEntry in lParts.widgets)
 				{

@@ -270,7 +270,8 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.CharacterEquipment
         /// <summary>
         /// A selectedSlot below zero means "pick automatically": the first empty slot whose type
         /// matches the item. Every other outcome opens the replacement popup: no matching empty
-        /// slot, or a picked slot that is filled or of another type.
+        /// slot, or a picked slot that is filled or of another type; with the slot to replace empty (of
+        /// another type), nothing happens.
         /// </summary>
         public void OnStartEquipItem(EquipmentItemVO item, int selectedSlot = -1)
         {
@@ -338,6 +339,11 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.CharacterEquipment
                 // Without a picked slot, slot 0 is offered for replacement.
                 int replaceHeroSlot = (selectedSlot >= 0 ? selectedSlot : 0);
                 EquipmentItemVO oldItemVO = hero.GetItemFromSlot(replaceHeroSlot);
+                // An empty slot of another type holds nothing to replace.
+                if (oldItemVO == null)
+                {
+                    return;
+                }
 
                 uiManager.Show(
                     ElroRia.Hellraiser.UserInterfaces.Common.Enums.Generated.UiElementNames.EQUIPMENT_REPLACEMENT_CONFIRMATION_POPUP,
