@@ -82,6 +82,34 @@ namespace ElroRia.Tests
 			Assert.Equal(lEquipped.GetItem.id, lRanked.ItemId);
 		}
 
+		/// <summary>
+		/// What a player can't act on shows nothing to tap: the knight's locked skills (no passive, overpower
+		/// at transcendence 0) are no hold targets; the relic details' rank-up and level-up show once a relic is
+		/// picked; the picked shield tapped onto the empty attack slot does nothing.
+		/// </summary>
+		[Fact]
+		public void LockedSkillsUnpickedRelicsAndSlotsOfAnotherTypeOfferNothing()
+		{
+			UIManager lUi = HeroDialog();
+			Assert.Equal(2, Object.FindObjectsOfType<SkillInfoComponent>().Length);
+			System.Collections.Generic.List<string> lExceptions = new System.Collections.Generic.List<string>();
+			Application.LogCallback lLog = (pCondition, pStackTrace, pType) => { if (pType == LogType.Exception) lExceptions.Add(pCondition + pStackTrace); };
+			Application.logMessageReceived += lLog;
+
+			Taps.Click("RelicManagementButtonContainer");
+			GameStart.RunUntil(() => lUi.GetUIView(UiElementNames.CHARACTER_EQUIPMENT_DIALOG)?.IsInitialized == true);
+			Assert.False(Shown("RankUpButtonContainer") || Shown("LevelUpButtonContainer"));
+			Taps.Click("m_Content");
+			Assert.True(Shown("RankUpButtonContainer") && Shown("LevelUpButtonContainer"));
+			Taps.Click("slotButton#1");
+			int lFrames = 0;
+			GameStart.RunUntil(() => lFrames++ > 10);
+			Application.logMessageReceived -= lLog;
+
+			Assert.Empty(lExceptions);
+			Assert.False(lUi.IsVisible(UiElementNames.EQUIPMENT_REPLACEMENT_CONFIRMATION_POPUP) || lUi.IsVisible(UiElementNames.EQUIPMENT_EQUIP_CONFIRMATION_POPUP));
+		}
+
 		/// <summary>The hero dialog's third relic slot (health) levels up the relic in it.</summary>
 		[Fact]
 		public void HeroDialogsThirdRelicSlotLevelsUpItsRelic()
