@@ -124,6 +124,8 @@ namespace UnityEngine
 			SceneManagement.SceneManager.Reset();
 			QuitRequested = false;
 			PlayerPrefs.Forget();
+			// A new start runs at the normal time scale, whatever the last game left (a battle's end pauses it).
+			Time.timeScale = 1f;
 		}
 
 		internal static void UnloadScene()
