@@ -50,10 +50,9 @@ namespace ElroRia.Start
 			else
 			{
 				// The event system's short press on the object: down, up, then click.
-				PointerEventData lData = new PointerEventData(EventSystem.current);
-				foreach (IPointerDownHandler lHandler in lPointed.GetComponents<IPointerDownHandler>()) lHandler.OnPointerDown(lData);
-				foreach (IPointerUpHandler lHandler in lPointed.GetComponents<IPointerUpHandler>()) lHandler.OnPointerUp(lData);
-				foreach (IPointerClickHandler lHandler in lPointed.GetComponents<IPointerClickHandler>()) lHandler.OnPointerClick(lData);
+				Point(lPointed, true);
+				Point(lPointed, false);
+				foreach (IPointerClickHandler lHandler in lPointed.GetComponents<IPointerClickHandler>()) lHandler.OnPointerClick(new PointerEventData(EventSystem.current));
 			}
 		}
 
@@ -85,14 +84,20 @@ namespace ElroRia.Start
 				return;
 			}
 			Debug.Log((pDown ? "Pressed " : "Released ") + pName);
+			Point(lPointed, pDown);
+		}
+
+		/// <summary>The event system's pointer down or up on the object.</summary>
+		private static void Point(MonoBehaviour pPointed, bool pDown)
+		{
 			PointerEventData lData = new PointerEventData(EventSystem.current);
 			if (pDown)
 			{
-				foreach (IPointerDownHandler lHandler in lPointed.GetComponents<IPointerDownHandler>()) lHandler.OnPointerDown(lData);
+				foreach (IPointerDownHandler lHandler in pPointed.GetComponents<IPointerDownHandler>()) lHandler.OnPointerDown(lData);
 			}
 			else
 			{
-				foreach (IPointerUpHandler lHandler in lPointed.GetComponents<IPointerUpHandler>()) lHandler.OnPointerUp(lData);
+				foreach (IPointerUpHandler lHandler in pPointed.GetComponents<IPointerUpHandler>()) lHandler.OnPointerUp(lData);
 			}
 		}
 
