@@ -9,8 +9,10 @@
 // A class's line in parts.json: "buttons" {container (or "Root/container", under the part Root): button widget class(", DisableOnStart":
 // its button starts hidden)}, "widgets" [[widget class,
 // container(, "DisableOnStart": the holder's widget starts hidden)]], "extras" {part (a list: each entry) or container, or
-// "gameObject" for the view's own object: [component classes]; "Root/part": the part sits under the part Root}, "onClick" {part: method}: the button
-// that the prefab wires to the class's method without arguments (its persistent listener), or with
+// "gameObject" for the view's own object: [component classes]; "Root/part": the part sits under the part Root; a class "Class@Line":
+// its parts from the parts line Line}, "children" {name: [component classes]}: child objects that no field names (a menu's
+// categories, which the code finds by GetComponentsInChildren), "onClick" {part: method}: the button
+// that the prefab wires to the class's method without arguments (its persistent listener), "method(3)" with that int argument, or with
 // "field.method" to a method of the part in that field;
 // the part is a serialized field of that name (a button, or an object that gets one), "gameObject" for
 // the class's own object, or else a new child object so named; and "values" {field: value}: the
@@ -60,6 +62,8 @@ namespace ElroRia.Start
 			public List<string[]> widgets { get; set; }
 			/// <summary>More components that the code takes from a part (a field, or a button's container) by GetComponent.</summary>
 			public Dictionary<string, string[]> extras { get; set; }
+			/// <summary>Child objects that no field names, with their components.</summary>
+			public Dictionary<string, string[]> children { get; set; }
 			/// <summary>How many entries an array of a serializable plain class (a view's settings blocks) holds, or how many blank children a part has.</summary>
 			public Dictionary<string, int> counts { get; set; }
 			/// <summary>The buttons that the prefab wires to the class's methods: part name, method name.</summary>
@@ -79,6 +83,8 @@ namespace ElroRia.Start
 			Resources.Register(AssetsNames.PRIME_DAY_REWARD_CONTAINER_WIDGET.path, lRewardEntry);
 			// The gacha dialog's ticket entry, another such prefab; its copy shows once the dialog fills it in.
 			Resources.Register(AssetsNames.GACHA_TICKET_ENTRY.path, Build(AssetsNames.GACHA_TICKET_ENTRY.name, ComponentType(AssetsNames.GACHA_TICKET_ENTRY.name)));
+			// The help book items' graphic (parts.json values): missing art, a blank placeholder.
+			Resources.Register("Prefabs/UserInterface/HelpBook/HelpGraphic", new GameObject("HelpGraphic"));
 			foreach (FieldInfo lField in typeof(UiElementNames).GetFields(BindingFlags.Public | BindingFlags.Static))
 			{
 				UIAssetDescriptionVO lAsset = lField.GetValue(null) as UIAssetDescriptionVO;
@@ -226,6 +232,10 @@ namespace ElroRia.Start
 					}
 				}
 			}
+			foreach (KeyValuePair<string, string[]> lChild in Lines(pComponent, pParts).Where(p => p.children != null).SelectMany(p => p.children))
+			{
+				AddExtras(Container(pComponent, lChild.Key).gameObject, lChild.Value);
+			}
 			AddWiring(pComponent, pParts);
 		}
 
@@ -244,9 +254,10 @@ namespace ElroRia.Start
 						lObject = new GameObject(lWire.Key);
 						lObject.transform.SetParent(pComponent.transform, false);
 					}
-					string[] lCall = lWire.Value.Split('.');
+					string[] lArgument = lWire.Value.TrimEnd(')').Split('(');
+					string[] lCall = lArgument[0].Split('.');
 					UnityEngine.Object lTarget = lCall.Length > 1 ? (UnityEngine.Object)InitScene.Field(pComponent, lCall[0]).GetValue(pComponent) : pComponent;
-					(lObject.GetComponent<Button>() ?? lObject.AddComponent<Button>()).onClick.AddPersistentListener(lTarget, lCall[lCall.Length - 1]);
+					(lObject.GetComponent<Button>() ?? lObject.AddComponent<Button>()).onClick.AddPersistentListener(lTarget, lCall[lCall.Length - 1], lArgument.Skip(1).Select(a => (object)int.Parse(a)).ToArray());
 				}
 			}
 		}
@@ -262,6 +273,19 @@ namespace ElroRia.Start
 					object lInner = lField.GetValue(pTarget);
 					SetValues(lInner, lValue.Value.Deserialize<Dictionary<string, JsonElement>>());
 					(lInner as ISerializationCallbackReceiver)?.OnAfterDeserialize();
+				}
+				else if (lValue.Value.ValueKind == JsonValueKind.Array && lField.FieldType.IsArray && lValue.Value.EnumerateArray().All(e => e.ValueKind == JsonValueKind.Object))
+				{
+					// An array of a serializable struct or class (a menu's items), each entry by its own values.
+					Array lArray = Array.CreateInstance(lField.FieldType.GetElementType(), lValue.Value.GetArrayLength());
+					int lIndex = 0;
+					foreach (JsonElement lEntry in lValue.Value.EnumerateArray())
+					{
+						object lItem = Activator.CreateInstance(lArray.GetType().GetElementType());
+						SetValues(lItem, lEntry.Deserialize<Dictionary<string, JsonElement>>());
+						lArray.SetValue(lItem, lIndex++);
+					}
+					lField.SetValue(pTarget, lArray);
 				}
 				else
 				{
@@ -428,14 +452,16 @@ namespace ElroRia.Start
 		{
 			foreach (string lName in pExtras ?? new string[0])
 			{
-				Type lType = ComponentType(lName);
+				// "Class@Line": its parts from the parts line Line (one of several categories of a menu).
+				string[] lClass = lName.Split('@');
+				Type lType = ComponentType(lClass[0]);
 				if (lType != null && pObject.GetComponent(lType) == null)
 				{
 					Component lAdded = pObject.AddComponent(lType);
 					// One of the client's own (a list's item view) gets its serialized parts too.
 					if (lType.Assembly == typeof(AViewController).Assembly && lAdded is MonoBehaviour)
 					{
-						Fill(lAdded);
+						Fill(lAdded, lClass.Skip(1).FirstOrDefault());
 					}
 				}
 			}

@@ -14,36 +14,36 @@ namespace UnityEngine.Events
 
 	public abstract class UnityEventBase
 	{
-		private readonly List<KeyValuePair<Object, string>> _persistentCalls = new List<KeyValuePair<Object, string>>();
+		private readonly List<Tuple<Object, string, object[]>> _persistentCalls = new List<Tuple<Object, string, object[]>>();
 
 		/// <summary>Removes the listeners added at run time; the persistent ones stay.</summary>
 		public void RemoveAllListeners() { Clear(); }
 		protected abstract void Clear();
 
-		/// <summary>A serialized listener, as a prefab's wiring holds it: pTarget's method pMethodName, without arguments.</summary>
-		public void AddPersistentListener(Object pTarget, string pMethodName)
+		/// <summary>A serialized listener, as a prefab's wiring holds it: pTarget's method pMethodName, without arguments or with the prefab's (an int).</summary>
+		public void AddPersistentListener(Object pTarget, string pMethodName, params object[] pArguments)
 		{
-			_persistentCalls.Add(new KeyValuePair<Object, string>(pTarget, pMethodName));
+			_persistentCalls.Add(Tuple.Create(pTarget, pMethodName, pArguments));
 		}
 
 		/// <summary>A new event with the persistent listeners, each on the target that pMap gives (a copy's own objects).</summary>
 		internal UnityEventBase CopyPersistent(Func<Object, Object> pMap)
 		{
 			UnityEventBase lCopy = (UnityEventBase)Activator.CreateInstance(GetType());
-			foreach (KeyValuePair<Object, string> lCall in _persistentCalls) lCopy.AddPersistentListener(pMap(lCall.Key), lCall.Value);
+			foreach (Tuple<Object, string, object[]> lCall in _persistentCalls) lCopy.AddPersistentListener(pMap(lCall.Item1), lCall.Item2, lCall.Item3);
 			return lCopy;
 		}
 
 		/// <summary>Calls the persistent listeners whose target still lives.</summary>
 		protected void InvokePersistent()
 		{
-			foreach (KeyValuePair<Object, string> lCall in _persistentCalls.ToArray())
+			foreach (Tuple<Object, string, object[]> lCall in _persistentCalls.ToArray())
 			{
-				if (lCall.Key == null) continue;
-				MethodInfo lMethod = lCall.Key.GetType().GetMethod(lCall.Value, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
+				if (lCall.Item1 == null) continue;
+				MethodInfo lMethod = lCall.Item1.GetType().GetMethod(lCall.Item2, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Array.ConvertAll(lCall.Item3, a => a.GetType()), null);
 				try
 				{
-					lMethod.Invoke(lCall.Key, null);
+					lMethod.Invoke(lCall.Item1, lCall.Item3);
 				}
 				catch (TargetInvocationException lFault)
 				{
