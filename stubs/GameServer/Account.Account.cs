@@ -61,6 +61,11 @@ namespace GameServer
 			Currencies[pId] = lAmount - pAmount;
 			return true;
 		}
+
+		partial void FindAllianceName(ref string pName)
+		{
+			pName = Alliance == null ? null : Alliance.Name;
+		}
 	}
 
 	public partial class AccountStore
