@@ -221,24 +221,30 @@ namespace GameServer
 			{
 				return new PlayerProfileMessage.Response { error = ErrorCodes.PLAYER_NOT_FOUND };
 			}
+			return new PlayerProfileMessage.Response { error = ErrorCodes.OK, playerProfile = GetProfile(lAccount) };
+		}
+
+		/// <summary>The account's profile, asked for by the player (also with the account's collection map).</summary>
+		private PlayerProfile GetProfile(Account pAccount)
+		{
 			PlayerProfile lProfile = new PlayerProfile
 			{
-				accountId = lAccount.Uuid,
+				accountId = pAccount.Uuid,
 				requestingAccountId = _account.Uuid,
-				name = lAccount.Name,
-				level = lAccount.Level,
-				xp = lAccount.Xp
+				name = pAccount.Name,
+				level = pAccount.Level,
+				xp = pAccount.Xp
 			};
-			if (lAccount.Alliance != null)
+			if (pAccount.Alliance != null)
 			{
-				lProfile.allianceId = Account.ToUuid(lAccount.Alliance.Id);
-				lProfile.allianceName = lAccount.Alliance.Name;
-				lProfile.allianceTag = lAccount.Alliance.Tag;
-				lProfile.allianceCrest = lAccount.Alliance.Crest;
-				lProfile.lastSeasonAlliancePoints = lAccount.Alliance.PreviousSeasonPoints;
-				lProfile.lastSeasonAllianceRank = lAccount.Alliance.Rank(true);
+				lProfile.allianceId = Account.ToUuid(pAccount.Alliance.Id);
+				lProfile.allianceName = pAccount.Alliance.Name;
+				lProfile.allianceTag = pAccount.Alliance.Tag;
+				lProfile.allianceCrest = pAccount.Alliance.Crest;
+				lProfile.lastSeasonAlliancePoints = pAccount.Alliance.PreviousSeasonPoints;
+				lProfile.lastSeasonAllianceRank = pAccount.Alliance.Rank(true);
 			}
-			return new PlayerProfileMessage.Response { error = ErrorCodes.OK, playerProfile = lProfile };
+			return lProfile;
 		}
 
 		/// <summary>The text is kept; further feedback is blocked for FEEDBACK_BLOCK_SECONDS.</summary>

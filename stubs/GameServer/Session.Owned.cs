@@ -738,7 +738,7 @@ namespace GameServer
 			return lResponse;
 		}
 
-		/// <summary>Another player's collection map, by account id; PLAYER_NOT_FOUND for an unknown one.</summary>
+		/// <summary>Another player's collection map and profile, by account id; PLAYER_NOT_FOUND for an unknown one.</summary>
 		private CollectionMapVisitor.Response VisitCollectionMap(UUID pAccountId)
 		{
 			byte[] lId = new byte[16];
@@ -749,7 +749,7 @@ namespace GameServer
 			{
 				return new CollectionMapVisitor.Response { error = ErrorCodes.PLAYER_NOT_FOUND };
 			}
-			return new CollectionMapVisitor.Response { error = ErrorCodes.OK, entries = lVisited.GetCollectionMap() };
+			return new CollectionMapVisitor.Response { error = ErrorCodes.OK, entries = lVisited.GetCollectionMap(), playerProfile = GetProfile(lVisited) };
 		}
 	}
 }

@@ -18,6 +18,14 @@ namespace ElroRia.Hellraiser.Net.Generated.CollectionMap.CollectionMapVisitor
       get { return _entries; }
       set { _entries = value; }
     }
+    private global::ElroRia.Hellraiser.Net.Generated.PlayerProfile _playerProfile = null;
+    [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"playerProfile", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue(null)]
+    public global::ElroRia.Hellraiser.Net.Generated.PlayerProfile playerProfile
+    {
+      get { return _playerProfile; }
+      set { _playerProfile = value; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

@@ -59,11 +59,7 @@ namespace ElroRia.Hellraiser.Account.Commands {
             // A profile asked for by its id (the own one is asked for without) is the one visited.
             PlayerProfileMessage.Request request = Request as PlayerProfileMessage.Request;
             if (request != null && request.accountId != null) {
-                PlayerProfileModel.InitVisitorProfile(playerProfile.name, playerProfile.infamyPoints, playerProfile.infamyRank,
-                    playerProfile.fightingPitPoints, playerProfile.fightingPitRank, playerProfile.adventureModeStageOwnedStars,
-                    playerProfile.adventureModeStageTotalStars, playerProfile.xp, playerProfile.level, playerProfile.allianceId,
-                    playerProfile.playerAlliancePoints, playerProfile.lastSeasonAlliancePoints, playerProfile.lastSeasonAllianceRank,
-                    playerProfile.allianceName, allianceCrest, playerProfile.allianceTag);
+                InitVisitorProfile(PlayerProfileModel, playerProfile);
                 AccountCallbacks.GetPlayerProfilesSuccessCallback.Dispatch();
                 return;
             }
@@ -78,6 +74,20 @@ namespace ElroRia.Hellraiser.Account.Commands {
             AccountCallbacks.GetPlayerProfilesSuccessCallback.Dispatch();
         }
 
+        /// <summary>Another player's profile becomes the visited one (also carried by the reply with that player's collection map).</summary>
+        public static void InitVisitorProfile(PlayerProfileModel pModel, PlayerProfile pProfile) {
+            var allianceCrest = new AllianceInfoDialog.AllianceCrestVO();
+            if (pProfile.allianceCrest != null) {
+                allianceCrest.IconID = pProfile.allianceCrest.icon;
+                allianceCrest.IconColor = ProtoHelper.ConvertColor(pProfile.allianceCrest.foregroundColor);
+                allianceCrest.BackgroundColor = ProtoHelper.ConvertColor(pProfile.allianceCrest.backgroundColor);
+            }
+            pModel.InitVisitorProfile(pProfile.name, pProfile.infamyPoints, pProfile.infamyRank,
+                pProfile.fightingPitPoints, pProfile.fightingPitRank, pProfile.adventureModeStageOwnedStars,
+                pProfile.adventureModeStageTotalStars, pProfile.xp, pProfile.level, pProfile.allianceId,
+                pProfile.playerAlliancePoints, pProfile.lastSeasonAlliancePoints, pProfile.lastSeasonAllianceRank,
+                pProfile.allianceName, allianceCrest, pProfile.allianceTag);
+        }
 
         public static ISendProtoNetMessageVO CreateRequest(UUID accountID = null) {
             var msgData = new PlayerProfileMessage.Request();

@@ -1,3 +1,5 @@
+using ElroRia.Hellraiser.Account.Commands;
+using ElroRia.Hellraiser.Account.Models;
 using ElroRia.Hellraiser.Callbacks;
 using ElroRia.Hellraiser.CollectionMap.Models;
 using ElroRia.Hellraiser.Net.Generated;
@@ -13,7 +15,7 @@ using Response = ElroRia.Hellraiser.Net.Generated.CollectionMap.CollectionMapVis
 namespace ElroRia.Hellraiser.CollectionMap.Commands
 {
 	/// <summary>
-	/// Handles the reply with another player's collection map, which becomes the visitor map.
+	/// Handles the reply with another player's collection map and profile, which become the visitor map and profile.
 	/// </summary>
 	class GetVisitorCollectionMapServerCommand : ProtoNetCommand<Response>
 	{
@@ -23,11 +25,15 @@ namespace ElroRia.Hellraiser.CollectionMap.Commands
 		[Inject]
 		public CollectionMapCallbacks CollectionMapCallbacks { get; set; }
 
+		[Inject]
+		public PlayerProfileModel PlayerProfileModel { get; set; }
+
 		public override void Execute()
 		{
 			if (Msg.error == ErrorCodes.OK)
 			{
 				CollectionMapModel.SetVisitorCollection(Msg.entries != null ? Msg.entries.entries : new List<CollectionMapEntry>());
+				GetPlayerProfileServerCommand.InitVisitorProfile(PlayerProfileModel, Msg.playerProfile);
 				CollectionMapCallbacks.GetCollectionMapVisitorSuccess.Dispatch();
 			}
 			else
