@@ -14,7 +14,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.PvpRankingDialog
     using ElroRia.Hellraiser.UserInterfaces.Dialogs.PvPListDialog;
 
     /// <summary>
-    /// Read-only popup listing the heroes the player has placed in formation 1.
+    /// Read-only popup listing the heroes the player has placed in their first formation (0), the PvP team.
     /// </summary>
     public class PvpFormationPopup : AViewController
     {
@@ -27,7 +27,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.PvpRankingDialog
             this.GetWidgetInstance<HeaderWidget>().Initialize(Localize.Text("teamConfiguration_dialog_teamSelection_title"), Close);
             this._simpleCharListWidget = this.GetWidgetInstance<SimpleCharListWidget>();
             this._simpleCharListWidget.Initialize();
-            FormationVO myFormation = this.HeroesInventoryModel.GetFormation(1);
+            FormationVO myFormation = this.HeroesInventoryModel.GetFormation(0);
             List<ActorDataModel> myHeroesSelected = new List<ActorDataModel>();
             for (int i = 0; i < myFormation.Heroes.Count; i++)
             {
