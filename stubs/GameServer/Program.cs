@@ -2,7 +2,8 @@
 //   dotnet run --project stubs/GameServer -- [--port N] [--asset-url URL]
 // The port comes from --port, else from ELRORIA_LOCAL_SERVER_PORT (the variable the client reads
 // for its local server's port), else 443 as in the client's local server entry. It runs until
-// the process is stopped (Ctrl+C or a kill).
+// the process is stopped (Ctrl+C, which first tells the connected clients that it shuts down in
+// SHUTDOWN_NOTICE_SECONDS and waits them out, or a kill).
 using System;
 using System.IO;
 using System.Threading;
@@ -13,6 +14,7 @@ namespace GameServer
 	{
 		public const string PORT_VARIABLE = "ELRORIA_LOCAL_SERVER_PORT";
 		public const int DEFAULT_PORT = 443;
+		public const int SHUTDOWN_NOTICE_SECONDS = 5;
 
 		public static int Main(string[] pArgs)
 		{
@@ -40,6 +42,8 @@ namespace GameServer
 			ManualResetEventSlim lStop = new ManualResetEventSlim();
 			Console.CancelKeyPress += (pSender, pEvent) => { pEvent.Cancel = true; lStop.Set(); };
 			lStop.Wait();
+			lServer.NotifyShutdown(SHUTDOWN_NOTICE_SECONDS);
+			Thread.Sleep(SHUTDOWN_NOTICE_SECONDS * 1000);
 			lServer.Stop();
 			return 0;
 		}

@@ -11,6 +11,9 @@ using System.Security.Cryptography;
 using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
+using ElroRia.Hellraiser.Net.Generated;
+using ProtoBuf;
+using ServerShutdownNotification = ElroRia.Hellraiser.Net.Generated.Maintenance.ServerShutdownNotification;
 
 namespace GameServer
 {
@@ -50,6 +53,31 @@ namespace GameServer
 					lSocket.Abort();
 				}
 				_sockets.Clear();
+			}
+		}
+
+		/// <summary>Pushes each connected client the shutdown notice (ServerShuttingDown) with pSeconds left.</summary>
+		public void NotifyShutdown(int pSeconds)
+		{
+			MemoryStream lStream = new MemoryStream();
+			Serializer.Serialize(lStream, new ServerShutdownNotification.Response { error = ErrorCodes.OK, shutdownInProgress = true, timeLeftS = pSeconds });
+			Frame lNotice = new Frame((int)Commands.ServerShuttingDown, lStream.ToArray());
+			lock (_sockets)
+			{
+				foreach (WebSocket lSocket in _sockets)
+				{
+					Send(lSocket, lNotice);
+				}
+				Console.WriteLine("<- " + Commands.ServerShuttingDown + " (" + lNotice.CommandId + "), pushed to " + _sockets.Count + " clients: shutdown in " + pSeconds + " s");
+			}
+		}
+
+		/// <summary>One frame at a time on a socket: the replies and a notice pushed from another thread.</summary>
+		private void Send(WebSocket pSocket, Frame pFrame)
+		{
+			lock (pSocket)
+			{
+				pSocket.SendAsync(new ArraySegment<byte>(pFrame.ToBytes()), WebSocketMessageType.Binary, true, _stopping.Token).GetAwaiter().GetResult();
 			}
 		}
 
@@ -105,7 +133,7 @@ namespace GameServer
 					{
 						foreach (Frame lReply in lSession.Handle(lRequest))
 						{
-							await lSocket.SendAsync(new ArraySegment<byte>(lReply.ToBytes()), WebSocketMessageType.Binary, true, _stopping.Token);
+							Send(lSocket, lReply);
 						}
 					}
 				}
