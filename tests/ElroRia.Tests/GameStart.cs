@@ -34,6 +34,9 @@ namespace ElroRia.Tests
 
 		public static MVCSContext Context { get; private set; }
 
+		/// <summary>The server stand-in of the last Online().</summary>
+		public static GameServer.Server Server { get { return s_server; } }
+
 		public static MVCSContext Online()
 		{
 			Reset();

@@ -1,0 +1,131 @@
+using System.Linq;
+using ElroRia.Hellraiser.Account.Commands;
+using ElroRia.Hellraiser.Account.Commands.Alliance;
+using ElroRia.Hellraiser.Account.Models;
+using ElroRia.Hellraiser.Callbacks;
+using ElroRia.Hellraiser.UserInterfaces.Common.Enums.Generated;
+using ElroRia.Hellraiser.UserInterfaces.Dialogs.AllianceInfoDialog;
+using ElroRia.Hellraiser.UserInterfaces.Dialogs.CollectionMapDialog;
+using ElroRia.Hellraiser.UserInterfaces.Dialogs.PvpRankingDialog;
+using ElroRia.Hellraiser.UserInterfaces.Dialogs.StageListDialog;
+using ElroRia.RockyCore.AccountHandling.Models;
+using ElroRia.RockyCore.AccountHandling.VOs;
+using ElroRia.RockyCore.MessageHandling.Models;
+using ElroRia.RockyCore.UserInterface.Components;
+using ElroRia.RockyCore.UserInterfaces.Views;
+using ElroRia.RockyCore.UserInterfaces.VOs;
+using ElroRia.Start;
+using ElroRia.Hellraiser.Net.Generated.AllianceCommon;
+using TMPro;
+using UnityEngine;
+using Xunit;
+
+namespace ElroRia.Tests
+{
+	/// <summary>The PvP ranking dialog (Home's FightingPitButton) and the server's shutdown notice, in the running program.</summary>
+	[Collection("Engine")]
+	public class PvpRankingJobTests
+	{
+		/// <summary>A player at Home who gave his name (the name prompt's signal), which opens the fighting pit to him; his ranking dialog, its first requests answered.</summary>
+		private static void OpenTheRankingNamed()
+		{
+			GameStart.FirstBattleToHome();
+			GameStart.Get<UpdateAccountDataPreServerSignal>().Dispatch("Dagmar");
+			GameStart.RunUntil(() => !GameStart.Get<AccountDataModel>().AccountDataVo.IsDefaultAccount);
+			bool lStatus = false;
+			bool lRanked = false;
+			GameStart.Get<PvPCallbacks>().OnPvpRankingGetCurrentStatusSuccessCallback.AddListener(() => lStatus = true);
+			GameStart.Get<PvPCallbacks>().OnPvpRankingGetMyRankingSuccessCallback.AddListener(pRows => lRanked = true);
+			Taps.Click("FightingPitButton");
+			GameStart.RunUntil(() => lStatus && lRanked);
+		}
+
+		private static PvpRankingRankEntry[] Rows<T>() where T : PvpRankingBaseTabbedWidget
+		{
+			T lTab = Object.FindObjectOfType<T>();
+			return lTab == null ? new PvpRankingRankEntry[0] : lTab.GetComponentsInChildren<PvpRankingRankEntry>().Where(pRow => pRow.name.EndsWith("(Clone)")).ToArray();
+		}
+
+		private static string Text(Component pPart, string pPath)
+		{
+			return pPart.transform.Find(pPath).GetComponent<TextMeshProUGUI>().text;
+		}
+
+		private static T View<T>(UIAssetDescriptionVO pName) where T : AViewController
+		{
+			T lView = null;
+			GameStart.RunUntil(() => (lView = GameStart.Get<UIManager>().GetUIView<T>(pName)) != null && lView.IsInitialized);
+			return lView;
+		}
+
+		[Fact]
+		public void TheAllianceTabListsTheAlliancesMembers()
+		{
+			GameStart.Online();
+			bool lFounded = false;
+			GameStart.Get<AccountCallbacks>().OnCreateAllianceSuccessCallback.AddListener(() => lFounded = true);
+			AccountJobTests.Send(CreateAllianceServerCommand.CreateRequest(AllianceAccessType.open, "We hold the line", "en-US", "Iron Ranks", 0, new AllianceCrestVO()));
+			GameStart.RunUntil(() => lFounded);
+			OpenTheRankingNamed();
+
+			Taps.Click("myButtonPrefab(Clone)");
+			GameStart.RunUntil(() => Rows<PvpRankingAllianceTabbedWidget>().Any());
+			PvpRankingRankEntry lRow = Assert.Single(Rows<PvpRankingAllianceTabbedWidget>());
+			Assert.Equal("Dagmar", Text(lRow, "txtName"));
+			Assert.Equal("Iron Ranks", Text(lRow, "txtAllianceName"));
+			bool lLeft = false;
+			GameStart.Get<AccountCallbacks>().OnLeaveAllianceSuccessCallback.AddListener(() => lLeft = true);
+			AccountJobTests.Send(LeaveAllianceServerCommand.CreateRequest());
+			GameStart.RunUntil(() => lLeft);
+		}
+
+		/// <summary>Another player registered first (a start on another device); the top players' rows open his collection map and the player's own profile.</summary>
+		[Fact]
+		public void ARankingRowOpensThatPlayersCollectionMap()
+		{
+			GameStart.Online();
+			// The guest's default mail repeats within a run: the first player sets his own (the settings' account tab) before the device is cleared.
+			bool lSet = false;
+			GameStart.Get<AccountCallbacks>().SetAccountCredentialsSuccessfull.AddListener(() => lSet = true);
+			GameStart.Get<SetAccountCredentialsPreServerSignal>().Dispatch(new NewAccountCredentialsVO("first@example.org", "secret"));
+			GameStart.RunUntil(() => lSet);
+			Opencoding.CommandHandlerSystem.CommandHandlers.Execute("clear");
+			GameStart.Reload();
+			OpenTheRankingNamed();
+			// Out of an alliance, its tab is locked: the second tab open is the top players'.
+			Taps.Click("myButtonPrefab(Clone)#2");
+			GameStart.RunUntil(() => Rows<PvpRankingTopPlayersTabbedWidget>().Length == 2);
+			PvpRankingRankEntry lOther = Rows<PvpRankingTopPlayersTabbedWidget>().Single(pRow => Text(pRow, "txtName") != "Dagmar");
+
+			lOther.GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
+			CollectionMapDialog lMap = View<CollectionMapDialog>(UiElementNames.COLLECTION_MAP_DIALOG);
+			Assert.Equal(Text(lOther, "txtName"), Text(lMap, "playerNameTextField"));
+			Taps.Click("CloseButton");
+			Rows<PvpRankingTopPlayersTabbedWidget>().Single(pRow => Text(pRow, "txtName") == "Dagmar").GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
+			GameStart.RunUntil(() => Object.FindObjectsOfType<CollectionMapDialog>().Any(pMap => pMap.IsInitialized && Text(pMap, "playerNameTextField") == "Dagmar"));
+		}
+
+		[Fact]
+		public void YourFormationListsThePvpTeam()
+		{
+			GameStart.Online();
+			OpenTheRankingNamed();
+
+			Taps.Click("YourFormationButton");
+			PvpFormationPopup lPopup = View<PvpFormationPopup>(UiElementNames.PVP_FORMATION_POPUP);
+			Assert.Equal(2, GameStart.Get<HeroesInventoryModel>().GetFormation(0).heroesCount);
+			Assert.Equal(2, lPopup.GetComponentInChildren<SimpleCharListWidget>().VisibleItems().Count);
+		}
+
+		[Fact]
+		public void TheServersShutdownNoticeShowsItsOverlay()
+		{
+			GameStart.Online();
+
+			GameStart.Server.NotifyShutdown(GameServer.Program.SHUTDOWN_NOTICE_SECONDS);
+			GameStart.RunUntil(() => GameStart.Get<UIManager>().IsVisible(UiElementNames.SERVER_MAINTENANCE_NOTIFICATION_OVERLAY));
+			Assert.True(GameStart.Get<ConnectionModel>().IsShutdownInProgress);
+			Assert.Equal(GameServer.Program.SHUTDOWN_NOTICE_SECONDS, GameStart.Get<ConnectionModel>().TimeLeftTillShutdownInSeconds);
+		}
+	}
+}
