@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using ElroRia.Hellraiser.Account.Models;
 using ElroRia.Hellraiser.Callbacks;
 using ElroRia.Hellraiser.CollectionMap.Commands;
 using ElroRia.Hellraiser.CollectionMap.Models;
@@ -31,6 +32,7 @@ namespace ElroRia.Tests
 			{
 				injectionBinder.Bind<CollectionMapModel>().ToSingleton();
 				injectionBinder.Bind<CollectionMapCallbacks>().ToSingleton();
+				injectionBinder.Bind<PlayerProfileModel>().ToSingleton();
 				// The server commands are internal to the client, as GameConfigureCommand maps them.
 				Type lCommand = typeof(CollectionMapModel).Assembly.GetType("ElroRia.Hellraiser.CollectionMap.Commands.GetVisitorCollectionMapServerCommand");
 				ICommandBinding lBinding = CommandBinder.Bind<GetVisitorCollectionMapServerSignal>();
@@ -63,7 +65,7 @@ namespace ElroRia.Tests
 			lModel.UpdateMyCollectionEntry("knight", CollectionMapEntryState.OWNED, true);
 			bool lShown = false;
 			lContext.injectionBinder.GetInstance<CollectionMapCallbacks>().GetCollectionMapVisitorSuccess.AddListener(() => lShown = true);
-			VisitorResponse lResponse = new VisitorResponse { error = ErrorCodes.OK, entries = new CollectionMapEntries() };
+			VisitorResponse lResponse = new VisitorResponse { error = ErrorCodes.OK, entries = new CollectionMapEntries(), playerProfile = new PlayerProfile { name = "Imp keeper" } };
 			lResponse.entries.entries.Add(new CollectionMapEntry { collectorsId = "imp", state = CollectionMapEntryState.OWNED_AND_COMPLETED });
 
 			Reply(lContext, lResponse);
@@ -72,6 +74,7 @@ namespace ElroRia.Tests
 			Assert.Equal(new[] { "imp" }, lModel.VisitorCollectionVO.Collection.Keys);
 			Assert.Equal(CollectionMapEntryState.OWNED_AND_COMPLETED, lModel.VisitorCollectionVO.Collection["imp"].State);
 			Assert.Equal(new[] { "knight" }, lModel.MyCollectionVO.Collection.Keys);
+			Assert.Equal("Imp keeper", lContext.injectionBinder.GetInstance<PlayerProfileModel>().VisitorPlayerProfile.PlayerName);
 		}
 
 		[Fact]
