@@ -1,8 +1,14 @@
 using System;
+using Core.Net;
+using ElroRia.Hellraiser.Account.Models;
 using ElroRia.Hellraiser.Net.Generated;
+using ElroRia.Hellraiser.Net.Generated.Account;
+using GetCurrencies = ElroRia.Hellraiser.Net.Generated.Account.GetCurrencies;
 using ElroRia.Hellraiser.Net.Generated.Cheat.Cheat;
 using ElroRia.Hellraiser.OfflineMode.FakeServerResponses.Commands;
+using ElroRia.Hellraiser.OfflineMode.Services;
 using ElroRia.RockyCore.MessageHandling.Signals;
+using ElroRia.RockyCore.ProtobufNet.Utils;
 
 namespace ElroRia.Hellraiser.OfflineMode.FakeServerResponses
 {
@@ -11,11 +17,16 @@ namespace ElroRia.Hellraiser.OfflineMode.FakeServerResponses
 	}
 
 	/// <summary>
-	/// Answers "AddCurrency &lt;id&gt; &lt;amount&gt;": the given currency comes back as an obtained product.
-	/// Offline there is no account to change otherwise, so other cheats are refused.
+	/// Answers "AddCurrency &lt;id&gt; &lt;amount&gt;": the given currency comes back as an obtained product,
+	/// and its new amount, the client's own with the added one, is pushed first, as the server
+	/// pushes changed currencies. Offline there is no account to change otherwise, so other
+	/// cheats are refused.
 	/// </summary>
 	public class FakeCheatServerCommand : AFakeServerResponseCommand<Request, Response>
 	{
+		[Inject]
+		public CashModel CashModel { get; set; }
+
 		protected override Response CreateFakeResponse()
 		{
 			string[] parts = (RequestData.cheat ?? string.Empty).Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
@@ -28,6 +39,9 @@ namespace ElroRia.Hellraiser.OfflineMode.FakeServerResponses
 
 			Response response = new Response { error = ErrorCodes.OK, output = RequestData.cheat, obtainedProducts = new ObtainedProducts() };
 			response.obtainedProducts.obtainedProducts.Add(new ObtainedProduct { currencyId = currencyId, amount = amount });
+			GetCurrencies.Response currencies = new GetCurrencies.Response { error = ErrorCodes.OK };
+			currencies.currencies.Add(new Currency { id = currencyId, amount = (int)CashModel.GetAmount(currencyId) + amount });
+			((FakeServerConnectionService)SocketService).Receive(new BinaryServerCommand((int)Net.Generated.Commands.GetCurrencies, ProtoHelper.SerializeProtoObject(currencies)));
 			return response;
 		}
 

@@ -12,7 +12,8 @@ namespace ElroRia.Hellraiser.Account.Commands.Alliance
 	class FakeJoinAllianceServerCommandServerCommand : AFakeServerResponseCommand<Request, Response>
 	{
 		/// <summary>
-		/// Joins the requested alliance as a plain member, with an empty chat.
+		/// Joins the requested alliance as a plain member (the balancing's member role), with an
+		/// empty chat.
 		/// </summary>
 		protected override Response CreateFakeResponse()
 		{
@@ -23,10 +24,12 @@ namespace ElroRia.Hellraiser.Account.Commands.Alliance
 				{
 					error = Net.Generated.ErrorCodes.OK,
 					status = AllianceMemberStatus.member,
+					roleId = 2,
 					allianceInfo = new AllianceBasicData
 					{
 						id = RequestData.allianceId,
 						name = "Alliance",
+						language = "en-US",
 						accessType = AllianceAccessType.open,
 						memberCount = 1,
 						memberLimit = 20,
