@@ -12,7 +12,7 @@ namespace ElroRia.Hellraiser.Account.Commands.Alliance
 	internal class FakeGetAllianceMemberServerCommand : AFakeServerResponseCommand<Request, Response>
 	{
 		/// <summary>
-		/// Ten members, the first one online.
+		/// Ten members (the balancing's member role), the first one online.
 		/// </summary>
 		protected override Response CreateFakeResponse()
 		{
@@ -23,7 +23,7 @@ namespace ElroRia.Hellraiser.Account.Commands.Alliance
 				{
 					playerId = new Net.Generated.UUID { leastSigBits = i + 1 },
 					name = "Member " + i,
-					roleId = 0,
+					roleId = 2,
 					isOnline = i == 0
 				});
 			}
