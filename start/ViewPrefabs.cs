@@ -96,6 +96,10 @@ namespace ElroRia.Start
 				// copied by its factory: their prefabs are active assets, as the engine's are.
 				lPrefab.SetActive(typeof(AViewController<SpecialOfferIconVO>).IsAssignableFrom(lView) || !typeof(AViewController).IsAssignableFrom(lView));
 			}
+			// The PvP season's offer icon (an asset, not a view of UiElementNames), which Home places in the season's last day.
+			GameObject lSeasonIcon = Build(AssetsNames.PVP_SEASON_ICON.name, typeof(SpecialOfferIcon));
+			lSeasonIcon.SetActive(true);
+			Resources.Register(AssetsNames.PVP_SEASON_ICON.path, lSeasonIcon);
 			// The shop dialog's item and category tab, which it loads by path from Resources.
 			// The picture loader that a view puts a bundle's picture in.
 			Resources.Register(AssetsNames.ASYNC_SPRITE_LOADER.path, Build(AssetsNames.ASYNC_SPRITE_LOADER.name, typeof(AsyncImageLoader)));

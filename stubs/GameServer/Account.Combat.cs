@@ -13,11 +13,12 @@ namespace GameServer
 		}
 	}
 
-	/// <summary>A started battle: the stage it is fought on.</summary>
+	/// <summary>A started battle: the stage it is fought on, and the player XP that its win gives (its waves' actor XP).</summary>
 	public class OpenCombat
 	{
 		public int Difficulty;
 		public int WorldId;
 		public int StageId;
+		public int Xp;
 	}
 }

@@ -8,6 +8,7 @@ using ElroRia.Hellraiser.Net.Generated;
 using ElroRia.Hellraiser.Net.Generated.AdventureMode.AdventureModeCommon;
 using ElroRia.Hellraiser.Net.Generated.CombatCommon;
 using PvpOpponent = ElroRia.Hellraiser.Net.Generated.PvpCommon.PvpOpponent;
+using SeasonRewardNotification = ElroRia.Hellraiser.Net.Generated.Pvp.SeasonRewardNotification;
 
 namespace GameServer
 {
@@ -36,14 +37,15 @@ namespace GameServer
 		public const int PVP_TIER_SECONDS = 3600;
 		public const int PVP_TIER_SKIP_COST_HC = 100;
 		public const int PVP_TIER_REWARD_SOFT_CURRENCY = 100;
-		public const int PVP_SEASON_SECONDS = 7 * 24 * 3600;
+		/// <summary>A season's length: $ELRORIA_PVP_SEASON_SECONDS, else a week.</summary>
+		public static readonly int PVP_SEASON_SECONDS = int.TryParse(Environment.GetEnvironmentVariable("ELRORIA_PVP_SEASON_SECONDS"), out int lSeconds) && lSeconds > 0 ? lSeconds : 7 * 24 * 3600;
 		public const int PVP_DAY_SECONDS = 24 * 3600;
 		public const int PVP_SEASON_EVENT_ID = 3;
 
 		/// <summary>Sub-division id and the ELO it needs, best first.</summary>
 		public static readonly int[][] PVP_SUB_DIVISIONS = { new[] { 3, 1150 }, new[] { 2, 1050 }, new[] { 1, 0 } };
 
-		public static readonly DateTime PvpSeasonStart = DateTime.UtcNow;
+		public static DateTime PvpSeasonStart = DateTime.UtcNow;
 
 		private readonly Dictionary<(int, int, int), int> _stageStars = new Dictionary<(int, int, int), int>();
 		private readonly HashSet<(int, int, int)> _collectedWorldRewards = new HashSet<(int, int, int)>();
@@ -58,6 +60,8 @@ namespace GameServer
 		public readonly List<PvpOpponent> PvpOpponents = new List<PvpOpponent>();
 		public UUID PvpAttacked;
 		public ObtainedProducts PvpTierRewards;
+		/// <summary>The last PvP season's end for the account, until pushed to its client.</summary>
+		public SeasonRewardNotification.Response PvpSeasonReward;
 
 		/// <summary>The alliance the account is in, for the alliance ranking; the alliance part fills it in.</summary>
 		partial void FindAllianceName(ref string pName);

@@ -1,6 +1,6 @@
 // Stand-in for the game server: the replies for battles (start and end of a stage's battle), from the request and the account's
 // state. Null for a command that this part does not answer. A stage's waves, energy cost and loot come from the balancing file
-// that the client ships (Resources/balancing/shared.xml: AdventureModeStages, LootGachas, LootGachaContainers).
+// that the client ships (Resources/balancing/shared.xml: AdventureModeStages, LootGachas, LootGachaContainers), and the player levels a won battle's XP reaches (PlayerLevels).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -9,6 +9,8 @@ using System.Xml.Linq;
 using ElroRia.Hellraiser.Net.Generated;
 using ElroRia.Hellraiser.Net.Generated.CombatCommon;
 using EndCombat = ElroRia.Hellraiser.Net.Generated.Combat.EndCombat;
+using PlayerLevel = ElroRia.Hellraiser.Net.Generated.Account.PlayerLevel;
+using PlayerLevelUp = ElroRia.Hellraiser.Net.Generated.Account.PlayerLevelUp;
 using StartAdventureModeCombat = ElroRia.Hellraiser.Net.Generated.Combat.StartAdventureModeCombat;
 
 namespace GameServer
@@ -18,6 +20,7 @@ namespace GameServer
 		private static readonly XNamespace BALANCING = "http://www.elroria.com/hellraiser";
 		private static XElement s_balancing;
 		private static readonly Random s_random = new Random();
+		private const int LEVEL_UP_SOFT_CURRENCY = 100;
 
 		private object AnswerCombat(Commands pCommand, byte[] pPayload)
 		{
@@ -136,7 +139,8 @@ namespace GameServer
 			{
 				Difficulty = pRequest.difficulty,
 				WorldId = pRequest.worldId,
-				StageId = pRequest.stageId
+				StageId = pRequest.stageId,
+				Xp = lCombat.waves.Sum(w => w.actorXp)
 			};
 			Log("combat on stage " + Account.StageKey(pRequest.difficulty, pRequest.worldId, pRequest.stageId) + ", energy -" + lCost);
 			return new StartAdventureModeCombat.Response { error = ErrorCodes.OK, combat = lCombat };
@@ -164,6 +168,7 @@ namespace GameServer
 				int lOldStars = _account.GetStageStars(lCombat.Difficulty, lCombat.WorldId, lCombat.StageId);
 				_account.SetStageStars(lCombat.Difficulty, lCombat.WorldId, lCombat.StageId, pRequest.stars);
 				CountWonBattle();
+				GainPlayerXp(lCombat.Xp);
 
 				foreach (XpState lState in pRequest.heroXpStates)
 				{
@@ -192,6 +197,34 @@ namespace GameServer
 			}
 			Log("combat on stage " + Account.StageKey(lCombat.Difficulty, lCombat.WorldId, lCombat.StageId) + " ended with " + pRequest.stars + " stars, " + lProducts.obtainedProducts.Count + " loot");
 			return new EndCombat.Response { error = ErrorCodes.OK, obtainedProducts = lProducts };
+		}
+
+		/// <summary>
+		/// Adds the player XP of a won battle and pushes it (PlayerLevel). Each level whose threshold in the balancing's
+		/// PlayerLevels the XP reaches is reached, its threshold taken from the XP (the client's bar counts each level's XP
+		/// from 0); a level up gives LEVEL_UP_SOFT_CURRENCY soft currency a level reached, pushed with the new level
+		/// (PlayerLevelUp) and the currencies.
+		/// </summary>
+		private void GainPlayerXp(int pXp)
+		{
+			int lLevelBefore = _account.Level;
+			_account.Xp += pXp;
+			XElement lNext;
+			while ((lNext = Balancing.Elements(BALANCING + "PlayerLevels").Elements(BALANCING + "PlayerLevel").FirstOrDefault(l => Attribute(l, "level") == _account.Level + 1)) != null && _account.Xp >= Attribute(lNext, "xp"))
+			{
+				_account.Xp -= Attribute(lNext, "xp");
+				_account.Level++;
+			}
+			Push(Commands.PlayerLevel, new PlayerLevel.Response { error = ErrorCodes.OK, level = _account.Level, xp = _account.Xp });
+			if (_account.Level > lLevelBefore)
+			{
+				int lReward = LEVEL_UP_SOFT_CURRENCY * (_account.Level - lLevelBefore);
+				_account.AddCurrency(Account.SOFT_CURRENCY_ID, lReward);
+				ObtainedProducts lRewards = new ObtainedProducts();
+				lRewards.obtainedProducts.Add(new ObtainedProduct { currencyId = Account.SOFT_CURRENCY_ID, amount = lReward });
+				Push(Commands.PlayerLevelUp, new PlayerLevelUp.Response { error = ErrorCodes.OK, newLevel = _account.Level, rewards = lRewards });
+				Push(Commands.GetCurrencies, GetCurrencyList());
+			}
 		}
 
 		/// <summary>One roll of a loot gacha: a container by the elements' chances, then an amount of the container's currency by its elements' chances.</summary>

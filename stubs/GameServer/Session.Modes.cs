@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Xml.Linq;
 using ElroRia.Hellraiser.Net.Generated;
 using ElroRia.Hellraiser.Net.Generated.CombatCommon;
 using ElroRia.Hellraiser.Net.Generated.LeaderBoardCommon;
@@ -17,8 +18,10 @@ using GetMyRanking = ElroRia.Hellraiser.Net.Generated.Pvp.GetMyRanking;
 using GetPlayersFormation = ElroRia.Hellraiser.Net.Generated.Account.GetPlayersFormation;
 using GetPvPTop = ElroRia.Hellraiser.Net.Generated.Pvp.GetPvPTop;
 using GetPvpOpponents = ElroRia.Hellraiser.Net.Generated.Pvp.GetPvpOpponents;
+using NewPvPDivisionNotification = ElroRia.Hellraiser.Net.Generated.Pvp.NewPvPDivisionNotification;
 using PvpSeasonEvent = ElroRia.Hellraiser.Net.Generated.Pvp.PvpSeasonEvent;
 using LeaderBoardPage = ElroRia.Hellraiser.Net.Generated.LeaderBoard.LeaderBoardPage;
+using SeasonRewardNotification = ElroRia.Hellraiser.Net.Generated.Pvp.SeasonRewardNotification;
 using RefreshPvpOpponents = ElroRia.Hellraiser.Net.Generated.Pvp.RefreshPvpOpponents;
 using SetHeroFormation = ElroRia.Hellraiser.Net.Generated.HeroManagement.SetHeroFormation;
 using StartPvpCombat = ElroRia.Hellraiser.Net.Generated.Combat.StartPvpCombat;
@@ -32,6 +35,9 @@ namespace GameServer
 
 		/// <summary>Ranks shown on each side of the player's own.</summary>
 		private const int PLAYER_SCOPE = 2;
+
+		/// <summary>The PvP seasons ended so far.</summary>
+		private static int s_pvpSeason;
 
 		private object AnswerModes(Commands pCommand, byte[] pPayload)
 		{
@@ -240,7 +246,8 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// A win marks the opponent beaten; the ELO moves by PVP_ELO_STEP either way and the sub-division follows it.
+		/// A win marks the opponent beaten; the ELO moves by PVP_ELO_STEP either way and the sub-division follows it; a new
+		/// sub-division is pushed (NewPvPDivisionNotification) after the reply.
 		/// A combat the client made itself (the bot's StartPvPCombat: its own enemy team, no opponent asked for) has
 		/// no opponent here: the request holds only its result, which moves the ELO as well.
 		/// </summary>
@@ -255,7 +262,12 @@ namespace GameServer
 			int lRankBefore = GetPvpRank();
 			_account.PvpElo = Math.Max(0, _account.PvpElo + (pRequest.victory ? Account.PVP_ELO_STEP : -Account.PVP_ELO_STEP));
 			_account.PvpRankChange = lRankBefore - GetPvpRank();
+			int lSubDivisionBefore = _account.PvpSubDivision;
 			_account.PvpSubDivision = _account.GetPvpSubDivision();
+			if (_account.PvpSubDivision != lSubDivisionBefore)
+			{
+				Push(Commands.NewPvPDivisionNotification, new NewPvPDivisionNotification.Response { error = ErrorCodes.OK, newSubDivision = new SubDivisionDefinition { subDivisionID = _account.PvpSubDivision, requiredELO = Account.PVP_SUB_DIVISIONS.First(pSubDivision => pSubDivision[0] == _account.PvpSubDivision)[1] } });
+			}
 			return new EndPvpCombat.Response { error = ErrorCodes.OK };
 		}
 
@@ -288,6 +300,48 @@ namespace GameServer
 				duration = Account.PVP_SEASON_SECONDS,
 				eventParams = "{\"countdownSeconds\":" + Account.PVP_DAY_SECONDS + "}"
 			};
+		}
+
+		/// <summary>
+		/// Ends the PvP season when its time has run out: each account keeps its final rank, sub-division and ELO, earns its
+		/// sub-division's rewards in the balancing's SubDivisions (currencyLootHC hard currency and a roll of its chestLootGachaId)
+		/// and starts the next season at PVP_START_ELO, the ELO carried over. After its next reply, a client whose account has
+		/// such a season's end gets it pushed (SeasonRewardNotification) with the currencies.
+		/// </summary>
+		private void PushPvpSeasonEnd()
+		{
+			int lSeason = (int)(DateTime.UtcNow - Account.PvpSeasonStart).TotalSeconds / Account.PVP_SEASON_SECONDS;
+			if (lSeason > s_pvpSeason)
+			{
+				s_pvpSeason = lSeason;
+				List<PvPRankListRow> lRanking = GetPvpRanking(_accounts.All);
+				foreach (Account lAccount in _accounts.All)
+				{
+					XElement lSubDivision = Balancing.Elements(BALANCING + "SubDivisions").Elements(BALANCING + "SubDivision").FirstOrDefault(d => Attribute(d, "id") == lAccount.PvpSubDivision);
+					ObtainedProducts lRewards = new ObtainedProducts();
+					if (lSubDivision != null)
+					{
+						lRewards.obtainedProducts.Add(new ObtainedProduct { currencyId = Account.HARD_CURRENCY_ID, amount = Attribute(lSubDivision, "currencyLootHC") });
+						lRewards.obtainedProducts.Add(RollLoot(Attribute(lSubDivision, "chestLootGachaId")));
+						lRewards.obtainedProducts.RemoveAll(pProduct => pProduct == null);
+					}
+					lRewards.obtainedProducts.ForEach(pProduct => lAccount.AddCurrency(pProduct.currencyId, pProduct.amount));
+					lAccount.PvpSeasonReward = new SeasonRewardNotification.Response { error = ErrorCodes.OK, rank = lRanking.First(pRow => SameId(lAccount, pRow.uuid)).rank, subDivisionID = lAccount.PvpSubDivision, rankingELO = lAccount.PvpElo, carryOverELO = Account.PVP_START_ELO };
+					lAccount.PvpSeasonReward.obtainedProducts.Add(lRewards);
+				}
+				foreach (Account lAccount in _accounts.All)
+				{
+					lAccount.PvpElo = Account.PVP_START_ELO;
+					lAccount.PvpRankChange = 0;
+					lAccount.PvpSubDivision = lAccount.GetPvpSubDivision();
+				}
+			}
+			if (_account != null && _account.PvpSeasonReward != null)
+			{
+				Push(Commands.SeasonRewardNotification, _account.PvpSeasonReward);
+				Push(Commands.GetCurrencies, GetCurrencyList());
+				_account.PvpSeasonReward = null;
+			}
 		}
 
 		private int GetPvpRank()

@@ -65,6 +65,7 @@ namespace GameServer
 			{
 				lReply = Answer(lCommand, pRequest.Payload);
 				PushAllianceSeasonEnd();
+				PushPvpSeasonEnd();
 			}
 
 			List<Frame> lFrames = new List<Frame>();
