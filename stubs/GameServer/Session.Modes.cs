@@ -306,7 +306,7 @@ namespace GameServer
 		/// Ends the PvP season when its time has run out: each account keeps its final rank, sub-division and ELO, earns its
 		/// sub-division's rewards in the balancing's SubDivisions (currencyLootHC hard currency and a roll of its chestLootGachaId)
 		/// and starts the next season at PVP_START_ELO, the ELO carried over. After its next reply, a client whose account has
-		/// such a season's end gets it pushed (SeasonRewardNotification) with the currencies.
+		/// such a season's end gets the next season (PvpSeasonEvent) and its end (SeasonRewardNotification) pushed with the currencies.
 		/// </summary>
 		private void PushPvpSeasonEnd()
 		{
@@ -338,6 +338,7 @@ namespace GameServer
 			}
 			if (_account != null && _account.PvpSeasonReward != null)
 			{
+				Push(Commands.PvpSeasonEvent, GetPvpSeasonEvent());
 				Push(Commands.SeasonRewardNotification, _account.PvpSeasonReward);
 				Push(Commands.GetCurrencies, GetCurrencyList());
 				_account.PvpSeasonReward = null;
