@@ -49,7 +49,6 @@ namespace GameServer
 		private const int SELLING_PRICE_PER_LEVEL = 10;
 		private const int RELIC_REMOVE_COST_PER_STAR = 50;
 		private const int RELIC_SELLING_PRICE_PER_STAR = 50;
-		private const int RELIC_LEVEL_UP_COST_PER_LEVEL = 100;
 		private const int RELIC_IDENTIFY_COST_PER_STAR = 10;
 		private const int REASSIGN_POINTS_COST = 10;
 		private const int PRIME_TIME_SECONDS = 86400;
@@ -494,7 +493,11 @@ namespace GameServer
 			return ErrorCodes.OK;
 		}
 
-		/// <summary>An item rises one level, up to 30, for its current level times 100 gold.</summary>
+		/// <summary>
+		/// An item rises one level, up to 30, for the gold that the client's balancing asks for the next level
+		/// (its rarity's upgradeCost); a player short of gold pays the shortfall with the gems that the client
+		/// expects to spend (PayShortfallWithGems).
+		/// </summary>
 		private LevelUpEquipmentItem.Response LevelUpItem(LevelUpEquipmentItem.Request pRequest)
 		{
 			EquipmentItem lItem = _account.FindEquipment(pRequest.equipmentItemId);
@@ -506,9 +509,10 @@ namespace GameServer
 			{
 				return new LevelUpEquipmentItem.Response { error = ErrorCodes.CAP_REACHED };
 			}
-			if (!Spend(Account.SOFT_CURRENCY_ID, lItem.level * RELIC_LEVEL_UP_COST_PER_LEVEL))
+			ErrorCodes lPaid = SpendPayingShortfall(Account.SOFT_CURRENCY_ID, RelicLevelUpCost(lItem), pRequest.expectedHc1Compensation);
+			if (lPaid != ErrorCodes.OK)
 			{
-				return new LevelUpEquipmentItem.Response { error = ErrorCodes.NOT_ENOUGH_CURRENCY_SOFT };
+				return new LevelUpEquipmentItem.Response { error = lPaid };
 			}
 			lItem.level++;
 			return new LevelUpEquipmentItem.Response { error = ErrorCodes.OK, newLevel = lItem.level };
@@ -516,7 +520,8 @@ namespace GameServer
 
 		/// <summary>
 		/// Free items other than the target are sacrificed (an empty sacrifice slot comes as item 0); each
-		/// raises every unlocked ability of the target by one level, up to its maximum.
+		/// raises every unlocked ability of the target by one level, up to its maximum. The reply names the
+		/// first sacrifice (in slot order) as the one whose slot was picked: a success, which that slot plays.
 		/// </summary>
 		private RankUpEquipmentItem.Response RankUpItem(RankUpEquipmentItem.Request pRequest)
 		{
@@ -541,7 +546,7 @@ namespace GameServer
 			}
 
 			lSacrifices.ForEach(pSacrificed => _account.Equipment.Remove(pSacrificed));
-			RankUpEquipmentItem.Response lResponse = new RankUpEquipmentItem.Response { error = ErrorCodes.OK, selectedEquipmentItemId = lItem.id };
+			RankUpEquipmentItem.Response lResponse = new RankUpEquipmentItem.Response { error = ErrorCodes.OK, selectedEquipmentItemId = lSacrifices[0].id };
 			foreach (EquipmentAbility lAbility in lItem.abilities)
 			{
 				if (lAbility.isUnlocked)
@@ -658,19 +663,10 @@ namespace GameServer
 			{
 				return new ShopBuyItem.Response { error = ErrorCodes.INVALID_ITEM_ID };
 			}
-			int lShortfall = lOffer.Price - _account.GetCurrency(lOffer.PriceCurrencyId);
-			if (lShortfall > 0 && pRequest.expectedHc1Compensation > 0)
+			ErrorCodes lPaid = SpendPayingShortfall(lOffer.PriceCurrencyId, lOffer.Price, pRequest.expectedHc1Compensation);
+			if (lPaid != ErrorCodes.OK)
 			{
-				ErrorCodes lPaid = PayShortfallWithGems("currency", lOffer.PriceCurrencyId, lShortfall, pRequest.expectedHc1Compensation);
-				if (lPaid != ErrorCodes.OK)
-				{
-					return new ShopBuyItem.Response { error = lPaid };
-				}
-				_account.AddCurrency(lOffer.PriceCurrencyId, lShortfall);
-			}
-			if (!Spend(lOffer.PriceCurrencyId, lOffer.Price))
-			{
-				return new ShopBuyItem.Response { error = TooLittle(lOffer.PriceCurrencyId) };
+				return new ShopBuyItem.Response { error = lPaid };
 			}
 			ObtainedProducts lProducts = new ObtainedProducts();
 			if (lOffer.GivesEquipmentDefinition != 0)
@@ -683,6 +679,39 @@ namespace GameServer
 				lProducts.obtainedProducts.Add(new ObtainedProduct { currencyId = lOffer.GivesCurrencyId, amount = lOffer.GivesAmount });
 			}
 			return new ShopBuyItem.Response { error = ErrorCodes.OK, obtainedProducts = lProducts };
+		}
+
+		/// <summary>
+		/// Spends a price; a player short of its currency pays the shortfall with the hard currency that the
+		/// client expects to spend (PayShortfallWithGems), else is refused as TooLittle says.
+		/// </summary>
+		private ErrorCodes SpendPayingShortfall(int pCurrencyId, int pPrice, int pExpectedHc1)
+		{
+			int lShortfall = pPrice - _account.GetCurrency(pCurrencyId);
+			if (lShortfall > 0 && pExpectedHc1 > 0)
+			{
+				ErrorCodes lPaid = PayShortfallWithGems("currency", pCurrencyId, lShortfall, pExpectedHc1);
+				if (lPaid != ErrorCodes.OK)
+				{
+					return lPaid;
+				}
+				_account.AddCurrency(pCurrencyId, lShortfall);
+			}
+			return Spend(pCurrencyId, pPrice) ? ErrorCodes.OK : TooLittle(pCurrencyId);
+		}
+
+		/// <summary>
+		/// The gold for an item's next level as the client's balancing counts it: its rarity's upgradeCost,
+		/// (1 + the level / 10, rounded to even) x ceil(baseModifier x stars^inflationPerStarLevel x (level - 1)^costExponent).
+		/// </summary>
+		private static int RelicLevelUpCost(EquipmentItem pItem)
+		{
+			XElement lDefinition = Balancing.Elements(BALANCING + "Equipments").Elements(BALANCING + "Equipment").First(e => Attribute(e, "id") == pItem.definitionId);
+			XElement lCost = Balancing.Elements(BALANCING + "EquipmentRarities").Elements(BALANCING + "EquipmentRarity")
+				.First(r => (string)r.Attribute("valueType") == (string)lDefinition.Attribute("rarity")).Element(BALANCING + "upgradeCost");
+			Func<string, double> lValue = pName => double.Parse((string)lCost.Attribute(pName), System.Globalization.CultureInfo.InvariantCulture);
+			int lLevel = pItem.level + 1;
+			return (int)((1 + Math.Round(lLevel / 10.0)) * Math.Ceiling(lValue("baseModifier") * Math.Pow(Attribute(lDefinition, "stars"), lValue("inflationPerStarLevel")) * Math.Pow(lLevel - 1, lValue("costExponent"))));
 		}
 
 		/// <summary>A won battle counts for the quests that read won battles (stat.pve_won); their new states are pushed.</summary>

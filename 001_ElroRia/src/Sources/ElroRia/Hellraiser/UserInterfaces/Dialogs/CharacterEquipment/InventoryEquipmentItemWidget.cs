@@ -114,7 +114,7 @@ namespace Sources.ElroRia.Hellraiser.UserInterfaces.Dialogs.CharacterEquipment
         /// <summary>
         /// With fastShow true the panel jumps to y 0. Otherwise it slides in over half a second.
         /// </summary>
-        public void SetNewItem(EquipmentItemVO pItemVO, bool fastShow)
+        public void SetNewItem(EquipmentItemVO pItemVO, bool fastShow = false)
         {
             base.SetNewItem(pItemVO);
             prefixText.text = equipmentBalancingModel.GetItemPrefix(pItemVO);
