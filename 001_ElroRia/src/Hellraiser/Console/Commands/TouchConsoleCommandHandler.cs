@@ -272,6 +272,11 @@ namespace ElroRia.Hellraiser.Console.Commands
             {
                 CheatNextChar();
             }
+            else
+            {
+                GeneralCallbacks.CheatSuccessCallback.RemoveListener(OnCheatSuccess);
+                GeneralCallbacks.CheatFailCallback.RemoveListener(OnCheatFailed);
+            }
         }
 
         void OnCheatFailed(string pError)
