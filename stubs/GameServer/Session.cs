@@ -103,6 +103,8 @@ namespace GameServer
 					return DoRegister(Read<Register.Request>(pPayload));
 				case Commands.Login:
 					return DoLogin(Read<Login.Request>(pPayload));
+				case Commands.ValidateLogin:
+					return AnswerAccount(pCommand, pPayload);
 			}
 
 			if (_account == null)
