@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using BehaviorDesigner.Runtime.Tasks;
-using ElroRia.Hellraiser.Account.Models;
 using ElroRia.Hellraiser.BalancingData.Models;
 using ElroRia.Hellraiser.Combat.Enums;
 using ElroRia.Hellraiser.Combat.Models;
@@ -11,20 +10,19 @@ namespace ElroRia.Hellraiser.Combat.BehaviourTasks
 {
 	/// <summary>
 	/// Setup for a battle that the server does not open (the Battle of Titans starts with no
-	/// CombatVO): the player's active formation against one wave of the configuration's
-	/// customized actors, actor i in slot i.
+	/// CombatVO, so the combat's start loads the bundles of the configuration's customized actors
+	/// alone): the first heroesCount customized actors are the heroes' team, the others one enemy
+	/// wave, each in its slots from 0.
 	/// </summary>
 	[TaskCategory("Infernals/Combat/Setup")]
 	[TaskDescription("Set up the combat from the configuration's customized actors")]
 	public class SetupCustomizedCombat : BaseCombatAction
 	{
 		public EFormationType formationType;
+		public int heroesCount;
 
 		[Inject]
 		public CombatModel CombatModel { get; set; }
-
-		[Inject]
-		public HeroesInventoryModel HeroesInventoryModel { get; set; }
 
 		[Inject]
 		public ActorsBalancingModel ActorsBalancingModel { get; set; }
@@ -34,13 +32,14 @@ namespace ElroRia.Hellraiser.Combat.BehaviourTasks
 			base.OnStart();
 
 			CombatVO combat = new CombatVO();
-			combat.PlayerTeam = HeroesInventoryModel.GetCurrentActiveFormation().Clone(true);
+			combat.PlayerTeam = new FormationVO(formationType);
 			combat.WavesVO = new List<WaveVO>();
 			WaveVO wave = new WaveVO(formationType);
 			List<HeroInfoVO> actors = CombatModel.combatBehaviourConfiguration.customizedActors;
 			for (int i = 0; actors != null && i < actors.Count; i++)
 			{
-				wave.Formation.AddHero(i, ActorsBalancingModel.GetBlueprint(actors[i]));
+				FormationVO formation = i < heroesCount ? combat.PlayerTeam : wave.Formation;
+				formation.AddHero(i < heroesCount ? i : i - heroesCount, ActorsBalancingModel.GetBlueprint(actors[i]));
 			}
 			combat.WavesVO.Add(wave);
 			CombatModel.SetNewCombatVO(combat);
