@@ -96,7 +96,8 @@ namespace ElroRia.Tests
 		{
 			GameStart.Online();
 			CombatModel lCombat = StartStage(0);
-			// No hero was spawned into the battle, so it ends as a loss.
+			// The level's first battle (a new player's) spawns, then waits on its advisor; no hero is left: a loss.
+			GameStart.RunUntil(() => lCombat.Heroes?.AliveCount() > 0);
 			lCombat.AddHeroes(new CombatWave(EFormationType.FullBack, EActorType.Hero, new List<SlotVO>()));
 			List<ErrorCodes> lAnswers = new List<ErrorCodes>();
 			GameStart.Get<CombatCallbacks>().EndCombatServerAnswerCallback.AddListener((pVictory, pError) => lAnswers.Add(pError));

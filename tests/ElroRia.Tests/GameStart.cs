@@ -5,6 +5,8 @@ using ElroRia.Hellraiser.Combat.Models;
 using ElroRia.Hellraiser.Home.Controllers;
 using ElroRia.Hellraiser.OfflineMode.Config;
 using ElroRia.RockyCore.UserInterfaces.Views;
+using ElroRia.RockyCore.UserInterface.Components;
+using ElroRia.Hellraiser.UserInterfaces.Common.Enums.Generated;
 using ElroRia.UserInterface.Widgets;
 using ElroRia.Hellraiser.Initialization;
 using System.Diagnostics;
@@ -84,7 +86,8 @@ namespace ElroRia.Tests
 
 		/// <summary>
 		/// A new player's way Home: the intro, then the first battle, whose skip button (on the battle's
-		/// skip panel, once initialized) the player presses; until Home has loaded.
+		/// skip panel, once initialized) the player presses; until Home has loaded. There the Camp advisor
+		/// speaks: its ActionButton closes it, and the quest popup that follows (a player with a quest) is closed.
 		/// </summary>
 		public static void FirstBattleToHome()
 		{
@@ -95,6 +98,22 @@ namespace ElroRia.Tests
 			RunUntil(() => lSkipButton() != null, 30);
 			lSkipButton().onClick.Invoke();
 			RunUntil(() => lHomeLoaded && UnityEngine.Object.FindObjectOfType<HomeController>() != null, 30);
+			CloseAdvisor();
+			if (Get<ElroRia.Hellraiser.Quests.Models.ActiveQuestManager>().GetCurrentActiveQuest() != null)
+			{
+				RunUntil(() => Get<UIManager>().GetUIView(UiElementNames.INTRO_QUEST_POPUP)?.IsInitialized == true);
+				Taps.Click("closeButton");
+				RunUntil(() => !Get<UIManager>().IsVisible(UiElementNames.INTRO_QUEST_POPUP));
+			}
+		}
+
+		/// <summary>The player's tap on the ActionButton of the advisor speaking over the view, until it has closed.</summary>
+		public static void CloseAdvisor()
+		{
+			UIManager lUi = Get<UIManager>();
+			RunUntil(() => lUi.GetUIView(UiElementNames.ADVISOR_BUBBLE_OVERLAY)?.IsInitialized == true);
+			Taps.Click("ActionButton");
+			RunUntil(() => !lUi.IsVisible(UiElementNames.ADVISOR_BUBBLE_OVERLAY));
 		}
 
 		/// <summary>

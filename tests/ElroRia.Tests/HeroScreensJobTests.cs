@@ -57,6 +57,8 @@ namespace ElroRia.Tests
 		public void RelicDialogTapsEquipARelicRankItUpAndClose()
 		{
 			UIManager lUi = HeroDialog();
+			// The hero dialog's advisor and the relic dialog's, over them at their first opening.
+			GameStart.CloseAdvisor();
 			EquipmentItemVO lEquipped = null;
 			RankUpEquipItemVO lRanked = null;
 			Callbacks.HeroEquipItemSuccessCallback.AddListener(pItem => lEquipped = pItem);
@@ -64,6 +66,7 @@ namespace ElroRia.Tests
 
 			Taps.Click("RelicManagementButtonContainer");
 			GameStart.RunUntil(() => lUi.GetUIView(UiElementNames.CHARACTER_EQUIPMENT_DIALOG)?.IsInitialized == true);
+			GameStart.CloseAdvisor();
 			Taps.Click("m_Content");
 			Taps.Click("slotButton#2");
 			GameStart.RunUntil(() => lUi.GetUIView(UiElementNames.EQUIPMENT_EQUIP_CONFIRMATION_POPUP)?.IsInitialized == true);

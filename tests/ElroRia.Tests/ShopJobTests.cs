@@ -81,6 +81,8 @@ namespace ElroRia.Tests
 			List<string> lErrors = Home();
 			// Gold opens the shop on the store's packages (its category 3 is not listed).
 			OpenShop("SoftCurrencyContainer");
+			// The shop's advisor, over it at its first opening.
+			GameStart.CloseAdvisor();
 			ShopDialog lShop = (ShopDialog)Ui.GetUIView(UiElementNames.SHOP_DIALOG);
 			Assert.Single(lShop.GetComponentsInChildren<ShopItemWidget>());
 			Taps.Click("ShopCategoryItem");

@@ -10,6 +10,7 @@ using Xunit;
 
 namespace ElroRia.Tests
 {
+	[Collection("Engine")]
 	public class TutorialJobTests
 	{
 		/// <summary>The client funnel's steps tracked since pFirst.</summary>
@@ -44,19 +45,20 @@ namespace ElroRia.Tests
 		}
 
 		/// <summary>
-		/// The Camp advisor shows at a new player's first Home; its ActionButton closes it, the
-		/// tutorial ends and its state reaches the server; the next start goes straight Home.
+		/// The Camp advisor shows at a new player's first Home; its ActionButton (FirstBattleToHome's tap)
+		/// closes it, the tutorial ends and its state reaches the server; the next start goes straight Home.
 		/// </summary>
 		[Fact]
 		public void CampAdvisorEndsTheTutorialAndTheNextStartGoesHome()
 		{
 			int lFirst = TrackingInbox.Received.Count;
 			GameStart.Online();
-			GameStart.FirstBattleToHome();
 			bool lSaved = false;
 			GameStart.Get<AccountCallbacks>().OnSetPropertiesSuccessCallback.AddListener(() => lSaved = true);
-			CloseAdvisor(lFirst, "Camp");
-			GameStart.RunUntil(() => lSaved && Steps(lFirst).Contains("TUTORIAL_END"));
+			GameStart.FirstBattleToHome();
+			GameStart.RunUntil(() => lSaved);
+			Assert.Contains("Advisor|Camp|CLOSED", Steps(lFirst));
+			Assert.Contains("TUTORIAL_END", Steps(lFirst));
 			GameStart.Reload();
 			GameStart.RunUntil(() => SceneManager.GetActiveScene().name == SceneConstants.HOME || SceneManager.GetActiveScene().name == "intro_cinematic", 30);
 			Assert.Equal(SceneConstants.HOME, SceneManager.GetActiveScene().name);
