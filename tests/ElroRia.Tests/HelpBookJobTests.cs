@@ -46,6 +46,7 @@ namespace ElroRia.Tests
 			Taps.Click("CloseButton");
 			Taps.Click("HeroesButton");
 			GameStart.RunUntil(() => lUi.GetUIView(UiElementNames.CHARACTER_MANAGEMENT_DIALOG)?.IsInitialized == true);
+			GameStart.CloseAdvisor();
 			Taps.Click("HelpButton");
 			GameStart.RunUntil(() => lHelp() != lFirst && lHelp()?.IsInitialized == true);
 
