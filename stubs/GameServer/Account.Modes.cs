@@ -24,8 +24,9 @@ namespace GameServer
 		public const int STARS_TO_UNLOCK_PER_WORLD = 12;
 		public const int WORLD_REWARD_SOFT_CURRENCY_PER_STAR = 10;
 		public const int ENEMY_DEFINITION_ID = 2001;
-		public const int BOSS_DEFINITION_ID = 1002;
-		public const string BOSS_COLLECTORS_ID = "knight";
+		/// <summary>The boss an imp too: a knight's strike heals him by all it deals, so a lone knight as strong as the heroes can't be beaten.</summary>
+		public const int BOSS_DEFINITION_ID = 2001;
+		public const string BOSS_COLLECTORS_ID = "imp";
 		public static readonly int[] START_HERO_DEFINITION_IDS = { 1001, 2001 };
 
 		public const int PVP_START_ELO = 1000;
@@ -238,14 +239,17 @@ namespace GameServer
 			return lStage;
 		}
 
-		/// <summary>The stage's enemies as one wave of the battle.</summary>
+		/// <summary>
+		/// The stage's enemies as one wave of the battle, as the balancing lists its stages' enemies: a level and
+		/// no upgrade points (each point is worth more than a hero's whole base stat), a match for the heroes that won the stages before.
+		/// </summary>
 		public CombatData NewStageCombat(int pDifficulty, int pWorld, int pStage)
 		{
 			AdventureModeStage lStage = GetStage(pDifficulty, pWorld, pStage);
 			List<CombatEnemy> lEnemies = new List<CombatEnemy>();
 			foreach (int lDefinitionId in lStage.enemiesDefinitionId)
 			{
-				lEnemies.Add(NewEnemy(lDefinitionId, 1 + pDifficulty * 10 + pWorld * 3 + pStage / 3));
+				lEnemies.Add(new CombatEnemy { definitionId = lDefinitionId, level = 1 + pDifficulty * 10 + pWorld * 3 + pStage / 3 });
 			}
 			EnemyFormation lWave = new EnemyFormation { formationType = FormationType.balancedFront, actorXp = lStage.totalExp };
 			SetEnemies(lWave, lEnemies);
