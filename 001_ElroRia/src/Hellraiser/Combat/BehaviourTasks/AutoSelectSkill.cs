@@ -10,8 +10,8 @@ namespace ElroRia.Hellraiser.Combat.BehaviourTasks
 	/// <summary>
 	/// The skills controller's auto selector picks a skill for actorType's side; the pick is written
 	/// to the shared selectedSkill. Runs while the side has no skill to use (all cooling down).
-	/// For the heroes, the skill the player picked in the skills view goes first; with the combat
-	/// panel's auto-skill off, it is the only one: the heroes' turn waits for the player's pick.
+	/// For the heroes, the skill the player picked in the skills view goes first; in a tree that sets
+	/// autoSkillToggle, with the combat panel's auto-skill off it is the only one: the turn waits for it.
 	/// </summary>
 	[TaskCategory("Infernals/Combat/Runtime/Skills")]
 	[TaskDescription("Auto select a skill for a side")]
@@ -19,6 +19,7 @@ namespace ElroRia.Hellraiser.Combat.BehaviourTasks
 	{
 		public EActorType actorType;
 		public SharedSelectedSkillVO selectedSkill;
+		public bool autoSkillToggle;
 
 		[Inject]
 		public CombatModel CombatModel { get; set; }
@@ -51,7 +52,7 @@ namespace ElroRia.Hellraiser.Combat.BehaviourTasks
 		public override TaskStatus OnUpdate()
 		{
 			TriggerSkillVO skill = actorType == EActorType.Hero
-				? CombatModel.skillsController.playerSelectedSkill ?? (CombatModel.skillsController.isAutoSkillEnabled ? CombatModel.skillsController.AutoSelectHeroSkill() : null)
+				? CombatModel.skillsController.playerSelectedSkill ?? (!autoSkillToggle || CombatModel.skillsController.isAutoSkillEnabled ? CombatModel.skillsController.AutoSelectHeroSkill() : null)
 				: CombatModel.skillsController.AutoSelectEnemySkill();
 			if (skill == null)
 			{
