@@ -209,7 +209,7 @@ namespace GameServer
 			return lData;
 		}
 
-		/// <summary>One enemy more every second stage; every fourth stage of a world is a boss.</summary>
+		/// <summary>Two enemies, as the balancing's first stage; every fourth stage of a world is a boss, a third.</summary>
 		public AdventureModeStage GetStage(int pDifficulty, int pWorld, int pStage)
 		{
 			bool lBoss = pStage % STAGES_PER_BOSS == STAGES_PER_BOSS - 1;
@@ -225,7 +225,7 @@ namespace GameServer
 				firstTimeRewards = new PotentialProducts()
 			};
 			lStage.firstTimeRewards.potentialProducts.Add(new PotentialProduct { currencyId = SOFT_CURRENCY_ID });
-			for (int i = 0; i < 1 + pStage / 2; i++)
+			for (int i = 0; i < 2; i++)
 			{
 				lStage.enemiesDefinitionId.Add(ENEMY_DEFINITION_ID);
 			}
