@@ -253,7 +253,7 @@ namespace GameServer
 			List<CombatEnemy> lEnemies = new List<CombatEnemy>();
 			foreach (int lDefinitionId in lStage.enemiesDefinitionId)
 			{
-				lEnemies.Add(new CombatEnemy { definitionId = lDefinitionId, level = 1 + pDifficulty * 10 + pWorld * 3 + pStage / 3 });
+				lEnemies.Add(NewEnemy(lDefinitionId, 1 + pDifficulty * 10 + pWorld * 3 + pStage / 3));
 			}
 			EnemyFormation lWave = new EnemyFormation { formationType = FormationType.balancedFront, actorXp = lStage.totalExp };
 			SetEnemies(lWave, lEnemies);
@@ -287,9 +287,10 @@ namespace GameServer
 			return pId != null && pOther != null && pId.mostSigBits == pOther.mostSigBits && pId.leastSigBits == pOther.leastSigBits;
 		}
 
+		/// <summary>An enemy as the balancing lists its stages' enemies: a level and no upgrade points (each point is worth more than a hero's whole base stat).</summary>
 		public static CombatEnemy NewEnemy(int pDefinitionId, int pLevel)
 		{
-			return new CombatEnemy { definitionId = pDefinitionId, level = pLevel, hp = 80 + 20 * pLevel, attack = 8 + 2 * pLevel, defense = 8 + 2 * pLevel, initiative = 10 };
+			return new CombatEnemy { definitionId = pDefinitionId, level = pLevel };
 		}
 
 		public static void SetEnemies(EnemyFormation pWave, List<CombatEnemy> pEnemies)
@@ -301,7 +302,10 @@ namespace GameServer
 			pWave.enemy5 = pEnemies.Count > 4 ? pEnemies[4] : null;
 		}
 
-		/// <summary>The fighting pit's own opponents for the current tier: stronger by tier, around the account's ELO.</summary>
+		/// <summary>
+		/// The fighting pit's own opponents for the current tier: stronger by tier, around the account's ELO; two imps each
+		/// (a knight's strike heals him by all it deals: one as strong as the heroes' knight is never beaten).
+		/// </summary>
 		public void NewPvpOpponents()
 		{
 			PvpOpponents.Clear();
@@ -316,7 +320,7 @@ namespace GameServer
 					pvpStrength = 100 * lLevel,
 					formationType = FormationType.balancedFront,
 					hero1 = NewEnemy(ENEMY_DEFINITION_ID, lLevel),
-					hero2 = NewEnemy(START_HERO_DEFINITION_IDS[0], lLevel),
+					hero2 = NewEnemy(ENEMY_DEFINITION_ID, lLevel),
 					pvpRanking = PvpElo + PVP_ELO_STEP * (i - 1)
 				});
 			}

@@ -185,8 +185,8 @@ namespace ElroRia.Tests
 
 		/// <summary>
 		/// A PvP battle against a listed opponent runs the PvP tree to its end: the result is sent,
-		/// answered, the battle ends on its panels, whose home button leads Home, and the opponent is
-		/// beaten exactly when the heroes won.
+		/// answered, the battle ends on its panels, whose home button leads Home; a new team beats the
+		/// first opponent (a match for it), which is then listed beaten.
 		/// </summary>
 		[Fact]
 		public void PvPBattleRunsToItsEndAndEndsOnItsPanels()
@@ -207,13 +207,12 @@ namespace ElroRia.Tests
 			Assert.Equal(ErrorCodes.OK, lAnswers[0]);
 			Assert.Equal(ECombatMode.PVP, lCombat.Mode);
 			Assert.NotEqual(lCombat.Heroes.AliveCount() > 0, lCombat.CurrentWave.AliveCount() > 0);
-			Assert.Equal(lCombat.Heroes.AliveCount() > 0, lCombat.IsVictory);
-			bool lWon = lCombat.IsVictory;
+			Assert.True(lCombat.Heroes.AliveCount() > 0 && lCombat.IsVictory);
 			CombatJobTests.EndsOnItsPanelsAndGoesHome(lCombat);
 			lList = null;
 			GameStart.Get<GetPvPOpponentsPreServerSignal>().Dispatch();
 			GameStart.RunUntil(() => lList != null);
-			Assert.Equal(lWon, lList.PvPOpponents.First(pRow => pRow.accountId.leastSigBits == lOpponent.leastSigBits && pRow.accountId.mostSigBits == lOpponent.mostSigBits).defeated);
+			Assert.True(lList.PvPOpponents.First(pRow => pRow.accountId.leastSigBits == lOpponent.leastSigBits && pRow.accountId.mostSigBits == lOpponent.mostSigBits).defeated);
 		}
 
 		[Fact]
