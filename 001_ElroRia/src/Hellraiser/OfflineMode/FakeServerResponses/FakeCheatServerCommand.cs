@@ -1,14 +1,11 @@
 using System;
-using Core.Net;
 using ElroRia.Hellraiser.Account.Models;
 using ElroRia.Hellraiser.Net.Generated;
 using ElroRia.Hellraiser.Net.Generated.Account;
 using GetCurrencies = ElroRia.Hellraiser.Net.Generated.Account.GetCurrencies;
 using ElroRia.Hellraiser.Net.Generated.Cheat.Cheat;
 using ElroRia.Hellraiser.OfflineMode.FakeServerResponses.Commands;
-using ElroRia.Hellraiser.OfflineMode.Services;
 using ElroRia.RockyCore.MessageHandling.Signals;
-using ElroRia.RockyCore.ProtobufNet.Utils;
 
 namespace ElroRia.Hellraiser.OfflineMode.FakeServerResponses
 {
@@ -41,7 +38,7 @@ namespace ElroRia.Hellraiser.OfflineMode.FakeServerResponses
 			response.obtainedProducts.obtainedProducts.Add(new ObtainedProduct { currencyId = currencyId, amount = amount });
 			GetCurrencies.Response currencies = new GetCurrencies.Response { error = ErrorCodes.OK };
 			currencies.currencies.Add(new Currency { id = currencyId, amount = (int)CashModel.GetAmount(currencyId) + amount });
-			((FakeServerConnectionService)SocketService).Receive(new BinaryServerCommand((int)Net.Generated.Commands.GetCurrencies, ProtoHelper.SerializeProtoObject(currencies)));
+			Deliver(Net.Generated.Commands.GetCurrencies, currencies);
 			return response;
 		}
 

@@ -41,7 +41,15 @@ namespace ElroRia.Hellraiser.OfflineMode.FakeServerResponses.Commands
 
 			TResponse response = CreateFakeResponse();
 
-			((FakeServerConnectionService)SocketService).Receive(new BinaryServerCommand((int)OutCommandId, ProtoHelper.SerializeProtoObject(response)));
+			Deliver(OutCommandId, response);
+		}
+
+		/// <summary>
+		/// Hands a message to the connection under pCommandId, as the server would send it (the reply, or a push before it).
+		/// </summary>
+		protected void Deliver<TMessage>(Net.Generated.Commands pCommandId, TMessage pMessage) where TMessage : IExtensible
+		{
+			((FakeServerConnectionService)SocketService).Receive(new BinaryServerCommand((int)pCommandId, ProtoHelper.SerializeProtoObject(pMessage)));
 		}
 	}
 }
