@@ -6,6 +6,7 @@ using ElroRia.Hellraiser.Callbacks;
 using ElroRia.Hellraiser.UserInterfaces.Common.Enums.Generated;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs.AllianceInfoDialog;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs.CollectionMapDialog;
+using ElroRia.Hellraiser.UserInterfaces.Dialogs.LeaderboardDialog;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs.PvpRankingDialog;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs.StageListDialog;
 using ElroRia.RockyCore.AccountHandling.Models;
@@ -79,9 +80,8 @@ namespace ElroRia.Tests
 			GameStart.RunUntil(() => lLeft);
 		}
 
-		/// <summary>Another player registered first (a start on another device); the top players' rows open his collection map and the player's own profile.</summary>
-		[Fact]
-		public void ARankingRowOpensThatPlayersCollectionMap()
+		/// <summary>Another player registered first (a start on another device), then the device is cleared and started anew.</summary>
+		private static void AfterAnotherPlayer()
 		{
 			GameStart.Online();
 			// The guest's default mail repeats within a run: the first player sets his own (the settings' account tab) before the device is cleared.
@@ -91,6 +91,13 @@ namespace ElroRia.Tests
 			GameStart.RunUntil(() => lSet);
 			Opencoding.CommandHandlerSystem.CommandHandlers.Execute("clear");
 			GameStart.Reload();
+		}
+
+		/// <summary>The top players' rows open the other player's collection map and the player's own profile.</summary>
+		[Fact]
+		public void ARankingRowOpensThatPlayersCollectionMap()
+		{
+			AfterAnotherPlayer();
 			OpenTheRankingNamed();
 			// Out of an alliance, its tab is locked: the second tab open is the top players'.
 			Taps.Click("myButtonPrefab(Clone)#2");
@@ -102,6 +109,41 @@ namespace ElroRia.Tests
 			Assert.Equal(Text(lOther, "txtName"), Text(lMap, "playerNameTextField"));
 			Taps.Click("CloseButton");
 			Rows<PvpRankingTopPlayersTabbedWidget>().Single(pRow => Text(pRow, "txtName") == "Dagmar").GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
+			GameStart.RunUntil(() => Object.FindObjectsOfType<CollectionMapDialog>().Any(pMap => pMap.IsInitialized && Text(pMap, "playerNameTextField") == "Dagmar"));
+		}
+
+		/// <summary>The leaderboard's player tab (Home's rankingButton, a named player's at his next start): the other player's row opens his collection map, the own row the player's own.</summary>
+		[Fact]
+		public void ALeaderboardRowOpensThatPlayersCollectionMap()
+		{
+			AfterAnotherPlayer();
+			GameStart.FirstBattleToHome();
+			GameStart.Get<UpdateAccountDataPreServerSignal>().Dispatch("Dagmar");
+			GameStart.RunUntil(() => !GameStart.Get<AccountDataModel>().AccountDataVo.IsDefaultAccount);
+			GameStart.Reload();
+			bool lHome = false;
+			GameStart.Get<GeneralCallbacks>().HomeLoaded.AddListener(() => lHome = true);
+			GameStart.RunUntil(() => lHome, 30);
+			// The offers' dialogs, once, a second after Home: the prime day's over the prime time's.
+			UIManager lUi = GameStart.Get<UIManager>();
+			foreach (UIAssetDescriptionVO lOffer in new[] { UiElementNames.PRIME_DAY_DIALOG_10000, UiElementNames.PRIME_TIME_DIALOG })
+			{
+				GameStart.RunUntil(() => lUi.IsVisible(lOffer) && lUi.GetUIView(lOffer).IsInitialized);
+				Taps.Click("CloseButton");
+			}
+			Taps.Click("rankingButton");
+			View<LeaderboardDialog>(UiElementNames.LEADERBOARD_DIALOG);
+			Taps.Click("myButtonPrefab(Clone)");
+			LeaderboardInfamyEntry[] lRows = null;
+			GameStart.RunUntil(() => (lRows = Object.FindObjectsOfType<LeaderboardInfamyEntry>().Where(pRow => pRow.AccountId != null).ToArray()).Length == 2);
+			LeaderboardInfamyEntry lOther = lRows.Single(pRow => Text(pRow, "txtPlayerName") != "Dagmar");
+
+			lOther.GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
+			CollectionMapDialog lMap = View<CollectionMapDialog>(UiElementNames.COLLECTION_MAP_DIALOG);
+			Assert.Equal(Text(lOther, "txtPlayerName"), Text(lMap, "playerNameTextField"));
+			Taps.Click("CloseButton");
+			GameStart.RunUntil(() => lUi.IsVisible(UiElementNames.LEADERBOARD_DIALOG));
+			lRows.Single(pRow => Text(pRow, "txtPlayerName") == "Dagmar").GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
 			GameStart.RunUntil(() => Object.FindObjectsOfType<CollectionMapDialog>().Any(pMap => pMap.IsInitialized && Text(pMap, "playerNameTextField") == "Dagmar"));
 		}
 

@@ -240,12 +240,6 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.LeaderboardDialog
 
         private void OnEntryClick(UUID entryAccountId, string playerName)
         {
-            // Clicking your own row does nothing.
-            if (myUUID.Equals(entryAccountId))
-            {
-                return;
-            }
-
             if (OnClickEntryCallback != null)
             {
                 OnClickEntryCallback.Invoke(entryAccountId, playerName);
