@@ -44,7 +44,7 @@ namespace GameServer
 		public const int PVP_SEASON_EVENT_ID = 3;
 
 		/// <summary>Sub-division id and the ELO it needs, best first.</summary>
-		public static readonly int[][] PVP_SUB_DIVISIONS = { new[] { 3, 1150 }, new[] { 2, 1050 }, new[] { 1, 0 } };
+		public static readonly int[][] PVP_SUB_DIVISIONS = { new[] { 1, 1150 }, new[] { 2, 1050 }, new[] { 3, 0 } };
 
 		public static DateTime PvpSeasonStart = DateTime.UtcNow;
 
@@ -55,7 +55,7 @@ namespace GameServer
 
 		public int PvpElo = PVP_START_ELO;
 		public int PvpRankChange;
-		public int PvpSubDivision = 1;
+		public int PvpSubDivision = 3;
 		public int PvpTier = 1;
 		public DateTime PvpTierEndsAt = DateTime.UtcNow.AddSeconds(PVP_TIER_SECONDS);
 		public readonly List<PvpOpponent> PvpOpponents = new List<PvpOpponent>();

@@ -236,7 +236,7 @@ namespace ElroRia.Tests
 			Assert.Equal(3, lRanking.SeasonId);
 			Assert.Contains(GameStart.Get<SpecialOffersModel>().Offers, pOffer => pOffer is PvPSeason);
 			Assert.Equal(1000, lRanking.EloRanking);
-			Assert.Equal(1, lRanking.SubRankId);
+			Assert.Equal(3, lRanking.SubRankId);
 			Assert.Equal(1050, GameStart.Get<DivisionBalancingModel>().GetSubDivisionDefinitionByID(2).MinELO);
 
 			GameStart.Get<PvpRankingGetTopPlayersPreServerSignal>().Dispatch();

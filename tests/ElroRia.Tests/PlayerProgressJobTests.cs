@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Core.Localization;
 using ElroRia.Hellraiser.Account.Models;
 using ElroRia.Hellraiser.Account.VOs;
@@ -91,6 +92,9 @@ namespace ElroRia.Tests
 			// The results are sent as a battle's end sends them; the client's answer reads its (empty) team.
 			GameStart.Get<CombatModel>().AddHeroes(new CombatWave(EFormationType.FullBack, EActorType.Hero, new List<SlotVO>()));
 
+			// The fighting pit's dialog asks for the player's status first: his sub-division, Bronze (3).
+			GameStart.Get<PvpRankingGetMyPvpStatusPreServerSignal>().Dispatch();
+			GameStart.RunUntil(() => lRanking.SubRankId == 3);
 			int lAnswers = 0;
 			GameStart.Get<CombatCallbacks>().EndCombatServerAnswerCallback.AddListener((pVictory, pError) => lAnswers++);
 
@@ -102,6 +106,9 @@ namespace ElroRia.Tests
 				GameStart.RunUntil(() => lAnswers > lAnswered);
 			}
 
+			// A lower sub-division id is the better one (Gold 1, Silver 2, Bronze 3): the move up is titled a promotion.
+			GameStart.RunUntil(() => Ui.GetUIView(UiElementNames.PVP_RANKING_NEW_DIVISION_POPUP)?.IsInitialized == true);
+			Assert.Contains(Localize.Text("pvpRanking_Division_promoted_title"), Ui.GetUIView(UiElementNames.PVP_RANKING_NEW_DIVISION_POPUP).GetComponentsInChildren<TextMeshProUGUI>().Select(pText => pText.text));
 			ClosedByItsButton(UiElementNames.PVP_RANKING_NEW_DIVISION_POPUP, "OkButton");
 			Assert.Equal(2, lRanking.SubRankId);
 		}
