@@ -27,12 +27,18 @@ namespace ElroRia.Tests
 	[Collection("Engine")]
 	public class PvpRankingJobTests
 	{
-		/// <summary>A player at Home who gave his name (the name prompt's signal), which opens the fighting pit to him; his ranking dialog, its first requests answered.</summary>
-		private static void OpenTheRankingNamed()
+		/// <summary>A player at Home who gave his name (the name prompt's signal), which opens the fighting pit and the ranking to him.</summary>
+		private static void Named()
 		{
 			GameStart.FirstBattleToHome();
 			GameStart.Get<UpdateAccountDataPreServerSignal>().Dispatch("Dagmar");
 			GameStart.RunUntil(() => !GameStart.Get<AccountDataModel>().AccountDataVo.IsDefaultAccount);
+		}
+
+		/// <summary>A named player's ranking dialog, its first requests answered.</summary>
+		private static void OpenTheRankingNamed()
+		{
+			Named();
 			bool lStatus = false;
 			bool lRanked = false;
 			GameStart.Get<PvPCallbacks>().OnPvpRankingGetCurrentStatusSuccessCallback.AddListener(() => lStatus = true);
@@ -117,9 +123,7 @@ namespace ElroRia.Tests
 		public void ALeaderboardRowOpensThatPlayersCollectionMap()
 		{
 			AfterAnotherPlayer();
-			GameStart.FirstBattleToHome();
-			GameStart.Get<UpdateAccountDataPreServerSignal>().Dispatch("Dagmar");
-			GameStart.RunUntil(() => !GameStart.Get<AccountDataModel>().AccountDataVo.IsDefaultAccount);
+			Named();
 			GameStart.Reload();
 			bool lHome = false;
 			GameStart.Get<GeneralCallbacks>().HomeLoaded.AddListener(() => lHome = true);
