@@ -108,14 +108,8 @@ namespace ElroRia.Tests
 			// Out of an alliance, its tab is locked: the second tab open is the top players'.
 			Taps.Click("myButtonPrefab(Clone)#2");
 			GameStart.RunUntil(() => Rows<PvpRankingTopPlayersTabbedWidget>().Length == 2);
-			PvpRankingRankEntry lOther = Rows<PvpRankingTopPlayersTabbedWidget>().Single(pRow => Text(pRow, "txtName") != "Dagmar");
 
-			lOther.GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
-			CollectionMapDialog lMap = View<CollectionMapDialog>(UiElementNames.COLLECTION_MAP_DIALOG);
-			Assert.Equal(Text(lOther, "txtName"), Text(lMap, "playerNameTextField"));
-			Taps.Click("CloseButton");
-			Rows<PvpRankingTopPlayersTabbedWidget>().Single(pRow => Text(pRow, "txtName") == "Dagmar").GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
-			GameStart.RunUntil(() => Object.FindObjectsOfType<CollectionMapDialog>().Any(pMap => pMap.IsInitialized && Text(pMap, "playerNameTextField") == "Dagmar"));
+			RowsOpenTheirMaps(Rows<PvpRankingTopPlayersTabbedWidget>(), "txtName", UiElementNames.PVP_RANKING_DIALOG);
 		}
 
 		/// <summary>The leaderboard's player tab (Home's rankingButton, a named player's at his next start): the other player's row opens his collection map, the own row the player's own.</summary>
@@ -140,14 +134,23 @@ namespace ElroRia.Tests
 			Taps.Click("myButtonPrefab(Clone)");
 			LeaderboardInfamyEntry[] lRows = null;
 			GameStart.RunUntil(() => (lRows = Object.FindObjectsOfType<LeaderboardInfamyEntry>().Where(pRow => pRow.AccountId != null).ToArray()).Length == 2);
-			LeaderboardInfamyEntry lOther = lRows.Single(pRow => Text(pRow, "txtPlayerName") != "Dagmar");
 
+			RowsOpenTheirMaps(lRows, "txtPlayerName", UiElementNames.LEADERBOARD_DIALOG);
+		}
+
+		/// <summary>
+		/// A ranking's rows of the other player and of the player (their names in pNamePart): a tap on the other's shows
+		/// his collection map; its CloseButton goes back to pRanking, where a tap on the own row shows the player's own map.
+		/// </summary>
+		private static void RowsOpenTheirMaps(Component[] pRows, string pNamePart, UIAssetDescriptionVO pRanking)
+		{
+			Component lOther = pRows.Single(pRow => Text(pRow, pNamePart) != "Dagmar");
 			lOther.GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
 			CollectionMapDialog lMap = View<CollectionMapDialog>(UiElementNames.COLLECTION_MAP_DIALOG);
-			Assert.Equal(Text(lOther, "txtPlayerName"), Text(lMap, "playerNameTextField"));
+			Assert.Equal(Text(lOther, pNamePart), Text(lMap, "playerNameTextField"));
 			Taps.Click("CloseButton");
-			GameStart.RunUntil(() => lUi.IsVisible(UiElementNames.LEADERBOARD_DIALOG));
-			lRows.Single(pRow => Text(pRow, "txtPlayerName") == "Dagmar").GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
+			GameStart.RunUntil(() => GameStart.Get<UIManager>().IsVisible(pRanking));
+			pRows.Single(pRow => Text(pRow, pNamePart) == "Dagmar").GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
 			GameStart.RunUntil(() => Object.FindObjectsOfType<CollectionMapDialog>().Any(pMap => pMap.IsInitialized && Text(pMap, "playerNameTextField") == "Dagmar"));
 		}
 
