@@ -24,6 +24,8 @@ public class AnchorTransformPrinter : MonoBehaviour
         {
             PrintTransform( anchors );
         }
+
+        Debug.Log( output.ToString() );
     }
 
     private void PrintTransform ( Transform currentTransform )
