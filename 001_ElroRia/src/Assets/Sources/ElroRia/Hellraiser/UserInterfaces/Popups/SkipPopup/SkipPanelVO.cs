@@ -17,7 +17,7 @@ namespace Assets.Sources.ElroRia.Hellraiser.UserInterfaces.Popups.SkipPopup
         /// </summary>
         public string LocaKey { get; private set; }
 
-        public SkipPanelVO(Action OnSkipButtonAction, string locaKey)
+        public SkipPanelVO(Action OnSkipButtonAction, string locaKey) : this()
         {
             this.OnSkipButtonAction = OnSkipButtonAction;
             LocaKey = locaKey;
