@@ -17,7 +17,7 @@ namespace EvmeTro.RockyCore.Random
 		// 2 ^ 31 - 1
 		const int MM = 2147483647;
 		const int AA = 48271;
-		const double QQ = 44488; /* = (int) MM / (int) AA */
+		const int QQ = 44488; /* = (int) MM / (int) AA */
 		const int RR = 3399; /* = MM % AA. */
 
 		private static int seed;
