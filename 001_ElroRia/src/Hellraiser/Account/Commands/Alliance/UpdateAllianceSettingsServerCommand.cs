@@ -37,6 +37,7 @@ namespace ElroRia.Hellraiser.Account.Commands.Alliance
 					Account.VOs.AllianceBasicDataVO newData = new Account.VOs.AllianceBasicDataVO() {
 						AccessType = (Request as Request).accessType,
 						DataBaseID = allianceId,
+						Name = (Request as Request).name,
 						Description = (Request as Request).description,
 						Language = (Request as Request).language,
 						MinInfamy = (Request as Request).requiredInfamy,
