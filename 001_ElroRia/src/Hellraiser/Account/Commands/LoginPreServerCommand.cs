@@ -12,6 +12,7 @@ using ElroRia.RockyCore.Preferences.Model;
 using ElroRia.RockyCore.UserInterface.Components;
 using strange.extensions.command.impl;
 using System;
+using System.Security.Cryptography;
 using strange.extensions.signal.impl;
 
 namespace ElroRia.Hellraiser.Account.Commands {
@@ -47,7 +48,7 @@ namespace ElroRia.Hellraiser.Account.Commands {
 
         private readonly string defaultName = "NewGuest_" + todayNow;
         private readonly string defaultEmail = "NewGuest_" + todayNow + "0@elroria.example";
-        private readonly string defaultPassword = "NewPass_" + todayNow;
+        private readonly string defaultPassword = "NewPass_" + guestSecret;
 
         /// <summary>
         /// Static, so it is set once when the type is first used. Every instance builds the same
@@ -55,6 +56,16 @@ namespace ElroRia.Hellraiser.Account.Commands {
         /// register.
         /// </summary>
         private static string todayNow = DateTime.UtcNow.ToString("yyyy.MM.dd.HH.mm.ss.FFFFFF");
+
+        private static readonly string guestSecret = CreateGuestSecret();
+
+        private static string CreateGuestSecret() {
+            var bytes = new byte[16];
+            using (var rng = RandomNumberGenerator.Create()) {
+                rng.GetBytes(bytes);
+            }
+            return BitConverter.ToString(bytes).Replace("-", "");
+        }
 
         public override void Execute() {
 
