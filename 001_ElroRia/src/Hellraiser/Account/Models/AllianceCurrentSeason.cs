@@ -112,7 +112,7 @@ namespace ElroRia.Hellraiser.Account.Models
 
         public float SeasonCompletionPercentage{
             get{
-                return remainingTime/CurrentAllianceSeason.duration;
+                return 1f - remainingTime/CurrentAllianceSeason.duration;
             }
         }
 
