@@ -55,6 +55,8 @@ namespace ElroRia.Hellraiser.Account.Models
             }
 
             ExtractData(result.ResultDictionary);
+            HasValidData = true;
+            OnDataRetrievalSuccess();
         }
 
         private void ExtractData(IDictionary<string, object> resultData)
