@@ -509,7 +509,7 @@ namespace ElroRia.Hellraiser.Actors.AnimationHandling.Controllers
 
 		public void TeleportBack(Action finishCallback)
 		{
-			this.onMoveBackFinished = finishCallback;
+			this.onMoveBackFinished = null;
 			Parent.position = this.combatStartPosition;
 			finishCallback();
 		}
@@ -687,10 +687,10 @@ namespace ElroRia.Hellraiser.Actors.AnimationHandling.Controllers
 				{
 					gothitActorSmb.OnExitStateCallback += (AnimatorStateInfo _, EAnimState _2) =>
 					{
-						// Assigning null makes this one-shot, but it also removes OnExitState from
-						// this behaviour. After that, end-state listeners for this state no longer
-						// fire.
+						// Assigning null makes this one-shot. OnExitState is hooked again right
+						// after, so end-state listeners for this state keep firing.
 						gothitActorSmb.OnExitStateCallback = null;
+						gothitActorSmb.OnExitStateCallback += this.OnExitState;
 						if (finishAction != null)
 						{
 							finishAction();
@@ -714,9 +714,9 @@ namespace ElroRia.Hellraiser.Actors.AnimationHandling.Controllers
 			{
 				winActorSmb.OnExitStateCallback += (AnimatorStateInfo _, EAnimState _2) =>
 				{
-					// Same as for the hit handler: OnExitState is removed from the win behaviour
-					// too.
+					// Same as for the hit handler: one-shot, with OnExitState hooked again.
 					winActorSmb.OnExitStateCallback = null;
+					winActorSmb.OnExitStateCallback += this.OnExitState;
 					if (finished != null)
 					{
 						finished();
