@@ -197,6 +197,7 @@ namespace ElroRia.Hellraiser.Actors.Common.Controllers {
                 var anchor = transform.FindDeepChild( anchorDatum.AnchorName );
                 if( anchor == null ) {
                     LoggerUtil.LogError( LoggerTags.EFFECTS, "There is no anchor object for effect anchor with name: " + anchorDatum.AnchorName );
+                    continue;
                 }
 
                 // The data flags choose whether the anchor follows its bone's rotation, its
