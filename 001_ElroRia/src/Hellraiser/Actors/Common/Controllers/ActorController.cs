@@ -779,9 +779,10 @@ namespace ElroRia.Hellraiser.Actors.Common.Controllers
 		private void OnStunValueChanged(bool isStunned)
 		{
 			// Stun is only ended if the stun animation is actually playing.
-			if (!isStunned && AnimController.IsInAnimState(EAnimState.Stun))
+			if (!isStunned)
 			{
-				AnimController.EndStun();
+				if (AnimController.IsInAnimState(EAnimState.Stun))
+					AnimController.EndStun();
 			}
 			else
 			{
