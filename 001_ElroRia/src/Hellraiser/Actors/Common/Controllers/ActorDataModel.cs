@@ -108,6 +108,7 @@ namespace ElroRia.Hellraiser.Actors.Common.Controllers
 				EquipmentSlotVO ev = EquipmentSlots[i].Clone();
 				clone.EquipmentSlots.Add(ev);
 			}
+			clone.ApplyAllRelicModifiers();
 			return clone;
 		}
 
@@ -389,9 +390,8 @@ namespace ElroRia.Hellraiser.Actors.Common.Controllers
 					equippedItems.Add(item);
 				}
 			}
-			if (equippedItems.Count == 0)
-				return;
-			CombatHelper.CollectEquipmentModifiers(AttackType, equippedItems,ref modifiers);
+			if (equippedItems.Count > 0)
+				CombatHelper.CollectEquipmentModifiers(AttackType, equippedItems,ref modifiers);
 
 			ActorStats[EActorStatType.Health].ApplyRelicModifiers(modifiers);
 			ActorStats[EActorStatType.Attack].ApplyRelicModifiers(modifiers);
