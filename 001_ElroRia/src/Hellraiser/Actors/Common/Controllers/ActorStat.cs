@@ -56,6 +56,7 @@ namespace ElroRia.Hellraiser.Actors.Common.Controllers
             clone.UpdateData(new ActorStatVO
             {
                 Type = Type,
+                AttackType = data.AttackType,
                 BaseValue = data.BaseValue,
                 UpgradePoints = data.UpgradePoints,
             });
