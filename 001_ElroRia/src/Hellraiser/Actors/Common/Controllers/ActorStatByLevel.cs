@@ -61,6 +61,7 @@ namespace ElroRia.Hellraiser.Actors.Common.Controllers
             clone.UpdateData(new ActorStatByLevelVO
             {
                 Type = Type,
+                AttackType = data.AttackType,
                 BaseValue = data.BaseValue,
                 UpgradePoints = data.UpgradePoints,
                 ActorLevel = data.ActorLevel
