@@ -208,6 +208,12 @@ namespace ElroRia.Hellraiser.Actors.EffectsHandling.Components
 		//!!! this method gets invoked when you stop an effect (in some cases gets invoked before the animation ends)
 		public void ReturnToPool()
 		{
+			if(waitForStopCoroutine != null)
+			{
+				CoroutineHelper.StopCoroutine(waitForStopCoroutine, ECoroutineGroup.COMBAT);
+				waitForStopCoroutine = null;
+			}
+
 			//cancel any future pool requests if this is invoked manually
 			if(waitForPoolCoroutine != null)
 			{
