@@ -369,7 +369,10 @@ namespace ElroRia.Hellraiser.BalancingData.Models
                                 if (containsOnlyEl)
                                 {
                                     containsAnyElemental = true;
-                                    containsOnlyElementals = true;
+                                }
+                                else
+                                {
+                                    containsOnlyElementals = false;
                                 }
                             }
                         }
