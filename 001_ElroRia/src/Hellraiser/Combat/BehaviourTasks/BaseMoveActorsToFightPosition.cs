@@ -49,7 +49,7 @@ namespace ElroRia.Hellraiser.Combat.BehaviourTasks
 				return;
 			}
 
-			for(int i = 0; i < actorsToMoveAmount; ++i)
+			for(int i = 0; i < formation.Slots.Count; ++i)
 			{
 				SlotVO slot = formation.Slots[i];
 
