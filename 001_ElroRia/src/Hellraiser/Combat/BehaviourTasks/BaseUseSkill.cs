@@ -39,8 +39,8 @@ namespace ElroRia.Hellraiser.Combat.BehaviourTasks
 		protected CombatToken currentCombatToken;
 
 		/// <summary>
-		/// With pWaitForSkillCompletion, RetrieveToken decides the result. Without it, no status is
-		/// set here unless the actor cannot use the skill.
+		/// A missing skill fails the task. Else with pWaitForSkillCompletion, RetrieveToken decides the
+		/// result; without it, no status is set here unless the actor cannot use the skill.
 		/// </summary>
 		protected void UseSkill(EActorType pActorType, EActionType pActionType, ESkillAssignment pSkillAssignment, int pSlotID, bool pWaitForSkillCompletion = true, System.Collections.Generic.List<int> pForcedTargets = null)
 		{
@@ -83,8 +83,9 @@ namespace ElroRia.Hellraiser.Combat.BehaviourTasks
 			}
 			else
 			{
-				// A missing skill only logs, and the status is left unchanged.
+				// A missing skill logs and the task fails.
 				LoggerUtil.LogError(LoggerTags.Combat, "Actor doesn't have the skill :: " + pSkillAssignment);
+				currentStatus = TaskStatus.Failure;
 			}
 		}
 
