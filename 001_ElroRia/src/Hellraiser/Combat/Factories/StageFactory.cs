@@ -33,8 +33,8 @@ namespace ElroRia.Hellraiser.Combat.Factories
             if (parent == null)
             {
                 LoggerUtil.LogError(LoggerTags.Combat, "Can't find 'CombatRoot' object in scene. Please create one or better don't delete existing :)");
+                return;
             }
-            parent.transform.SetParent(GameObject.Find("CombatRoot").transform);
             parenTransform = parent.transform;
         }
 
