@@ -101,6 +101,8 @@ namespace ElroRia.Hellraiser.Combat.Feedback.Commands
             Color vertColor = textMesh.color;
             VertexGradient gradientColors = textMesh.colorGradient;
 
+            string prefabText = textMesh.text;
+
             // Empty or null text keeps whatever text the prefab already has.
             if (!string.IsNullOrEmpty(TextPopupVO.Text))
             {
@@ -116,6 +118,7 @@ namespace ElroRia.Hellraiser.Combat.Feedback.Commands
             {
                 smb.OnStateExitComplete = null;
                 Reset(assetDescription.name, feedbackLabel, textMesh, vertColor, gradientColors, animator1);
+                textMesh.text = prefabText;
             };
         }
 
