@@ -263,7 +263,10 @@ namespace ElroRia.Hellraiser.Combat.Models
             for (int i = 0; i < Heroes.Slots.Count; i++)
             {
                 SlotVO slot = Heroes.Slots[i];
-                heroDataModels.Add(slot.Actor.actorDataModel);
+                if (slot.Actor != null)
+                {
+                    heroDataModels.Add(slot.Actor.actorDataModel);
+                }
             }
 
             return heroDataModels;
@@ -275,7 +278,10 @@ namespace ElroRia.Hellraiser.Combat.Models
             for (int i = 0; i < Heroes.Slots.Count; i++)
             {
                 SlotVO slot = Heroes.Slots[i];
-                actorControllers.Add(slot.Actor);
+                if (slot.Actor != null)
+                {
+                    actorControllers.Add(slot.Actor);
+                }
             }
 
             return actorControllers;
