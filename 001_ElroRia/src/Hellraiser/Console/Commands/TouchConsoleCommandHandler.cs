@@ -255,6 +255,8 @@ namespace ElroRia.Hellraiser.Console.Commands
         [CommandHandler(Name = "cheat_many_valid_chars", Description = "Gives you a bunch of valid characters.")]
         void CheatGiveValidChars()
         {
+            GeneralCallbacks.CheatSuccessCallback.RemoveListener(OnCheatSuccess);
+            GeneralCallbacks.CheatFailCallback.RemoveListener(OnCheatFailed);
             GeneralCallbacks.CheatSuccessCallback.AddListener(OnCheatSuccess);
             GeneralCallbacks.CheatFailCallback.AddListener(OnCheatFailed);
             charIndex = 0;
