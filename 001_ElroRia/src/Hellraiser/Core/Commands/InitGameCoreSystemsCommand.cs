@@ -60,6 +60,7 @@ namespace ElroRia.Hellraiser.Core.Commands
             // while this is false.
             coreModulesInitialized = true;
 
+            Retain();
             RequestAdvertisingIdentifier();
         }
 
