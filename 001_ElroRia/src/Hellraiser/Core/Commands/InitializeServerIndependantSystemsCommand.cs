@@ -56,6 +56,7 @@ namespace ElroRia.Hellraiser.Core.Commands
 
         private void FinishedSysInit()
         {
+            GeneralCallbacks.FinishSystemInitializationSignal.RemoveListener(FinishedSysInit);
             Release();
         }
         #endregion
