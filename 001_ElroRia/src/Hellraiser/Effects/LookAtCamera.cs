@@ -12,7 +12,7 @@ namespace ElroRia.Hellraiser.Effects
     private void OnWillRenderObject()
     {
       Transform t = UnityEngine.Camera.current.transform;
-      transform.LookAt(transform.position - t.forward, t.up);
+      transform.LookAt(transform.position + t.forward, t.up);
     }
   }
 }
