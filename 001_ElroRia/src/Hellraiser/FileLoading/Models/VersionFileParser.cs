@@ -101,7 +101,7 @@ namespace ElroRia.Hellraiser.FileLoading.Models {
         /// </summary>
         public string Serialize(Dictionary<string, AssetVersionVO> currentVersions) {
             StringBuilder stringBuilder = new StringBuilder();
-            foreach (KeyValuePair<string, AssetVersionVO> pair in currentVersions) {
+            foreach (KeyValuePair<string, AssetVersionVO> pair in new List<KeyValuePair<string, AssetVersionVO>>(currentVersions)) {
                 string fileName;
                 string version;
                 DissectFileName(pair.Key, out fileName, out version);
