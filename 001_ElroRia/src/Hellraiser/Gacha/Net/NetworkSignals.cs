@@ -37,6 +37,7 @@ namespace ElroRia.Hellraiser.Gacha.Net {
                 // throws.
                 var request = Request as Request;
                 actorModel = HeroInventory.ParseAndAdd(Msg.hero);
+                UpdateCurrencies();
                 CharacterManagementCallbacks.GachaSuccessCallback.Dispatch(actorModel, request.itemId);
             } else {
                 // Failure listeners receive the error code as an int.
