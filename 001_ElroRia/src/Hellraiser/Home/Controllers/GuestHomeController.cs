@@ -53,12 +53,17 @@ namespace ElroRia.Hellraiser.Home.Controllers
         }
 
         /// <summary>
-        /// Logs the exception and reloads the same guest lineup, which starts a new download.
+        /// Logs the exception and reloads the same guest lineup once, which starts a new download.
         /// </summary>
         protected override void OnBundleFailed(Exception ex)
         {
             LoggerUtil.LogError(LoggerTags.Initilization, "Failed to load asset bundles at Guest Home Controller! Exception is\n" + ex);
-            ShowHeroesLineup(_guestHeroesVO.Heroes);
+            var guestHeroesVO = _guestHeroesVO;
+            _guestHeroesVO = null;
+            if (guestHeroesVO != null)
+            {
+                ShowHeroesLineup(guestHeroesVO.Heroes);
+            }
         }
     }
 }
