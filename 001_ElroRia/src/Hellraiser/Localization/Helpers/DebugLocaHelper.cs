@@ -67,6 +67,7 @@ namespace ElroRia.Hellraiser.Localization.Helpers
 			}
 
 			log.Append("In total ").Append(matches).Append(" of ").Append(translation.Count).Append(" match between managed and native side.\n");
+			UnityEngine.Debug.Log(log.ToString());
 		}
 
 		public static string PrintKnownTexts()
