@@ -44,7 +44,7 @@ namespace ElroRia.Hellraiser.Localization
 
 			// A stored account language must match one of the codes above, or it falls back to the
 			// first one, e.g. "fr-FR" becomes "en-US". Without a stored value, the device language
-			// is used unchecked.
+			// is used when a shipped file exists for it, else the first code.
 			currentLanguage = DataProviders.Things.Get<IAccountPreferenceModel>().GetString(EPreferenceKey.AccountLanguage, string.Empty, true);
 			if (string.IsNullOrEmpty(currentLanguage))
 			{
@@ -72,6 +72,11 @@ namespace ElroRia.Hellraiser.Localization
 				}
 			}
 			string locaABName = ResourcePathGenerator.GetTranslationABName(currentLanguage);
+			if (Resources.Load<TextAsset>(locaABName) == null)
+			{
+				currentLanguage = supportedButtonSrcTranslationLanguages[0];
+				locaABName = ResourcePathGenerator.GetTranslationABName(currentLanguage);
+			}
 
 			LoadShippedLocaFile(locaABName);
 		}

@@ -72,11 +72,9 @@ namespace ElroRia.Hellraiser.Localization.Models
             //check if language is empty, if this is the case, init it with the current system language
             if (string.IsNullOrEmpty(CurrentLanguage))
             {
-                // The mapped system language is taken as is. Only a stored preference goes through
-                // IsLanguageSupported.
                 CurrentLanguage = LanguageCodeConverters.UnityToISO(Application.systemLanguage);
             }
-            else if (!IsLanguageSupported(CurrentLanguage)) //check if the language is still supported
+            if (!IsLanguageSupported(CurrentLanguage)) //check if the language is still supported
             {   //nope, switch to default
                 // The first entry of cultureCodes is the fallback language, so the list must not
                 // be empty.
