@@ -394,14 +394,15 @@ namespace ElroRia.Hellraiser.Quests.Models
 			// Cleared first so that the queued batch below is dispatched instead of being
 			// re-queued.
 			isWaitingForQuestFinishing = false;
+			bool hasQuestReward = false;
 			for (int i = 0; i < questIds.Count; i++)
 			{
 				var id = questIds[i];
 				if (id.Contains(NORMAL_QUEST) || id.Contains(CHAIN_QUEST))
 				{
 					RemoveQuest(id);
-					RewardViewVO rewardVo = ParseRewardHelper.Parse(obtainedProducts.obtainedProducts);
-					RewardController.ShowReward(rewardVo);
+					activeChainQuests.RemoveAll(q => !q.IsRepeatable && q.Id.Equals(id));
+					hasQuestReward = true;
 				}
 
 				if (id.Contains(ACHIEVEMENT))
@@ -417,6 +418,12 @@ namespace ElroRia.Hellraiser.Quests.Models
 				}
 			}
 
+
+			if (hasQuestReward)
+			{
+				RewardViewVO rewardVo = ParseRewardHelper.Parse(obtainedProducts.obtainedProducts);
+				RewardController.ShowReward(rewardVo);
+			}
 
 			// FinishMultipleQuests copies the ids into its own list before this Clear runs.
 			if (questsToFinish.Count > 0)
