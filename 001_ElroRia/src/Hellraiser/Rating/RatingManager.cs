@@ -287,8 +287,9 @@ namespace ElroRia.Hellraiser.Rating
             int value = preferenceModel.GetInt(EPreferenceKey.RatingPrompt, 0);
             if (value == PROMPT_AGAIN && CheckTime())
             {
-                // On success only the stored cooldown is reset, to 36000 s (10 h). The in-memory
-                // count changes only through Tick and TriggerLater.
+                // On success the cooldown is reset to 36000 s (10 h), both in memory and in
+                // synced storage.
+                this.remainingTimeSinceLastPrompt = PROMPT_RATING_DURATION_SEC;
                 preferenceModel.SetFloatWithSync(EPreferenceKey.RatingPlayTimeCount, PROMPT_RATING_DURATION_SEC);
                 
                 return true;
