@@ -255,6 +255,10 @@ namespace ElroRia.Hellraiser.Shop.Models
             }
             Debug.Log("ShopModel :: OnProductInfosReceived :: " + pGamePaymentPackages.Length);
 
+            if (!itemsByCategory.ContainsKey(CORE_ITEMS_CATEGORY_ID))
+            {
+                itemsByCategory.Add(CORE_ITEMS_CATEGORY_ID, new List<IGamePaymentPackage>());
+            }
             itemsByCategory[CORE_ITEMS_CATEGORY_ID].Clear();
             for (int i = 0; i < pGamePaymentPackages.Length; i++)
             {
