@@ -19,6 +19,7 @@ namespace ElroRia.Hellraiser.SkillSystem.Commands
         private GameObject background;
         private Animator animator;
         private AnimationClip animationClip;
+        private IEnumerator animateRoutine;
 
         public AnimateBackground()
         {
@@ -33,9 +34,13 @@ namespace ElroRia.Hellraiser.SkillSystem.Commands
 
         public override void Cancel()
         {
+            if (animateRoutine != null)
+            {
+                CoroutineHelper.StopCoroutine(animateRoutine, ECoroutineGroup.COMBAT);
+                animateRoutine = null;
+            }
             base.Cancel();
             cleanup();
-            CoroutineHelper.StopCoroutine(animate(), ECoroutineGroup.COMBAT);
         }
 
         public override void Complete() 
@@ -103,7 +108,8 @@ namespace ElroRia.Hellraiser.SkillSystem.Commands
             // Disabling the Animator keeps its own playback from overwriting the pose sampled each
             // frame.
             animator.enabled = false;
-            CoroutineHelper.StartCoroutine(animate(), ECoroutineGroup.COMBAT);
+            animateRoutine = animate();
+            CoroutineHelper.StartCoroutine(animateRoutine, ECoroutineGroup.COMBAT);
         }
 
         private IEnumerator animate()
