@@ -71,9 +71,12 @@ namespace ElroRia.Hellraiser.SkillSystem
         {
             // Handlers are detached before the chain is cancelled. Otherwise the chain's cancel
             // event would call back into this Cancel.
-            commandChain.OnComplete -= OnSubcommandComplete;
-            commandChain.OnCancel -= OnSubcommandCancel;
-            commandChain.Cancel();
+            if (commandChain != null)
+            {
+                commandChain.OnComplete -= OnSubcommandComplete;
+                commandChain.OnCancel -= OnSubcommandCancel;
+                commandChain.Cancel();
+            }
             base.Cancel();
         }
 
@@ -89,7 +92,8 @@ namespace ElroRia.Hellraiser.SkillSystem
 
         public override void Reset()
         {
-            commandChain.Reset();
+            if (commandChain != null)
+                commandChain.Reset();
             base.Reset();
         }
 
