@@ -44,7 +44,10 @@ namespace ElroRia.Hellraiser.SkillSystem
 
             // The chain is built against the clone's provider, so instances never share bound
             // data.
-            clone.commandChain = prototypeCommandChain.Construct(clone.data);
+            if (prototypeCommandChain != null)
+            {
+                clone.commandChain = prototypeCommandChain.Construct(clone.data);
+            }
 
             return clone;
         }
