@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using ElroRia.Hellraiser.Actors.Common.Controllers;
 using ElroRia.Hellraiser.SkillSystem.Enums;
 using UnityEngine;
@@ -19,7 +20,7 @@ namespace ElroRia.Hellraiser.SkillSystem
 
         /// <summary>
         /// Resolution order: null or empty gives 1. A numeric string such as "2.5" gives 2.5,
-        /// parsed with the current culture. Otherwise the first entry whose Id matches is used. No
+        /// parsed with the invariant culture. Otherwise the first entry whose Id matches is used. No
         /// match also gives 1.
         /// </summary>
         public float GetBalancingValue(string balancingKey)
@@ -27,7 +28,7 @@ namespace ElroRia.Hellraiser.SkillSystem
             if (string.IsNullOrEmpty(balancingKey)) return 1f;
 
             float numValue;
-            if (float.TryParse(balancingKey, out numValue)) return numValue;
+            if (float.TryParse(balancingKey, NumberStyles.Float, CultureInfo.InvariantCulture, out numValue)) return numValue;
 
             for (var i = 0; i < Balancing.Count; i++)
             {
