@@ -552,8 +552,8 @@ namespace ElroRia.Hellraiser.Tracking
 			trackingMessage.Screen_dpi = (int) deviceInfos.DPI;
 			trackingMessage.Screen_resolution_x = (int) deviceInfos.Resolution.x;
 			trackingMessage.Screen_resolution_y = (int) deviceInfos.Resolution.y;
-			trackingMessage.Screen_size_x = (int) deviceInfos.ScreenSizeCm.x * cmToMm;
-			trackingMessage.Screen_size_y = (int) deviceInfos.ScreenSizeCm.y * cmToMm;
+			trackingMessage.Screen_size_x = (int) (deviceInfos.ScreenSizeCm.x * cmToMm);
+			trackingMessage.Screen_size_y = (int) (deviceInfos.ScreenSizeCm.y * cmToMm);
 			trackingMessage.Cpu_name = deviceInfos.CPUArchitecture;
 			trackingMessage.Processor_count = deviceInfos.CPUProcessorCount;
 			trackingMessage.Cpu_memory_total = deviceInfos.CPUMemorySize;
