@@ -166,6 +166,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.AdvisorBubbleDialog
                 if (currentText == Properties.SpeechVOs[Properties.SpeechVOs.Count - 1].textIDs.Count - 1 || Properties.SpeechVOs[Properties.SpeechVOs.Count - 1].textIDs.Count == 0)
                 {
                     ActionButton.onClick.RemoveListener(NextSpeech);
+                    ActionButton.onClick.RemoveListener(OnCloseDialogClick);
                     ActionButton.onClick.AddListener(OnCloseDialogClick);
                 }
             }
