@@ -253,8 +253,8 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.CharacterManagementDialog
 		private void OnFinalizePromotion(ElroRia.Hellraiser.Account.VOs.Currency expectedHC1Cost)
 		{
 			bool sacrificerInFormation = HeroesInventoryModel.IsInAnyFormation(_currentSelection.ServerID);
-			// Only the first sacrifice is checked for formation membership.
-			bool materialInFormation = HeroesInventoryModel.IsInAnyFormation(_selectedSacrifices[0].ServerID);
+			// Every sacrifice is checked for formation membership.
+			bool materialInFormation = _selectedSacrifices.Exists(sacrifice => HeroesInventoryModel.IsInAnyFormation(sacrifice.ServerID));
 			bool allHeroesInFormations = false;
 			if (sacrificerInFormation || materialInFormation)
 			{
