@@ -195,6 +195,9 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.CharacterManagementDialog
             
             // Data is rebuilt from scratch, and AddSingleEntry appends to it again.
             _dataList = new List<object>();
+            DeselectCurrent();
+            DeselectAll();
+            _sellInventoryWidget.UpdateSelectedForSaleData(_selectedIcons.Count);
             ClearList();
 
             for (int i = 0; i < pHeroData.Count; i++)
