@@ -52,6 +52,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.CharacterManagementDialog
             CancelSellModeButton.text = global::Core.Localization.Localize.Text("basic_dialog_cancel");
 
             ConfirmSellButton = GetButtonByContainerName("SellConfirmButton");
+            ConfirmSellButton.onClick.RemoveListener(OnConfirmSellClicked);
             ConfirmSellButton.onClick.AddListener(OnConfirmSellClicked);
             ConfirmSellButton.text = global::Core.Localization.Localize.Text("equipmentDialog_sellSellectedButton");
 
