@@ -59,6 +59,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.CollectionMapDialog
 
             onCollectCallback = pCollectCallback;
 
+            btnCollect.onClick.RemoveListener(OnCollectXP);
             btnCollect.onClick.AddListener(OnCollectXP);
 
             btnCollect.transform.localScale = new Vector3(1, 1, 1);
