@@ -282,6 +282,10 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.CollectionMapDialog
             {
                 CollectionMapCharacterIconWidget iconWidget = charIconsList[i];
                 string collectorsId = iconWidget.MyActorDataModel.CollectorID;
+                if (!iconsDict.TryGetValue(collectorsId, out CollectionMapCharacterIconWidget ownerIcon) || ownerIcon != iconWidget)
+                {
+                    continue;
+                }
                 List<ActiveQuestVO> completedAchievements = GetActorCompletedAchievements(collectorsId);
                 int xp = GetActorCompletedAchievementsXP(completedAchievements);
                 iconWidget.SetCompletedAchievements(completedAchievements, xp);
@@ -351,6 +355,10 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.CollectionMapDialog
             {
                 CollectionMapCharacterIconWidget iconWidget = charIconsList[i];
                 string collectorsId = iconWidget.MyActorDataModel.CollectorID;
+                if (!iconsDict.TryGetValue(collectorsId, out CollectionMapCharacterIconWidget ownerIcon) || ownerIcon != iconWidget)
+                {
+                    continue;
+                }
                 for (int j = 0; j < changedEntries.Count; j++)
                 {
                     CollectionMapEntry changedEntry = changedEntries[j];
