@@ -150,7 +150,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.CollectionMapDialog
 		
 		private void OnAllianceInfoLoaded(AllianceBasicDataVO allianceBasicDataVo)
 		{
-			// Close also marks new entries as seen before the alliance dialog opens.
+			// Close runs before the alliance dialog opens.
 			Close();
 			AccountCallbacks.OnGetAllianceInfoSuccessCallback.RemoveListener(OnAllianceInfoLoaded);
 			AccountCallbacks.OnGetAllianceInfoFailureCallback.RemoveListener(OnAllianceInfoFailed);
@@ -257,7 +257,10 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.CollectionMapDialog
 		public override void Close()
 		{
 			// Every close path goes through here, including closing to open the alliance dialog.
-			MarkAllAsSeen();
+			if (!Properties.IsVisitor)
+			{
+				MarkAllAsSeen();
+			}
 			base.Close();
 		}
 		
