@@ -66,6 +66,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.CollectionMapDialog
         public void Initialize(ActiveQuestVO pEntry, LootGatchaBalancingModel pLootGatchaBalancingModel, ActiveQuestManager pActiveQuestManager, UIManager pUiManager, GoToHomeSignal pGoToHomeSignal)
         {
             this.showMeButton = this.GetButtonByContainerName("OKButton");
+            this.showMeButton.onClick.RemoveListener(this.OnShowMeClick);
             this.showMeButton.onClick.AddListener(this.OnShowMeClick);
 
             this.lootGatchaBalancingModel = pLootGatchaBalancingModel;
