@@ -364,7 +364,10 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.CombatEndDialogs.VictoryDial
                         // The icon anchor is cleared first so a slot never shows an old icon
                         // beside the new one.
                         config.RewardConfigs[itemsInitialized].IconAnchor.gameObject.transform.DestroyAllChildren();
-                        Things.Get<IconFactory>().CreateGatchaTicketIcon(config.RewardConfigs[itemsInitialized].IconAnchor, gachaItemVo.Id);
+                        if (gachaItemVo != null)
+                        {
+                            Things.Get<IconFactory>().CreateGatchaTicketIcon(config.RewardConfigs[itemsInitialized].IconAnchor, gachaItemVo.Id);
+                        }
 
                         itemsInitialized += 1;
                         continue;
@@ -393,6 +396,11 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.CombatEndDialogs.VictoryDial
             {
                 for (int i = 0; i < lootedAwards.consolidatedEnergies.Count; i++)
                 {
+                    if (itemsInitialized >= config.RewardConfigs.Length)
+                    {
+                        return;
+                    }
+
                     rewardsGOs.Add(config.RewardConfigs[itemsInitialized].GameObject);
                     rewardsAnimation.Add(config.RewardConfigs[itemsInitialized].Anim);
                     // Energy amounts are written out directly and are not given a count-up target.
@@ -413,6 +421,11 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.CombatEndDialogs.VictoryDial
             
             for (int i = 0; i < lootedAwards.consolidatedEquipments.Count; i++)
             {
+                if (itemsInitialized >= config.RewardConfigs.Length)
+                {
+                    return;
+                }
+
                 rewardsGOs.Add(config.RewardConfigs[itemsInitialized].GameObject);
                 rewardsAnimation.Add(config.RewardConfigs[itemsInitialized].Anim);
                 config.RewardConfigs[itemsInitialized].Text.text = global::Core.Localization.Localize.Number(lootedAwards.consolidatedEquipments[i].equipmentList.Count);
