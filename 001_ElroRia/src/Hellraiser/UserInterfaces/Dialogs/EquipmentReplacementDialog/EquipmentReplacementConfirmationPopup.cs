@@ -131,7 +131,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.EquipmentReplacementDialog
                 Properties.OnCloseCallback();
             }
             
-            Close();
+            base.Close();
         }
     }
 }
