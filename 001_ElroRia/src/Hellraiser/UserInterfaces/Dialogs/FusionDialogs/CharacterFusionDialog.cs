@@ -65,6 +65,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.FusionDialogs
             base.Initialize();
 
             heroSelected = false;
+            heroesToSacrify.Clear();
             currentHeroToFuse = HeroesInventoryModel.GetHero(Properties.FusionHeroId);
             upgradeSuccessSliderWidget = GetWidgetInstance<UpgradeSuccessSliderWidget>();
             actionButton.interactable = false;
