@@ -254,7 +254,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.Gacha
 			{
 				worldWidget.CreateActor(ActorFactory);
 				worldWidget.ConfigActorView(AssetBundleModel);
-				StartCoroutine(ShowDialogAnimation());
+				StartCoroutine("ShowDialogAnimation");
 			}
 		}
 
