@@ -245,6 +245,8 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.LeaderboardDialog
                 return;
             }
 
+            ClearRank();
+
             if (allianceIsOnRank)
             {
                 ScrollToCurrentPlayerItem();
