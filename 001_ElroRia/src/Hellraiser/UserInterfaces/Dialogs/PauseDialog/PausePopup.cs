@@ -129,12 +129,11 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.PauseDialog
 
         private void OnServerAnswer(bool b, ErrorCodes errorCodes)
         {
+            // Each request's answer is handled once; Retry attaches the listener again for its own.
+            CombatCallbacks.EndCombatServerAnswerCallback.RemoveListener(OnServerAnswer);
             UiManager.Close(UiElementNames.BUSY_BLOCKER);
             if (errorCodes == ErrorCodes.OK)
             {
-                // The listener is removed only on success. After a failure it stays attached, so
-                // the retry's answer is also handled here.
-                CombatCallbacks.EndCombatServerAnswerCallback.RemoveListener(OnServerAnswer);
                 CombatCallbacks.WillExitCombatScene.Dispatch();
                 Close();
                 GoToHomeSignal.Dispatch();
@@ -151,6 +150,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.PauseDialog
 
         private void Retry()
         {
+            CombatCallbacks.EndCombatServerAnswerCallback.AddListener(OnServerAnswer);
             EndCombatPreServerSignal.Dispatch();
         }
 
