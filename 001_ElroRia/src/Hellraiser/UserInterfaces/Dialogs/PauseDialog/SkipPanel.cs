@@ -49,16 +49,15 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.PauseDialog
         }
 
         /// <summary>
-        /// pValue is not read. Each volume flips on its own: above zero becomes 0, and zero becomes
-        /// 1.
+        /// Both volumes follow pValue: on sets them to 1, and off sets them to 0.
         /// </summary>
         private void OnMusicChanged(bool pValue)
         {
             float newOnMusicVolume = preferencesModel.GetFloat(EPreferenceKey.MusicVolume, 1);
-            newOnMusicVolume = newOnMusicVolume > 0 ? 0f : 1f;
+            newOnMusicVolume = pValue ? 1f : 0f;
             preferencesModel.SetFloatWithSync(EPreferenceKey.MusicVolume, newOnMusicVolume);
             float newOnSoundVolume = preferencesModel.GetFloat(EPreferenceKey.SoundEffectsVolume, 1);
-            newOnSoundVolume = newOnSoundVolume > 0 ? 0f : 1f;
+            newOnSoundVolume = pValue ? 1f : 0f;
             preferencesModel.SetFloatWithSync(EPreferenceKey.SoundEffectsVolume, newOnSoundVolume);
 
             // Re-dispatching the load signal lets listeners pick up the volumes just synced.
