@@ -55,6 +55,8 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.PvPListDialog.Components
 
         public void UpdateContentSize(bool expand)
         {
+            // A running expand is stopped first, so it cannot overwrite the new height.
+            currentTransform.DOKill();
             float newHeight = CalculateSize();
             
             // Expanding tweens the height and relayouts every frame; collapsing snaps at once.

@@ -66,10 +66,15 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.PvPListDialog.Components
                 return;
             }
 
-            // Changes are ignored until an accordion is set, and while a previous move is still
-            // running.
-            if (customAccortion != null && !isMoving)
+            // Changes are ignored until an accordion is set; a previous move that is still
+            // running is stopped where it is and replaced by the new one.
+            if (customAccortion != null)
             {
+                if (isMoving)
+                {
+                    movingElement.DOKill();
+                }
+
                 // Must run before UpdateContentSize, whose collapse branch relayouts at once and
                 // reads the preferredHeight set here.
                 MoveElement(state);
