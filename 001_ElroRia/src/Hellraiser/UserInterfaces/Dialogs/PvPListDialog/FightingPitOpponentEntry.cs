@@ -73,6 +73,8 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.PvPListDialog
             // beaten clip instead of snapping to its end pose.
             if (newdefeated)
             {
+                BeatenAnimation[BeatenClip.name].normalizedTime = 0.0f;
+                BeatenAnimation[BeatenClip.name].speed = 1.0f;
                 BeatenAnimation.Play(BeatenClip.name);
                 attackButton.gameObject.SetActive(false);
             }
@@ -106,7 +108,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.PvPListDialog
 
         /// <summary>
         /// Icons are pooled by index, and new ones are instantiated only when the team is longer
-        /// than the pool. Icons past team.Count are not touched. With isUpdate, each reused icon is
+        /// than the pool. Icons past team.Count are hidden. With isUpdate, each reused icon is
         /// reset before it is initialised again.
         /// </summary>
         public void UpdateTeam(List<ActorDataModel> team, bool isUpdate = true)
@@ -139,6 +141,12 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.PvPListDialog
                 }
                 characterIcon.Init(charactorModel);
                 characterIcon.AddClickCallback(this.OnItemClick);
+                characterIcon.gameObject.SetActive(true);
+            }
+
+            for (int i = team.Count; i < heroIcons.Count; i++)
+            {
+                this.heroIcons[i].gameObject.SetActive(false);
             }
         }
 
