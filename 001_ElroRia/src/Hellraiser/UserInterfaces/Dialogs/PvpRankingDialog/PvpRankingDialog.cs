@@ -253,7 +253,10 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.PvpRankingDialog
 				else
 				{
 					PvpRankingBaseTabbedWidget tabbedWidget = tabbedContentWidgetController.CurrentlyDisplayedContent as PvpRankingBaseTabbedWidget;
-					tabbedWidget.RequestRank();
+					if ( tabbedWidget != null )
+					{
+						tabbedWidget.RequestRank();
+					}
 				}
 
 				SetMyClanTab();
