@@ -66,7 +66,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.RewardDialog
             this.GetWidgetInstance<HeaderWidget>().Initialize(Localize.Text(Properties.TitleLocaKey));
             this.confirmButton.onClick.AddListener(this.ShowNextPrize);
             this.GachaItemModel = Things.Get<GachaItemModel>();
-            this.initialPosition = new Vector2(this.background.transform.position.x, this.background.transform.position.y);
+            this.initialPosition = new Vector2(this.background.transform.localPosition.x, this.background.transform.localPosition.y);
             this.rewardsToBeDisplayed = new List<ConsolidatedReward>();
             this.charactersToBeDisplayed = new List<ConsolidatedCharacterReward>();
 
