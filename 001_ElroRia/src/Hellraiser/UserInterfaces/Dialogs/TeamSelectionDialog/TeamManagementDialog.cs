@@ -224,11 +224,6 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.TeamSelectionDialog
 
 		public override void Close()
 		{
-		    if (_mainCharacterListWidget != null)
-		    {
-		        _mainCharacterListWidget.Destroy();
-		    }
-
 		    // An empty team cannot be saved. The error popup offers DelayedClose, which closes
 		    // without saving, or ReturnFromWarning, which keeps the dialog open.
 		    if (localFormation.heroesCount <= 0)
