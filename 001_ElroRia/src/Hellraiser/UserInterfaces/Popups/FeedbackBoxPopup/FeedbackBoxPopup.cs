@@ -101,6 +101,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Popups.FeedbackBoxPopup
 		private void OnFeedbackSuccessSent(int blockFeedbackDuration)
 		{
 			AccountCallbacks.OnFeedbackSuccessSent.RemoveListener(OnFeedbackSuccessSent);
+			AccountCallbacks.OnFeedbackFailSent.RemoveListener(OnFeedbackFailSent);
 
 			// The server returns how long further feedback is blocked, and the manager keeps it.
 			FeedbackBoxManager.RemainFeedbackBlockTime = blockFeedbackDuration;
@@ -119,6 +120,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Popups.FeedbackBoxPopup
 		private void OnFeedbackFailSent(ErrorCodes error)
 		{
 			AccountCallbacks.OnFeedbackFailSent.RemoveListener(OnFeedbackFailSent);
+			AccountCallbacks.OnFeedbackSuccessSent.RemoveListener(OnFeedbackSuccessSent);
 
 			// The form stays open, so the typed text can be sent again.
 			var errorPopupVo = new ErrorPopupVO(error, null);
