@@ -227,6 +227,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Widgets.Alliance
 
                 TimeRemainingText.text = global::Core.Localization.Localize.Text("alliance_season_ended");
                 timeSlider.value = 1;
+                remainingSeconds = -1;
             }
         }
     }
