@@ -39,6 +39,13 @@ namespace ElroRia.Hellraiser.UserInterfaces.Widgets.Alliance
             changeLanguageButton.Init(currentLanguage, true, OnButtonClicked);
             languagePopoverGO.SetActive(false);
 
+            if (languageOptions != null)
+            {
+                foreach (var option in languageOptions)
+                {
+                    Destroy(option.gameObject);
+                }
+            }
             languageOptions = new List<LanguageEntryView> ();
             var allLanguages = locaModel.GetAvailableLanguages();
             for (int i = 0; i < allLanguages.Length; ++i)
