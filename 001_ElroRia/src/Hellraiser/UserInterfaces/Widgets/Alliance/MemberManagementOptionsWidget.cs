@@ -47,6 +47,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Widgets.Alliance
                 if( entries[i].transform.parent != null )
                 {
                     entries[i].gameObject.SetActive(false);
+                    entries[i].transform.SetParent(null, false);
                 }
             }
         }
