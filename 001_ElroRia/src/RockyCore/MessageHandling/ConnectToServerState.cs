@@ -31,6 +31,7 @@ namespace ElroRia.RockyCore.MessageHandling {
 
 		public override void OnExit () {
 			context.SocketService.OnConnectedHandler -= OnConnected;
+			context.ServerConnectionCallbacks.OnZoneSelected -= OnZoneSelected;
 		}
 
 		private void DefaultAutoConnect() {
