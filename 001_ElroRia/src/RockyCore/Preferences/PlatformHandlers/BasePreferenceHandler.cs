@@ -13,8 +13,8 @@ namespace ElroRia.RockyCore.Preferences.PlatformHandlers
     public class BasePreferenceHandler : IAccountPreferenceHandler
     {
         /// <summary>
-        /// True while an enum-keyed write or delete has not been saved; lets Save skip writes when
-        /// nothing changed.
+        /// True while an enum-keyed write or delete, or a string-keyed write, has not been saved;
+        /// lets Save skip writes when nothing changed.
         /// </summary>
         private bool dirty;
 
@@ -80,20 +80,23 @@ namespace ElroRia.RockyCore.Preferences.PlatformHandlers
         }
 
         /// <summary>
-        /// The string-keyed methods skip scrambling and leave dirty unchanged.
+        /// The string-keyed methods skip scrambling; their writes mark dirty.
         /// </summary>
         public void SetString(string key, string value)
         {
+            dirty = true;
             PlayerPrefs.SetString(Servers.DEFAULT_SERVER_ID.Name + key, value);
         }
 
         public void SetInt(string key, int value)
         {
+            dirty = true;
             PlayerPrefs.SetInt(Servers.DEFAULT_SERVER_ID.Name + key, value);
         }
 
         public void SetFloat(string key, float value)
         {
+            dirty = true;
             PlayerPrefs.SetFloat(Servers.DEFAULT_SERVER_ID.Name + key, value);
         }
 
