@@ -373,7 +373,7 @@ namespace ElroRia.RockyCore.UserInterface.Components
 				if (value.Count > 0)
 				{
 					AViewController aViewController = value[0];
-					if (aViewController.Layer == ELayerName.Dialogs || aViewController.Layer == ELayerName.Popups)
+					if (aViewController.Layer == ELayerName.Dialogs || aViewController.Layer == ELayerName.Popups || aViewController.Layer == ELayerName.Overlay)
 					{
 						list.Add(item.Key);
 					}
@@ -503,21 +503,39 @@ namespace ElroRia.RockyCore.UserInterface.Components
 			return false;
 		}
 
+		private void RemoveTypeEntry(ELayerName layer)
+		{
+			Stack<ELayerName> temp = new Stack<ELayerName>();
+			while (_typeStack.Count > 0)
+			{
+				ELayerName top = _typeStack.Pop();
+				if (top == layer)
+				{
+					break;
+				}
+				temp.Push(top);
+			}
+			while (temp.Count > 0)
+			{
+				_typeStack.Push(temp.Pop());
+			}
+		}
+
 		private void OnViewClosed(AViewController uiView)
 		{
 			switch (uiView.Layer)
 			{
 			case ELayerName.Popups:
 				_popupStack.Pop();
-				_typeStack.Pop();
+				RemoveTypeEntry(ELayerName.Popups);
 				break;
 			case ELayerName.Overlay:
 				_overlayStack.Pop();
-				_typeStack.Pop();
+				RemoveTypeEntry(ELayerName.Overlay);
 				break;
 			case ELayerName.Dialogs:
 				_dialogStack.Pop();
-				_typeStack.Pop();
+				RemoveTypeEntry(ELayerName.Dialogs);
 				// Dialogs below the top are disabled when a new dialog opens (see StackView), so
 				// the one now on top is shown again and reported through OnOpenView.
 				if (_typeStack.Count > 0 && _dialogStack.Count > 0)
