@@ -74,6 +74,7 @@ namespace Sources.ElroRia.Hellraiser.UserInterfaces.Dialogs.CharacterEquipment
                     levelUpButton = GetButtonByContainerName("LevelUpButtonContainer") as UICostButton;
                 }
                 levelUpButton.transform.parent.gameObject.SetActive(pOnLevelUpClicked != null);
+                levelUpButton.onClick.RemoveListener(OnLevelUpClicked);
                 levelUpButton.onClick.AddListener(OnLevelUpClicked);
                 // Starts at a cost of zero. The real price is set by SetLevelUpPrice once an item
                 // is assigned.

@@ -52,8 +52,7 @@ namespace Sources.ElroRia.Hellraiser.UserInterfaces.Dialogs.CharacterEquipment
         
 
         /// <summary>
-        /// Call this once per widget, before any Select or Highlight. Each call adds another
-        /// listener to the slot button and the icon.
+        /// Call this before any Select or Highlight.
         /// </summary>
         public void Init(int pSlotIndex, Action<EquipmentSlotVerticalWidget> pOnSlotClicked, Action<BaseEquipmentItemWidget> pOnRankClicked, Action<BaseEquipmentItemWidget, global::ElroRia.Hellraiser.Account.VOs.Currency> pOnLevelUpClicked)
         {
@@ -70,6 +69,7 @@ namespace Sources.ElroRia.Hellraiser.UserInterfaces.Dialogs.CharacterEquipment
             defaultemptySelectionColor = emptyFrameSelectionImage.color;
             
             this.onSlotClicked = pOnSlotClicked;
+            slotButton.onClick.RemoveListener(OnSlotClicked);
             slotButton.onClick.AddListener(OnSlotClicked);
 
             // The icon routes to the same callback as the slot button, so tapping either one acts
