@@ -74,6 +74,7 @@ namespace Sources.ElroRia.Hellraiser.UserInterfaces.Dialogs.CharacterEquipment
             {
                 identifyButton.text = Core.Localization.Localize.Text("equipmentDialog_identifyButton");
                 identifyButton.transform.parent.gameObject.SetActive(onIdentifyClick != null);
+                identifyButton.onClick.RemoveListener(OnIdentifyClicked);
                 identifyButton.onClick.AddListener(OnIdentifyClicked);
                 identifyButton.gameObject.SetActive(isIdentifyActive);
                 UpdateIdentifyButton();
@@ -118,6 +119,7 @@ namespace Sources.ElroRia.Hellraiser.UserInterfaces.Dialogs.CharacterEquipment
         {
             base.SetNewItem(pItemVO);
             prefixText.text = equipmentBalancingModel.GetItemPrefix(pItemVO);
+            UpdateIdentifyButton();
             ShowPanel(fastShow);
         }
 
