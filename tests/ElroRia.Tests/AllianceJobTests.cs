@@ -342,6 +342,23 @@ namespace ElroRia.Tests
 			Leave();
 		}
 
+		/// <summary>The leader renames the alliance: the alliance then goes by the new name.</summary>
+		[Fact]
+		public void TheLeaderRenamesTheAlliance()
+		{
+			GameStart.Online();
+			Found(AllianceAccessType.open);
+			string lNewName = "Stone " + Guid.NewGuid().ToString("N").Substring(0, 8);
+			bool lUpdated = false;
+			Callbacks.OnUpdateAllianceSettingsSuccessCallback.AddListener(() => lUpdated = true);
+
+			AccountJobTests.Send(UpdateAllianceSettingsServerCommand.CreateRequest(Alliance.DataBaseID, Alliance.AccessType, lNewName, Alliance.Description, Alliance.Language, Alliance.MinInfamy));
+			GameStart.RunUntil(() => lUpdated);
+
+			Assert.Equal(lNewName, Alliance.Name);
+			Leave();
+		}
+
 		[Fact]
 		public void AnotherPlayerFindsAnOpenAllianceJoinsAndLeavesIt()
 		{
