@@ -245,6 +245,28 @@ namespace ElroRia.Tests
 			Assert.Equal(3, GameStart.Get<EquipmentInventoryModel>().AvailableItems.Count);
 		}
 
+		/// <summary>The knight's only relic, equipped and taken off again: his stats are as before it.</summary>
+		[Fact]
+		public void UnequippingTheLastRelicTakesItsBonusOffTheStats()
+		{
+			GameStart.Online();
+			ActorDataModel lKnight = Heroes(1001)[0];
+			EActorStatType[] lTypes = { EActorStatType.Health, EActorStatType.Attack, EActorStatType.Defense, EActorStatType.Initiative };
+			int[] lBefore = lTypes.Select(lKnight.GetTotalStatValue).ToArray();
+			bool lEquipped = false;
+			EquipmentItemVO lUnequipped = null;
+			Callbacks.HeroEquipItemSuccessCallback.AddListener(pItem => lEquipped = true);
+			Callbacks.HeroUnequipedItemSuccessCallback.AddListener(pItem => lUnequipped = pItem);
+
+			GameStart.Get<HeroEquipItemPreServerSignal>().Dispatch(lKnight, Item(5001).GetItem, 0);
+			GameStart.RunUntil(() => lEquipped);
+			Assert.NotEqual(lBefore, lTypes.Select(lKnight.GetTotalStatValue).ToArray());
+			GameStart.Get<HeroUnequipItemPreServerSignal>().Dispatch(new RelicUnequipServerVO(lKnight, 0, new Currency(2, 0)));
+			GameStart.RunUntil(() => lUnequipped != null);
+
+			Assert.Equal(lBefore, lTypes.Select(lKnight.GetTotalStatValue).ToArray());
+		}
+
 		[Fact]
 		public void AnItemIsLevelledRankedUpIdentifiedAndSold()
 		{
