@@ -8,6 +8,7 @@ using ElroRia.Hellraiser.Actors.Common.Enums;
 using ElroRia.Hellraiser.AdventureMode.Controllers;
 using ElroRia.Hellraiser.AdventureMode.VOs;
 using ElroRia.Hellraiser.Callbacks;
+using ElroRia.Hellraiser.Combat.BehaviourTasks;
 using ElroRia.Hellraiser.Combat.Commands;
 using ElroRia.Hellraiser.Combat.Controllers;
 using ElroRia.Hellraiser.Combat.Feedback.Commands;
@@ -38,6 +39,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using ElroRia.UserInterface.Widgets;
 using ElroRia.Start;
+using strange.extensions.injector.api;
 using Xunit;
 using Object = UnityEngine.Object;
 
@@ -169,6 +171,28 @@ namespace ElroRia.Tests
 			Assert.NotEqual(lCombat.Heroes.AliveCount() > 0, lCombat.CurrentWave.AliveCount() > 0);
 			Assert.Equal(lCombat.Heroes.AliveCount() > 0, lCombat.IsVictory);
 			EndsOnItsPanelsAndGoesHome(lCombat);
+		}
+
+		/// <summary>
+		/// Heroes sent to their fight places again while still walking there: each one's earlier walk
+		/// ends at once, and the move of the whole side still finishes.
+		/// </summary>
+		[Fact]
+		public void HeroesSentOnWhileStillWalkingAllReachTheirPlaces()
+		{
+			OnlinePastTheTutorial();
+			CombatModel lCombat = StartStage(0);
+			Knight(lCombat);
+			Assert.True(lCombat.Heroes.Slots.Count > 1);
+			MoveHeroesToFightPosition lFirst = new MoveHeroesToFightPosition();
+			MoveHeroesToFightPosition lAgain = new MoveHeroesToFightPosition();
+			Things.Get<IInjector>().Inject(lFirst);
+			Things.Get<IInjector>().Inject(lAgain);
+
+			lFirst.Move(lCombat.Heroes, 0f);
+			lAgain.Move(lCombat.Heroes, 0f);
+
+			Assert.Equal(BehaviorDesigner.Runtime.Tasks.TaskStatus.Success, lAgain.OnUpdate());
 		}
 
 		/// <summary>
