@@ -133,6 +133,19 @@ namespace ElroRia.Tests
 		}
 
 		[Fact]
+		public void AStoredLanguageWithoutAShippedTranslationStartsWithTheFirstOne()
+		{
+			Online();
+			long lPlayer = GameStart.Get<AccountDataModel>().PlayerId;
+			// Polish is a language the player may choose, but no translation of it ships with the client.
+			Type("Prefs_SetString AccountLanguage pl-PL");
+
+			AccountDataModel lAccount = GameStart.Reload().injectionBinder.GetInstance<AccountDataModel>();
+			GameStart.RunUntil(() => lAccount.PlayerId == lPlayer);
+			Assert.Equal("Yes", Localize.Text("general_yes_button"));
+		}
+
+		[Fact]
 		public void FpsCommandShowsTheMeasuredFramesPerSecond()
 		{
 			Online();
