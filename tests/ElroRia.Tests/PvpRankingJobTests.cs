@@ -1,8 +1,11 @@
+using System.Collections.Generic;
 using System.Linq;
 using ElroRia.Hellraiser.Account.Commands;
 using ElroRia.Hellraiser.Account.Commands.Alliance;
 using ElroRia.Hellraiser.Account.Models;
 using ElroRia.Hellraiser.Callbacks;
+using ElroRia.Hellraiser.CollectionMap.Commands;
+using ElroRia.Hellraiser.CollectionMap.Models;
 using ElroRia.Hellraiser.UserInterfaces.Common.Enums.Generated;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs.AllianceInfoDialog;
 using ElroRia.Hellraiser.UserInterfaces.Dialogs.CollectionMapDialog;
@@ -152,6 +155,30 @@ namespace ElroRia.Tests
 			GameStart.RunUntil(() => GameStart.Get<UIManager>().IsVisible(pRanking));
 			pRows.Single(pRow => Text(pRow, pNamePart) == "Dagmar").GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
 			GameStart.RunUntil(() => Object.FindObjectsOfType<CollectionMapDialog>().Any(pMap => pMap.IsInitialized && Text(pMap, "playerNameTextField") == "Dagmar"));
+		}
+
+		/// <summary>Another player's collection map, closed: none of his new entries is marked seen, so the player's own stay new.</summary>
+		[Fact]
+		public void AVisitedCollectionMapLeavesThePlayersNewEntriesNew()
+		{
+			AfterAnotherPlayer();
+			OpenTheRankingNamed();
+			Taps.Click("myButtonPrefab(Clone)#2");
+			GameStart.RunUntil(() => Rows<PvpRankingTopPlayersTabbedWidget>().Length == 2);
+			CollectionMapModel lMaps = GameStart.Get<CollectionMapModel>();
+			string[] lNew = lMaps.MyCollectionVO.Collection.Where(pEntry => pEntry.Value.IsNew).Select(pEntry => pEntry.Key).ToArray();
+
+			Rows<PvpRankingTopPlayersTabbedWidget>().Single(pRow => Text(pRow, "txtName") != "Dagmar").GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
+			View<CollectionMapDialog>(UiElementNames.COLLECTION_MAP_DIALOG);
+			Assert.Contains(lMaps.VisitorCollectionVO.Collection, pEntry => pEntry.Value.IsNew && lNew.Contains(pEntry.Key));
+			Taps.Click("CloseButton");
+			// A later request's answer comes after any answer to what the close sent.
+			List<int> lStars = null;
+			GameStart.Get<CollectionMapCallbacks>().GetCollectorsIDInfoSuccessCallback.AddListener(pStars => lStars = pStars);
+			AccountJobTests.Send(GetCollectorsIDInfoServerCommand.CreateRequest(lNew[0]));
+			GameStart.RunUntil(() => lStars != null);
+
+			Assert.All(lNew, pId => Assert.True(lMaps.MyCollectionVO.Collection[pId].IsNew));
 		}
 
 		[Fact]
