@@ -74,6 +74,24 @@ namespace ElroRia.Tests
 		}
 
 		[Fact]
+		public void ClosingAPopupUnderALaterDialogLeavesThatDialogOnTopForTheCloseButton()
+		{
+			GameStart.Online();
+			UIManager lUi = GameStart.Get<UIManager>();
+			int lOpen = lUi.DialogsAndPoupsCount;
+			AViewController lPopup = lUi.Show(UiElementNames.SETTINGS_POPUP);
+			AViewController lDialog = lUi.Show(UiElementNames.ADVENTURE_MODE_DUMMY_DIALOG);
+			GameStart.RunUntil(() => lPopup.IsInitialized && lDialog.IsInitialized);
+			lUi.Close(UiElementNames.SETTINGS_POPUP);
+			Assert.Same(lDialog, lUi.GetTopView());
+
+			// The status bar's close button closes the top view: the dialog, at the first tap.
+			Assert.True(lUi.TryToRemoveTopView());
+			GameStart.RunUntil(() => !lDialog);
+			Assert.Equal(lOpen, lUi.DialogsAndPoupsCount);
+		}
+
+		[Fact]
 		public void ARequestShowsTheBusyBlockerAndAnErrorReplyTheErrorPopupThatOkCloses()
 		{
 			GameStart.Online();
