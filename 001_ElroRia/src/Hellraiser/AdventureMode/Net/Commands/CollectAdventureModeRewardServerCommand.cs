@@ -39,8 +39,8 @@ namespace ElroRia.Hellraiser.AdventureMode.Net.Commands
             {
                 // Difficulty, world and stars are read back from the sent request rather than from
                 // the response.
-                Request aDGilcRqData = Request as Request;
-                AdventureModeModel.SetWorldRewardCollected((EAdventureMapDifficulty)aDGilcRqData.difficulty, aDGilcRqData.world, aDGilcRqData.stars);
+                Request request = Request as Request;
+                AdventureModeModel.SetWorldRewardCollected((EAdventureMapDifficulty)request.difficulty, request.world, request.stars);
                 
                 // The single reward message is wrapped in a list to fit
                 // ParseAndConsolidateRewards.
@@ -60,13 +60,13 @@ namespace ElroRia.Hellraiser.AdventureMode.Net.Commands
         /// </summary>
         public static ISendProtoNetMessageVO CreateRequest(WorldVO world, WorldCompletionRewardVO rewardToCollect)
         {
-            var aDGilcRqData = new Request
+            var request = new Request
             {
                 difficulty = (int)world.Difficulty,
                 world = world.ID,
                 stars = rewardToCollect.StarsToComplete
             };
-            return new SendProtoNetMessageVO(Hellraiser.Net.Generated.Commands.CollectStarReward, aDGilcRqData, null);
+            return new SendProtoNetMessageVO(Hellraiser.Net.Generated.Commands.CollectStarReward, request, null);
         }
     }
 }

@@ -77,22 +77,21 @@ namespace ElroRia.Hellraiser.AdventureMode.Net.Commands
                 case ErrorCodes.OK:
                     UiManager.TryToRemoveTopView();
 
-                    var aDFlcACRsData = Msg;
-                    CombatVO combatVO = CombatHelper.Convert(aDFlcACRsData.combat, ActorBalancingModel, EquipmentBalancingModel);
+                    CombatVO combatVO = CombatHelper.Convert(Msg.combat, ActorBalancingModel, EquipmentBalancingModel);
 
-                    Request a2Request = Request as Request;
+                    Request request = Request as Request;
                     // The stage address is rebuilt from the sent request, not taken from the
                     // response.
-                    combatVO.StageAddress = new StageAddress((EAdventureMapDifficulty)a2Request.difficulty, a2Request.worldId, a2Request.stageId);
+                    combatVO.StageAddress = new StageAddress((EAdventureMapDifficulty)request.difficulty, request.worldId, request.stageId);
 
                     // The team comes from the client's active formation, not from the response.
                     combatVO.PlayerTeam = HeroesInventoryModel.GetCurrentActiveFormation().Clone(true);
 
                     // The model and the start config receive the same seed and combat id from the
                     // response.
-                    CombatModel.SetCombatInfo(ECombatMode.PVE, combatVO, aDFlcACRsData.combat.randomSeed, new UUID(aDFlcACRsData.combat.combatId));
+                    CombatModel.SetCombatInfo(ECombatMode.PVE, combatVO, Msg.combat.randomSeed, new UUID(Msg.combat.combatId));
 
-                    var initCombatConfigVO = new InitCombatConfigVO(aDFlcACRsData.combat.randomSeed, new UUID(aDFlcACRsData.combat.combatId));
+                    var initCombatConfigVO = new InitCombatConfigVO(Msg.combat.randomSeed, new UUID(Msg.combat.combatId));
 
                     StartCombatSignal.Dispatch(initCombatConfigVO);
                     break;
