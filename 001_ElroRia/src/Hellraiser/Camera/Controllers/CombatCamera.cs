@@ -255,7 +255,7 @@ namespace ElroRia.Hellraiser.Camera.Controllers
         {
            if (backgroundPrefab != null)
             {
-                this.currentSkillBackground = (GameObject)UnityEngine.Object.Instantiate(backgroundPrefab);
+                this.currentSkillBackground = UnityEngine.Object.Instantiate(backgroundPrefab);
                 this.currentSkillBackground.transform.SetParent(this.anchorSkillBackground, false);
 
                 // flip left/right

@@ -83,7 +83,7 @@ namespace ElroRia.Hellraiser.Common.Factories
 
         public EquipmentIconComponent CreateEquipmentIcon()
         {
-            EquipmentIconComponent iconComponent = MonoBehaviour.Instantiate(equipmentIconPrefab) as EquipmentIconComponent;
+            EquipmentIconComponent iconComponent = MonoBehaviour.Instantiate(equipmentIconPrefab);
             // Replaces the "(Clone)" suffix Unity adds to instantiated objects, giving every
             // equipment icon the same name.
             iconComponent.name = "EquipmentIconComponent";

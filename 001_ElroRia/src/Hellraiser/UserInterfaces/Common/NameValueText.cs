@@ -19,11 +19,11 @@ namespace ElroRia.Hellraiser.UserInterfaces.Common
             // The returned holder only carries references to the two new text copies. It is not
             // attached to any GameObject.
             NameValueText clonedNameValueText = new NameValueText();
-            clonedNameValueText.nameField = Instantiate(nameField) as TextMeshProUGUI;
+            clonedNameValueText.nameField = Instantiate(nameField);
             // Passing false keeps the copy's local layout values instead of holding its world
             // position under the new parent.
             clonedNameValueText.nameField.transform.SetParent(nameField.transform.parent, false);
-            clonedNameValueText.valueField = Instantiate(valueField) as TextMeshProUGUI;
+            clonedNameValueText.valueField = Instantiate(valueField);
             clonedNameValueText.valueField.transform.SetParent(valueField.transform.parent, false);
             return clonedNameValueText;
         }

@@ -87,7 +87,7 @@ namespace ElroRia.Hellraiser.Actors.Common.Controllers
 		{
 			var statusBarPrefab = assetBundleModel.Get<GameObject>(ResourcePathGenerator.GetStatusBar(),
 			                                                       "character_shared");
-			GameObject statusBarObject = Instantiate(statusBarPrefab) as GameObject;
+			GameObject statusBarObject = Instantiate(statusBarPrefab);
 
 			statusBarObject.name = statusBarPrefab.name;
 			statusBarObject.transform.SetParent(transform, false);

@@ -86,7 +86,7 @@ namespace ElroRia.Hellraiser.Actors.Common.Factories
         GameObject CreateGO(Vector3 position, string collectableID, string resourcePath, Transform parent, string bundlename)
         {
         	var prefab = AssetBundleModel.Get<GameObject>(resourcePath, bundlename);
-        	var go = Object.Instantiate(prefab) as GameObject;
+        	var go = Object.Instantiate(prefab);
 
         	int instID = go.GetInstanceID();
 

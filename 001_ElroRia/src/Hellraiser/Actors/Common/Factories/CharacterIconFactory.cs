@@ -45,7 +45,7 @@ namespace ElroRia.Hellraiser.Actors.Common.Factories
 
 		public CollectionMapCharacterIconWidget CreateCollectioMapIcon(ActorDataModel ActorDataModel, RectTransform parent, Action<ActorDataModel, CollectionMapCharacterIconWidget> callback)
         {
-			var charIcon = UnityEngine.Object.Instantiate(_collectionMapCharacterIconPrefab) as CollectionMapCharacterIconWidget;
+			var charIcon = UnityEngine.Object.Instantiate(_collectionMapCharacterIconPrefab);
 			// A fixed name replaces Unity's "(Clone)" suffix.
 			charIcon.name = "CollectionMapCharacterIconWidget";
 
@@ -64,7 +64,7 @@ namespace ElroRia.Hellraiser.Actors.Common.Factories
 
         public CharacterIconWidget CreateCharIcon()
         {
-            var icon = UnityEngine.Object.Instantiate(_characterIconPrefab) as CharacterIconWidget;
+            var icon = UnityEngine.Object.Instantiate(_characterIconPrefab);
             icon.name = "CharacterIconWidget";
             return icon;
         }
@@ -97,7 +97,7 @@ namespace ElroRia.Hellraiser.Actors.Common.Factories
 
         public ChaosMergeIconWidget CreateChaosMergeIcon()
         {
-            var icon = UnityEngine.Object.Instantiate(_chaosMergeIconPrefab) as ChaosMergeIconWidget;
+            var icon = UnityEngine.Object.Instantiate(_chaosMergeIconPrefab);
             icon.name = "ChaosMergeIconWidget";
             return icon;
         }

@@ -71,7 +71,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.CharacterEquipment
                 else
                 {
                     // if we are missing slots, we make clones of them
-                    EquipmentSlotVerticalWidget clone = Instantiate(equipmentSlotsEntries[0], equipmentSlotsEntries[0].transform.parent) as EquipmentSlotVerticalWidget;
+                    EquipmentSlotVerticalWidget clone = Instantiate(equipmentSlotsEntries[0], equipmentSlotsEntries[0].transform.parent);
                     slot = clone;
                     equipmentSlotsEntries.Add(clone);
                 }
@@ -395,7 +395,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.CharacterEquipment
                 else
                 {
                     // if we are missing slots, we make clones of them
-                    EquipmentSlotVerticalWidget clone = Instantiate(equipmentSlotsEntries[0], equipmentSlotsEntries[0].transform.parent) as EquipmentSlotVerticalWidget;
+                    EquipmentSlotVerticalWidget clone = Instantiate(equipmentSlotsEntries[0], equipmentSlotsEntries[0].transform.parent);
                     slot = clone;
                     equipmentSlotsEntries.Add(clone);
                 }

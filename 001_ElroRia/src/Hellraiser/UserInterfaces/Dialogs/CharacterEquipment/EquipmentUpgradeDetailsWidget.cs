@@ -86,8 +86,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.CharacterEquipment
                     }
                     else
                     {
-                        var nameValueText = Instantiate(possibleStatTextPair, possibleStatTextPair.transform.parent)
-                            as NameValueText;
+                        var nameValueText = Instantiate(possibleStatTextPair, possibleStatTextPair.transform.parent);
 
                         cachedText = nameValueText;
                         cachedStatTextPairs.Add(nameValueText);
@@ -211,8 +210,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.CharacterEquipment
                         }
                         else
                         {
-                            var textMeshProUGUI = Instantiate(possibleAbilityText, possibleAbilityText.transform.parent)
-                                as TextMeshProUGUI;
+                            var textMeshProUGUI = Instantiate(possibleAbilityText, possibleAbilityText.transform.parent);
                             cachedText = textMeshProUGUI;
                             cachedAbilityTexts.Add(textMeshProUGUI);
                         }

@@ -246,8 +246,8 @@ namespace Sources.ElroRia.Hellraiser.UserInterfaces.Dialogs.CharacterEquipment {
                 else {
                     // The pool grows by cloning the template under the same parent. Clones are
                     // kept and reused by later calls.
-                    nameValueText = Instantiate(simpleStatTextPair, simpleStatTextPair.transform.parent) as NameValueText;
-                    cachedSimpleTextPairs.Add(nameValueText as NameValueText); 
+                    nameValueText = Instantiate(simpleStatTextPair, simpleStatTextPair.transform.parent);
+                    cachedSimpleTextPairs.Add(nameValueText); 
                 }
                 
                 global::ElroRia.Hellraiser.BalancingData.Models.Generated.BalancingEquipmentAbilityStat balancingAbility = EquipmentBalancingModel.GetAbilityStat(keyValuePair.Key);

@@ -71,7 +71,7 @@ namespace Sources.ElroRia.Hellraiser.UserInterfaces.Dialogs.CharacterEquipment {
                     nameValueText = cachedSimpleTextPairs[i];
                 }
                 else {
-                    nameValueText = Instantiate(simpleStatTextPair, simpleStatTextPair.transform.parent) as NameValueText; 
+                    nameValueText = Instantiate(simpleStatTextPair, simpleStatTextPair.transform.parent); 
                     cachedSimpleTextPairs.Add(nameValueText); 
                 }
                 
@@ -119,7 +119,7 @@ namespace Sources.ElroRia.Hellraiser.UserInterfaces.Dialogs.CharacterEquipment {
                     nameValueText = cachedAbilityTextPairs[i];
                 }
                 else {
-                    nameValueText = Instantiate(abilityStatTextPair, abilityStatTextPair.transform.parent) as NameValueText; 
+                    nameValueText = Instantiate(abilityStatTextPair, abilityStatTextPair.transform.parent); 
                     cachedAbilityTextPairs.Add(nameValueText); 
                 }
                 

@@ -55,10 +55,10 @@ namespace Sources.ElroRia.Hellraiser.UserInterfaces.Dialogs.CharacterEquipment
 				TextMeshProUGUI arrow = ArrowPrefab;
 				TextMeshProUGUI finalState = FinalStatePrefab;
 				if (namesCount > 0) {
-					name = Instantiate(name, name.transform.parent) as TextMeshProUGUI;
-					initialState = Instantiate(initialState, initialState.transform.parent) as TextMeshProUGUI;
-					arrow = Instantiate(arrow, arrow.transform.parent) as TextMeshProUGUI;
-					finalState = Instantiate(finalState, finalState.transform.parent) as TextMeshProUGUI;
+					name = Instantiate(name, name.transform.parent);
+					initialState = Instantiate(initialState, initialState.transform.parent);
+					arrow = Instantiate(arrow, arrow.transform.parent);
+					finalState = Instantiate(finalState, finalState.transform.parent);
 				}
                 
 				float statValue = model.GetStatValue(balancingAbilityStat.id, 0, initialItemState.Stars, initialItemState.GetItemLevel);
@@ -93,10 +93,10 @@ namespace Sources.ElroRia.Hellraiser.UserInterfaces.Dialogs.CharacterEquipment
 				TextMeshProUGUI arrow = ArrowPrefab;
 				TextMeshProUGUI finalState = FinalStatePrefab;
 				if (namesCount > 0) {
-					name = Instantiate(name, name.transform.parent) as TextMeshProUGUI;
-					initialState = Instantiate(initialState, initialState.transform.parent) as TextMeshProUGUI;
-					arrow = Instantiate(arrow, arrow.transform.parent) as TextMeshProUGUI;
-					finalState = Instantiate(finalState, finalState.transform.parent) as TextMeshProUGUI;
+					name = Instantiate(name, name.transform.parent);
+					initialState = Instantiate(initialState, initialState.transform.parent);
+					arrow = Instantiate(arrow, arrow.transform.parent);
+					finalState = Instantiate(finalState, finalState.transform.parent);
 				}
 				
 				// Visibility is taken from the state after the rank-up.
