@@ -33,7 +33,7 @@ namespace ElroRia.Hellraiser.Account.Commands
 		
 		public override void Execute()
 		{
-			switch((Net.Generated.ErrorCodes)Msg.error)
+			switch(Msg.error)
 			{
 				case Net.Generated.ErrorCodes.OK:
 					AccountDataVO accountDataVo = AccountDataModel.AccountDataVo;

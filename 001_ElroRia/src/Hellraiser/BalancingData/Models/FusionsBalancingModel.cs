@@ -107,7 +107,7 @@ namespace ElroRia.Hellraiser.BalancingData.Models
 		{
 			// Throws if the star level or faction has no entry.
 			BalancingFusionConstant fusionsC = this.fusionConstantsByStarLevel[star];
-			return new Currency(this.upgradeCurrenciesByFactionType[type], (long)fusionsC.fcCost);
+			return new Currency(this.upgradeCurrenciesByFactionType[type], fusionsC.fcCost);
 		}
 
 		public FusionCostVO GetFusionCostVO(int star, EFactionType type)

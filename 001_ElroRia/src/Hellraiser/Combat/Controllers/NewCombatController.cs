@@ -57,7 +57,7 @@ namespace ElroRia.Hellraiser.Combat.Controllers
 
             // The external behaviour is assigned before the shared variables are read, so those
             // variables are the ones that belong to this behaviour.
-            behaviourTree.ExternalBehavior = (ExternalBehavior) CombatModel.combatBehaviourConfiguration.combatBehaviour;
+            behaviourTree.ExternalBehavior = CombatModel.combatBehaviourConfiguration.combatBehaviour;
 
             // The controller edits the Value lists of these shared variables in place, so the
             // running tree sees every change. The behaviour must define both variables with these

@@ -46,7 +46,7 @@ namespace ElroRia.Hellraiser.Equipment.Commands
         {
           if( Msg.obtainedProducts.obtainedProducts[i].isAlliancePoints )
           {
-            earnedTyranny += (int)Msg.obtainedProducts.obtainedProducts[i].amount;
+            earnedTyranny += Msg.obtainedProducts.obtainedProducts[i].amount;
           }
         }
       }

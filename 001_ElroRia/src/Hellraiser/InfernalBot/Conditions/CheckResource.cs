@@ -17,7 +17,7 @@ namespace ElroRia.Hellraiser.InfernalBot.Conditions
         {
             // Amount is widened to long for HasEnough. The task ends with Success or Failure on
             // each update and never reports Running.
-            if (CashModel.HasEnough(CurrencyType.Value, (long) Amount.Value))
+            if (CashModel.HasEnough(CurrencyType.Value, Amount.Value))
             {
                 Log(General.Enums.ELoggerLevel.LOG, "Success");
                 return TaskStatus.Success;

@@ -31,7 +31,7 @@ namespace ElroRia.Hellraiser.Shop.Net.Commands
 
             // Rewards are parsed only on ALL_OK. Every other code goes to the failure callback as
             // an int.
-            switch ((ErrorCodes)Msg.error)
+            switch (Msg.error)
             {
                 case ErrorCodes.OK:
                 {

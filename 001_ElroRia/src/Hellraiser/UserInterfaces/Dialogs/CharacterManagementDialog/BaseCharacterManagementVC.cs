@@ -53,13 +53,13 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.CharacterManagementDialog
       this.scrollView.SetSorting(new Comparison<object>(ActorSortingHelpers.SortActorsMostPowerFullFirst));
       this.currentHeroSorting = HeroSorting.MostPowerFullFirst;
       this._sortingButton = this.GetButtonByContainerName("SortToggle");
-      if ((UnityEngine.Object) this._sortingButton != (UnityEngine.Object) null)
+      if (this._sortingButton != null)
       {
         this._sortingButton.onClick.AddListener(new UnityAction(this.OnChangeSort));
         this._sortingButton.text = string.Empty;
       }
-      if ((UnityEngine.Object) this.txtHeroCountField != (UnityEngine.Object) null)
-        this.txtHeroCountField.text = this.scrollView.DataList.Count.ToString() + "/" + (object) this.HeroesInventoryModel.Cap;
+      if (this.txtHeroCountField != null)
+        this.txtHeroCountField.text = this.scrollView.DataList.Count.ToString() + "/" + this.HeroesInventoryModel.Cap;
       this.CharacterManagementCallbacks.OnHeroAddedCallback.AddListener(new Action<ActorDataModel>(this.OnHeroAdded));
       this.CharacterManagementCallbacks.OnHeroRemovedCallback.AddListener(new Action<ActorDataModel>(this.OnHeroRemoved));
     }
@@ -103,13 +103,13 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.CharacterManagementDialog
     protected virtual void OnHeroAdded(ActorDataModel actorDataModel)
     {
       this.scrollView.AddItem((object) actorDataModel);
-      this.txtHeroCountField.text = this.scrollView.DataList.Count.ToString() + "/" + (object) this.HeroesInventoryModel.Cap;
+      this.txtHeroCountField.text = this.scrollView.DataList.Count.ToString() + "/" + this.HeroesInventoryModel.Cap;
     }
 
     protected virtual void OnHeroRemoved(ActorDataModel actorDataModel)
     {
       this.scrollView.RemoveItem((object) actorDataModel);
-      this.txtHeroCountField.text = this.scrollView.DataList.Count.ToString() + "/" + (object) this.HeroesInventoryModel.Cap;
+      this.txtHeroCountField.text = this.scrollView.DataList.Count.ToString() + "/" + this.HeroesInventoryModel.Cap;
     }
 
     protected virtual List<object> ConvertToData()
@@ -117,7 +117,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.CharacterManagementDialog
       List<object> objList = new List<object>();
       List<ActorDataModel> heroes = this.HeroesInventoryModel.GetHeroes();
       for (int index = 0; index < heroes.Count; ++index)
-        objList.Add((object) heroes[index]);
+        objList.Add(heroes[index]);
       return objList;
     }
 
@@ -153,7 +153,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.CharacterManagementDialog
 
     protected virtual void OnItemClick(ActorDataModel actorDataModel, CharacterIconWidget icon)
     {
-      this.OnHeroSelect(icon.gameObject, (object) actorDataModel);
+      this.OnHeroSelect(icon.gameObject, actorDataModel);
     }
 
     /// <summary>

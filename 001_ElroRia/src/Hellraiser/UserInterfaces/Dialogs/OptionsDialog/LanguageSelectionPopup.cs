@@ -92,7 +92,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.OptionsDialog
 	    {
             //Save language preference for the account.
             IAccountPreferenceModel accountPreference = Things.Get<IAccountPreferenceModel>();
-            ((IAccountPreferenceHandler)accountPreference).SetStringWithSync(EPreferenceKey.AccountLanguage, langCode, true);
+            accountPreference.SetStringWithSync(EPreferenceKey.AccountLanguage, langCode, true);
 
             LocaModel.ChangeLanguage(langCode);
         }

@@ -124,22 +124,22 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.PlayerLevelUpPopup
         {
             for (int i = 0; i < Properties.ConsolidatedRewards.consolidatedCurrencies.Count; i++)
             {
-                rewardsToBeDisplayed.Add((ConsolidatedReward)Properties.ConsolidatedRewards.consolidatedCurrencies[i]);
+                rewardsToBeDisplayed.Add(Properties.ConsolidatedRewards.consolidatedCurrencies[i]);
             }
 
             for (int i = 0; i < Properties.ConsolidatedRewards.consolidatedEnergies.Count; i++)
             {
-                rewardsToBeDisplayed.Add((ConsolidatedReward)Properties.ConsolidatedRewards.consolidatedEnergies[i]);
+                rewardsToBeDisplayed.Add(Properties.ConsolidatedRewards.consolidatedEnergies[i]);
             }
 
             for (int i = 0; i < Properties.ConsolidatedRewards.consolidatedEquipments.Count; i++)
             {
-                rewardsToBeDisplayed.Add((ConsolidatedReward)Properties.ConsolidatedRewards.consolidatedEquipments[i]);
+                rewardsToBeDisplayed.Add(Properties.ConsolidatedRewards.consolidatedEquipments[i]);
             }
 
             for (int i = 0; i < Properties.ConsolidatedRewards.consolidatedCharacters.Count; i++)
             {
-                rewardsToBeDisplayed.Add((ConsolidatedReward)Properties.ConsolidatedRewards.consolidatedCharacters[i]);
+                rewardsToBeDisplayed.Add(Properties.ConsolidatedRewards.consolidatedCharacters[i]);
             }
         }
         
