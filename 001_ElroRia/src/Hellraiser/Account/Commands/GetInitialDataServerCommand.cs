@@ -180,8 +180,7 @@ namespace ElroRia.Hellraiser.Account.Commands {
             // DateTimeHelper.Epoch. Device 1000 and server 990 give 10, meaning the device clock
             // is 10 s ahead.
             var currentServerTimeInSeconds = (int) (DateTime.UtcNow - DateTimeHelper.Epoch).TotalSeconds;
-            var diff = currentServerTimeInSeconds - Msg.currentServerTimeInSeconds;
-            var diffInSeconds = diff;
+            var diffInSeconds = currentServerTimeInSeconds - Msg.currentServerTimeInSeconds;
             ChatModel.ServerTimeOffsetInSeconds = diffInSeconds;
         }
 

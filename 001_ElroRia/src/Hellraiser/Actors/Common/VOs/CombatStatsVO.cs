@@ -309,10 +309,9 @@ namespace ElroRia.Hellraiser.Actors.Common.VOs
 
         public void RemoveAllMods(EStatType pType)
         {
-            EStatType type = pType;
-            if (stats.ContainsKey(type))
+            if (stats.ContainsKey(pType))
             {
-                IStatFloat stat = GetStat(type);
+                IStatFloat stat = GetStat(pType);
                 var removedMods = stat.RemoveAll();
 
                 if(stat is StatusStat)
@@ -321,7 +320,7 @@ namespace ElroRia.Hellraiser.Actors.Common.VOs
                     {
                         // This always reports inactive, because every modifier on the stat was
                         // just removed.
-                        Callbacks.OnStatUpdate.Invoke(type, false);
+                        Callbacks.OnStatUpdate.Invoke(pType, false);
                     }
                 }
 

@@ -391,16 +391,14 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.SpecialOffers
 
 		private void SetTitleAndDescription(PrimeDay offer)
 		{
-			TextMeshProUGUI textMeshProUGUI = title;
 			Hashtable hashtable = new Hashtable();
 			// Inserts a TextMesh Pro rich-text colour tag at the {COLOR1} placeholder.
 			hashtable.Add("{COLOR1}", "<color=#FFBF50FF>");
 			hashtable.Add("{VALUE}", global::Core.Localization.Localize.Number(offer.PercentageBonus));
-			textMeshProUGUI.text = global::Core.Localization.Localize.Text("primeDay_dialog_title", hashtable);
-			TextMeshProUGUI textMeshProUGUI2 = description;
+			title.text = global::Core.Localization.Localize.Text("primeDay_dialog_title", hashtable);
 			hashtable = new Hashtable();
 			hashtable.Add("{AMOUNT}", global::Core.Localization.Localize.Number(offer.RequiredHCAmount));
-			textMeshProUGUI2.text = global::Core.Localization.Localize.Text("primeDay_dialog_description", hashtable);
+			description.text = global::Core.Localization.Localize.Text("primeDay_dialog_description", hashtable);
 		}
 
 		/// <summary>
@@ -466,10 +464,9 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.SpecialOffers
 			{
 				currencyAmount = LocalizeHelper.GetCurrencyAmount(LocaModel.DeviceCountryCode, valueInUsersCurrency, 0);
 			}
-			TextMeshProUGUI textMeshProUGUI = worthTextField;
 			Hashtable hashtable = new Hashtable();
 			hashtable.Add("{AMOUNT}", currencyAmount);
-			textMeshProUGUI.text = global::Core.Localization.Localize.Text("primeDay_label_worth", hashtable);
+			worthTextField.text = global::Core.Localization.Localize.Text("primeDay_label_worth", hashtable);
 		}
 
 		private void SetRepeatableText(PrimeDay offer)
@@ -484,10 +481,9 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.SpecialOffers
 					information.text = global::Core.Localization.Localize.Text("primeDay_dialog_offer_twice");
 					return;
 				}
-				TextMeshProUGUI textMeshProUGUI = information;
 				Hashtable hashtable = new Hashtable();
 				hashtable.Add("{AMOUNT}", global::Core.Localization.Localize.Number(offer.RemainingUsages));
-				textMeshProUGUI.text = global::Core.Localization.Localize.Text("primeDay_dialog_offer_plural", hashtable);
+				information.text = global::Core.Localization.Localize.Text("primeDay_dialog_offer_plural", hashtable);
 			}
 			else
 			{

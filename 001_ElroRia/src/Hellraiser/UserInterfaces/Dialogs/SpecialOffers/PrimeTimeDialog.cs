@@ -36,15 +36,13 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.SpecialOffers
 		public override void Initialize()
 		{
 			PrimeTime offer = Properties.Offer;
-			TextMeshProUGUI textMeshProUGUI = bonusTxtField;
 			Hashtable hashtable = new Hashtable();
 			hashtable.Add("{COLOR1}", "<color=#FFBF50FF>");
 			hashtable.Add("{VALUE}", offer.BonusPremium);
-			textMeshProUGUI.text = global::Core.Localization.Localize.Text("primeTime_dialog_bonus", hashtable);
-			TextMeshProUGUI textMeshProUGUI2 = descriptionTxtField;
+			bonusTxtField.text = global::Core.Localization.Localize.Text("primeTime_dialog_bonus", hashtable);
 			hashtable = new Hashtable();
 			hashtable.Add("{AMOUNT}", offer.BonusPremium);
-			textMeshProUGUI2.text = global::Core.Localization.Localize.Text("primeTime_dialog_description", hashtable);
+			descriptionTxtField.text = global::Core.Localization.Localize.Text("primeTime_dialog_description", hashtable);
 			// These handlers are removed in OnDestroy because the offer can outlive the dialog.
 			offer.OnTick += UpdateRemainingTime;
 			offer.OnEnd += OnSpecialOfferEnd;
