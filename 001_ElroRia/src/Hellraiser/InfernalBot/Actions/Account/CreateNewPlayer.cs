@@ -3,6 +3,7 @@ using ElroRia.Hellraiser.Account.Commands;
 using ElroRia.Hellraiser.Callbacks;
 using ElroRia.Hellraiser.Common.DataProviders;
 using ElroRia.Hellraiser.Home.Commands;
+using ElroRia.Hellraiser.Net.Generated;
 using ElroRia.Hellraiser.InfernalBot.Actions;
 using ElroRia.Hellraiser.Tracking;
 using ElroRia.RockyCore.AccountHandling.Models;
@@ -96,7 +97,7 @@ namespace ElroRia.Hellraiser.InfernalBot.Actions.Account
         private void OnRegistrationError(int pErrorCode)
         {
             // Only codes 16 and 17 switch to a login. Any other code sends nothing further.
-            if (pErrorCode == 16 || pErrorCode == 17)
+            if (pErrorCode == (int)ErrorCodes.MAIL_ALREADY_IN_USE || pErrorCode == (int)ErrorCodes.NAME_ALREADY_IN_USE)
             {
                 this.SendServerMessageSignal.Dispatch(LoginServerCommand.CreateRequest(this.botEmail, this.botPassword, this.botAccountHash));
             }

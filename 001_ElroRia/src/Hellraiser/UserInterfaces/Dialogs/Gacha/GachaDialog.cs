@@ -186,7 +186,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.Gacha
 			{
 				hide = !CashModel.IsGachaCurrency(item.Cost.Id);
 			}
-			else if (item.Id == 200020 && QuestManager.IsTriggerActive("trigger.hidealliance"))
+			else if (item.Id == GachaItemModel.ALMANAC_GACHA_ITEM_ID && QuestManager.IsTriggerActive("trigger.hidealliance"))
 			{
 				hide = true;
 			}

@@ -67,7 +67,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.Gacha
             var isNewTicket = PlayerPrefs.GetInt("IsNewTicket_" + itemUnit.Cost.Id) == 1;
             // Item 200020 stays marked new until the GachaAlmanac advisor has been displayed,
             // whatever the stored flag says.
-            if (itemUnit.Id == 200020 && !Things.Get<AdviserManager>().IsDiplayed(EAdvisorTrigger.GachaAlmanac))
+            if (itemUnit.Id == GachaItemModel.ALMANAC_GACHA_ITEM_ID && !Things.Get<AdviserManager>().IsDiplayed(EAdvisorTrigger.GachaAlmanac))
             {
                 isNewTicket = true;
             }
@@ -143,7 +143,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.Gacha
 
         public void OnClick()
         {
-            if (ItemVo.Id == 200020 && !Things.Get<AdviserManager>().IsDiplayed(EAdvisorTrigger.GachaAlmanac))
+            if (ItemVo.Id == GachaItemModel.ALMANAC_GACHA_ITEM_ID && !Things.Get<AdviserManager>().IsDiplayed(EAdvisorTrigger.GachaAlmanac))
             {
                 Things.Get<AdviserManager>().Trigger(EAdvisorTrigger.GachaAlmanac, null, null);
             }
