@@ -59,11 +59,11 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.PvPListDialog
         /// </summary>
         public void ShowEntry(string localizedText, string localizedLabel)
         {
-            PvPRewardView remy = ShowNext();
-            if(remy!= null)
+            PvPRewardView rewardView = ShowNext();
+            if(rewardView!= null)
             {
-                remy.ValueTextField.text = localizedText;
-                remy.LabelTextField.text = localizedLabel;
+                rewardView.ValueTextField.text = localizedText;
+                rewardView.LabelTextField.text = localizedLabel;
             }
         }
 
