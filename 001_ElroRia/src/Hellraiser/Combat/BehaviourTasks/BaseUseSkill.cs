@@ -46,9 +46,6 @@ namespace ElroRia.Hellraiser.Combat.BehaviourTasks
 		{
 			ActorController actor = CombatModel.GetActor(pActorType, pSlotID);
 
-			EActionType actionType = pActionType;
-			System.Collections.Generic.List<int> forcedTargets = pForcedTargets;
-
 			SkillDescription skillDesc;
 
 			if (actor.GetSkillDescription(pSkillAssignment, out skillDesc))
@@ -58,7 +55,7 @@ namespace ElroRia.Hellraiser.Combat.BehaviourTasks
 
 				// The token is built even when the skill ends up blocked, and it is published as
 				// the controller's debug token.
-				currentCombatToken = CreateToken(actor, skillAssignment, usedSkill.skillType, actionType, forcedTargets);
+				currentCombatToken = CreateToken(actor, skillAssignment, usedSkill.skillType, pActionType, pForcedTargets);
 				NewCombatController.currentSkillDebugToken = currentCombatToken;
 
 				// Listen before StartSkill so a skill that completes at once still reaches

@@ -53,11 +53,9 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.PauseDialog
         /// </summary>
         private void OnMusicChanged(bool pValue)
         {
-            float newOnMusicVolume = preferencesModel.GetFloat(EPreferenceKey.MusicVolume, 1);
-            newOnMusicVolume = pValue ? 1f : 0f;
+            float newOnMusicVolume = pValue ? 1f : 0f;
             preferencesModel.SetFloatWithSync(EPreferenceKey.MusicVolume, newOnMusicVolume);
-            float newOnSoundVolume = preferencesModel.GetFloat(EPreferenceKey.SoundEffectsVolume, 1);
-            newOnSoundVolume = pValue ? 1f : 0f;
+            float newOnSoundVolume = pValue ? 1f : 0f;
             preferencesModel.SetFloatWithSync(EPreferenceKey.SoundEffectsVolume, newOnSoundVolume);
 
             // Re-dispatching the load signal lets listeners pick up the volumes just synced.
