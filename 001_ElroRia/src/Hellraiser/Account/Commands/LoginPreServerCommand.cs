@@ -12,7 +12,7 @@ using ElroRia.RockyCore.Preferences.Model;
 using ElroRia.RockyCore.UserInterface.Components;
 using strange.extensions.command.impl;
 using System;
-using System.Security.Cryptography;
+using ElroRia.Hellraiser.Account.Helpers;
 using strange.extensions.signal.impl;
 
 namespace ElroRia.Hellraiser.Account.Commands {
@@ -57,15 +57,7 @@ namespace ElroRia.Hellraiser.Account.Commands {
         /// </summary>
         private static string todayNow = DateTime.UtcNow.ToString("yyyy.MM.dd.HH.mm.ss.FFFFFF");
 
-        private static readonly string guestSecret = CreateGuestSecret();
-
-        private static string CreateGuestSecret() {
-            var bytes = new byte[16];
-            using (var rng = RandomNumberGenerator.Create()) {
-                rng.GetBytes(bytes);
-            }
-            return BitConverter.ToString(bytes).Replace("-", "");
-        }
+        private static readonly string guestSecret = AccountDataGenerator.CreateGuestSecret();
 
         public override void Execute() {
 

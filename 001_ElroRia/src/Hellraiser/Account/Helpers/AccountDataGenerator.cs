@@ -28,7 +28,7 @@ namespace ElroRia.Hellraiser.Account.Helpers
 
 		private static readonly string guestSecret = CreateGuestSecret();
 
-		private static string CreateGuestSecret()
+		public static string CreateGuestSecret()
 		{
 			var bytes = new byte[16];
 			using (var rng = System.Security.Cryptography.RandomNumberGenerator.Create())
