@@ -73,6 +73,7 @@ public class WebSocketConnection : IDisposable, ISocketConnection
     {
         this.ws = null;
         this.Status = NetworkStatus.DISCONNECTED;
+        if (OnDisconnectedHandler != null) OnDisconnectedHandler();
     }
 
     public void Disconnect(bool terminateWithoutMercy = false)

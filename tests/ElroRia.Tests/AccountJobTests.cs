@@ -53,6 +53,20 @@ namespace ElroRia.Tests
 			GameStart.Get<ServerResponseSignal>().Dispatch(new ServerMessageVO((int)pCommand, lStream.ToArray()));
 		}
 
+		/// <summary>A login the server refuses for a reason the client names no case for still ends in the fail callback.</summary>
+		[Fact]
+		public void ALoginRefusedForAnyOtherReasonReachesTheFailCallback()
+		{
+			GameStart.Online();
+			int lError = 0;
+			GameStart.Get<AccountCallbacks>().LoginFailCallback.AddListener(pError => lError = pError);
+
+			Push(Commands.Login, new ElroRia.Hellraiser.Net.Generated.Account.Login.Response { error = ErrorCodes.GENERAL_ERROR });
+			GameStart.RunUntil(() => lError != 0);
+
+			Assert.Equal((int)ErrorCodes.GENERAL_ERROR, lError);
+		}
+
 		[Fact]
 		public void ChangingThePasswordNeedsTheCurrentOneAndSavesTheNewOneLocally()
 		{

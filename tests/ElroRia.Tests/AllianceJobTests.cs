@@ -175,6 +175,34 @@ namespace ElroRia.Tests
 			Leave();
 		}
 
+		/// <summary>
+		/// The join dialog's create tab, tapped and typed as a player does, founds the alliance in the
+		/// language picked there; the member's alliance button on Home then shows its info.
+		/// </summary>
+		[Fact]
+		public void TheCreateTabFoundsInThePickedLanguageAndHomeShowsTheMemberItsInfo()
+		{
+			GameStart.Online();
+			GameStart.FirstBattleToHome();
+			bool lCreated = false;
+			Callbacks.OnCreateAllianceSuccessCallback.AddListener(() => lCreated = true);
+			Taps.Click("AllianceHomePanelWidget");
+			View<JoinAllianceDialog>(UiElementNames.JOIN_ALLIANCE_DIALOG);
+			Taps.Click("myButtonPrefab(Clone)#2");
+			string lName = "Iron " + Guid.NewGuid().ToString("N").Substring(0, 8);
+			Taps.Type("tmpInputField", lName);
+			Taps.Type("tmpInputField#2", "We hold the line");
+			Taps.Click("languageButton#4");
+			Taps.Click("ButtonCreateAlliance");
+			GameStart.RunUntil(() => lCreated);
+			Assert.Equal("de-DE", Alliance.AllianceBasicData.Language);
+
+			Taps.Click("AllianceHomePanelWidget");
+			AllianceInfoDialog lDialog = View<AllianceInfoDialog>(UiElementNames.ALLIANCE_INFO_DIALOG);
+			Assert.Equal(lName, Text(lDialog.GetComponentInChildren<AllianceInfoWidget>(), "allianceNameTextField"));
+			Leave();
+		}
+
 		/// <summary>A season that ends soon, pushed: its icon on Home, tapped once initialized.</summary>
 		private static void TapTheSeasonsIcon()
 		{

@@ -5,6 +5,7 @@ using Core.Localization;
 using ElroRia.Hellraiser.Actors.Common.Controllers;
 using ElroRia.Hellraiser.Account.VOs;
 using ElroRia.Hellraiser.Actors.Common.Enums;
+using ElroRia.Hellraiser.AdventureMode.Challenges.Controllers;
 using ElroRia.Hellraiser.AdventureMode.Controllers;
 using ElroRia.Hellraiser.AdventureMode.VOs;
 using ElroRia.Hellraiser.Callbacks;
@@ -193,6 +194,32 @@ namespace ElroRia.Tests
 			lAgain.Move(lCombat.Heroes, 0f);
 
 			Assert.Equal(BehaviorDesigner.Runtime.Tasks.TaskStatus.Success, lAgain.OnUpdate());
+		}
+
+		/// <summary>
+		/// A stage lost within its time (given up: no victory) fulfils no challenge to defeat it
+		/// faster than that time; and an actor's events, cleared for the next fight, fire none of
+		/// the fight before's handlers.
+		/// </summary>
+		[Fact]
+		public void ALostStageFulfilsNoFasterThanChallengeAndClearedEventsFireNoOldHandler()
+		{
+			OnlinePastTheTutorial();
+			Opencoding.CommandHandlerSystem.CommandHandlers.Execute("ForceChallenge Normal 0 0 0 defeatStageFasterThanXTime 0 45");
+			CombatModel lCombat = StartStage(0);
+			ActorController lKnight = Knight(lCombat);
+			GameStart.RunUntil(() => Things.Has<ChallengesController>());
+			lCombat.IsAbort = true;
+			GameStart.Get<ChallengesCallbacks>().CombatEndedCallback(lCombat);
+			ChallengeState lFaster = Things.Get<ChallengesController>().GetChallangeResults()[0];
+			Assert.Equal(45f, lFaster.Challenge.Time);
+			Assert.Equal(EChallengeDisplayState.Incompleted, lFaster.DisplayState);
+
+			int lOld = 0;
+			lKnight.ActorEvents.OnReviveChancePassed += pActor => lOld++;
+			lKnight.ActorEvents.Clear();
+			lKnight.ActorEvents.TriggerOnReviveChancePassed(lKnight);
+			Assert.Equal(0, lOld);
 		}
 
 		/// <summary>

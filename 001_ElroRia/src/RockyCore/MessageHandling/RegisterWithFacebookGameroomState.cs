@@ -29,13 +29,14 @@ namespace ElroRia.RockyCore.MessageHandling {
 		}
 
 		private void OnFacebookAuthFailed(int error) {
-			// Listeners are removed before the switch, so later auth results are ignored. Only a
-			// game context or signed request mismatch falls back to default registration.
+			// Listeners are removed before the switch, so later auth results are ignored. Every
+			// failure falls back to default registration.
 			context.AccountCallbacks.FacebookAuthFailCallback.RemoveListener(OnFacebookAuthFailed);
 			context.AccountCallbacks.FacebookAuthSuccessCallback.RemoveListener(OnFacebookAuthSuccess);
 			switch (error) {
 				case (int)ErrorCodes.FACEBOOK_GAME_CONTEXT_MISMATCH:
 				case (int)ErrorCodes.INVALID_FACEBOOK_TOKEN:
+				default:
 					RegisterWithDefaultAccountFlow();
 					break;
 			}

@@ -114,8 +114,7 @@ namespace ElroRia.Hellraiser.Account.Commands
                     InitializedAdvisor();
                     InitializedRating();
                     break;
-                // These errors reach LoginFailCallback, with the code cast to int. For the default
-                // branch, listeners get neither the success nor the fail callback.
+                // Every error reaches LoginFailCallback, with the code cast to int.
                 case ErrorCodes.PLAYER_NOT_FOUND:
                 case ErrorCodes.INVALID_PASSWORD:
                     AccountCallbacks.LoginFailCallback.Dispatch((int) Msg.error);
@@ -129,6 +128,7 @@ namespace ElroRia.Hellraiser.Account.Commands
                 default:
                     LoggerUtil.LogError(LoggerTags.ACCOUNT,
                         $"The error occurs during login process: {Msg.error}");
+                    AccountCallbacks.LoginFailCallback.Dispatch((int) Msg.error);
                     break;
             }
         }

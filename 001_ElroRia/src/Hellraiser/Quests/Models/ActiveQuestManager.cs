@@ -492,9 +492,9 @@ namespace ElroRia.Hellraiser.Quests.Models
 
 			PushQuestAndConditions(questBal, preQuests, dependecyConditions);
 
-			// Needs at least one active quest, because GetCurrentActiveQuest returns null
-			// otherwise. The walk stops at the current active quest.
-			if (questId == GetCurrentActiveQuest().Id)
+			// The walk stops at the current active quest; with none active it follows the whole
+			// chain.
+			if (questId == GetCurrentActiveQuest()?.Id)
 			{
 				return;
 			}

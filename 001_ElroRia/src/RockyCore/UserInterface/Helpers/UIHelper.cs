@@ -13,11 +13,13 @@ namespace ElroRia.RockyCore.UserInterface.Helpers
         /// </summary>
         public static void StretchRectTransform(RectTransform rectTransform)
         {
+            // The anchors come first: changing them keeps anchoredPosition, so a position set
+            // under other anchors would offset the rect.
+            rectTransform.anchorMin = Vector2.zero;
+            rectTransform.anchorMax = Vector2.one;
             rectTransform.localScale = Vector3.one;
             rectTransform.localPosition = Vector2.zero;
             rectTransform.sizeDelta = Vector2.zero;
-            rectTransform.anchorMin = Vector2.zero;
-            rectTransform.anchorMax = Vector2.one;
         }
 
         /// <summary>

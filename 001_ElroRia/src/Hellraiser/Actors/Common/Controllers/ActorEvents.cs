@@ -113,6 +113,7 @@ namespace ElroRia.Hellraiser.Actors.Common.Controllers
             OnAllyDeath = null;
             OnDeath = null;
             OnRevive = null;
+            OnReviveChancePassed = null;
             OnTakeDamage = null;
             OnReadyToFight = null;
             OnSurvivor = null;

@@ -13,9 +13,9 @@ namespace ElroRia.Hellraiser.AdventureMode.Challenges.Controllers
 
         private void OnCombatEnded(CombatModel combatModel)
         {
-            // The limit is inclusive and victory is not checked: with Time 60, a battle of exactly
-            // 60 seconds passes. The result is false until combat ends.
-            _isFulfilled = combatModel.BattleDurationInSeconds() <= Challenge.Time;
+            // The limit is inclusive and the stage must be won: with Time 60, a battle won in
+            // exactly 60 seconds passes. The result is false until combat ends.
+            _isFulfilled = combatModel.IsVictory && combatModel.BattleDurationInSeconds() <= Challenge.Time;
         }
 
         protected override void AddListeners()

@@ -28,11 +28,14 @@ namespace ElroRia.Hellraiser.UserInterfaces.Common.Components
 
         private EnergyModel _energyModel;
 
+        private EEnergyType _energyType;
+
         public void Initialize(AccountCallbacks pAcountCallbacks, EnergyModel pEnergyModel, UIManager uiManager, EEnergyType energyType)
         {
             _uiManager = uiManager;
             _accountCallbacks = pAcountCallbacks;
             _energyModel = pEnergyModel;
+            _energyType = energyType;
             // This listener is removed again in OnDestroy.
             _accountCallbacks.EnergyUpdatedCallback.AddListener(SetEnergy);
             switch (energyType)
@@ -52,6 +55,8 @@ namespace ElroRia.Hellraiser.UserInterfaces.Common.Components
 
         private void SetEnergy(EnergyVO energyVO)
         {
+            // The callback is shared by all modes; only this widget's mode is shown.
+            if (energyVO.Type != _energyType) return;
             Hashtable replacements = new Hashtable();
             replacements.Add("{AMOUNT}", energyVO.Amount);
             txtEnergy.text = Localize.Text("basic_amount", replacements);

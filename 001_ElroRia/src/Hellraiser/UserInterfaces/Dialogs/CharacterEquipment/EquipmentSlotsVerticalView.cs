@@ -270,8 +270,8 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.CharacterEquipment
         /// <summary>
         /// A selectedSlot below zero means "pick automatically": the first empty slot whose type
         /// matches the item. Every other outcome opens the replacement popup: no matching empty
-        /// slot, or a picked slot that is filled or of another type; with the slot to replace empty (of
-        /// another type), nothing happens.
+        /// slot (the first slot of the item's type is replaced), or a picked slot that is filled or
+        /// of another type; with the slot to replace empty (of another type), nothing happens.
         /// </summary>
         public void OnStartEquipItem(EquipmentItemVO item, int selectedSlot = -1)
         {
@@ -336,8 +336,17 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.CharacterEquipment
             }
             else
             {
-                // Without a picked slot, slot 0 is offered for replacement.
+                // Without a picked slot, the first slot of the item's type is offered for
+                // replacement, or slot 0 when none has a widget.
                 int replaceHeroSlot = (selectedSlot >= 0 ? selectedSlot : 0);
+                for (int i = 0; selectedSlot < 0 && i < hero.EquipmentSlots.Count && i < equipmentSlotsEntries.Count; ++i)
+                {
+                    if (hero.IsItemMatchType(i, itemEquipmentSlotType))
+                    {
+                        replaceHeroSlot = i;
+                        break;
+                    }
+                }
                 EquipmentItemVO oldItemVO = hero.GetItemFromSlot(replaceHeroSlot);
                 // An empty slot of another type holds nothing to replace.
                 if (oldItemVO == null)

@@ -236,9 +236,9 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.FusionDialogs
 
             if (show)
             {
-                // Only formation 0 is checked, whichever formation holds the hero. If it has a
-                // single hero, fusion is blocked with an error popup instead of a warning.
-                inOne = (HeroesInventoryModel.GetFormation(0).heroesCount == 1);
+                // When a slot's hero is the single hero of a formation (0 to 2) that holds it,
+                // fusion is blocked with an error popup instead of a warning.
+                inOne = slotsCharacterIconComponent.Exists(pSlot => Enumerable.Range(0, 3).Any(pFormation => HeroesInventoryModel.IsInFormation(pFormation, pSlot.HeroID) && HeroesInventoryModel.GetFormation(pFormation).heroesCount == 1));
 
                 if (inOne)
                 {

@@ -191,8 +191,6 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.LeaderboardDialog
             pAllianceEntries.Sort(SortRanking);
             allianceEntries = UpdateRanks(pAllianceEntries);            
 
-            // Must run after allianceEntries is ranked, because it compares those ranks.
-            CheckTopPlayerView(topEntriesAmount);
             scrollView.gameObject.SetActive(true);
 
             // The first load builds the scroll view. Later loads only flag it to re-read the data.
@@ -204,6 +202,10 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.LeaderboardDialog
             {
                 scrollView.Initialize();
             }
+
+            // Must run after allianceEntries is ranked, because it compares those ranks, and after
+            // the scroll view is built, so the first load finds the alliance's row.
+            CheckTopPlayerView(topEntriesAmount);
         }
 
         private List<AllianceRankingEntry> UpdateRanks(List<AllianceRankingEntry> entries)

@@ -108,10 +108,11 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.LeaderboardDialog
             entriesData = entries;
             playerEntries = pPlayerEntries;
 
-            CheckTopPlayerView(topEntriesAmount);
-
             scrollView.gameObject.SetActive(true);
             scrollView.Initialize();  
+
+            // After the list holds the new rows, so the scroll finds the viewer's row.
+            CheckTopPlayerView(topEntriesAmount);
         }
 
         /// <summary>

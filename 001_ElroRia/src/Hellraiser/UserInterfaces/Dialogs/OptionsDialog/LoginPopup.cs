@@ -203,7 +203,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.OptionsDialog
                         OpenURLNewTab(LanguageCodeConverters.ISOToTermsOfUse(LanguageCodeConverters.UnityToISO(Application.systemLanguage)));
                         break;
                     case "privacy":
-                        OpenURLNewTab(LanguageCodeConverters.ISOToTermsOfUse(LanguageCodeConverters.UnityToISO(Application.systemLanguage)));
+                        OpenURLNewTab(LanguageCodeConverters.ISOToPrivacyPolicy(LanguageCodeConverters.UnityToISO(Application.systemLanguage)));
                         break;
                 }
             }

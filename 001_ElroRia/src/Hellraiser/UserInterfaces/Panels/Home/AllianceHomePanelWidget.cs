@@ -167,13 +167,14 @@ namespace ElroRia.Hellraiser.UserInterfaces.Panels.Home
             }
             else
 			{
-				// Only these three statuses have a dialog here. Any other status only logs an
+				// Only these four statuses have a dialog here. Any other status only logs an
 				// error.
 				switch (allianceModel.Status)
 				{
 				case AllianceMemberStatus.none:
 					uiManager.Show(UiElementNames.JOIN_ALLIANCE_DIALOG);
 					break;
+				case AllianceMemberStatus.member:
 				case AllianceMemberStatus.applied:
 					uiManager.Show(UiElementNames.ALLIANCE_INFO_DIALOG, new AllianceInfoDialogVO(allianceModel.AllianceBasicData, EAllianceInfoClickSource.HomeScreen));
 					break;

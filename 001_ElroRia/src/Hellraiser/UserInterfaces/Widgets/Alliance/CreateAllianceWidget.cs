@@ -90,6 +90,7 @@ namespace ElroRia.Hellraiser.UserInterfaces.Widgets.Alliance
             uiSteppers[1].Initialize(global::Core.Localization.Localize.Text("alliance_restriction_minInfamyPoints"), new UIStepperConfig(global::Core.Localization.Localize.Number(infamyThresholds[0]), true, false), OnDecreaseMinInfamy, OnIncreaseMinInfamy);
 
             languageSelectionWidget.Initialize(locaModel, assetBundleModel);
+            languageSelectionWidget.OnLanguageChanged = pLanguage => currentLanguage = pLanguage;
 
             createAllianceButtonWidget = (UICostButton)GetButtonByContainerName("ButtonCreateAlliance");
             createAllianceButtonWidget.Initialize(allianceModel.CreateAllianceCost, OnCreateNowClicked, this.rectTransform());

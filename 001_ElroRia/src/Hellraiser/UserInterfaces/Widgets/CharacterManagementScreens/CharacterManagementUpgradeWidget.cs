@@ -314,9 +314,8 @@ namespace ElroRia.Hellraiser.UserInterfaces.Widgets.CharacterManagementScreens
 
             if (containsSelectedHeroInFormation)
             {
-                // This tests the head count of the main formation, formation 0, not whether the sacrifice belongs to
-                // the main formation.
-                bool containsLastHeroInFormation = HeroesInventoryModel.GetFormation(0).heroesCount == 1;
+                // Blocked when a sacrifice is the single hero of a formation (0 to 2) that holds it.
+                bool containsLastHeroInFormation = _selectedSacrifices.Exists(pSacrifice => Enumerable.Range(0, 3).Any(pFormation => HeroesInventoryModel.IsInFormation(pFormation, pSacrifice.ServerID) && HeroesInventoryModel.GetFormation(pFormation).heroesCount == 1));
                 if (containsLastHeroInFormation)
                 {
                     UiManager.Show(Hellraiser.UserInterfaces.Common.Enums.Generated.UiElementNames.ERROR_POPUP, new ErrorPopupVO(ClientErrorCodes.LAST_HERO_IN_FORMATION, delegate { }));
