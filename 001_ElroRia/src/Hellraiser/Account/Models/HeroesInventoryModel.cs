@@ -310,6 +310,24 @@ namespace ElroRia.Hellraiser.Account.Models
 
             return false;
         }
+
+        /// <summary>
+        /// True when the hero is the single hero of a formation that holds it, so losing the hero
+        /// would leave that formation empty.
+        /// </summary>
+        public bool IsLastHeroInAnyFormation(Int32 pServerId)
+        {
+            for (Int32 i = 0; i < MAX_FORMATIONS_AMOUNT; ++i)
+            {
+                FormationVO formation = heroFormations[i];
+                if (formation.HasHero(pServerId) && formation.heroesCount == 1)
+                {
+                    return true;
+                }
+            }
+
+            return false;
+        }
         
         /// <summary>
         /// Copies data into the stored instance so that references held elsewhere see the update.

@@ -236,9 +236,9 @@ namespace ElroRia.Hellraiser.UserInterfaces.Dialogs.FusionDialogs
 
             if (show)
             {
-                // When a slot's hero is the single hero of a formation (0 to 2) that holds it,
-                // fusion is blocked with an error popup instead of a warning.
-                inOne = slotsCharacterIconComponent.Exists(pSlot => Enumerable.Range(0, 3).Any(pFormation => HeroesInventoryModel.IsInFormation(pFormation, pSlot.HeroID) && HeroesInventoryModel.GetFormation(pFormation).heroesCount == 1));
+                // When a slot's hero is the single hero of a formation that holds it, fusion is
+                // blocked with an error popup instead of a warning.
+                inOne = slotsCharacterIconComponent.Exists(pSlot => HeroesInventoryModel.IsLastHeroInAnyFormation(pSlot.HeroID));
 
                 if (inOne)
                 {

@@ -314,8 +314,8 @@ namespace ElroRia.Hellraiser.UserInterfaces.Widgets.CharacterManagementScreens
 
             if (containsSelectedHeroInFormation)
             {
-                // Blocked when a sacrifice is the single hero of a formation (0 to 2) that holds it.
-                bool containsLastHeroInFormation = _selectedSacrifices.Exists(pSacrifice => Enumerable.Range(0, 3).Any(pFormation => HeroesInventoryModel.IsInFormation(pFormation, pSacrifice.ServerID) && HeroesInventoryModel.GetFormation(pFormation).heroesCount == 1));
+                // Blocked when a sacrifice is the single hero of a formation that holds it.
+                bool containsLastHeroInFormation = _selectedSacrifices.Exists(pSacrifice => HeroesInventoryModel.IsLastHeroInAnyFormation(pSacrifice.ServerID));
                 if (containsLastHeroInFormation)
                 {
                     UiManager.Show(Hellraiser.UserInterfaces.Common.Enums.Generated.UiElementNames.ERROR_POPUP, new ErrorPopupVO(ClientErrorCodes.LAST_HERO_IN_FORMATION, delegate { }));
